@@ -1,0 +1,15 @@
+using System;
+using Obvetor.Devices.Enums;
+
+namespace Obvetor.Devices.Attributes
+{
+    /// <summary>
+    /// Marker attribute with no data. Only its presence on a member matters.
+    /// </summary>
+    public class DeviceNeedsXACC : Attribute
+    {
+        public DeviceNeedsXACC()
+        {
+        }
+    }    
+}

@@ -1,0 +1,14 @@
+namespace Obvetor.Devices.Enums
+{
+    using Obvetor.Devices.Attributes;
+
+    /// <summary>
+    /// Values are implicit from 0, and Unknown is the default.
+    /// </summary>
+    public enum DeviceChangeKind
+    {
+        Unknown,
+        AvaibilityState,
+        Config
+    }
+}

@@ -1,0 +1,12 @@
+namespace Obvetor.Devices.Facade
+{
+    using System;
+
+    public interface IPrint : IDeviceCapability, System.ICloneable
+    {
+        /// <summary>
+        /// Returns the Id of the queued request.
+        /// </summary>
+        long SendPrint(ITextPrintData printData);
+    }
+}

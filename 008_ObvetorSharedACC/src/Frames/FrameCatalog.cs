@@ -1,0 +1,110 @@
+using System;
+using System.Xml;
+
+namespace Obvetor.Shared.ACC.Frames
+{
+    /// <summary>
+    /// Ramki do przenoszenia opisów obiektów katalogu.
+    /// </summary>
+    public class FrameCatalog : FrameText
+    {
+        private XmlDocument _doc;
+
+        /// <summary>
+        /// Pozwala korzystać z DOM parsera dostarczanego przez .NET (w celu wydobycia informacji z ramki)
+        /// </summary>
+        public XmlDocument Doc
+        {
+            get { return _doc; }
+        }
+        public FrameCatalog()
+        {
+            _doc = new XmlDocument();
+        }
+
+        public FrameCatalog(FrameHeader header, Byte[] buffer)
+            : base(header, buffer)
+        {
+            _doc = new XmlDocument();
+            var strtoParse = SanitizeXmlString(_text);
+
+            if (!string.IsNullOrEmpty(strtoParse))
+            {
+                try
+                {
+                    _doc.LoadXml(strtoParse);
+                }
+                catch (System.Exception exc)
+                {
+                    throw new BadFrameException(strtoParse, "Błąd dekodowania ramki: " + this.GetType().ToString(), exc);
+                }
+            }
+        }
+
+        public void SetTextFromXML(XmlDocument document)
+        {
+            if (document != null)
+            {
+                this._text = document.OuterXml;
+
+                if (!string.IsNullOrEmpty(this._text))
+                {
+                    try
+                    {
+                        _doc.LoadXml(this._text);
+                    }
+                    catch (System.Exception exc)
+                    {
+                        throw new BadFrameException(this._text, "Błąd dekodowania ramki: " + this.GetType().ToString(), exc);
+                    }
+                }
+            }
+        }
+
+        public override string ToString()
+        {
+            return "Ramka Catalog: " + this.Text;
+        }
+
+        public override Object Clone()
+        {
+            FrameCatalog result = new FrameCatalog();
+            result.Header = (FrameHeader)Header.Clone();
+            result.Text = this._text;
+            return result;
+        }
+
+        public double GetCatalogID()
+        {
+            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/ID_CATALOG");
+            if (force != null)
+            {
+                double x = GetDouble(force.InnerText);
+                return x;
+            }
+            return 0;
+        }
+
+        public double GetSenderID()
+        {
+            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID");
+            if (force != null)
+            {
+                double x = GetDouble(force.InnerText);
+                return x;
+            }
+            return 0;
+        }
+
+        public int GetSenderID_PROD()
+        {
+            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID_PROD");
+            if (force != null)
+            {
+                int x = Convert.ToInt32(force.InnerText);
+                return x;
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using Obvetor.ObraTix.Model.Abstract.Dictionaries;
+
+namespace Obvetor.ObraTix.Model.Entities.Dictionaries
+{
+	public class OUServiceDictionaryValue : AbstractSimpleDictionaryValue
+	{
+		public bool IsOuServicePSP
+        {
+            get
+            {
+                // Fixed dictionary id that identifies the PSP service.
+                return (this.Id == 594100001L);
+            }
+        }
+
+		/// <summary>
+		/// Keeps only the OU types whose OUServiceId is this entry's Id; the loop runs backwards so
+		/// removals skip nothing.
+		/// </summary>
+		public List<OUTypeDictionaryValue> GetOUTypes()
+		{
+			List<OUTypeDictionaryValue> retVal = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(443100001L);
+
+            for (int i = retVal.Count - 1; i >= 0; i--)
+            {
+                if (!this.Id.Equals(retVal[i].OUServiceId))
+                {
+                    retVal.RemoveAt(i);
+                }
+            }
+            return retVal;
+		}
+
+        protected override object InternalClone(bool readOnly)
+        {
+            OUServiceDictionaryValue retVal = new OUServiceDictionaryValue();
+            base.CloneDictionaryValue(retVal, readOnly);
+            return retVal;
+        }
+	}
+}

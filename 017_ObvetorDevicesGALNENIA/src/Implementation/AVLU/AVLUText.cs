@@ -1,0 +1,103 @@
+using System;
+using System.Xml.Serialization;
+
+using Obvetor.Devices.Abstract;
+using Obvetor.Devices.Facade;
+using Obvetor.ObraTix;
+using Obvetor.ObraTix.Model.Entities.Devices;
+using Obvetor.Devices.Enums;
+using Obvetor.Devices.GALNENIA.Abstract.AVLU;
+using Obvetor.AVLUniversal.XsdModel.Navi;
+using Obvetor.AVLUniversal.XsdModel.Requests;
+using Obvetor.XACCv3.Frames;
+
+namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
+{
+	/// <summary>
+	/// Text capability that targets the terminal's display. AVLUPrint is the same but targets the
+	/// button.
+	/// </summary>
+	public class AVLUText : AbstractText
+	{
+		#region Constructors and Destructor
+
+		public AVLUText(IDevice parentDevice)
+		{
+			this.ParentDevice = parentDevice;
+		}
+
+		#endregion
+
+		#region Private Fields
+
+		private String deviceExtId;
+
+		#endregion
+
+		#region Public Properties
+
+		public String DeviceExtId
+		{
+			get { return deviceExtId; }
+			set { deviceExtId = value; }
+		}
+
+		#endregion
+
+		#region Method to override
+
+		/// <summary>
+		/// Returns -1 when the data, the parent or its Id is missing. A missing priority defaults
+		/// to Normal.
+		/// </summary>
+		public override long SendText(ITextPrintData textData)
+		{
+			if (textData != null && ParentDevice != null && ParentDevice.Id.HasValue)
+			{
+				var requestTextData = new TextDataRequest();
+				requestTextData.Dev_swd_id = ParentDevice.Id.Value.ToString();
+				requestTextData.Dev_ext_id = deviceExtId;
+				requestTextData.RequestTime = textData.TextTime;
+				requestTextData.TextDestination = TextDestinationType.Display;
+				requestTextData.TextPriority = textData.TextPriority.HasValue ? ConvertTextPriority(textData.TextPriority.Value) : TextPriorityType.Normal;
+				requestTextData.TextTitle = textData.TextTitle;
+				requestTextData.TextValue = textData.TextBody;
+
+				var serializedTextData = XMLSerializationUtility.SerializeObject<TextDataRequest>(requestTextData);
+				return (ParentDevice as AbstractAVLUDevice).MakeRequest(serializedTextData, "TextDataRequest");
+			}
+
+			return -1L;
+		}
+
+		public override Object Clone()
+		{
+			var obj = new AVLUText(ParentDevice);
+			CloneDeviceCapability(obj);
+			obj.deviceExtId = deviceExtId;
+
+			return obj;
+		}
+
+		#endregion
+
+		#region Additional methods
+
+		/// <summary>
+		/// Maps Low, Normal and High one to one. Any other value throws ArgumentException.
+		/// </summary>
+		TextPriorityType ConvertTextPriority(TextPriority textPriority)
+		{
+			if (textPriority == TextPriority.Low)
+				return TextPriorityType.Low;
+			if (textPriority == TextPriority.Normal)
+				return TextPriorityType.Normal;
+			if (textPriority == TextPriority.High)
+				return TextPriorityType.High;
+
+			throw new ArgumentException("Błąd konwersji priorytetu komunikatu DevManager: " + textPriority, "textPriority");
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,104 @@
+using System;
+using Obvetor.ObraTix.GUIFramework;
+using Obvetor.ObraTix.Model.Entities.Dictionaries;
+
+namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
+{
+    /// <summary>
+    /// Incident card defaults. A bare new object has AutoActualizeSrcTime false and
+    /// DefaultIncTypeId 0; CreateDefaultConfiguration and SetDefault set the intended values.
+    /// </summary>
+    public class IncidentCardConfigurationCustomObject : ICustomStateObject
+    {
+        private bool autoActualizeSrcTime;
+        private int? srcTimeTresholdValue;
+        private long defaultIncTypeId;
+        private bool useHandlingOuCoordinatesAsLocCoordinates;
+
+        /// <summary>
+        /// Флаг, дали координатите от Местоположение да бъдат от районът на дежурната служба.
+        /// </summary>
+        public bool UseHandlingOuCoordinatesAsLocCoordinates
+        {
+            get { return useHandlingOuCoordinatesAsLocCoordinates; }
+            set { useHandlingOuCoordinatesAsLocCoordinates = value; }
+        }
+
+        /// <summary>
+        /// Default Incident Type Id
+        /// </summary>
+        public long DefaultIncTypeId
+        {
+            get { return defaultIncTypeId; }
+            set { defaultIncTypeId = value; }
+        }
+
+        /// <summary>
+        /// Src Time value
+        /// </summary>
+        public int? SrcTimeTresholdValue
+        {
+            get { return srcTimeTresholdValue; }
+            set { srcTimeTresholdValue = value; }
+        }
+
+        public bool AutoActualizeSrcTime
+        {
+            get { return autoActualizeSrcTime; }
+            set { autoActualizeSrcTime = value; }
+        }
+
+        /// <summary>
+        /// Needs DataFramework.LoggedUser and its OU to be non-null. The default type is
+        /// 1464100001L unless the OU type is one of the two checked below, and only one of those
+        /// can match.
+        /// </summary>
+        public static IncidentCardConfigurationCustomObject CreateDefaultConfiguration()
+        {
+            var c = new IncidentCardConfigurationCustomObject();
+            c.AutoActualizeSrcTime = true;
+            c.DefaultIncTypeId = 1464100001L;
+            if (DataFramework.LoggedUser.OU.TypeId == 614100001L)
+            {
+                c.DefaultIncTypeId = 1674100001L;
+            }
+            if (DataFramework.LoggedUser.OU.TypeId == 624100001L)
+            {
+                c.DefaultIncTypeId = 1614100001L;
+            }
+            c.SrcTimeTresholdValue = null;
+            c.UseHandlingOuCoordinatesAsLocCoordinates = false;
+            return c;
+        }
+
+        /// <summary>
+        /// Unlike CreateDefaultConfiguration, this changes DefaultIncTypeId only for the two
+        /// checked OU types. For any other OU type the current value is kept.
+        /// </summary>
+        public void SetDefault()
+        {
+            AutoActualizeSrcTime = true;
+            if (DataFramework.LoggedUser.OU.TypeId == 614100001L)
+            {
+                DefaultIncTypeId = 1674100001L;
+            }
+            if (DataFramework.LoggedUser.OU.TypeId == 624100001L)
+            {
+                DefaultIncTypeId = 1614100001L;
+            }
+            UseHandlingOuCoordinatesAsLocCoordinates = false;
+            SrcTimeTresholdValue = null;                
+        }
+    #region ICustomStateObject Members
+        /// <summary>
+        /// Object GetCustomStateType
+        /// </summary>
+        /// <returns></returns>
+        public CustomStateObjectType GetCustomStateObjectType()
+        {
+            return CustomStateObjectType.INCIDENT_CARD_CONFIG;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Obvetor.ObraTix.GUIFramework.Framework;
+using Obvetor.ObraTix.Model.Abstract.Dictionaries;
+
+namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
+{
+    /// <summary>
+    /// Filter block listing incident flags as check boxes.
+    /// </summary>
+    public partial class IncidentFlagsFilterBlock : CheckedListFilterBlock
+    {
+        public IncidentFlagsFilterBlock()
+        {
+            InitializeComponent();
+        }
+
+        ///<summary>
+        /// Loads data into control
+        /// </summary>
+        public void LoadData()
+        {
+            // The constructor loads nothing, so the list stays empty until this runs. The values
+            // come from one fixed dictionary id.
+            List<AbstractSimpleDictionaryValue> data = GenericDictionaryFramework.GetValuesByDictionaryId(943100001L);
+            LoadData(data, "Id", "Name", true);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Obvetor.MapaSTv3.Core.Layers
+{
+    public delegate void LayerOverlaysEventHandler(object sender, LayerOverlaysEventArgs args);
+}

@@ -1,0 +1,21 @@
+using Obvetor.Geo.Mlp;
+using Obvetor.Geo.Mlp.OrbServices;
+using Obvetor.MapaSTv3.Core.Common;
+using Obvetor.MapaSTv3.Core.Communication;
+using Obvetor.MapaSTv3.Core.SchemaSer;
+using ThinkGeo.MapSuite.Core;
+
+namespace Obvetor.MapaSTv3.Core.Mlp.Converters
+{
+    public class MlpPointConverter : MlpShapeConverter
+    {
+        protected override BaseShape ConvertCore(MlpShape mlpShape)
+        {
+            var mlpPoint = mlpShape as MlpPoint;
+
+            var pointShape = new PointShape(mlpPoint.Coord.ToVertex());
+
+            return pointShape;
+        }
+    }
+}

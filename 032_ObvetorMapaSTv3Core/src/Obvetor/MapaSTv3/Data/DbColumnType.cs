@@ -1,0 +1,20 @@
+using System;
+
+namespace Obvetor.MapaSTv3.Data
+{
+    /// <summary>
+    /// Column types the data layer handles, spatial types included.
+    /// </summary>
+    public enum DbColumnType
+    {
+        Int,
+        Bigint,
+        Decimal,
+        Real,
+        Varchar,
+        NVarchar,
+        Binary,
+        Geometry,
+        Geography
+    }
+}

@@ -1,0 +1,33 @@
+using Obvetor.Geo.Common.Printing;
+using ThinkGeo.MapSuite.Core;
+using Obvetor.MapaSTv3.Common;
+using System.Drawing.Printing;
+
+namespace Obvetor.MapaSTv3.Core.Printing
+{
+    /// <summary>
+    /// Renders the map directly onto a printer canvas, with no intermediate bitmap.
+    /// </summary>
+    public class PrinterPrintingProvider : PrintingProvider
+    {
+        public PrinterPrintingProvider(IPageConfig pageSettings, IPrinterConfig printerSettings, GeographyUnitEx geographyUnit)
+            : base(pageSettings, printerSettings, geographyUnit) { }
+
+        public override void Print(RectangleShape worldExtent)
+        {
+            PrintDocument printDocument = new PrintDocument();
+            printDocument.DocumentName = "Mapa";
+            printDocument.OriginAtMargins = false;
+            printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Portrait ? false : true;
+            printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
+            printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
+
+            PrinterGeoCanvasEx printerCanvas = new PrinterGeoCanvasEx();
+            // The drawing area must be set before PrintCore. Its size is passed where the bitmap
+            // providers pass the bitmap size, so the map is laid out at drawing-area size.
+            printerCanvas.DrawingArea = PageSettings.GetDrawingArea(Geo.Common.Drawing.GeoGraphicsUnit.Display);
+
+            PrintCore(worldExtent, printerCanvas, printDocument, printerCanvas.DrawingArea.Size, false);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Obvetor.MapaSTv3.Core.Search
+{
+    public delegate void FeaturesFoundEventHandler(object sender, FeaturesFoundEventArgs args);
+}

@@ -1,0 +1,4 @@
+namespace Obvetor.MapaSTv3.Core.Selection.Events
+{
+    public delegate void FeatureSelectedEventHandler(object sender, FeatureSelectedEventArgs args);
+}

@@ -1,0 +1,8 @@
+namespace Obvetor.MapaSTv3.Core.Sources
+{
+    public enum FileReadWriteMode
+    {
+        ReadOnly,
+        ReadWrite
+    }
+}

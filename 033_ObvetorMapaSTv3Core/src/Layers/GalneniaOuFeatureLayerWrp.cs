@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using Obvetor.MapaSTv3.Core.Features;
+using Obvetor.MapaSTv3.Core.Layers.Renderers;
+using Obvetor.MapaSTv3.Core.Sources;
+using ThinkGeo.MapSuite.Core;
+
+namespace Obvetor.MapaSTv3.Core.Layers
+{
+    /// <summary>
+    /// Map layer for organisational units. It is backed by an in-memory source filled from the maps
+    /// service.
+    /// </summary>
+    public class GalneniaOuFeatureLayerWrp : OuFeatureLayerWrp
+    {
+        #region Constructors
+
+        public GalneniaOuFeatureLayerWrp()
+        {
+            // LayerCore must be a FeatureLayer over an InMemoryFeatureSource, or the source is
+            // built around null.
+            FeatureSource = new GalneniaOuFeatureSourceWrp((LayerCore as FeatureLayer).FeatureSource as InMemoryFeatureSource, this);
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Typed view of the base source. It is null if another source type was assigned.
+        /// </summary>
+        public new GalneniaOuFeatureSourceWrp FeatureSource
+        {
+            get { return base.FeatureSource as GalneniaOuFeatureSourceWrp; }
+            protected set { base.FeatureSource = value; }
+        }
+
+        #endregion
+
+        #region Overrides
+
+        protected override IEnumerable<FeatureSourceColumn> GetFeatureSourceColumns()
+        {
+            return new GalneniaOuFeature().GetFeatureColumns();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Linq;
+using Obvetor.MapaSTv3.Core.Features;
+using Obvetor.MapaSTv3.Core.Features.Common;
+using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Core.Sources.Filters;
+using Obvetor.ObraTix.Framework;
+using ThinkGeo.MapSuite.Core;
+
+namespace Obvetor.MapaSTv3.Core.Sources
+{
+    /// <summary>
+    /// Feature source for the incident layer. It also reports whether the current view filter can
+    /// show ongoing incidents.
+    /// </summary>
+    public class GalneniaIncFeatureSourceWrp : IncFeatureSourceWrp
+    {
+        public GalneniaIncFeatureSourceWrp(InMemoryFeatureSource featureSource, GalneniaIncFeatureLayerWrp featureLayer)
+            : base(featureSource, featureLayer, new IncFilter())
+        {
+        }
+
+        /// <summary>
+        /// True only in View mode, when the state is ongoing or intercepted and the type list is
+        /// empty (all types) or holds one of the three listed type ids.
+        /// </summary>
+        public override bool HasOngoingIncidents
+        {
+            get
+            {
+                if (Filter.Mode == SwdFilterMode.View)
+                {
+                    IncFilter filter = this.Filter;
+                    return (filter.IncSection.OngoingState == IncOngoingState.Ongoing || filter.IncSection.OngoingState == IncOngoingState.Intercepted) && 
+                           (filter.IncSection.TypeIds.Count == 0 || filter.IncSection.TypeIds.Contains(1464100001L) || filter.IncSection.TypeIds.Contains(1474100001L) || filter.IncSection.TypeIds.Contains(1484100001L));
+                }
+                return false;
+            }
+        }
+
+        protected override List<ISwdFeature> GetSwdFeaturesCore(SwdFilter filter)
+        {
+            return ServicesFactory.GetMapsService().GetIncFeatures(filter as IncFilter).Cast<ISwdFeature>().ToList();
+        }
+    }
+}
