@@ -5,7 +5,6 @@ namespace Obvetor.Devices.Facade
     using Obvetor.Devices.EventArgs;
     using Obvetor.Devices.Enums;
     using Obvetor.Devices.Implementation;
-    using Obvetor.Devices.Helpers;
 
     /// <summary>
     /// Devices form a tree through ParentDevice and ChildDevices, each carrying its own

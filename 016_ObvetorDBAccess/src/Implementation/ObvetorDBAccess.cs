@@ -589,7 +589,7 @@ namespace Obvetor.DBAccess.Implementation
                         new FirebirdSql.Data.FirebirdClient.FbTransactionOptions()
                         { 
                             WaitTimeout = TimeSpan.FromMilliseconds(waitTimeout), 
-                            TransactionBehavior = transactionBehavior
+                            TransactionBehavior = (FirebirdSql.Data.FirebirdClient.FbTransactionBehavior)transactionBehavior
                         });
                 }
                 else
@@ -2331,7 +2331,7 @@ namespace Obvetor.DBAccess.Implementation
                 FirebirdSql.Data.FirebirdClient.FbDatabaseInfo info = new FirebirdSql.Data.FirebirdClient.FbDatabaseInfo((FirebirdSql.Data.FirebirdClient.FbConnection)technicalConnection);
                 // Firebird identifies the database by its DbId. Oracle uses ServerVersion, and SQL
                 // Server leaves DBName null.
-                this.dbaName = info.DbId.ToString();
+                this.dbaName = info.GetDbId().ToString();
                 
                 // A test query runs before the component is marked initialized, so the connection
                 // is known to work.
