@@ -144,7 +144,7 @@ namespace Obvetor.Shared.Licencing.Management
                 dbAccess.AddParameter("P_CLIENT_ID", client, DbType.Int64, cmd);
                 // The Oracle client needs an XmlType parameter for the XML column; other providers
                 // take the XML as plain text.
-                if (dbAccess.ProviderKind == ObvetorDBProviderKind.loToracleClient)
+                if (dbAccess.ProviderKind == ObvetorDBProviderKind.Oracle)
                 {
                     cmd.Parameters.Add(new OracleParameter("P_CERT_XML", OracleDbType.XmlType, containerXML.OuterXml, ParameterDirection.Input));
                 }
