@@ -61,7 +61,7 @@ namespace Obvetor.Shared.Licencing
             get
             {
                 if (LicSettings.instance == null)
-                    LicSettings.instance = new LicSettings();
+                    LicSettings.instance = Deserialize() ?? new LicSettings();
 
                 return LicSettings.instance;
             }
@@ -70,9 +70,24 @@ namespace Obvetor.Shared.Licencing
 
         #region Serialize/Deserialize
 
+        /// <summary>
+        /// Writes the shared instance to lic_settings.xml in the folder that Deserialize reads.
+        /// </summary>
         public static void Serialize()
         {
+            string settingsPath = LicSettings.customSettingsPath;
+            if (string.IsNullOrEmpty(settingsPath))
+            {
+                int appVersLength = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion.Length;
+                settingsPath = Application.CommonAppDataPath.Substring(0, Application.CommonAppDataPath.Length - appVersLength);
+            }
 
+            XmlSerializer serializer = new XmlSerializer(typeof(LicSettings));
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, Instance);
+                File.WriteAllText(settingsPath + "lic_settings.xml", writer.ToString());
+            }
         }
 
         public static LicSettings Deserialize()
