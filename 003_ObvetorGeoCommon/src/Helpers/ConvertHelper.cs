@@ -1,0 +1,147 @@
+using System;
+using System.Globalization;
+using System.Linq;
+
+namespace Obvetor.Geo.Common.Helpers
+{
+    /// <summary>
+    /// Culture-independent conversions between values and the text they are stored as (XML, world
+    /// files, settings). Numbers are written and read with the invariant culture.
+    /// </summary>
+    public static class ConvertHelper
+    {
+        public static String ToString(Double value)
+        {
+            return ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        public static String ToString(Double value, IFormatProvider provider)
+        {
+            return value.ToString("R", provider);
+        }
+
+        public static String ToString(Double value, String format, IFormatProvider provider)
+        {
+            return value.ToString(format, provider);
+        }
+
+        public static String ToString(Single value)
+        {
+            return value.ToString("R", CultureInfo.InvariantCulture);
+        }
+
+        public static String ToString(Int32 value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public static String ToString(Int64 value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public static String ToString(Boolean value)
+        {
+            return ToString(value, false);
+        }
+
+        /// <summary>
+        /// "True"/"False", or "true"/"false" when lowerCase is set; ToBool reads both.
+        /// </summary>
+        public static String ToString(Boolean value, Boolean lowerCase)
+        {
+            String text = value.ToString(CultureInfo.InvariantCulture);
+            return lowerCase ? text.ToLowerInvariant() : text;
+        }
+
+        public static String ToString(Enum value)
+        {
+            return ToString(value, false);
+        }
+
+        /// <summary>
+        /// The value's name, lower-cased when lowerCase is set; ToEnum reads both.
+        /// </summary>
+        public static String ToString(Enum value, Boolean lowerCase)
+        {
+            String text = value.ToString();
+            return lowerCase ? text.ToLowerInvariant() : text;
+        }
+
+        /// <summary>
+        /// "0x" followed by the bytes in upper-case hex; ToByteArray reads it back.
+        /// </summary>
+        public static String ToString(Byte[] value)
+        {
+            return String.Concat("0x", BitConverter.ToString(value).Replace("-", String.Empty));
+        }
+
+        public static Double ToDouble(String value)
+        {
+            return ToDouble(value, CultureInfo.InvariantCulture);
+        }
+
+        public static Double ToDouble(String value, IFormatProvider provider)
+        {
+            return Double.Parse(value, NumberStyles.Float, provider);
+        }
+
+        /// <summary>
+        /// Reads a number written with either a decimal point or a decimal comma.
+        /// </summary>
+        public static Double ToDoubleWithDecimalPointCorrection(String value)
+        {
+            return ToDouble(value.Replace(',', '.'));
+        }
+
+        public static Single ToSingle(String value)
+        {
+            return Single.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
+        }
+
+        public static Int32 ToInteger(String value)
+        {
+            return Int32.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
+        }
+
+        public static Boolean ToBool(String value)
+        {
+            return Boolean.Parse(value.Trim());
+        }
+
+        /// <summary>
+        /// Reads an enum value by name (any case) or by number.
+        /// </summary>
+        public static T ToEnum<T>(String value) where T : struct
+        {
+            return (T)Enum.Parse(typeof(T), value.Trim(), true);
+        }
+
+        /// <summary>
+        /// Reads hex text, with or without a leading "0x", into bytes.
+        /// </summary>
+        public static Byte[] ToByteArray(String value)
+        {
+            String hex = value.Trim();
+            if (hex.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+            {
+                hex = hex.Substring(2);
+            }
+            if (hex.Length % 2 != 0)
+            {
+                throw new FormatException("Hex text must have an even number of digits.");
+            }
+            return Enumerable.Range(0, hex.Length / 2)
+                .Select(index => Byte.Parse(hex.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture))
+                .ToArray();
+        }
+
+        /// <summary>
+        /// A time given in hours as whole minutes, e.g. 0.5 gives "30 min".
+        /// </summary>
+        public static String ToMinutes(Double hours)
+        {
+            return String.Format(CultureInfo.InvariantCulture, "{0} min", (Int64)Math.Round(hours * 60.0));
+        }
+    }
+}
