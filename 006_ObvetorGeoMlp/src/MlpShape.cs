@@ -44,7 +44,7 @@ namespace Obvetor.Geo.Mlp
         /// <summary>
         /// Id
         /// </summary>
-        [XmlMap(Name="gid", ElementKind = XmlElementKind.ElementSingle, MinOccurs=0)]
+        [XmlMap(Name="gid", ElementKind = XmlElementKind.Node, MinOccurs=0)]
         public string Id
         {
             get
@@ -61,7 +61,7 @@ namespace Obvetor.Geo.Mlp
         /// Srs
         /// </summary>
         //http://schemas.opengis.net/srs/1.1.0/epsg.xsd 与srs符合
-        [XmlMap(Name = "srsName", ElementKind = XmlElementKind.ElementSingle, MinOccurs = 0)]
+        [XmlMap(Name = "srsName", ElementKind = XmlElementKind.Node, MinOccurs = 0)]
         public string Srs
         {
             get

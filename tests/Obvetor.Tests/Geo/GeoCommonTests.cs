@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using System.Xml.Linq;
+using Obvetor.Geo.Common;
+using Obvetor.Geo.Common.Collections;
+using Obvetor.Geo.Common.Xml;
+using Xunit;
+
+namespace Obvetor.Tests.Geo
+{
+    public class GeoCommonTests
+    {
+        [Fact]
+        public void GeoList_LeavesOutCancelledItemsAndReportsTheRest()
+        {
+            var list = new GeoList<string> { "ID", "name" };
+            var changed = new List<GeoListChangedEventArgs<string>>();
+            list.ListChanging += (s, e) => { if (e.Action == GeoListAction.Remove) e.CancelledItems.Add("ID"); };
+            list.ListChanged += (s, e) => changed.Add(e);
+
+            list.RemoveAll(new[] { "ID", "name" });
+            list.Insert(0, "x");
+
+            Assert.Equal(new[] { "x", "ID" }, list);
+            Assert.Equal(GeoListAction.Remove, changed[0].Action);
+            Assert.Equal(new[] { "name" }, changed[0].Items);
+            Assert.Equal(GeoListAction.Insert, changed[1].Action);
+            Assert.Equal(0, changed[1].Index);
+        }
+
+        [Fact]
+        public void GeoRectangle_IntersectKeepsTheOverlapAndEmptiesWithoutOne()
+        {
+            var rectangle = new GeoRectangle(0, 10, 0, 10);
+            rectangle.Intersect(new GeoRectangle(5, 20, -5, 5));
+            Assert.Equal(new[] { 5.0, 10, 0, 5 }, new[] { rectangle.XMin, rectangle.XMax, rectangle.YMin, rectangle.YMax });
+
+            rectangle.Intersect(new GeoRectangle(30, 40, 30, 40));
+            Assert.True(rectangle.IsEmpty);
+        }
+
+        [Fact]
+        public void GeoExtent_RoundTripsThroughXmlWhateverTheCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                var extent = new GeoExtent(Guid.NewGuid(), "Centrum", new GeoRectangle(19.5, 21.25, 52.1, 52.375));
+                var element = new XElement("extent");
+                extent.WriteXml(element);
+
+                var read = new GeoExtent();
+                read.ReadXml(element);
+
+                Assert.Equal(extent.Id, read.Id);
+                Assert.Equal(21.25, read.Extent.XMax);
+                Assert.Equal(52.1, read.Extent.YMin);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void CoordinatesConverter_WritesAndReadsDegreesMinutesSeconds()
+        {
+            var converter = new CoordinatesConverter(CoordinatesFormat.DegreesMinutesSeconds, CoordinatesOrder.LatitudeFirst);
+            string text = converter.ToString(new GeoPoint(21.0125, 52.5));
+
+            string[] parts = text.Split(';');
+            Assert.StartsWith("52° 30' 00", parts[0]);
+            Assert.Equal(21.0125, converter.FromString(parts[1]), 6);
+        }
+
+        public class Target
+        {
+            [XmlMap(Name = "a.b")]
+            public int Nested { get; set; }
+
+            [XmlMap(Name = "item")]
+            public List<string> Items { get; set; }
+
+            [XmlMap(MinOccurs = 0)]
+            public string Missing { get; set; }
+        }
+
+        [Fact]
+        public void XmlParser_MapsNestedNamesListsAndAttributes()
+        {
+            var target = new Target();
+            new XmlParser().ParseXml("<r><A B=\"7\"/><item>x</item><item>y</item></r>", target);
+
+            Assert.Equal(7, target.Nested);
+            Assert.Equal(new[] { "x", "y" }, target.Items);
+            Assert.Null(target.Missing);
+            Assert.Throws<ApplicationException>(() => new XmlParser().ParseXml("<r><item>x</item></r>", new Target()));
+        }
+    }
+}
