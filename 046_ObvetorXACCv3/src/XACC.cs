@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using Obvetor.XACCv3.Frames;
 using Obvetor.XACCv3.Frames.Headers;
 using Obvetor.XACCv3.Exceptions;
-using XLogWriter;
+using Obvetor.LogWriter;
 using System.Threading;
 using System.Net;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Obvetor.XACCv3.Frames;
-using CodeGems.Utils;
+using Obvetor.Geo.Common.Threading;
 
 namespace Obvetor.XACCv3
 {

@@ -31,12 +31,12 @@ namespace Obvetor.XACCv3.Frames
 
         public override void DeserializeFrameData(string xml)
         {
-            this.FrameData = Utility.XMLSerializationUtility.DeserializeObject<XKickerUpdateData>(xml);
+            this.FrameData = XMLSerializationUtility.DeserializeObject<XKickerUpdateData>(xml);
         }
 
         public override string SerializeFrameData()
         {
-            return Utility.XMLSerializationUtility.SerializeObject(this.FrameData);
+            return XMLSerializationUtility.SerializeObject(this.FrameData);
         }
 
         /// <summary>
