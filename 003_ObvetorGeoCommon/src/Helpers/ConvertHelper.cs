@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Text;
 using System.Linq;
 
 namespace Obvetor.Geo.Common.Helpers
@@ -74,6 +76,17 @@ namespace Obvetor.Geo.Common.Helpers
         public static String ToString(Byte[] value)
         {
             return String.Concat("0x", BitConverter.ToString(value).Replace("-", String.Empty));
+        }
+
+        /// <summary>
+        /// Reads the whole stream as text in the given encoding.
+        /// </summary>
+        public static String ToString(Stream stream, Encoding encoding)
+        {
+            using (var reader = new StreamReader(stream, encoding))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         public static Double ToDouble(String value)

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Xml.Serialization;
 using System.Threading;
 using System.Xml.Linq;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Collections;
+using Obvetor.Geo.Common.Geocode;
 using Obvetor.Geo.Common.Xml;
 using Xunit;
 
@@ -98,6 +101,40 @@ namespace Obvetor.Tests.Geo
             Assert.Equal(new[] { "x", "y" }, target.Items);
             Assert.Null(target.Missing);
             Assert.Throws<ApplicationException>(() => new XmlParser().ParseXml("<r><item>x</item></r>", new Target()));
+        }
+
+        public class Settings
+        {
+            public SerializableDictionary<long, string> States = new SerializableDictionary<long, string>();
+        }
+
+        [Fact]
+        public void SerializableDictionary_RoundTripsThroughXmlSerializer()
+        {
+            var settings = new Settings();
+            settings.States.Add(7, "Checked");
+            settings.States.Add(-1, "");
+            var serializer = new XmlSerializer(typeof(Settings));
+            var writer = new StringWriter();
+            serializer.Serialize(writer, settings);
+
+            var read = (Settings)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.Equal(settings.States, read.States);
+        }
+
+        [Fact]
+        public void GeoAddress_ReadsTypedPartsAndMatchesFullerAddresses()
+        {
+            var query = new GeoAddress("Warszawa, Marszałkowska, 10a");
+            Assert.Equal(new[] { "Warszawa", "Marszałkowska", "10a" }, new[] { query.LocalityName, query.RoadName, query.BuildingNumber });
+            Assert.Equal("Marszałkowska", new GeoAddress("Marszałkowska, 10").RoadName);
+            Assert.True(new GeoAddress(" ").IsEmpty);
+
+            var found = new GeoAddress { LocalityName = "WARSZAWA", RoadName = "Marszałkowska", BuildingNumber = "10A", PostCode = "00-001" };
+            Assert.True(found.Equals(query, true, false));
+            Assert.False(found.Equals(query, true, true));
+            Assert.False(found.Equals(query, false, false));
         }
     }
 }
