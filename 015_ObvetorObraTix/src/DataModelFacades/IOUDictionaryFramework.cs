@@ -77,7 +77,7 @@ namespace Obvetor.ObraTix.DataModelFacades
         /// </summary>
         /// <param name="parentId">Identyfikator instytucji nadrzędnej</param>
         /// <param name="ouTypeId">Rodzaj instytucji</param>
-        List<OrganizationUnit> GetAllOUsByParentId(long parentId, long? ouTypeId);
+        List<OrganizationUnit> GetAllOUsByParentId(long parentId, long? ouTypeId = null);
 
         /// <summary>
         /// Pobranie do edycji listy n-krotek OrganizationUnitEnt dla podanego identyfikatora instytucji nadrzędnej.
@@ -91,14 +91,14 @@ namespace Obvetor.ObraTix.DataModelFacades
         /// </summary>
         /// <param name="parentId">Identyfikator instytucji nadrzędnej</param>
         /// <param name="ouTypeId">Rodzaj instytucji</param>
-        List<OrganizationUnit> GetOUsByParentId(long parentId, long? ouTypeId);
+        List<OrganizationUnit> GetOUsByParentId(long parentId, long? ouTypeId = null);
 
         /// <summary>
         /// Pobranie listy n-krotek OrganizationUnitEnt dla podanego identyfikatora instytucji nadrzędnej.
         /// </summary>
         /// <param name="parentId">Identyfikator instytucji nadrzędnej</param>
         /// <param name="ouTypeId">Rodzaj instytucji</param>
-        List<OrganizationUnit> GetRecursiveOUsByParentId(long parentId, long? ouTypeId);
+        List<OrganizationUnit> GetRecursiveOUsByParentId(long parentId, long? ouTypeId = null);
         
         /// <summary>
         /// Pobranie listy n-krotek OrganizationUnitEnt dla podanej listy identyfikatorów instytucji nadrzędnych.

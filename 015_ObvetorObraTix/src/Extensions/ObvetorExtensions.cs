@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.DAO.Facade.BSIS;

@@ -185,7 +185,7 @@ namespace Obvetor.ObraTix.DAO.Abstract
 
 				// The table-function call syntax differs by provider, so the statement text is
 				// chosen from the configured provider kind.
-				if (DataFramework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.dbpkMSSql)
+				if (DataFramework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.MSSQL)
 				{
 					sql = "SELECT * FROM TABLE(SWD_MAIN_TRANSF_DETAILS_FNC(@p_active_transfer_id))";
 				}

@@ -52,7 +52,6 @@ using Obvetor.ObraTix.Model.Entities.SMS;
 using Obvetor.ObraTix.DAO.Implementation.TAPI;
 using Obvetor.ObraTix.DAO.Facade.TAPI;
 using Obvetor.ObraTix.Model.Entities.TAPI;
-using Obvetor.ObraTix.DAO.Abstract.BSIS;
 using Obvetor.ObraTix.DAO.Implementation.DDDSO;
 using Obvetor.ObraTix.DAO.Facade.DDDSO;
 using Obvetor.ObraTix.Model.Entities.DDDSO;

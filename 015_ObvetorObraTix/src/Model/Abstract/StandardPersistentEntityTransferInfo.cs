@@ -1,7 +1,7 @@
 using System;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Facade;
 
 namespace Obvetor.ObraTix.Model.Abstract

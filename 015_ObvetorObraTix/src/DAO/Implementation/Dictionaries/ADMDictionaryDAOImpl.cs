@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using Obvetor.Framework;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Dictionaries;
 using Obvetor.ObraTix.Model;

@@ -1,7 +1,6 @@
 namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
 {
     using Obvetor.ObraTix.DAO.Abstract;
-    using Obvetor.ObraTix.DAO.Common;
     using Obvetor.ObraTix.DAO.Facade.Dictionaries;
     using Obvetor.ObraTix.Model.Entities.Dictionaries;
     using System;

@@ -5,7 +5,6 @@ using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Dictionaries;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using DataFramework = Obvetor.ObraTix.Model.DataFramework;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
 {
@@ -101,13 +100,13 @@ namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
 
     public override bool Delete(LocalCatSSGroup o, IDbTransaction transaction)
     {
-      // The group is deleted first, then each changed link; links in the unmodified state are
+      // The group is deleted first, then each link; links never saved (esNew) have no row and are
       // skipped.
       bool result = base.Delete(o, transaction);
       // Group2CatSSList is read directly, so the links must be loaded before Delete is called.
       foreach (LocalCatSSGroup2CatSS localCatSSGroup2CatSS in o.Group2CatSSList)
       {
-        if (localCatSSGroup2CatSS.State != AbstractPersistentEntityWithLifeTime.EntityState.esUnmodified)
+        if (localCatSSGroup2CatSS.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           result &= localCatSSGroup2CatSS.Delete(transaction);
         }

@@ -107,10 +107,10 @@ namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
       if (o.DateTo == null || o.DateTo.Value > DataFramework.GetBusinessTime())
         o.DateTo = DataFramework.GetBusinessTime();
       bool ret = Update(o, transaction);
-      // The child link list must be loaded before this call; unmodified links are skipped.
+      // The child link list must be loaded before this call; links never saved (esNew) are skipped.
       foreach (DictionaryValue2DictionaryValue dictionaryValue2DictionaryValue in o.DictionaryValue2DictionaryValueList)
       {
-        if (dictionaryValue2DictionaryValue.State != AbstractPersistentEntityWithLifeTime.EntityState.esUnmodified)
+        if (dictionaryValue2DictionaryValue.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           ret &= dictionaryValue2DictionaryValue.Delete(transaction);
         }

@@ -6,6 +6,8 @@ using Obvetor.ObraTix.Model.Entities.KOG;
 
 namespace Obvetor.ObraTix.DAO.Implementation.KOG
 {
+    using EntityState = Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState;
+
     /// <summary>
     /// Implementation of KOG2URILinkDAO interface
     /// </summary>
@@ -51,8 +53,8 @@ namespace Obvetor.ObraTix.DAO.Implementation.KOG
             bool res = base.Delete(o, transaction);
 
             // URILink is dereferenced without a null check, so the entity must carry a link when
-            // it is deleted. An unchanged link is left in place.
-            if (o.URILink.State != EntityState.Unchanged)
+            // it is deleted. A link never saved (esNew) is left alone.
+            if (o.URILink.State != EntityState.esNew)
                 res &= o.URILink.Delete(transaction);
 
             return res;

@@ -10,6 +10,8 @@ using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 
 namespace Obvetor.ObraTix.DAO.Implementation.KOG
 {
+    using EntityState = Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState;
+
     /// <summary>
     /// Implementation of KOGElementDAO interface
     /// </summary>
@@ -407,16 +409,16 @@ namespace Obvetor.ObraTix.DAO.Implementation.KOG
         {
             bool res = this.Delete(o, transaction);
 
-            // The contact object is deleted after the element and its links. A null or unchanged
-            // contact is left in place.
-            if (o.ContactObject != null && o.ContactObject.State != EntityState.Unchanged)
+            // The contact object is deleted after the element and its links. A null or never saved
+            // (esNew) contact is left alone.
+            if (o.ContactObject != null && o.ContactObject.State != EntityState.esNew)
                 res &= o.ContactObject.Delete(transaction);
 
             return res;
         }
         /// <summary>
-        /// Deletes the element row, then every dependent link and synonym whose state is not
-        /// Unchanged.
+        /// Deletes the element row, then every dependent link and synonym that was saved before
+        /// (state not esNew).
         /// </summary>
         public override bool Delete(KOGElement o, IDbTransaction transaction)
         {
@@ -425,19 +427,19 @@ namespace Obvetor.ObraTix.DAO.Implementation.KOG
             // The lists are read without null checks, so each list property must return a list,
             // not null.
             foreach (KOG2Flag k2f in o.KOG2FlagsList)
-                if (k2f.State != EntityState.Unchanged)
+                if (k2f.State != EntityState.esNew)
                     res &= k2f.Delete(transaction);
 
             foreach (KOG2URILink k2u in o.KOG2URILinksList)
-                if (k2u.State != EntityState.Unchanged)
+                if (k2u.State != EntityState.esNew)
                     res &= k2u.Delete(transaction);
 
             foreach (KOG2ResponsibleObject k2r in o.KOG2ResponsibleList)
-                if (k2r.State != EntityState.Unchanged)
+                if (k2r.State != EntityState.esNew)
                     res &= k2r.Delete(transaction);
 
             foreach (KOGSynonym synName in o.SynonymsList)
-                if (synName.State != EntityState.Unchanged)
+                if (synName.State != EntityState.esNew)
                     res &= synName.Delete(transaction);
 
             return res;

@@ -151,9 +151,9 @@ namespace Obvetor.ObraTix.DAO.Implementation.Main
                     res &= oChild.SaveNet(transaction);
                 }
                 // A stored link that is no longer in the new list is deleted. Contains relies on
-                // the entities' equality, and an esUnknown state on dbAgenda marks an agenda that
+                // the entities' equality, and an esNew state on dbAgenda marks an agenda that
                 // could not be loaded.
-                if (dbAgenda != null && dbAgenda.State != AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+                if (dbAgenda != null && dbAgenda.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                 {
                     foreach (AgendaUriLink oChildOld in dbAgenda.AgendaUriLinksList)
                     {
@@ -176,7 +176,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Main
             bool res = base.Delete(o, transaction);
             foreach (AgendaUriLink oChild in o.AgendaUriLinksList)
             {
-                if (oChild.State != AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+                if (oChild.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                 {
                     res &= oChild.Delete(transaction);
                 }

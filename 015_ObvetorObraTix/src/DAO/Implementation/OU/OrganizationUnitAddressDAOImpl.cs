@@ -1,15 +1,14 @@
 using System;
 using System.Data;
 
-using Obvetor.ObraTix.Util;
-using Obvetor.ObraTix.Util.Exceptions;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.DAO.Facade.OU;
-using Obvetor.ObraTix.Util.DAO.Facade;
 using Obvetor.ObraTix.DAO.Abstract;
 
 namespace Obvetor.ObraTix.DAO.Implementation.OU
 {
+    using EntityState = Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState;
+
     /// <summary>
     /// DAO for Organization Unit Address
     /// </summary>
@@ -111,8 +110,8 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
         {
             // The address row is deleted before its contact object.
             bool updated = Delete(o, transaction);
-            // An empty contact object has no stored row, so its delete is skipped.
-            if (o.ContactObject.State != EntityState.Empty)
+            // A contact object never saved (esNew) has no stored row, so its delete is skipped.
+            if (o.ContactObject.State != EntityState.esNew)
             {
                 updated &= o.ContactObject.Delete(transaction);
             }

@@ -162,17 +162,17 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
         {
             bool allSuccess = base.Delete(o, transaction);
 
-            // A child that was never loaded, or that is esNonExistent, has no row to delete and is
+            // A child that was never loaded, or that is esNew, has no row to delete and is
             // skipped.
-            if (o.IntegrationClient != null && o.IntegrationClient.State != OrganizationUnitIntegrationClient.EntityState.esNonExistent)
+            if (o.IntegrationClient != null && o.IntegrationClient.State != OrganizationUnitIntegrationClient.EntityState.esNew)
             {
                 allSuccess &= o.IntegrationClient.Delete(transaction);
             }
-            if (o.PspClient != null && o.PspClient.State != OrganizationUnitPspClient.EntityState.esNonExistent)
+            if (o.PspClient != null && o.PspClient.State != OrganizationUnitPspClient.EntityState.esNew)
             {
                 allSuccess &= o.PspClient.Delete(transaction);
             }
-            if (o.ClientApiAccess != null && o.ClientApiAccess.State != OrganizationUnitClientApiAccess.EntityState.esNonExistent)
+            if (o.ClientApiAccess != null && o.ClientApiAccess.State != OrganizationUnitClientApiAccess.EntityState.esNew)
             {
                 allSuccess &= o.ClientApiAccess.Delete(transaction);
             }

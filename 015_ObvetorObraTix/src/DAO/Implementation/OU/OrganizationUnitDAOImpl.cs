@@ -5,17 +5,18 @@ using System.Collections.Generic;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.OU;
 using Obvetor.ObraTix.Model.Entities.OU;
-using DBAccess;
 using Obvetor.ObraTix.Model;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Contacts;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Act.Dictionaries;
 using Obvetor.ObraTix.Extensions;
 
 namespace Obvetor.ObraTix.DAO.Implementation.OU
 {
+	using Reserves = Obvetor.ObraTix.Model.Entities.Reserves;
+	using EntityState = Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState;
+
 	/// <summary>
 	/// Data access for organisation units. The class has no fields of its own; each query opens its
 	/// own connection and disposes it in a finally block. The only exceptions are the save and
@@ -961,9 +962,9 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
         private Boolean InternalDelete(OrganizationUnit o, IDbTransaction transaction, Boolean deleteContactObject)
         {
             Boolean ret = base.Delete(o, transaction);
-            // Rows in the Empty state and rows this record does not own are skipped, so shared
+            // Rows never saved (esNew) and rows this record does not own are skipped, so shared
             // records stay intact.
-            if (o.Address != null && o.Address.State != DataState.Empty && o.Address.IsCurrentDBRecOwner())
+            if (o.Address != null && o.Address.State != EntityState.esNew && o.Address.IsCurrentDBRecOwner())
             {
                 if (deleteContactObject)
                 {
@@ -976,28 +977,28 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
             }
             foreach (OrganizationUnit2OrganizationUnit ou2ou in o.OrganizationUnit2OrganizationUnitList)
             {
-                if (ou2ou.State != DataState.Empty && ou2ou.IsCurrentDBRecOwner())
+                if (ou2ou.State != EntityState.esNew && ou2ou.IsCurrentDBRecOwner())
                 {
                     ret &= ou2ou.Delete(transaction);
                 }
             }
             foreach (BSISStorage s in o.StorageList)
             {
-                if (s.State != DataState.Empty && s.IsCurrentDBRecOwner())
+                if (s.State != EntityState.esNew && s.IsCurrentDBRecOwner())
                 {
                     ret &= s.Delete(transaction);
                 }
             }
             foreach (BSISOrganizationUnitCrew s in o.BsisOUCrewList)
             {
-                if (s.State != DataState.Empty && s.IsCurrentDBRecOwner())
+                if (s.State != EntityState.esNew && s.IsCurrentDBRecOwner())
                 {
                     ret &= s.Delete(transaction);
                 }
             }
             foreach (BSISOrganizationUnitManagement s in o.BsisOUManagementList)
             {
-                if (s.State != DataState.Empty && s.IsCurrentDBRecOwner())
+                if (s.State != EntityState.esNew && s.IsCurrentDBRecOwner())
                 {
                     ret &= s.Delete(transaction);
                 }

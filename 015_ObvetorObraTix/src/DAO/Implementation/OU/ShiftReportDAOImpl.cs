@@ -259,21 +259,20 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
 
             foreach (ShiftReportCatSS catSIS in o.CatSISList)
             {
-                // Children in the unchanged state are not deleted here; only those whose state
-                // differs are passed to Delete.
-                if (catSIS.State != ShiftReport.EntityState.esUnchanged)
+                // Children never saved (esNew) have no row and are not deleted here.
+                if (catSIS.State != ShiftReport.EntityState.esNew)
                     result &= catSIS.Delete(transaction);
             }
 
             foreach (ShiftReportCrew crew in o.CrewList)
             {
-                if (crew.State != ShiftReport.EntityState.esUnchanged)
+                if (crew.State != ShiftReport.EntityState.esNew)
                     result &= crew.Delete(transaction);
             }
 
             foreach (ShiftReportIncident incident in o.IncidentList)
             {
-                if (incident.State != ShiftReport.EntityState.esUnchanged)
+                if (incident.State != ShiftReport.EntityState.esNew)
                     result &= incident.Delete(transaction);
             }
 

@@ -3,7 +3,6 @@ using System.Data;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Users;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.NLSManagement;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Users
 {

@@ -6,7 +6,6 @@ using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Users;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.NLSManagement;
 
 
 namespace Obvetor.ObraTix.DAO.Implementation.Users
@@ -187,14 +186,14 @@ namespace Obvetor.ObraTix.DAO.Implementation.Users
         public override bool Delete(User o, IDbTransaction transaction)
         {
             bool success = base.Delete(o, transaction);
-            // Children still in their original state are not deleted with the user.
-            if (o.IntegrationUser != null && (o.IntegrationUser.State != AbstractPersistentEntityWithLifeTime.EntityState.esOriginal))
+            // Children never saved (esNew) have no row and are not deleted with the user.
+            if (o.IntegrationUser != null && (o.IntegrationUser.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew))
                 success &= o.IntegrationUser.Delete(transaction);
 
             // ServiceCodeList is read without a null check, and a code is deleted only when this
             // record owns it.
             foreach (UserServiceCode o2 in o.ServiceCodeList)
-                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esOriginal && o2.IsCurrentDBRecOwner())
+                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew && o2.IsCurrentDBRecOwner())
                 {
                     success &= o2.Delete(transaction);
                 }

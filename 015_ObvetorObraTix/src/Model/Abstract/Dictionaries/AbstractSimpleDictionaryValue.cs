@@ -1,17 +1,12 @@
 using System;
-using Devices.Log.Implementation;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.DAO;
 using System.Web;
-using DBAccess.Connection;
-using Obvetor.ObraTix.Model.Entities.Serializable;
-using Obvetor.ObraTix.Logic.Facade;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.DAO.Implementation;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.DAO.Facade.Dictionaries;
-using Devices.Log;
 using Obvetor.ObraTix.DAO.Facade;
 
 namespace Obvetor.ObraTix.Model.Abstract.Dictionaries

@@ -1,9 +1,7 @@
 using System;
 
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.Monument;
 using Obvetor.ObraTix.DAO.Facade.Dictionaries;
-using Obvetor.ObraTix.DAO.Facade.Monument;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 

@@ -5,14 +5,12 @@ using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Facade;
-using Obvetor.ObraTix.Model.Entities.Security;
 
 namespace Obvetor.ObraTix.Model.Entities.Main
 {
 	using Obvetor.ObraTix.DAO.Facade.Main;
 	using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 	using Obvetor.ObraTix.Model.Entities.Incidents;
-	using Obvetor.ObraTix.Model.Entities.IPV;
 	
 	/// <summary>
 	/// Calendar entry stored in SWD_MAIN_AGENDA, optionally tied to an incident and to a list of

@@ -1,4 +1,3 @@
-using LogWriter;
 using System;
 
 namespace Obvetor.ObraTix.Model.Entities.Main

@@ -1,7 +1,5 @@
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Abstract.SWDContext;
-using Obvetor.ObraTix.Model.Attributes;
 using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.Model.Entities.OU

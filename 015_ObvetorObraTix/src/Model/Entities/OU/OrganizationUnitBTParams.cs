@@ -1,7 +1,6 @@
 using Obvetor.ObraTix.DAO;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Abstract.SWDContext;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
 namespace Obvetor.ObraTix.Model.Entities.OU

@@ -1,6 +1,5 @@
 using System;
 
-using Obvetor.ObraTix.Model.Entities.ConfigDictionaryLinks;
 
 namespace Obvetor.ObraTix.Model.Entities.OU
 {

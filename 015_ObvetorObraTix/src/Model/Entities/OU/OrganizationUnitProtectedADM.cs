@@ -1,8 +1,6 @@
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Abstract.SWDContext;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Model.Attributes;
 using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.Model.Entities.OU

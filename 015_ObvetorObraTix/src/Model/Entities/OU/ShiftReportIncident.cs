@@ -1,16 +1,11 @@
 using System;
-using Obvetor.ObraTix.Model.Abstract.SwdEnums;
 using Obvetor.ObraTix.Model.Abstract;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.Events;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Incidents;
-using Obvetor.ObraTix.Model.Entities.CommandOrders;
-using Obvetor.ObraTix.Model.Entities.Reports.Data;
-using Obvetor.ObraTix.Model.Entities.Dictionaries.DF;
 
 
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Entities.Exceptions;
 using Obvetor.ObraTix.DAO.Facade.OU;
 
 namespace Obvetor.ObraTix.Model.Entities.OU
