@@ -66,6 +66,7 @@ namespace Obvetor.XACCv3.Frames
         CfdOrganizationUnit = ORGANIZATION_UNIT,
 
         VirtualComPortData = 21,
-        XCC_DEVICE_LINK = 22
+        XCC_DEVICE_LINK = 22,
+        KOG = 23
     }
 }

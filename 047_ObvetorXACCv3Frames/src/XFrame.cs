@@ -31,7 +31,7 @@ namespace Obvetor.XACCv3.Frames
         /// <summary>
         /// The data's command number, or the header's while there is no data.
         /// </summary>
-        public byte CommandNumber
+        public int CommandNumber
         {
             get { return frameData != null ? frameData.CommandNumber : header.CommandNumber; }
         }
@@ -61,7 +61,7 @@ namespace Obvetor.XACCv3.Frames
             /// <summary>
             /// Command within the class; 0 means not set and is refused by Send.
             /// </summary>
-            public byte CommandNumber { get; set; }
+            public int CommandNumber { get; set; }
 
             /// <summary>
             /// Client id of the sender on the XACS server.

@@ -50,7 +50,7 @@ namespace Obvetor.XACCv3.Frames
 
             frameData.SenderID = senderID;
             frame.FrameData = frameData;
-            frame.Header.CommandNumber = frameData.CommandNumber;
+            frame.Header.CommandNumber = (byte)frameData.CommandNumber;
             frame.Header.Priority = priority;
             frame.Header.SenderID = senderID;
             frame.Header.ReceiverIDList = new List<int>(receiverIDList);

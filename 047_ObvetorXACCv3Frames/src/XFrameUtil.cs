@@ -28,7 +28,7 @@ namespace Obvetor.XACCv3.Frames
             int length = SynchStringSize + XFrame.XFHeaderSize + 4 * receivers.Count + extSize + data.Length;
             header.Length = length;
             if (frame.FrameData != null)
-                header.CommandNumber = frame.FrameData.CommandNumber;
+                header.CommandNumber = (byte)frame.FrameData.CommandNumber;
 
             byte[] bytes = new byte[length];
             Encoding.ASCII.GetBytes(SynchString, 0, SynchStringSize, bytes, 0);
