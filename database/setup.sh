@@ -1,0 +1,57 @@
+#!/usr/bin/env bash
+# Installs (if missing) and starts Debian's Firebird 3 server, sets the account that the code's
+# Firebird 2.5 path logs in with (026 SystemSequence: SWD2), and creates the program's database
+# from the scripts beside this file (NN_*.sql, in name order): schema, procedures, seed.
+# Idempotent: an existing, loaded database is kept; --recreate drops and loads it again.
+# Prints the database's address at the end. Run as root.
+set -euo pipefail
+here="$(cd "$(dirname "$0")" && pwd)"
+DB_USER=SWD2
+DB_PASS='<FB25_DB_PASSWORD>'
+DB_PATH="${OBVETOR_DB_PATH:-/var/lib/firebird/3.0/data/obvetor.fdb}"
+RUN=/var/run/firebird3.0
+
+if ! command -v isql-fb >/dev/null || [ ! -x /usr/sbin/fbguard ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq firebird3.0-server firebird3.0-utils >/dev/null
+fi
+
+# No init system here: start the guardian (it starts and watches the server) as user firebird.
+if ! pidof fbguard >/dev/null; then
+  mkdir -p "$RUN" && chown firebird:firebird "$RUN" && chmod 0770 "$RUN"
+  rm -f "$RUN/firebird.pid"
+  start-stop-daemon --start --quiet --chuid firebird --pidfile "$RUN/firebird.pid" \
+    --exec /usr/sbin/fbguard -- -daemon -forever -pidfile "$RUN/firebird.pid"
+fi
+for _ in $(seq 1 30); do
+  (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null && break
+  sleep 1
+done
+
+# SYSDBA's password is the one the package generated (Debian keeps it in SYSDBA.password).
+ISC_PASSWORD=""
+. /etc/firebird/3.0/SYSDBA.password
+# The account may create databases (Firebird 3 lets a server admin do so, with role RDB$ADMIN):
+# the tests create their own from these scripts.
+if gsec -user sysdba -password "$ISC_PASSWORD" -display "$DB_USER" | grep -qi "^$DB_USER "; then
+  gsec -user sysdba -password "$ISC_PASSWORD" -modify "$DB_USER" -pw "$DB_PASS" -admin yes
+else
+  gsec -user sysdba -password "$ISC_PASSWORD" -add "$DB_USER" -pw "$DB_PASS" -admin yes
+fi
+
+# The scripts are UTF-8; the database keeps WIN1250, the character set the client uses.
+isql() { isql-fb -q -bail -ch UTF8 -user "$DB_USER" -password "$DB_PASS" "$@"; }
+
+if [ "${1:-}" = "--recreate" ] && [ -f "$DB_PATH" ]; then
+  echo "DROP DATABASE;" | isql -role 'RDB$ADMIN' "localhost:$DB_PATH"
+fi
+if [ -f "$DB_PATH" ] && echo "SELECT COUNT(*) FROM SWD_AUTH_USERS;" | isql "localhost:$DB_PATH" >/dev/null 2>&1; then
+  echo "database already loaded"
+else
+  rm -f "$DB_PATH"
+  echo "CREATE DATABASE 'localhost:$DB_PATH' PAGE_SIZE 16384 DEFAULT CHARACTER SET WIN1250;" | isql -role 'RDB$ADMIN'
+  for f in "$here"/[0-9][0-9]_*.sql; do
+    isql "localhost:$DB_PATH" -i "$f"
+  done
+fi
+echo "database: localhost:$DB_PATH (user $DB_USER)"
