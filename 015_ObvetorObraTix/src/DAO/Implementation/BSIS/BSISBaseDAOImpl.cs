@@ -279,7 +279,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                 else
                 {
                     //state does not exist in DB: for a not yet saved element return a new instance
-                    if (bsis.State == StandardPersistentEntity.EntityState.esTransient)
+                    if (bsis.State == StandardPersistentEntity.EntityState.esNew)
                     {
                         r.BsisId = bsis.Id;
                         r.Bsis = bsis;
@@ -1047,7 +1047,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
                 // A transient element is created first in the same transaction, so the element and
                 // its updates commit or roll back together.
-                if (o.State == StandardPersistentEntity.EntityState.esTransient)
+                if (o.State == StandardPersistentEntity.EntityState.esNew)
                 {
                     retVal &= Create(o, transaction);
                 }
@@ -1094,7 +1094,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                 {
                     // Parameters are saved only for an unsaved element or one whose record belongs
                     // to the current OU; other OUs' elements keep their parameters unchanged.
-                    if (o.State == StandardPersistentEntity.EntityState.esTransient || o.IsCurrentDBRecOwner())
+                    if (o.State == StandardPersistentEntity.EntityState.esNew || o.IsCurrentDBRecOwner())
                     {
                         retVal &= param.SaveNet(transaction);
                     }
@@ -1123,12 +1123,12 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             bool retVal = base.Delete(o, transaction);
 
             //delete all sub-entities, so passthrough of deletion will work properly
-            if (o.BsisState != null && o.BsisState.State != AbstractPersistentEntityWithLifeTime.EntityState.esTransient)
+            if (o.BsisState != null && o.BsisState.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
             {
                 retVal &= o.BsisState.Delete(transaction);
             }
 
-            if (o.BsisRWDisplay != null && o.BsisRWDisplay.State != AbstractPersistentEntityWithLifeTime.EntityState.esTransient)
+            if (o.BsisRWDisplay != null && o.BsisRWDisplay.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
             {
                 retVal &= o.BsisRWDisplay.Delete(transaction);
             }
@@ -1138,7 +1138,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             foreach (BSISReserveAssignment ra in o.ReserveAssignmentList)
             {
                 // Assignments already deleted or owned by another OU are left alone.
-                if (ra.State != AbstractPersistentEntityWithLifeTime.EntityState.esTransient && ra.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted && ra.IsCurrentDBRecOwner())
+                if (ra.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew && ra.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted && ra.IsCurrentDBRecOwner())
                 {
                     retVal &= ra.Delete(transaction);
                 }

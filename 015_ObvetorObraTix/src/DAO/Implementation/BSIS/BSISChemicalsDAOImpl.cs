@@ -1,24 +1,15 @@
 using System;
 using System.Data;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.DAO.Facade.System;
-using Obvetor.ObraTix.DAO.Implementation.System;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Implementation.OU;
 using Obvetor.ObraTix.DAO.Facade.OU;
-using Obvetor.ObraTix.DAO.Facade.BSIS.Detail;
-using Obvetor.ObraTix.DAO.Implementation.BSIS.Detail;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Model.Entities.BSIS.Detail;
-using Obvetor.ObraTix.Model.Entities.BSIS.Process;
-using Obvetor.ObraTix.DAO.Facade.BSIS.Process;
-using Obvetor.ObraTix.DAO.Implementation.BSIS.Process;
 using Obvetor.ObraTix.DAO.Implementation;
 using Obvetor.Devices;
-using Obvetor.ObraTix.Model.Services.Exceptions;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 {
@@ -84,7 +75,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                           JOIN swd_msg_message_recipients mr ON mr.message_id = m.id
                           JOIN swd_msg_message_attributes ma_bsis ON ma_bsis.message_id = m.id
                           WHERE m.f_deleted = 'N' AND m.f_done = 'N'
-                          AND m.message_type = " + (long)Dictionaries.MessageType.DOCUMENT_REQUEST + @"
+                          AND m.message_type = " + (long)Obvetor.ObraTix.Model.Entities.Msg.MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ + @"
                           AND ((m.sender_ou = " + DataFramework.LoggedUser.OUId + @" AND m.original_message_id IS NULL)
                             OR (mr.recipient_ou_id = " + DataFramework.LoggedUser.OUId + @" AND
                                 bs.operator_ou_id = " + DataFramework.LoggedUser.OUId + @"))
@@ -102,7 +93,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                         BS.STANDBY_REQUESTOR_OU_ID AS STANDBY_REQUESTOR_OU_ID_2,
                         BS.NOMINAL_OPERATOR_OU_ID AS NOMINAL_OPERATOR_OU_ID_2,
                         (SELECT (CASE WHEN D.EVENT_20 IS NULL AND D.EVENT_30 IS NULL THEN 2 ELSE CASE WHEN
-                             I.INCIDENT_TYPE = " + (long)Dictionaries.IncidentType.CRIME + @" THEN 1 ELSE 0 END END)
+                             I.INCIDENT_TYPE = " + (long)Obvetor.ObraTix.Model.Entities.Incidents.IncidentType.Excersices + @" THEN 1 ELSE 0 END END)
                          FROM SWD_INC_INCIDENTS I
                          JOIN SWD_INC_DISPATCHES D ON I.ID = D.INCIDENT_ID AND D.F_DELETED = 'N'
                          WHERE D.ID = BS.DISPATCH_ID AND I.F_DELETED = 'N') AS ACTION_ICON_COLOR_2,

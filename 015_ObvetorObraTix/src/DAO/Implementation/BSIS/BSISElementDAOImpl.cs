@@ -64,7 +64,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                           JOIN swd_msg_message_recipients mr ON mr.message_id = m.id
                           JOIN swd_msg_message_attributes ma_bsis ON ma_bsis.message_id = m.id
                           WHERE m.f_deleted = 'N' AND m.f_done = 'N'
-                          AND m.message_type = " + (long)Obvetor.ObraTix.Model.Entities.Messages.MessageType.BSISDispatch + @"
+                          AND m.message_type = " + (long)Obvetor.ObraTix.Model.Entities.Msg.MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ + @"
                           AND ((m.sender_ou = " + DataFramework.LoggedUser.OUId + @" AND m.original_message_id IS NULL)
                             OR (mr.recipient_ou_id = " + DataFramework.LoggedUser.OUId + @" AND
                                 bs.operator_ou_id = " + DataFramework.LoggedUser.OUId + @"))
@@ -82,7 +82,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                         BS.STANDBY_REQUESTOR_OU_ID AS STANDBY_REQUESTOR_OU_ID_2,
                         BS.NOMINAL_OPERATOR_OU_ID AS NOMINAL_OPERATOR_OU_ID_2,
                         (SELECT (CASE WHEN D.EVENT_20 IS NULL AND D.EVENT_30 IS NULL THEN 2 ELSE CASE WHEN
-                             I.INCIDENT_TYPE = " + (long)IncidentType.Mock + @" THEN 1 ELSE 0 END END)
+                             I.INCIDENT_TYPE = " + (long)Obvetor.ObraTix.Model.Entities.Incidents.IncidentType.Excersices + @" THEN 1 ELSE 0 END END)
                          FROM SWD_INC_INCIDENTS I
                          JOIN SWD_INC_DISPATCHES D ON I.ID = D.INCIDENT_ID AND D.F_DELETED = 'N'
                          WHERE D.ID = BS.DISPATCH_ID AND I.F_DELETED = 'N') AS ACTION_ICON_COLOR_2,

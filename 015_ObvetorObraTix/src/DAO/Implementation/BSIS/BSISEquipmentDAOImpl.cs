@@ -6,7 +6,6 @@ using Obvetor.ObraTix.DAO.Facade.BSIS;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.Settings;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 {

@@ -6,7 +6,7 @@ using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.Devices;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 {

@@ -6,7 +6,6 @@ using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.WM;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 {

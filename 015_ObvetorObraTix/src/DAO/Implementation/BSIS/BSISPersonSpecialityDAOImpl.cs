@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.Exceptions.Abstract;
-using Obvetor.ObraTix.Exceptions.Exceptions.DAO;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.DAO.Abstract;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Data;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.Exceptions.Abstract;
-using Obvetor.ObraTix.Exceptions.Exceptions.DAO;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.Model.FilteringModes;
 using Obvetor.ObraTix.Model.Abstract;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS

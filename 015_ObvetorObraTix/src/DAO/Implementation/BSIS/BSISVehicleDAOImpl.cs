@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
 using Obvetor.ObraTix.Extensions;
-using Obvetor.ObraTix.Model.Entities.Messages;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
@@ -121,7 +120,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                           JOIN swd_msg_message_recipients mr ON mr.message_id = m.id
                           JOIN swd_msg_message_attributes ma_bsis ON ma_bsis.message_id = m.id
                           WHERE m.f_deleted = 'N' AND m.f_done = 'N'
-                          AND m.message_type = " + (long)MessageType.DispatchRequest + @"
+                          AND m.message_type = " + (long)Obvetor.ObraTix.Model.Entities.Msg.MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ + @"
                           AND ((m.sender_ou = " + LoggedUser.OUId + @" AND m.original_message_id IS NULL)
                             OR (mr.recipient_ou_id = " + LoggedUser.OUId + @" AND
                                 bs.operator_ou_id = " + LoggedUser.OUId + @"))
@@ -139,7 +138,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                         BS.STANDBY_REQUESTOR_OU_ID AS STANDBY_REQUESTOR_OU_ID_2,
                         BS.NOMINAL_OPERATOR_OU_ID AS NOMINAL_OPERATOR_OU_ID_2,
                         (SELECT (CASE WHEN D.EVENT_20 IS NULL AND D.EVENT_30 IS NULL THEN 2 ELSE CASE WHEN
-                             I.INCIDENT_TYPE = " + (long)IncidentType.IncidentTrainings + @" THEN 1 ELSE 0 END END)
+                             I.INCIDENT_TYPE = " + (long)Obvetor.ObraTix.Model.Entities.Incidents.IncidentType.Excersices + @" THEN 1 ELSE 0 END END)
                          FROM SWD_INC_INCIDENTS I
                          JOIN SWD_INC_DISPATCHES D ON I.ID = D.INCIDENT_ID AND D.F_DELETED = 'N'
                          WHERE D.ID = BS.DISPATCH_ID AND I.F_DELETED = 'N') AS ACTION_ICON_COLOR_2,
@@ -534,7 +533,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
 			foreach (var item in o.BsisVehicleCrewList)
 			{
-				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNoState)
+				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 					continue;
 				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esDeleted)
 					continue;
@@ -546,7 +545,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
 			foreach (var item in o.BsisVehicleCrewTemplateList)
 			{
-				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNoState)
+				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 					continue;
 				if (item.State == Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esDeleted)
 					continue;
@@ -558,7 +557,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
 			foreach (var item in o.LinkedEquipmentList)
 			{
-				if (item.State == BSISEquipment.EntityState.esNoState)
+				if (item.State == BSISEquipment.EntityState.esNew)
 					continue;
 				if (item.State == BSISEquipment.EntityState.esDeleted)
 					continue;
@@ -574,7 +573,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
 			foreach (var item in o.LinkedChemicalsList)
 			{
-				if (item.State == BSISChemicals.EntityState.esNoState)
+				if (item.State == BSISChemicals.EntityState.esNew)
 					continue;
 				if (item.State == BSISChemicals.EntityState.esDeleted)
 					continue;

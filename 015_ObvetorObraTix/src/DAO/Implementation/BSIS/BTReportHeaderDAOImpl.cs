@@ -128,14 +128,14 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
         public override bool Delete(BTReportHeader o, IDbTransaction transaction)
         {
-            // The header is deleted first, then the children that are not in the unchanged state.
+            // The header is deleted first, then the children that are already saved (not new).
             bool result = base.Delete(o, transaction);
 
             // DataList and SourceList are read directly here, not guarded by the IsSet checks used
             // in UpdateNet.
             foreach (BTReportData item in o.DataList)
             {
-                if (item.State != AbstractPersistentEntityWithLifeTime.EntityState.esNotChanged)
+                if (item.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                 {
                     result &= item.Delete(transaction);
                 }
@@ -143,7 +143,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
             foreach (BTReportSource item in o.SourceList)
             {
-                if (item.State != AbstractPersistentEntityWithLifeTime.EntityState.esNotChanged)
+                if (item.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                 {
                     result &= item.Delete(transaction);
                 }

@@ -1,21 +1,13 @@
 using System;
 using System.Data;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.DAO.Facade.System;
-using Obvetor.ObraTix.DAO.Implementation.System;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Implementation.OU;
 using Obvetor.ObraTix.DAO.Facade.OU;
-using Obvetor.ObraTix.DAO.Facade.BSIS.Detail;
-using Obvetor.ObraTix.DAO.Implementation.BSIS.Detail;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Model.Entities.BSIS.Detail;
-using Obvetor.ObraTix.Model.Entities.BSIS.Process;
-using Obvetor.ObraTix.DAO.Facade.BSIS.Process;
-using Obvetor.ObraTix.DAO.Implementation.BSIS.Process;
 using Obvetor.ObraTix.DAO.Implementation;
 using Obvetor.Devices;
 

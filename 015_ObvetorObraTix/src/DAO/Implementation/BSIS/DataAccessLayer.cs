@@ -31,7 +31,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 
                 // The outline's Id is bound as Int64 to the @id placeholder, so the value never
                 // becomes part of the SQL text.
-                id = DBAccess.AddParameter ("id", bsisOrganizationUnitCrewOutline.Id, DbType.Int64, cmd);
+                DBAccess.AddParameter ("id", bsisOrganizationUnitCrewOutline.Id, DbType.Int64, cmd);
 
                 rdr = DBAccess.GetReader (cmd);
                 res = new List <BSISOrganizationUnitCrewOutlineEntry>();

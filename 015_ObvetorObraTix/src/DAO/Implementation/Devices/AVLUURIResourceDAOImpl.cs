@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Devices;
-using Obvetor.ObraTix.DAO.Facade.Locations;
 using Obvetor.ObraTix.Model.Entities.Devices;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Devices
@@ -156,7 +155,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Devices
 
             // Delete all linked entities (..bindings).
             foreach (AVLUURIResource2AccessProtocol URIResource2AccessProtocol in o.URIResource2AccessProtocolList)
-                if (URIResource2AccessProtocol.State != AVLUURIResource2AccessProtocol.EntityState.esInvalid)
+                if (URIResource2AccessProtocol.State != AVLUURIResource2AccessProtocol.EntityState.esNew)
                     result &= URIResource2AccessProtocol.Delete(transaction);
 
             return result;

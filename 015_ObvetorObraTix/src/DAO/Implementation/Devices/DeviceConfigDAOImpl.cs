@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Devices;
-using Obvetor.ObraTix.DAO.Facade.Locations;
 using Obvetor.ObraTix.Model.Entities.Devices;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Devices
@@ -123,12 +122,12 @@ namespace Obvetor.ObraTix.DAO.Implementation.Devices
             bool result = base.Delete(o, transaction);
 
             // Delete all linked entities (..bindings).
-            if ((o.Device2Client != null) && (o.Device2Client.State != DeviceClient2Bsis.EntityState.esInvalid))
+            if ((o.Device2Client != null) && (o.Device2Client.State != AVLUClientDevice.EntityState.esNew))
                 result &= o.Device2Client.Delete(transaction);
             
             // This loop has no null or set check, unlike UpdateNet.
             foreach (DeviceCapabilityConfig capability in o.CapabilityList)
-                if (capability.State != DeviceCapabilityConfig.EntityState.esInvalid)
+                if (capability.State != DeviceCapabilityConfig.EntityState.esNew)
                     result &= capability.Delete(transaction);
 
             return result;

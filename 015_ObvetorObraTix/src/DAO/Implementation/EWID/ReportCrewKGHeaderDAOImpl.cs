@@ -7,7 +7,6 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
     using Obvetor.ObraTix.Model.Entities.EWID;
     using System.Data;
     using Obvetor.ObraTix.Model.Abstract;
-    using Obvetor.ObraTix.Model.Entities.Common;
 
     /// <summary>
     /// Persists a KG report header and owns its detail rows: saving and deleting the header also

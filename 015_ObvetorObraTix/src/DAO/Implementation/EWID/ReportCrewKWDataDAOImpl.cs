@@ -4,7 +4,6 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
     using Obvetor.ObraTix.DAO.Abstract;
     using Obvetor.ObraTix.DAO.Facade.EWID;
     using Obvetor.ObraTix.Model.Entities.EWID;
-    using Obvetor.ObraTix.DAO.Common;
 using System.Data;
 
     /// <summary>

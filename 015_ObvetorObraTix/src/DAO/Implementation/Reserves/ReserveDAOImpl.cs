@@ -10,7 +10,7 @@ using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Contacts;
 
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Facade.Reserves;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Model.Entities.OU;

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.Reserves;
-using Obvetor.ObraTix.DAO.Facade.Route;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using Obvetor.ObraTix.Model.Entities.Route;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Reserves
 {

@@ -3,24 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Obvetor.ObraTix.DAO.Factory.BSIS;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Base.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.Settings;
-using Obvetor.ObraTix.Model.Entities.System;
-using Obvetor.ObraTix.Model.Entities.Logs;
-using Obvetor.ObraTix.Model.Entities.Notifications;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Model.Entities.Reserves;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.Devices.AVL.BasePacket.Event;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.DAO.Facade.Logs;
 
 namespace Obvetor.ObraTix.Model.Entities.BSIS
 {

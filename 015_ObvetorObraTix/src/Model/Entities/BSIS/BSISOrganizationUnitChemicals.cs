@@ -4,7 +4,6 @@ using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.Model.Entities.Security;
 
 namespace Obvetor.ObraTix.Model.Entities.BSIS
 {

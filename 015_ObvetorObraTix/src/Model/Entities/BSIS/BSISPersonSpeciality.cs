@@ -1,11 +1,9 @@
 using System;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Exceptions;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.Model.Entities.TypeUser;
-using Obvetor.ObraTix.Model.Entities.Equipment;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;

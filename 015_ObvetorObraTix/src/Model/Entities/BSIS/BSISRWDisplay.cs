@@ -1,7 +1,6 @@
 using System;
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Exceptions;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.Model.Entities.BSIS
 {

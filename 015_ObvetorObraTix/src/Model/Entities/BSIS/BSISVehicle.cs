@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Obvetor.ObraTix.DAO.Facade.Abstract;
 using Obvetor.ObraTix.DAO.Facade.BSIS;
-using Obvetor.ObraTix.DAO.Facade.BSIS.CommonArgs;
-using Obvetor.ObraTix.Exceptions.DataFramework;
-using Obvetor.ObraTix.Exceptions.DAO;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 
 namespace Obvetor.ObraTix.Model.Entities.BSIS
@@ -333,7 +329,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
             {
                 if (linkedChemicalsList == null)
                 {
-                    linkedChemicalsList = ((IBSISBaseDAO)DAO).GetChildrenList<BSISChemicals>(this, BSISElementKind.Chemical);
+                    linkedChemicalsList = ((IBSISBaseDAO)DAO).GetChildrenList<BSISChemicals>(this, BSISElementKind.Chemicals);
                 }
                 return linkedChemicalsList;
             }

@@ -1,7 +1,7 @@
 using System;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.Model.Entities.BSIS
 {

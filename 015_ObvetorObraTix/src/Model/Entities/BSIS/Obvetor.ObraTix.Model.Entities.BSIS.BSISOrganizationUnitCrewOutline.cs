@@ -4,7 +4,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
     using Obvetor.ObraTix.Model.Abstract;
     using Obvetor.ObraTix.Model.Abstract.Dictionaries;
     using Obvetor.ObraTix.Model.Entities.OU;
-    using DataFramework;
+    using static Obvetor.ObraTix.DataFramework;
     using System;
     using System.Collections.Generic;
 

@@ -175,7 +175,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.crewFxCopyLocalName;
             set
             {
-                base.SetChanged<string>(this.crewFxCopyLocalName, value);
+                base.SetChanged(this.crewFxCopyLocalName, value);
                 this.crewFxCopyLocalName = value;
             }
         }
@@ -186,7 +186,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.crewFxCopyName;
             set
             {
-                base.SetChanged<string>(this.crewFxCopyName, value);
+                base.SetChanged(this.crewFxCopyName, value);
                 this.crewFxCopyName = value;
             }
         }

@@ -2,7 +2,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
 {
     using Obvetor.ObraTix.Model.Abstract;
     using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-    using DataFramework;
+    using static Obvetor.ObraTix.DataFramework;
     using System;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Main;
-using Obvetor.ObraTix.Model.Entities.Regon;
 
 namespace Obvetor.ObraTix.Model.Entities.DDDSO
 {

@@ -1,12 +1,8 @@
 using System;
 
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Facade.Resources;
-using Obvetor.ObraTix.Model.Facade.Devices;
-using Obvetor.ObraTix.Drawing;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.DAO.Facade.Devices;
-using Obvetor.ObraTix.Object.STAT;
 
 namespace Obvetor.ObraTix.Model.Entities.Devices
 {

@@ -2,11 +2,8 @@ using System;
 using Obvetor.Devices.Enums;
 using Obvetor.Devices.Facade;
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Facade.Resources;
 using Obvetor.ObraTix.DAO.Facade.Devices;
-using Obvetor.ObraTix.Drawing;
 using Obvetor.ObraTix.Extensions;
-using Obvetor.ObraTix.Object.STAT;
 
 namespace Obvetor.ObraTix.Model.Entities.Devices
 {

@@ -406,7 +406,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                 device2client = value;
                 // The device Id is copied onto the assigned object only when its state is Regular.
                 // Objects in other states keep whatever DevId they already had.
-                if (device2client != null && device2client.State == PersistentState.Regular)
+                if (device2client != null && device2client.State == EntityState.esRegular)
                 {
                     device2client.DevId = Id;
                 }

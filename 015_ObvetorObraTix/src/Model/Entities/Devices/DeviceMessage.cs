@@ -121,7 +121,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                     if (dev != null)
                     {
                         // pobranie OU nadającej
-                        IDeviceCapability devCap = dev.CapabilityList.FirstOrDefault(c => c.LinkedEntity != null && c.Kind == DeviceCapabilityKind.BSISOU);
+                        IDeviceCapability devCap = dev.CapabilityList.FirstOrDefault(c => c.LinkedEntity != null && c.Kind == DeviceCapabilityKind.Text);
                         if (devCap != null)
                         {
                             return devCap.LinkedEntity.Name;
@@ -152,7 +152,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                         IDevice dev = DataFramework.DeviceManager.GetDeviceById(this.deviceId);
                         if (dev != null)
                         {
-                            IDeviceCapability devCap = dev.CapabilityList.FirstOrDefault(c => c.LinkedEntity != null && c.Kind == DeviceCapabilityKind.BSISOU);
+                            IDeviceCapability devCap = dev.CapabilityList.FirstOrDefault(c => c.LinkedEntity != null && c.Kind == DeviceCapabilityKind.Text);
                             if (devCap != null)
                             {
                                 return devCap.LinkedEntity.Name;
@@ -386,15 +386,15 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
             {
                 if (this.TextPriority != null)
                 {
-                    // Low, High and VeryHigh map to PRIORITY_1, PRIORITY_2 and PRIORITY_3. Any
-                    // other value, or none at all, gives PRIORITY_4.
+                    // High, Medium and Low map to PRIORITY_1, PRIORITY_2 and PRIORITY_3 (the
+                    // same ids). Any other value, or none at all, gives PRIORITY_4.
                     switch ((TextPriority)this.TextPriority)
                     {
-                        case Obvetor.Devices.Enums.TextPriority.Low:
-                            return MsgBaseMessage.MessagePriorityEnum.PRIORITY_1;
                         case Obvetor.Devices.Enums.TextPriority.High:
+                            return MsgBaseMessage.MessagePriorityEnum.PRIORITY_1;
+                        case Obvetor.Devices.Enums.TextPriority.Medium:
                             return MsgBaseMessage.MessagePriorityEnum.PRIORITY_2;
-                        case Obvetor.Devices.Enums.TextPriority.VeryHigh:
+                        case Obvetor.Devices.Enums.TextPriority.Low:
                             return MsgBaseMessage.MessagePriorityEnum.PRIORITY_3;
                     }
                 }
@@ -450,13 +450,13 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                                 return "Nowa";
                             case RequestStatusKind.Pending:
                                 return "Oczekuje";
-                            case RequestStatusKind.Sent:
+                            case RequestStatusKind.Send:
                                 return "Wysłana";
-                            case RequestStatusKind.Canceled:
+                            case RequestStatusKind.Cancelled:
                                 return "Anulowana";
-                            case RequestStatusKind.Delivered:
+                            case RequestStatusKind.Handled:
                                 return "Dostarczona";
-                            case RequestStatusKind.Rejected:
+                            case RequestStatusKind.Timeout:
                                 return "Odrzucona";
                         }
                     }

@@ -1,5 +1,4 @@
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Entities.Config;
 
 namespace Obvetor.ObraTix.Model.Entities.Devices
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DBAccess.DatabaseObjects;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.ComponentModel;

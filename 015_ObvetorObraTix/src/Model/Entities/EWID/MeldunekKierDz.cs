@@ -1,6 +1,6 @@
 using System;
 using Obvetor.ObraTix.Model.Abstract;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 

@@ -1,10 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using Obvetor.ObraTix.Model.Abstract;
-using Obvetor.ObraTix.Model.Attributes;
-using Obvetor.ObraTix.Model.Cloning;
-using Obvetor.ObraTix.Model.Configuration;
-using Obvetor.ObraTix.Model.DataAccessLayer;
 using Obvetor.ObraTix.Model.Entities.OU;
 
 
