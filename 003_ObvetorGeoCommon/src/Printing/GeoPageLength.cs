@@ -1,4 +1,5 @@
 using System;
+using Obvetor.Geo.Common.Drawing;
 
 namespace Obvetor.Geo.Common.Printing
 {
@@ -27,6 +28,34 @@ namespace Obvetor.Geo.Common.Printing
     public Double Display
     {
       get { return millimeter / MILLIMETERS_PER_INCH * 100.0; }
+    }
+
+    /// <summary>
+    /// Points, 1/72 of an inch.
+    /// </summary>
+    public Double Point
+    {
+      get { return millimeter / MILLIMETERS_PER_INCH * 72.0; }
+    }
+
+    /// <summary>
+    /// The length in the given unit; Display for an undefined one.
+    /// </summary>
+    public Double ToUnit(GeoGraphicsUnit unit)
+    {
+      switch (unit)
+      {
+        case GeoGraphicsUnit.Point:
+          return Point;
+        case GeoGraphicsUnit.Document:
+          return millimeter / MILLIMETERS_PER_INCH * 300.0;
+        case GeoGraphicsUnit.Inch:
+          return millimeter / MILLIMETERS_PER_INCH;
+        case GeoGraphicsUnit.Millimeter:
+          return millimeter;
+        default:
+          return Display;
+      }
     }
 
     public static GeoPageLength FromMillimeter(Double millimeter)
