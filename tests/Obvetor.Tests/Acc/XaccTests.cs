@@ -151,6 +151,21 @@ namespace Obvetor.Tests.Acc
         }
 
         [Fact]
+        public void AServerThatDoesNotAnswerThePing_EndsTheConnection()
+        {
+            ManualResetEvent failed = new ManualResetEvent(false);
+            Exception error = null;
+            xacc.ExceptionOccured += (s, e) => { error = e.Exception; failed.Set(); };
+            xacc.Open();
+            server = listener.AcceptTcpClient().GetStream();
+
+            // No frame for 10 s makes the guardian ask for a ping, which gets 15 s for its answer.
+            Assert.True(failed.WaitOne(40000));
+            Assert.IsType<PingServerException>(error);
+            Assert.False(xacc.Connected);
+        }
+
+        [Fact]
         public void BrokenFrames_AreRefused()
         {
             byte[] good = XFrameUtil.GetBytes(XFrameFactory.GetFrame(new XMapFrame.XMapData { CommandNumber = 1 }, new List<int> { 1 }, 128, 2), null);

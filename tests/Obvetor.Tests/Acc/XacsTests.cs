@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Obvetor.Shared.ACC;
+using Obvetor.XACCv3;
+using Obvetor.XACCv3.Frames;
+using Xacs;
+using Xunit;
+
+namespace Obvetor.Tests.Acc
+{
+    /// <summary>
+    /// Clients of this program against the XACS stand-in on 127.0.0.1.
+    /// </summary>
+    public class XacsTests : IDisposable
+    {
+        readonly XacsServer server = new XacsServer(0, "127.0.0.1", 3050, "/data/obvetor.fdb");
+        readonly List<XACC> clients = new List<XACC>();
+
+        public XacsTests()
+        {
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            foreach (XACC client in clients)
+                client.Close();
+            server.Stop();
+        }
+
+        XACC Connect(XClientType type, string name)
+        {
+            XACC xacc = new XACC(type) { RemoteAddress = "127.0.0.1", RemotePort = server.Port, ClientUsername = name };
+            xacc.ClientGrups.Add(-1);
+            ManualResetEvent established = new ManualResetEvent(false);
+            xacc.ConnectionEstablished += (s, e) => established.Set();
+            clients.Add(xacc);
+            xacc.Open();
+            Assert.True(established.WaitOne(10000));
+            return xacc;
+        }
+
+        [Fact]
+        public void AnonymousConnections_ReceiveTheDatabaseSettings()
+        {
+            XACC xacc = Connect(XClientType.Unknown, "Anonymous");
+            Assert.Equal("127.0.0.1", xacc.DBAddress);
+            Assert.Equal(3050, xacc.DBPort);
+            Assert.Equal("/data/obvetor.fdb", xacc.DBPath);
+
+            // The older client (AccAdapter's path) learns them from the handshake answer.
+            ACC acc = new ACC("Anonymous", ApplicationType.Unknown, RodzajAdresu.XAF);
+            ManualResetEvent dbInfo = new ManualResetEvent(false);
+            acc.OnGetDBInfo += () => dbInfo.Set();
+            acc.Open("127.0.0.1", server.Port);
+            try
+            {
+                Assert.True(dbInfo.WaitOne(10000));
+                Assert.True(acc.IsConnected);
+                Assert.Equal("127.0.0.1", acc.DBIP);
+                Assert.Equal("/data/obvetor.fdb", acc.DBPath);
+                Assert.NotEqual(0, BitConverter.ToInt16(acc.Address, 0));
+            }
+            finally
+            {
+                acc.Close();
+            }
+        }
+
+        [Fact]
+        public void Frames_ReachTheClientsSubscribedToTheirClass()
+        {
+            XACC map = Connect(XClientType.Mapa, "mapa");
+            XACC swd = Connect(XClientType.SWD, "swd");
+            ManualResetEvent got = new ManualResetEvent(false);
+            XMapFrame.XMapData received = null;
+            bool avlu = false;
+            map.AddSubscription(XCommandClass.Map, (s, e) => { received = (XMapFrame.XMapData)e.FrameData; got.Set(); }, false);
+            swd.AddSubscription(XCommandClass.AVLU, (s, e) => avlu = true, false);
+            Thread.Sleep(300);   // the subscription reaches the server before the frame
+
+            swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "INC-7" });
+
+            Assert.True(got.WaitOne(10000));
+            Assert.Equal("INC-7", received.Id);
+            Assert.Equal(swd.ClientID, received.SenderID);
+            Assert.NotEqual(map.ClientID, swd.ClientID);
+            Assert.False(avlu);
+        }
+    }
+}
