@@ -26,25 +26,25 @@ namespace Obvetor.MapaSTv3.Core
 
 		public double Longitude
 		{
-			// With LongitudeLatitude, X is longitude; with any other order, Y is.
-			get { return (order == CoordinatesOrder.LongitudeLatitude) ? point.X : point.Y; }
+			// With LongitudeFirst, X is longitude; with any other order, Y is.
+			get { return (order == CoordinatesOrder.LongitudeFirst) ? point.X : point.Y; }
 		}
 
 		public double Latitude
 		{
-			get { return (order == CoordinatesOrder.LongitudeLatitude) ? point.Y : point.X; }
+			get { return (order == CoordinatesOrder.LongitudeFirst) ? point.Y : point.X; }
 		}
 
 		public string LongitudeText
 		{
 			// The texts swap by the same rule as the numeric values, so they always match each
 			// other.
-			get { return (order == CoordinatesOrder.LongitudeLatitude) ? xText : yText; }
+			get { return (order == CoordinatesOrder.LongitudeFirst) ? xText : yText; }
 		}
 
 		public string LatitudeText
 		{
-			get { return (order == CoordinatesOrder.LongitudeLatitude) ? yText : xText; }
+			get { return (order == CoordinatesOrder.LongitudeFirst) ? yText : xText; }
 		}
 	}
 }

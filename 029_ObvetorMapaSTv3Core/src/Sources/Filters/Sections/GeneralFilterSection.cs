@@ -5,7 +5,6 @@ using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Serialization;
 using System.Xml.Linq;
-using Obvetor.MapaSTv3.Core.Resources.Xml;
 
 namespace Obvetor.MapaSTv3.Core.Sources.Filters.Sections
 {

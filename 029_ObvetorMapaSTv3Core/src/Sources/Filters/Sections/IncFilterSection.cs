@@ -5,7 +5,6 @@ using System.Linq;
 
 using Obvetor.Geo.Common.Helpers;
 
-using Obvetor.MapaSTv3.Core.Xml.Extensions;
 using Obvetor.MapaSTv3.Core.Data;
 using Obvetor.MapaSTv3.Core.Features.Common;
 

@@ -5,7 +5,6 @@ using System.Linq;
 
 using Obvetor.Geo.Common.Helpers;
 
-using Obvetor.MapaSTv3.Core.Xml.Extensions;
 using Obvetor.MapaSTv3.Core.Data;
 
 namespace Obvetor.MapaSTv3.Core.Sources.Filters.Sections
