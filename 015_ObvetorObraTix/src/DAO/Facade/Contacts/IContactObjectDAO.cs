@@ -5,10 +5,8 @@ using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Incidents;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.EWID;
-using Obvetor.ObraTix.Model.Entities.Files;
 using Obvetor.ObraTix.Model.Entities.KOG;
 using Obvetor.ObraTix.Model.Entities.DDDSO;
-using Obvetor.ObraTix.Model.Entities.Messages;
 using Obvetor.ObraTix.Model.Entities.MWD;
 
 namespace Obvetor.ObraTix.DAO.Facade.Contacts

@@ -551,7 +551,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Contacts
         public bool SaveNetAfterDeletion(ContactObject o, IDbTransaction transaction)
         {
             bool success = true;
-            if (o.State == BaseMapper.PersistentStates.New)
+            if (o.State == ContactObject.EntityState.esNew)
             {
                 success &= Create(o, transaction);
             }
@@ -574,7 +574,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Contacts
                 {
                     foreach (Model.Entities.Contacts.Contact contact in o.ContactList)
                     {
-                        if (o.State == BaseMapper.PersistentStates.New || o.IsCurrentDBRecOwner())
+                        if (o.State == ContactObject.EntityState.esNew || o.IsCurrentDBRecOwner())
                         {
                             success &= contact.SaveNet(transaction);
                         }
@@ -585,7 +585,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Contacts
                 {
                     foreach (ContactObject2ContactObjectGroup coco2cog in o.ContactObject2ContactObjectGroupList)
                     {
-                        if (o.State == BaseMapper.PersistentStates.New || o.IsCurrentDBRecOwner())
+                        if (o.State == ContactObject.EntityState.esNew || o.IsCurrentDBRecOwner())
                         {
                             success &= coco2cog.SaveNet(transaction);
                         }
@@ -595,7 +595,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Contacts
                 {
                     foreach (ContactObject2ContactObject coco2coco in o.ContactObject2ContactObjectList)
                     {
-                        if (o.State == BaseMapper.PersistentStates.New || o.IsCurrentDBRecOwner())
+                        if (o.State == ContactObject.EntityState.esNew || o.IsCurrentDBRecOwner())
                         {
                             success &= coco2coco.SaveNet(transaction);
                         }

@@ -140,7 +140,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Contacts
             {
                 // Members still in NEW state were never written, so they are only dropped in
                 // memory; deleting them in the database would target a row that does not exist.
-                if (item.State != ContactObject2ContactObjectGroupState.NEW) // da ne briše iz baze ako nije upisano, nego u memoriji samo
+                if (item.State != ContactObject2ContactObjectGroup.EntityState.esNew) // da ne briše iz baze ako nije upisano, nego u memoriji samo
                     success &= item.Delete(transaction);
             }
             return success;

@@ -7,12 +7,8 @@ using System.Data.Common;
 using Obvetor.DBAccess.Facade;
 
 using Obvetor.ObraTix.DAO.Facade.Incidents;
-using Obvetor.ObraTix.DAO.Implementation.Channels;
-using Obvetor.ObraTix.DAO.Implementation.Books;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.Model.Entities.Incidents;
-using Obvetor.ObraTix.Model.Entities.Dispositions;
-using Obvetor.ObraTix.Model.Entities.Service;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Incidents
 {
@@ -2563,36 +2559,36 @@ namespace Obvetor.ObraTix.DAO.Implementation.Incidents
     public override bool Delete(Incident o, IDbTransaction transaction)
     {
       bool result = base.Delete(o, transaction);
-      // Children in state esUnknown are skipped. The same rule applies to each loop below.
-      if ((o.LocalAttributes != null) && (o.LocalAttributes.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esUnknown))
+      // Children never saved (esNew) are skipped. The same rule applies to each loop below.
+      if ((o.LocalAttributes != null) && (o.LocalAttributes.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew))
       {
         // The result of this delete is not included in the returned value.
         o.LocalAttributes.Delete(transaction);
       }
       foreach (Incident2Notice x2n in o.Incident2NoticeList)
       {
-        if (x2n.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+        if (x2n.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           result &= x2n.Delete(transaction);
         }
       }
       foreach (Dispatch d in o.DispatchList)
       {
-        if (d.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+        if (d.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           result &= d.Delete(transaction);
         }
       }
       foreach (IncidentDiary id in o.IncidentDiaryList)
       {
-        if (id.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+        if (id.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           result &= id.Delete(transaction);
         }
       }
       foreach (IncidentLocalGrouping ilg in o.IncidentLocalGroupingList)
       {
-        if (ilg.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esUnknown)
+        if (ilg.State != Obvetor.ObraTix.Model.Abstract.AbstractPersistentEntityWithLifeTime.EntityState.esNew)
         {
           result &= ilg.Delete(transaction);
         }

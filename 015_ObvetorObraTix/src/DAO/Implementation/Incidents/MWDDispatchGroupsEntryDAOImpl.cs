@@ -10,8 +10,6 @@ using Obvetor.ObraTix.Model;
 using Obvetor.ObraTix.Model.Entities.MWD;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Facade;
-using Obvetor.ObraTix.Model.Utils;
-using LogWriter;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Incidents
 {

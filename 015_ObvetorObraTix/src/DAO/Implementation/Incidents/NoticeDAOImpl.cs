@@ -3,21 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 
 using Obvetor.DBAccess.Facade;
-using LogWriter;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Incidents;
-using Obvetor.ObraTix.Model.Entities.FleetManagement;
-using Obvetor.ObraTix.Model.Entities.Routing;
-using Obvetor.ObraTix.Model.Entities.Search;
-using Obvetor.ObraTix.Model.Entities.Administration;
-using Obvetor.ObraTix.Model.Entities.Books;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.DAO.Facade.Administration;
 using Obvetor.ObraTix.DAO.Facade.Incidents;
-using Obvetor.ObraTix.DAO.Facade.Books;
-using Obvetor.ObraTix.DAO.Facade.Search;
-using Obvetor.ObraTix.DAO.Facade.FleetManagement;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Incidents
 {

@@ -7,8 +7,6 @@ using Obvetor.ObraTix.DAO.Facade.Msg;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.Model.Entities.Msg.Criterias;
-using Obvetor.ObraTix.Extensions.DB;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Msg
 {

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model;
 using Obvetor.ObraTix.Model.Entities.Msg;
-using Obvetor.ObraTix.Model.Entities.Msg.Criterias;
 using System.Data;
 using Obvetor.ObraTix.DAO.Facade.Msg;
 using Obvetor.ObraTix.DAO.Implementation;
-using Obvetor.ObraTix.DAO.Implementation.Msg.Criterias;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.Extensions.DB;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Msg
 {

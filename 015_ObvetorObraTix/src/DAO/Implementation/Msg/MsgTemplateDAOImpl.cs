@@ -4,7 +4,6 @@ using System.Data;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.Msg;
 using Obvetor.ObraTix.Model.Entities.Msg;
-using Obvetor.ObraTix.NLSManagement;
 
 
 namespace Obvetor.ObraTix.DAO.Implementation.Msg

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Obvetor.ObraTix.DAO.Facade;
-using Obvetor.ObraTix.DAO.Facade.Route;
 using Obvetor.ObraTix.DAO.Facade.Multimedia;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.Model;

@@ -6,7 +6,6 @@ using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.SMS;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.SMS;
-using Obvetor.ObraTix.NLSManagement;
 
 namespace Obvetor.ObraTix.DAO.Implementation.SMS
 {
@@ -99,13 +98,13 @@ namespace Obvetor.ObraTix.DAO.Implementation.SMS
         }
 
         /// <summary>
-        /// RemoteMessages is used without a null check; copies in original state are left in place.
+        /// RemoteMessages is used without a null check; copies still as read (esRegular) are left in place.
         /// </summary>
         public override bool Delete(SMSMessage o, IDbTransaction transaction)
         {
             bool success = base.Delete(o, transaction);
             foreach (SMSRemoteMessage o2 in o.RemoteMessages)
-                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esOriginal)
+                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esRegular)
                     success &= o2.Delete(transaction);
             return success;
         }

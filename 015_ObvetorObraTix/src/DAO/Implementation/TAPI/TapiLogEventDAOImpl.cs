@@ -2,7 +2,6 @@ using System.Data;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Facade.TAPI;
 using Obvetor.ObraTix.Model.Entities.TAPI;
-using Obvetor.ObraTix.NLSManagement;
 
 namespace Obvetor.ObraTix.DAO.Implementation.TAPI
 {

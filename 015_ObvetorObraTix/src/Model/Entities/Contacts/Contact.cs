@@ -4,7 +4,7 @@ using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.KOG;
 
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.Model.Entities.Contacts {
     /// <summary>

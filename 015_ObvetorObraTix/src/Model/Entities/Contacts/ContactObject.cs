@@ -321,7 +321,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                         }
                         else if (CloneOf != null)
                         {
-                            ((CloneOf as ContactObject).bsisPerson = (BSISPerson)this.bsisPerson.Clone());
+                            (CloneOf as ContactObject).bsisPerson = (BSISPerson)this.bsisPerson.Clone();
                         }
                     }
                 }
@@ -405,7 +405,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                     {
                         if (contactObjectMPK != null)
                         {
-                            ((CloneOf as ContactObject).contactObjectMPK = (ContactObjectMPK)contactObjectMPK.Clone());
+                            (CloneOf as ContactObject).contactObjectMPK = (ContactObjectMPK)contactObjectMPK.Clone();
                         }
                     }
                 }
@@ -432,7 +432,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                     {
                         if (contactObjectDisabled != null)
                         {
-                            ((CloneOf as ContactObject).contactObjectDisabled = (ContactObjectDisabled)contactObjectDisabled.Clone());
+                            (CloneOf as ContactObject).contactObjectDisabled = (ContactObjectDisabled)contactObjectDisabled.Clone();
                         }
                     }
                 }
@@ -459,7 +459,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                     {
                         if (contactObject2SpecialGroup != null)
                         {
-                            ((CloneOf as ContactObject).contactObject2SpecialGroup = (ContactObject2SpecialGroup)contactObject2SpecialGroup.Clone());
+                            (CloneOf as ContactObject).contactObject2SpecialGroup = (ContactObject2SpecialGroup)contactObject2SpecialGroup.Clone();
                         }
                     }
                 }

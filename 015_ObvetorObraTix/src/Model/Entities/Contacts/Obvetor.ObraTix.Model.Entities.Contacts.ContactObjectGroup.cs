@@ -106,7 +106,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
             set
             {
                 // SetChanged receives the old name, so it must run before the assignment.
-                base.SetChanged<string>(this.name, value);
+                base.SetChanged(this.name, value);
                 this.name = value;
             }
         }

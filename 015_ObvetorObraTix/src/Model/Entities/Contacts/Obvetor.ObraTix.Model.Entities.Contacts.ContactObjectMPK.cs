@@ -2,7 +2,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
 {
     using Obvetor.ObraTix.Model.Abstract;
     using Obvetor.ObraTix.Model.Entities.Dictionaries;
-    using DataFramework;
+    using static Obvetor.ObraTix.DataFramework;
     using System;
 
     /// <summary>
@@ -62,7 +62,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.additionalInformation;
             set
             {
-                base.SetChanged<string>(this.additionalInformation, value);
+                base.SetChanged(this.additionalInformation, value);
                 this.additionalInformation = value;
             }
         }
@@ -137,7 +137,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.responsibilityRange;
             set
             {
-                base.SetChanged<string>(this.responsibilityRange, value);
+                base.SetChanged(this.responsibilityRange, value);
                 this.responsibilityRange = value;
             }
         }
@@ -148,7 +148,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.workSystem;
             set
             {
-                base.SetChanged<string>(this.workSystem, value);
+                base.SetChanged(this.workSystem, value);
                 this.workSystem = value;
             }
         }

@@ -4,18 +4,13 @@ using System;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.Model.Entities.ElementsPosition;
 using Obvetor.ObraTix.Model.Entities.Reserves;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Model.Entities.Security;
 
 using Obvetor.ObraTix.Model.Entities.BSIS;
 
-using Obvetor.ObraTix.Util.IO.BOM.ContentType;
 
 using Obvetor.ObraTix.Model.Facade;
-using LogWriter;
-using LogWriter.Format;
 
 #endregion
 

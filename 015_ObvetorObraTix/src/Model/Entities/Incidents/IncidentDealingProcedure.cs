@@ -6,7 +6,6 @@ using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Facade;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.Security;
 using Obvetor.ObraTix.Model.Entities.Main;
 
 namespace Obvetor.ObraTix.Model.Entities.Incidents

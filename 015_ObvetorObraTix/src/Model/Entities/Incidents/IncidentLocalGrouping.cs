@@ -1,6 +1,5 @@
 using System; using System.Collections.Generic; using System.Data;
 
-using Obvetor.SWD.v3.Framework;
 using Obvetor.ObraTix.Model.Abstract;
 
 namespace Obvetor.ObraTix.Model.Entities.Incidents

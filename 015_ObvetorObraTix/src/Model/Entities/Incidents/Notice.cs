@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obvetor.ObraTix.Model.Attributes;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.DAO.Facade.Incidents;

@@ -1,5 +1,4 @@
 using System;
-using Obvetor.ObraTix.Model.Attributes;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.DAO.Facade.Incidents;

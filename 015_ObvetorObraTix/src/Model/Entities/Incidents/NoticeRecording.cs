@@ -1,6 +1,6 @@
 using System;
 
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Entities.OU;

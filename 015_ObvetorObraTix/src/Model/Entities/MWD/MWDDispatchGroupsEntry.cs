@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Facade.MWD;
 using Obvetor.ObraTix.Model.Abstract.Incidents;
 

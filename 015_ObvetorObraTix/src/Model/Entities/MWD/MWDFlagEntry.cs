@@ -3,7 +3,7 @@ using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Reserves;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.DAO.Facade.MWD;
 using Obvetor.ObraTix.Model.Abstract.Incidents;
 

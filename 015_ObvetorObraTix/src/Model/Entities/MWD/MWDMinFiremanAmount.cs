@@ -1,5 +1,5 @@
 using Obvetor.ObraTix.Model.Entities.OU;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Abstract;
 
 namespace Obvetor.ObraTix.Model.Entities.MWD

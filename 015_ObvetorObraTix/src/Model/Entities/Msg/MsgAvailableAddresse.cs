@@ -1,5 +1,5 @@
 using Obvetor.ObraTix.Model.Entities.OU;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg
 {

@@ -1,15 +1,10 @@
 using System;
-using DBAccess;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.References.Incidents;
-using Obvetor.ObraTix.Model.Entities.References.RW;
-using Obvetor.ObraTix.Model.Entities.References.Members;
 using Obvetor.ObraTix.DAO.Implementation.Msg;
 using Obvetor.ObraTix.Model.Abstract.Communicator;
-using Obvetor.ObraTix.Model.Entities.References.Terminal;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg
 {
@@ -611,7 +606,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
             {
                 // A new message has no row yet, so it never goes to the DAO and returns whatever
                 // was assigned.
-                if (State == EntityState.NEW)
+                if (State == EntityState.esNew)
                     return messageContent;
 
                 // Loads content and its id together through ref parameters. Once messageContentId
@@ -833,7 +828,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
             {
                 // New messages keep their in-memory attributes, because there is nothing in the
                 // database to load.
-                if (State == EntityState.NEW)
+                if (State == EntityState.esNew)
                     return attributes;
 
                 // Loads lazily only while the dictionary is empty. The setters below read
@@ -878,7 +873,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
                 {
                     // New messages start with an empty dictionary instead of a DAO call, because
                     // they have no Id yet.
-                    if (State == EntityState.NEW)
+                    if (State == EntityState.esNew)
                         attachments = new Dictionary<long, MsgAttachment>();
                     else
                         attachments = ((MsgMessageDAOImpl)DAO).GetMessageAttachments(Id, sent);
@@ -1656,7 +1651,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
         protected bool IsEditable()
         {
             // Only a new message or one not yet marked sent may be edited.
-            return State == EntityState.NEW ||
+            return State == EntityState.esNew ||
                     !Sent;
         }
 

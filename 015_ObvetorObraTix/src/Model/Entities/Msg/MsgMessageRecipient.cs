@@ -1,11 +1,7 @@
-using DBAccess;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.References.Incidents;
-using Obvetor.ObraTix.Model.Entities.References.RW;
-using Obvetor.ObraTix.Model.Entities.References.Members;
 using Obvetor.ObraTix.DAO.Implementation.Msg;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg

@@ -11,7 +11,6 @@ using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Abstract.Communicator;
-using Obvetor.ObraTix.Model.ComplexDictionaryEntities;
 
 namespace Obvetor.ObraTix.Model.Entities.SMS
 {
@@ -471,7 +470,7 @@ namespace Obvetor.ObraTix.Model.Entities.SMS
                 if (this.output == true)
                 {
                     if (this.RemoteMessages.Count == 0)
-                        retVal = SMSStatus.Initial;
+                        retVal = SMSStatus.SentToServer;
                     else
                     {
                         // The search starts at Finished, so part statuses above Finished are

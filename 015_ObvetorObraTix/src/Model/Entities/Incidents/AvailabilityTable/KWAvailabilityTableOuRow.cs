@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Model.Entities.ResourceTypes;
 
 namespace Obvetor.ObraTix.Model.Entities.Incidents.AvailabilityTable {
     /// <summary>
@@ -490,14 +489,11 @@ namespace Obvetor.ObraTix.Model.Entities.Incidents.AvailabilityTable {
             string col = "0 / 0 / 0";
             if (sis != null) {
                 Dictionary<string, int> row = null;
-                // A null type is how the PSP columns ask for their row, so SISnPSP passes null
-                // rather than OrganizationUnitTypes.PSP; both end on the "PSP" row.
+                // A null type is how the PSP columns ask for their row (SISnPSP passes null);
+                // PSP is a service, not a unit type, so the switch has no PSP case.
                 if (!type.HasValue) { row = sis["PSP"]; }
                 else {
                     switch (type) {
-                        case OrganizationUnitTypes.PSP:
-                            row = sis["PSP"];
-                            break;
                         case OrganizationUnitTypes.OSP:
                             row = sis["OSP"];
                             break;

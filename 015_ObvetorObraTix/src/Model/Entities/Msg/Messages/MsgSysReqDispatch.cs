@@ -6,6 +6,7 @@ using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Incidents;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Reserves;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 {
@@ -38,7 +39,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             // request.
             MessageTypeId = msg.MessageTypeId;
             SetContentType(ContentType.TEXT_PLAIN);
-            PriorityId = MsgPriority.PRIORITY_NORMAL;
+            PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
             ConfirmExecution = true;
             ConfirmRead = true;
             SenderOuId = LoggedUser.OU.Id;
@@ -65,18 +66,18 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             // set.
             switch (msg.DispatchSubType)
             {
-                case DispatchSubTypes.Bsis:
+                case DispatchSubTypes.BSIS:
                     BsisId = msg.BsisId;
                     BsisOperatorOuId = msg.BsisOperatorOuId;
                     break;
-                case DispatchSubTypes.KatSis:
+                case DispatchSubTypes.KATSS:
                     KatSsId = msg.KatSsId;
                     KatSsCount = msg.KatSsCount;
                     break;
                 // For ReserveOo this repeats the copy above; the coordinate setters ignore null,
                 // so a missing latitude or longitude leaves the attribute unset rather than
                 // clearing it.
-                case DispatchSubTypes.ReserveOo:
+                case DispatchSubTypes.OO_GS:
                     ReserveCheckInSpot = msg.ReserveCheckInSpot;
                     ReserveDelay = msg.ReserveDelay;
                     ReserveDirection = msg.ReserveDirection;
@@ -118,9 +119,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
         public MsgSysReqDispatch(DispatchSubTypes dispatchType, BSISCatSSDictionaryValue ksis, long? ksisCount, BSISElement bsis, Reserve reserve, string reserveDirection, string reserveCheckInSpot, string reserveDelay, double? reserveLatitude, double? reserveLongitude, Incident incident, long? originalReqId, long? originalReqOuId, long? originalMessageId, List<BSISElement> dispatchedBsis)
             : base()
         {
-            MessageTypeId = MsgType.DISPATCH_REQ;
+            MessageTypeId = (long)MessageTypeEnum.BSIS_DISPATCH_REQ;
             SetContentType(ContentType.TEXT_PLAIN);
-            PriorityId = MsgPriority.PRIORITY_NORMAL;
+            PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
             if (originalMessageId.HasValue)
             {
                 OriginalMessageId = originalMessageId.Value;
@@ -145,7 +146,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             // null checks.
             switch (dispatchType)
             {
-                case DispatchSubTypes.Bsis:
+                case DispatchSubTypes.BSIS:
                     if (bsis == null)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji BSIS");
@@ -166,7 +167,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         if (reserveLongitude.HasValue) { ReserveLongitude = reserveLongitude.Value; }
                     }
                     break;
-                case DispatchSubTypes.KatSis:
+                case DispatchSubTypes.KATSS:
                     if (ksis == null || !ksisCount.HasValue)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji KatSIS");
@@ -174,7 +175,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                     KatSsId = ksis.Id;
                     KatSsCount = ksisCount.Value;
                     break;
-                case DispatchSubTypes.ReserveOo:
+                case DispatchSubTypes.OO_GS:
                     if (reserve == null)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji OO/GS");
@@ -190,7 +191,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 
             switch (dispatchType)
             {
-                case DispatchSubTypes.Bsis:
+                case DispatchSubTypes.BSIS:
                     // Both branches use the same title; only the body differs, gaining reserve
                     // details and a dispatch breakdown when a reserve is present.
                     if (reserve == null)
@@ -231,7 +232,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         MessageContent = sb.ToString();
                     }
                     break;
-                case DispatchSubTypes.KatSis:
+                case DispatchSubTypes.KATSS:
                     MessageTitle = string.Format("Żądania zadysponowania kategorii SiS otrzymane z {0}.", LoggedUser.OU.Name);
                     MessageContent = string.Format("Z jednostki {1} ({2}) wysłano żądanie zadysponowania kategorii SiS do zdarzenia nr: {4}. Żądanie dotyczy {0} w ilości {3}.", ksis.GetCategoryPath(), LoggedUser.OU.Name, LoggedUser.UserName, ksisCount, incident.IncidentNo);
                      
@@ -260,7 +261,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                     }
                     
                     break;
-                case DispatchSubTypes.ReserveOo:
+                case DispatchSubTypes.OO_GS:
                     MessageTitle = string.Format("Żądania zadysponowania Odwodu Operacyjnego / Grupy Specjalnej otrzymane z {0}.", LoggedUser.OU.Name);
                     MessageContent = string.Format("Z jednostki {1} ({2}) wysłano żądanie zadysponowania Odwodu Operacyjnego / Grupy Specjalnej {0}.", reserve.ReserveName, LoggedUser.OU.Name, LoggedUser.UserName);
                     break;
@@ -292,9 +293,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             long? originalReqOuId, long? originalMessageId)
             : base()
         {
-            MessageTypeId = MsgType.DISPATCH_REQ;
+            MessageTypeId = (long)MessageTypeEnum.BSIS_DISPATCH_REQ;
             SetContentType(ContentType.TEXT_PLAIN);
-            PriorityId = MsgPriority.PRIORITY_NORMAL;
+            PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
             if (originalMessageId.HasValue)
             {
                 OriginalMessageId = originalMessageId.Value;
@@ -311,7 +312,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 
             switch (dispatchType)
             {
-                case DispatchSubTypes.Bsis:
+                case DispatchSubTypes.BSIS:
                     if (bsis == null)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji BSIS");
@@ -330,7 +331,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         if (reserveLongitude.HasValue) { ReserveLongitude = reserveLongitude.Value; }
                     }
                     break;
-                case DispatchSubTypes.KatSis:
+                case DispatchSubTypes.KATSS:
                     if (ksis == null || !ksisCount.HasValue)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji KatSIS");
@@ -338,7 +339,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                     KatSsId = ksis.Id;
                     KatSsCount = ksisCount.Value;
                     break;
-                case DispatchSubTypes.ReserveOo:
+                case DispatchSubTypes.OO_GS:
                     if (reserve == null)
                     {
                         throw new Exception("Błędnie stworzone żądanie dyspozycji OO/GS");
@@ -354,7 +355,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 
             switch (dispatchType)
             {
-                case DispatchSubTypes.Bsis:
+                case DispatchSubTypes.BSIS:
                     if (reserve == null)
                     {
                         MessageTitle = string.Format("Żądania zadysponowania sprzętu BSIS otrzymane z {0}.", LoggedUser.OU.Name);
@@ -387,11 +388,11 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         MessageContent = sb.ToString();
                     }
                     break;
-                case DispatchSubTypes.KatSis:
+                case DispatchSubTypes.KATSS:
                     MessageTitle = string.Format("Żądania zadysponowania kategorii SiS otrzymane z {0}.", LoggedUser.OU.Name);
                     MessageContent = string.Format("Z jednostki {1} ({2}) wysłano żądanie zadysponowania kategorii SiS do zdarzenia nr: {4}. Żądanie dotyczy {0} w ilości {3}.", ksis.GetCategoryPath(), LoggedUser.OU.Name, LoggedUser.UserName, ksisCount, incident.IncidentNo);
                     break;
-                case DispatchSubTypes.ReserveOo:
+                case DispatchSubTypes.OO_GS:
                     MessageTitle = string.Format("Żądania zadysponowania Odwodu Operacyjnego / Grupy Specjalnej otrzymane z {0}.", LoggedUser.OU.Name);
                     MessageContent = string.Format("Z jednostki {1} ({2}) wysłano żądanie zadysponowania Odwodu Operacyjnego / Grupy Specjalnej {0}.", reserve.ReserveName, LoggedUser.OU.Name, LoggedUser.UserName);
                     break;
@@ -517,7 +518,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 				links.Add("Jednostka prowadząca", string.Format("swd://BSIS?subaction=Show&ou={0}&page=unit", IncidentHandlingOuId));
 				switch (DispatchSubType)
 				{
-					case DispatchSubTypes.Bsis:
+					case DispatchSubTypes.BSIS:
 						// sprzęt BSIS
 						BSISElement bsis = new BSISElement();
 						bsis.Id = BsisId;

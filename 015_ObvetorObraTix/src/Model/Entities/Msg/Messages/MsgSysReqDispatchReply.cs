@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.BSIS.ExternalType;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.Files;
 using Obvetor.ObraTix.Model.Entities.Incidents;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using Obvetor.ObraTix.Model.Entities.SCS;
-using Obvetor.ObraTix.Model.Entities.SZRM;
-using DBAccess.Database;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 {
@@ -36,9 +31,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 		public MsgSysReqDispatchReply(MsgSysReqDispatch originalMessage, bool accepted, long? dispatchedKatSsCount,  long? dispatchedBsisId, 
 														  long? dispatchedBsisCount, long? requestedBsisCount)
 		{
-			MessageTypeId = (long)MsgMessageTypeEnum.msgReqDispatchReply;
+			MessageTypeId = (long)MessageTypeEnum.BSIS_DISPATCH_REQ_REPLY;
 			this.SetContentType(MsgBaseMessage.ContentType.TEXT_PLAIN);
-			PriorityId = (long)MsgMessagePriorityEnum.mpNormal;
+			PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
 			// The sender is always the logged-in user's unit, not a value taken from the request.
 			this.SenderOuId = DataFramework.LoggedUser.OUId;
 
@@ -54,7 +49,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 			// neither fields nor a title.
 			switch (originalMessage.DispatchSubType)
 			{
-				case DispatchSubTypes.stBSIS:
+				case DispatchSubTypes.BSIS:
 					this.BsisId = originalMessage.BsisId;
 					this.BsisOperatorOuId = originalMessage.BsisOperatorOuId;
 					if (accepted)
@@ -64,7 +59,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 						this.DispatchedBsisId = dispatchedBsisId.Value;
 					}
 					break;
-				case DispatchSubTypes.stKatSs:
+				case DispatchSubTypes.KATSS:
 					this.KatSsId = originalMessage.KatSsId;
 					this.KatSsCount = originalMessage.KatSsCount;
 					if (accepted)
@@ -74,7 +69,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 						this.DispatchedKatSsCount = dispatchedKatSsCount.Value;
 					}
 					break;
-				case DispatchSubTypes.stReserve:
+				case DispatchSubTypes.OO_GS:
 					// ReserveId on the request is nullable. A reserve request without one throws
 					// here.
 					this.ReserveId = originalMessage.ReserveId.Value;
@@ -95,14 +90,14 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 
 			switch (originalMessage.DispatchSubType)
 			{
-				case DispatchSubTypes.stBSIS:
+				case DispatchSubTypes.BSIS:
 					var inc = new Incident();
 					inc.Id = this.IncidentId;
 					// An incident that cannot be read is shown as "<nieznane zdarzenie>" rather
 					// than failing.
 					if (!inc.Read()) inc = null; // na wszelki wypadek
 					var senderName = DataFramework.LoggedUser.BsisId.HasValue ?
-						((BSISPerson)BSISElement.CreateAndReadBSISElement(DataFramework.LoggedUser.BsisId.Value, BSISElementKind.bekPerson)).NameWithRank :
+						((BSISPerson)BSISElement.CreateAndReadBSISElement(DataFramework.LoggedUser.BsisId.Value, BSISElementKind.People)).NameWithRank :
 						String.Format("użytkownika {0}", DataFramework.LoggedUser.UserName);
 
 					var rec = BSISElement.CreateAndReadBSISElement(originalMessage.BsisId);
@@ -154,7 +149,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 							 Environment.NewLine);
 					}
 					break;
-				case DispatchSubTypes.stKatSs:
+				case DispatchSubTypes.KATSS:
 					this.MessageTitle = String.Format("{0} żądania zadysponowania kategorii SiS otrzymane z {1}.", accepted ? "Akceptacja" : "Odrzucenie",
 						DataFramework.LoggedUser.OU.Name);
 					var kat = DataFramework.GenericDictionaryFramework.GetValueById<BSISCatSSDictionaryValue>(originalMessage.KatSsId);
@@ -165,7 +160,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 						(kat.State == AbstractPersistentEntityWithLifeTime.EntityState.esRegular || kat.State == AbstractPersistentEntityWithLifeTime.EntityState.esCloned) ? 
 						kat.Name : "<nieznana kategoria>");
 					break;
-				case DispatchSubTypes.stReserve:
+				case DispatchSubTypes.OO_GS:
 					this.MessageTitle = String.Format("{0} żądania zadysponowania Odwodu Operacyjnego / Grupy Specjalnej otrzymane z {1}.", accepted ? "Akceptacja" : "Odrzucenie",
 						DataFramework.LoggedUser.OU.Name);
 					var res = new Reserve();
@@ -435,7 +430,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 				links.Add("Zdarzenie", string.Format("swd://INCIDENT?subaction=Show&id={0}", IncidentId));
 				switch (DispatchSubType)
 				{
-					case DispatchSubTypes.stBSIS:
+					case DispatchSubTypes.BSIS:
 						BSISElement b = new BSISElement();
 						b.Id = this.BsisId;
 						if (b.Read())

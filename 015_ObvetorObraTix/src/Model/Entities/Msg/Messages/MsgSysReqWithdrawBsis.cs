@@ -5,13 +5,8 @@ using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.Msg;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.Security;
 using Obvetor.ObraTix.Model.Entities.Users;
-using LogWriter;
-using DataModel;
 using Obvetor.ObraTix.Model.Entities.Main;
-using Obvetor.ObraTix.Util.Statics;
-using Obvetor.Devices.Result;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 {

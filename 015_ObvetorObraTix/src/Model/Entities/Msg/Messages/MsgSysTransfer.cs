@@ -38,9 +38,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
         public MsgSysTransfer(OrganizationUnit newUser, OrganizationUnit newOperator, Dictionary<long, string> bsisRecIds, long creatorId, long expirationTime, string content, OrganizationUnit senderOU, long transferId)
             : base()
         {
-            this.MessageTypeId = MsgType.MSG_TRANSFER_TYPE_ID_NEW;
+            this.MessageTypeId = (long)MessageTypeEnum.BSIS_USER_TRANSFER;
             this.SetContentType(ContentType.TEXT_PLAIN);
-            this.PriorityId = MsgPriority.PRIORITY_NORMAL;
+            this.PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
             this.MessageTitle = string.Format("Przekazanie użytkownika otrzymane z {0}.", senderOU.Name);
             this.NewOperator = newOperator.Id;
             this.MsgCreatorId = creatorId;

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.ObraTix.Model.Entities.BSIS.ExternalType;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Model.Entities.Files;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using Obvetor.ObraTix.Model.Entities.SCS;
-using Obvetor.ObraTix.Model.Entities.SZRM;
 using Obvetor.ObraTix.DAO.Implementation.Msg;
-using DBAccess.Database;
 
 
 namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
@@ -36,9 +31,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 		public MsgSysTransferOwner(OrganizationUnit newOwner, Dictionary<long, string> bsisRecIds, long creatorId, long expirationTime, string content,
 					OrganizationUnit senderOU, long transferId)
 		{
-			MessageTypeId = (long)MsgMessageTypeEnum.msgTransferOwner;
+			MessageTypeId = (long)MessageTypeEnum.BSIS_OWNER_TRANSFER;
 			this.SetContentType(MsgBaseMessage.ContentType.TEXT_PLAIN);
-			PriorityId = (long)MsgMessagePriorityEnum.mpNormal;
+			PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
 
 			this.MessageTitle = String.Format("Przekazanie właściciela otrzymane z {0}.", senderOU.Name);
 

@@ -26,10 +26,10 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             : base()
         {
             this.SenderOuId = DataFramework.LoggedUser.OUId;
-            this.MessageTypeId = Obvetor.ObraTix.Model.Entities.Msg.MsgType.MSG_TRANSFER_REPLY_TYPE_ID_NEW;
+            this.MessageTypeId = (long)MessageTypeEnum.BSIS_USER_TRANSFER_REPLY;
             this.SetContentType(ContentType.TEXT_PLAIN);
             this.TransferAccepted = transferAccepted;
-            this.PriorityId = MsgPriority.PRIORITY_NORMAL;
+            this.PriorityId = (long)MessagePriorityEnum.PRIORITY_1;
             this.OriginalMessageId = requestMessage.Id;
 
             string timeStamp = string.Empty;

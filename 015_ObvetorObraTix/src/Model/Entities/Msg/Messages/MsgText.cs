@@ -2,13 +2,7 @@ using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Main;
 using Obvetor.ObraTix.DAO.Facade.Main;
-using Obvetor.ObraTix.Model.Entities.OUCompetention;
 using Obvetor.ObraTix.Model.Entities.Users;
-using DataModel;
-using Obvetor.ObraTix.Model.Entities.InterMessager;
-using Obvetor.ObraTix.Plugins.Facade;
-using Obvetor.ObraTix.Util.Statics;
-using Obvetor.ObraTix.Model.Entities.IPV;
 
 namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 {

@@ -19,7 +19,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             : base()
         {
             this.SetContentType(ContentType.TEXT_PLAIN);
-            this.MessageTypeId = MsgType.MSG_TEXT_REPLY_TYPE_ID_NEW;
+            this.MessageTypeId = (long)MessageTypeEnum.TXT_REPLY;
         }
     }
 }
