@@ -122,8 +122,6 @@ namespace DevExpress.XtraBars
             ItemClick?.Invoke(this, args);
         }
 
-        public void PerformClick() { PerformClick(null); }
-
         /// <summary>What a press does besides the events (a check button toggles).</summary>
         protected virtual void OnPressed(BarItemLink link) { }
 
@@ -447,8 +445,6 @@ namespace DevExpress.XtraBars
 
         protected abstract ToolStripDropDown DropDown { get; }
 
-        public void ShowPopup(Point screenPoint) { ShowPopup(screenPoint, null); }
-
         public void ShowPopup(Point screenPoint, object activator)
         {
             CancelEventArgs args = new CancelEventArgs();
@@ -460,8 +456,6 @@ namespace DevExpress.XtraBars
             Popup?.Invoke(this, EventArgs.Empty);
             DropDown.Show(screenPoint);
         }
-
-        public void HidePopup() { DropDown.Close(); }
 
         protected virtual void OnBeforeShow() { }
 

@@ -192,8 +192,6 @@ namespace DevExpress.XtraEditors.Controls
         public int Count { get { return items.Count; } }
         public RadioGroupItem this[int index] { get { return items[index]; } }
 
-        public int IndexOfValue(object value) { return items.FindIndex(item => Equals(item.Value, value)); }
-
         public int Add(RadioGroupItem item)
         {
             items.Add(item);

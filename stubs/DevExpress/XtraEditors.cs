@@ -25,10 +25,6 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public class XtraUserControl : UserControl
-    {
-    }
-
     public class SimpleButton : Button
     {
     }
@@ -239,12 +235,6 @@ namespace DevExpress.XtraEditors
         protected virtual void OnButtonClick(ButtonPressedEventArgs e) { }
 
         internal void RaiseButtonClick(ButtonPressedEventArgs e) { OnButtonClick(e); }
-
-        /// <summary>Clicks an editor button, as the user would.</summary>
-        public void PerformClick(EditorButton button)
-        {
-            Properties.RaiseButtonClick(new ButtonPressedEventArgs(button));
-        }
     }
 
     /// <summary>Lists the items of Properties.Items and picks one; EditValue is the picked item.</summary>
@@ -270,12 +260,6 @@ namespace DevExpress.XtraEditors
         {
             get { return comboBox.Text; }
             set { EditValue = value; }
-        }
-
-        public int SelectedIndex
-        {
-            get { return comboBox.SelectedIndex; }
-            set { comboBox.SelectedIndex = value; }
         }
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
@@ -432,12 +416,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "RadioGroup"; } }
         public new RepositoryItemRadioGroup Properties { get { return base.Properties as RepositoryItemRadioGroup; } }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
-
-        public int SelectedIndex
-        {
-            get { return Properties.Items.IndexOfValue(EditValue); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
-        }
 
         protected internal override void OnPropertiesChanged()
         {

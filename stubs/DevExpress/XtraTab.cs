@@ -39,12 +39,6 @@ namespace DevExpress.XtraTab
         {
             CustomHeaderButtonClick?.Invoke(this, e);
         }
-
-        /// <summary>Clicks a custom header button, as the user would.</summary>
-        public void PerformClick(CustomHeaderButton button)
-        {
-            OnCustomHeaderButtonClick(new CustomHeaderButtonEventArgs(button));
-        }
     }
 }
 

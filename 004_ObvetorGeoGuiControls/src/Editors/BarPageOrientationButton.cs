@@ -68,7 +68,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
                 selectedOrientation = value;
                 // Any value other than Portrait checks the landscape item, though the field keeps
                 // the value as given.
-                GalleryItem selectedItem = value == GeoPageOrientation.Portrait ? galleryItems[VERTICAL] : galleryItems[HORIZONTAL];
+                GalleryItem selectedItem = value == GeoPageOrientation.Vertical ? galleryItems[VERTICAL] : galleryItems[HORIZONTAL];
                 GalleryDropDown.Gallery.SetItemCheck(selectedItem, true);
             }
         }
@@ -109,9 +109,9 @@ namespace Obvetor.Geo.Gui.Controls.Editors
             galleryItems = new List<LargeGalleryItem>(ITEMS_COUNT);
             for (int i = 0; i < ITEMS_COUNT; i++)
                 galleryItems.Add(new LargeGalleryItem());
-            galleryItems[VERTICAL].Tag = GeoPageOrientation.Portrait;
+            galleryItems[VERTICAL].Tag = GeoPageOrientation.Vertical;
             galleryItems[VERTICAL].Image = Properties.Resources.PageOrientationVertical_32;
-            galleryItems[HORIZONTAL].Tag = GeoPageOrientation.Landscape;
+            galleryItems[HORIZONTAL].Tag = GeoPageOrientation.Horizontal;
             galleryItems[HORIZONTAL].Image = Properties.Resources.PageOrientationHorizontal_32;
 
             GalleryItemGroup galleryItemsGroup = new GalleryItemGroup();

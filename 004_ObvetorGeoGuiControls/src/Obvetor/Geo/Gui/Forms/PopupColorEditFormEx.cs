@@ -8,18 +8,13 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.Drawing;
 using DevExpress.XtraTab.ViewInfo;
-using DevExpress.XtraTab.Registrator;
 using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using DevExpress.Utils.Serializing;
-using DevExpress.Utils.Design;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils.Win;
 
 namespace Obvetor.Geo.Gui.Forms
