@@ -115,6 +115,26 @@ namespace Obvetor.Geo.Common.Geocode
         }
 
         /// <summary>
+        /// The parts by their property names, as the columns of a feature; unset parts are empty.
+        /// </summary>
+        public Dictionary<String, String> ToColumnValues()
+        {
+            return new Dictionary<String, String>
+            {
+                { "CountryCode", CountryCode ?? String.Empty },
+                { "CountryName", CountryName ?? String.Empty },
+                { "AdministrativeAreaName", AdministrativeAreaName ?? String.Empty },
+                { "SubadministrativeAreaName", SubadministrativeAreaName ?? String.Empty },
+                { "MunicipalityName", MunicipalityName ?? String.Empty },
+                { "LocalityName", LocalityName ?? String.Empty },
+                { "QuarterName", QuarterName ?? String.Empty },
+                { "PostCode", PostCode ?? String.Empty },
+                { "RoadName", RoadName ?? String.Empty },
+                { "BuildingNumber", BuildingNumber ?? String.Empty }
+            };
+        }
+
+        /// <summary>
         /// "road number, postcode locality, municipality, district, province", leaving out what is
         /// not set; the given text when no part is set.
         /// </summary>
