@@ -136,5 +136,20 @@ namespace Obvetor.Tests.Geo
             Assert.False(found.Equals(query, true, true));
             Assert.False(found.Equals(query, false, false));
         }
+
+        [Fact]
+        public void DateTimeRange_RaisesModifyingThenModifiedOnlyOnARealChange()
+        {
+            var begin = new DateTime(2026, 1, 1);
+            var range = new DateTimeRange(begin, begin.AddDays(1));
+            var events = new List<string>();
+            range.Modifying += (s, e) => events.Add("modifying " + range.Begin.Day);
+            range.Modified += (s, e) => events.Add("modified " + range.Begin.Day);
+
+            range.Begin = begin;
+            range.Begin = begin.AddDays(1);
+
+            Assert.Equal(new[] { "modifying 1", "modified 2" }, events);
+        }
     }
 }
