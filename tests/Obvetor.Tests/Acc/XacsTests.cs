@@ -69,6 +69,35 @@ namespace Obvetor.Tests.Acc
         }
 
         [Fact]
+        public void AccFrames_ReachTheOtherAccClients()
+        {
+            ACC sender = new ACC("a", ApplicationType.DispatcherStation, RodzajAdresu.XAF);
+            ACC receiver = new ACC("b", ApplicationType.DispatcherStation, RodzajAdresu.XAF);
+            ManualResetEvent ready = new ManualResetEvent(false);
+            ManualResetEvent got = new ManualResetEvent(false);
+            CFrame received = null;
+            receiver.OnGetDBInfo += () => ready.Set();
+            receiver.OnGetFrame += (frame, e) => { received = frame; got.Set(); };
+            receiver.Open("127.0.0.1", server.Port);
+            sender.Open("127.0.0.1", server.Port);
+            try
+            {
+                Assert.True(ready.WaitOne(10000));
+                sender.Send(FrameFactory.CreateFrameRW(Obvetor.Shared.ACC.Frames.CmdNoRW.ChangeWyjRep, BitConverter.GetBytes((short)100), sender.Address, 1, 2, 3, 4));
+
+                Assert.True(got.WaitOne(10000));
+                Obvetor.Shared.ACC.Frames.FrameRW rw = Assert.IsType<Obvetor.Shared.ACC.Frames.FrameRW>(received);
+                Assert.Equal(3, rw.IdWyj);
+                Assert.Equal((byte)Obvetor.Shared.ACC.Frames.CmdNoRW.ChangeWyjRep, rw.Header.CmdNo);
+            }
+            finally
+            {
+                sender.Close();
+                receiver.Close();
+            }
+        }
+
+        [Fact]
         public void Frames_ReachTheClientsSubscribedToTheirClass()
         {
             XACC map = Connect(XClientType.Mapa, "mapa");
