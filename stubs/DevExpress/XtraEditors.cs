@@ -41,6 +41,25 @@ namespace DevExpress.XtraEditors
         }
 
         public bool UseDisabledStatePainter { get; set; }
+
+        /// <summary>Draws the frame, then the caption image and text over its top line.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Size textSize = TextRenderer.MeasureText(Text, Font);
+            int captionHeight = Math.Max(textSize.Height, captionImage != null ? captionImage.Height : 0);
+            int left = 8;
+            using (Pen pen = new Pen(SystemColors.ControlDark))
+                e.Graphics.DrawRectangle(pen, 0, captionHeight / 2, Width - 1, Height - captionHeight / 2 - 1);
+            int captionWidth = (captionImage != null ? captionImage.Width + 2 : 0) + textSize.Width;
+            using (Brush back = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(back, left - 2, 0, captionWidth + 4, captionHeight);
+            if (captionImage != null)
+            {
+                e.Graphics.DrawImage(captionImage, left, (captionHeight - captionImage.Height) / 2);
+                left += captionImage.Width + 2;
+            }
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Point(left, (captionHeight - textSize.Height) / 2), Enabled ? ForeColor : SystemColors.GrayText);
+        }
     }
 
     public static class XtraMessageBox
