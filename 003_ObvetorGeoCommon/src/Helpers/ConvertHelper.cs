@@ -22,6 +22,11 @@ namespace Obvetor.Geo.Common.Helpers
             return value.ToString("R", provider);
         }
 
+        public static String ToString(Double value, String format)
+        {
+            return value.ToString(format, CultureInfo.InvariantCulture);
+        }
+
         public static String ToString(Double value, String format, IFormatProvider provider)
         {
             return value.ToString(format, provider);
@@ -89,9 +94,18 @@ namespace Obvetor.Geo.Common.Helpers
             }
         }
 
+        /// <summary>
+        /// Reads invariant text (as written by ToString); text typed in the current culture, such
+        /// as "1,5" in Polish, is read in that culture.
+        /// </summary>
         public static Double ToDouble(String value)
         {
-            return ToDouble(value, CultureInfo.InvariantCulture);
+            Double result;
+            if (Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+            {
+                return result;
+            }
+            return ToDouble(value, CultureInfo.CurrentCulture);
         }
 
         public static Double ToDouble(String value, IFormatProvider provider)

@@ -151,5 +151,28 @@ namespace Obvetor.Tests.Geo
 
             Assert.Equal(new[] { "modifying 1", "modified 2" }, events);
         }
+
+        static GeoBitmapTile Tile(double xMin, System.Drawing.Color color)
+        {
+            var bitmap = new System.Drawing.Bitmap(4, 4);
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                graphics.Clear(color);
+            return new GeoBitmapTile(1, 1000, new GeoRectangle(xMin, xMin + 10, 0, 10), new GeoBitmap(bitmap, true));
+        }
+
+        [Fact]
+        public void GeoBitmapTileArray_CombinesTilesByTheirPlaceIntoOneHalfSizeTile()
+        {
+            var tiles = new[] { Tile(10, System.Drawing.Color.Blue), Tile(0, System.Drawing.Color.Red) };
+
+            using (var merged = new GeoBitmapTileArray(tiles).Combine())
+            using (var image = merged.Bitmap.Image)
+            {
+                Assert.Equal(new[] { 0.0, 20, 0, 10 }, new[] { merged.BoundingBox.XMin, merged.BoundingBox.XMax, merged.BoundingBox.YMin, merged.BoundingBox.YMax });
+                Assert.Equal(new System.Drawing.Size(4, 2), image.Size);
+                Assert.True(image.GetPixel(0, 1).R > image.GetPixel(0, 1).B);
+                Assert.True(image.GetPixel(3, 1).B > image.GetPixel(3, 1).R);
+            }
+        }
     }
 }
