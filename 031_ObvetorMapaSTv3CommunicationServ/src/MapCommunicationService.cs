@@ -6,7 +6,7 @@ using Obvetor.Geo.Common.Geocode;
 using Obvetor.Geo.Common.Threading;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.XACCv3.Frames.MapFrame;
+using static Obvetor.XACCv3.Frames.XMapFrame;
 
 namespace Obvetor.MapaSTv3.CommunicationService
 {
