@@ -162,6 +162,9 @@ namespace Obvetor.Tests.Acc
             // No frame for 10 s makes the guardian ask for a ping, which gets 15 s for its answer.
             Assert.True(failed.WaitOne(40000));
             Assert.IsType<PingServerException>(error);
+            // The handlers are told before the connection is closed.
+            for (int i = 0; i < 100 && xacc.Connected; i++)
+                Thread.Sleep(50);
             Assert.False(xacc.Connected);
         }
 

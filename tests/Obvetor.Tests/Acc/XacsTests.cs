@@ -107,7 +107,11 @@ namespace Obvetor.Tests.Acc
             bool avlu = false;
             map.AddSubscription(XCommandClass.Map, (s, e) => { received = (XMapFrame.XMapData)e.FrameData; got.Set(); }, false);
             swd.AddSubscription(XCommandClass.AVLU, (s, e) => avlu = true, false);
-            Thread.Sleep(300);   // the subscription reaches the server before the frame
+            // The server answers in order, so the client list comes after the subscription is kept.
+            ManualResetEvent list = new ManualResetEvent(false);
+            map.AddSubscription(XCommandClass.System, (s, e) => { if (e.FrameData.CommandNumber == 4) list.Set(); }, false);
+            map.SendUserListAsk();
+            Assert.True(list.WaitOne(10000));
 
             swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "INC-7" });
 
