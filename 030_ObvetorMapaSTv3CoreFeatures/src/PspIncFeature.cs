@@ -54,7 +54,7 @@ namespace Obvetor.MapaSTv3.Core.Features
         Int32FeatureColumn unitInAction;
         EnumFeatureColumn<Common.LocationAccuracy> locAccuracy;
 
-        List<PspDispFeature> dispatches;
+        List<GalneniaDispFeature> dispatches;
 
         public PspIncFeature()
             : base()
@@ -102,7 +102,7 @@ namespace Obvetor.MapaSTv3.Core.Features
             this.unitDispatched = new Int32FeatureColumn(35, "ZASTEPY", "inc_unit_dispatched");
             this.unitInAction = new Int32FeatureColumn(36, "ZASTEPY_W_AKCJI", "inc_unit_in_action");
             this.locAccuracy = new EnumFeatureColumn<Common.LocationAccuracy>(37, "DOKLADNOSC_Z_SPA", "inc_loc_accuracy");
-            this.dispatches = new List<PspDispFeature>();
+            this.dispatches = new List<GalneniaDispFeature>();
 
             // Id and position come from the incident row, so every incident needs these columns in
             // the query.
@@ -159,7 +159,7 @@ namespace Obvetor.MapaSTv3.Core.Features
 
         public EnumFeatureColumn<Common.LocationAccuracy> LocAccuracy { get { return this.locAccuracy; } }
 
-        public List<PspDispFeature> Dispatches { get { return this.dispatches; } }
+        public List<GalneniaDispFeature> Dispatches { get { return this.dispatches; } }
 
         public override void LoadData(IGenericDBAccess dbAccess, IDataReader dbReader)
         {
@@ -236,11 +236,11 @@ namespace Obvetor.MapaSTv3.Core.Features
             {
                 stepPrefix = 1;
             }
-            // Maps incident type and step to a short status code. For example a ZP112 incident
+            // Maps incident type and step to a short status code. For example a LocalThreat incident
             // with only an inception time gives step 1 and "PM"; once localized it gives "OM".
             switch (this.incidentType.Value)
             {
-                case IncidentType.ZP110:
+                case IncidentType.Fire:
                     switch (stepPrefix)
                     {
                         case 3: return "KP";
@@ -248,7 +248,7 @@ namespace Obvetor.MapaSTv3.Core.Features
                         case 1: return "PP";
                         default: return "P";
                     }
-                case IncidentType.ZP112:
+                case IncidentType.LocalThreat:
                     switch (stepPrefix)
                     {
                         case 3: return "KM";
@@ -258,58 +258,58 @@ namespace Obvetor.MapaSTv3.Core.Features
                     }
                 // From here on only the finished step changes the code; steps 0 to 2 all give the
                 // same value.
-                case IncidentType.ZP113:
+                case IncidentType.Excersices:
                     switch (stepPrefix)
                     {
                         case 3: return "CZ";
                         default: return "CW";
                     }
-                case IncidentType.ZP114:
+                case IncidentType.Supply:
                     switch (stepPrefix)
                     {
                         case 3: return "KWG";
                         default: return "WG";
                     }
-                case IncidentType.ZP115:
+                case IncidentType.KCKRiOLIncident:
                     switch (stepPrefix)
                     {
                         case 3: return "ZKG";
                         default: return "WKG";
                     }
-                case IncidentType.ZP116:
+                case IncidentType.AreaSecurity:
                     switch (stepPrefix)
                     {
                         case 3: return "KZR";
                         default: return "ZR";
                     }
-                case IncidentType.ZP117:
+                case IncidentType.FalseAlarm:
                     switch (stepPrefix)
                     {
                         case 3: return "KA";
                         default: return "AF";
                     }
-                case IncidentType.ZP118:
+                case IncidentType.HelpFire:
                     switch (stepPrefix)
                     {
                         case 3: return "PZP";
                         default: return "PIP";
                     }
-                case IncidentType.ZP119:
+                case IncidentType.HelpLocalThreat:
                     switch (stepPrefix)
                     {
                         case 3: return "PZM";
                         default: return "PIM";
                     }
-                case IncidentType.ZP120:
+                case IncidentType.HelpFalseAlarmFinished:
                     switch (stepPrefix)
                     {
                         case 3: return "PZA";
                         default: return "PIA";
                     }
                 // These types return a fixed code whatever the step.
-                case IncidentType.ZP560:
+                case IncidentType.Error:
                     return "BL";
-                case IncidentType.ZP561:
+                case IncidentType.NoticeTransfered:
                     return "PRZ";
                 // Types without a case get an empty string, not null, so the symbol column is
                 // still filled.

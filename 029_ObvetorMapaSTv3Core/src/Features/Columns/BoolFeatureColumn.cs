@@ -11,7 +11,7 @@ namespace Obvetor.MapaSTv3.Core.Features.Columns
 		/// <param name="visibleIndex">One based index used to indicate the display index of a column.</param>
 		/// <param name="columnName">Column name to be used for set default column value.</param>
 		/// <param name="dbFieldName">Name of column in database table from which data is retrieved.</param>
-		public BoolFeatureColumn(int visibleIndex, string columnName, string dbFieldName) :
+		public BoolFeatureColumn(int visibleIndex, string columnName, string dbFieldName = null) :
 			base(visibleIndex, columnName, dbFieldName) { }
 
 		/// <summary>

@@ -1,0 +1,42 @@
+using System.Data;
+using Obvetor.DBAccess.Facade;
+using Obvetor.DBAccess.Implementation;
+using Obvetor.MapaSTv3.Core.Features;
+using ThinkGeo.MapSuite.Core;
+using Xunit;
+
+namespace Obvetor.Tests.Map
+{
+    public class MapFeatureTests
+    {
+        [Fact]
+        public void KogFeature_FromADatabaseRow_IsAMapFeatureInTheMapSystem()
+        {
+            var table = new DataTable();
+            foreach (string name in new[] { "kog_type_name", "kog_name", "kog_building_number", "kog_apartment_number",
+                "kog_street", "kog_locality", "kog_commune", "kog_district", "kog_ou_name" })
+                table.Columns.Add(name, typeof(string));
+            table.Columns.Add("kog_id", typeof(long));
+            table.Columns.Add("kog_longitude", typeof(double));
+            table.Columns.Add("kog_latitude", typeof(double));
+            table.Rows.Add("Szkoła", "SP 3", "12", "3", "Długa", "Wola", "Wola", "warszawski", "JRG 1", 12000005L, 19.0, 52.0);
+
+            var kog = new PspKogFeature();
+            using (IDataReader reader = table.CreateDataReader())
+            {
+                reader.Read();
+                kog.LoadData(new ObvetorDBAccess(ObvetorDBProviderKind.Firebird25, ""), reader);
+            }
+            Feature feature = kog.ToFeature();
+
+            Assert.Equal("12000005", feature.Id);
+            Assert.Equal("SP 3 (12/3)", feature.ColumnValues["NAZWA"]);
+            Assert.Equal("Długa", feature.ColumnValues["ULICA"]);
+            Assert.False(feature.ColumnValues.ContainsKey("kog_name"));
+            // WGS 84 (19 E, 52 N) lies on EPSG:2180's central meridian.
+            var point = (PointShape)feature.GetShape();
+            Assert.Equal(500000.0, point.X, 1);
+            Assert.Equal(459309.2, point.Y, 1);
+        }
+    }
+}
