@@ -98,13 +98,13 @@ namespace Obvetor.ObraTix.DAO.Implementation.SMS
         }
 
         /// <summary>
-        /// RemoteMessages is used without a null check; copies still as read (esRegular) are left in place.
+        /// RemoteMessages is used without a null check; copies never saved (esNew) have no row and are skipped.
         /// </summary>
         public override bool Delete(SMSMessage o, IDbTransaction transaction)
         {
             bool success = base.Delete(o, transaction);
             foreach (SMSRemoteMessage o2 in o.RemoteMessages)
-                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esRegular)
+                if (o2.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                     success &= o2.Delete(transaction);
             return success;
         }
