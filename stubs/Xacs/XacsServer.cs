@@ -6,7 +6,7 @@
 // routed to the clients subscribed to its class, its sender included. ACC clients (frames of
 // 008) introduce themselves with a handshake frame, which is answered with their address, the
 // database address (DBIP) and path; their other frames go to the client they are addressed to,
-// or to every other ACC client.
+// or to every ACC client, the sender included (the clients drop their own echoes).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -214,7 +214,7 @@ namespace Xacs
             }
 
             short recipient = BitConverter.ToInt16(header.RecipientAddress, 0);
-            List<Session> accSessions = Others(session).Where(o => !o.Xacc).ToList();
+            List<Session> accSessions = Others(null).Where(o => !o.Xacc).ToList();
             Session addressed = accSessions.FirstOrDefault(o => o.Id == recipient);
             foreach (Session other in addressed != null ? new List<Session> { addressed } : accSessions)
                 other.Write(raw);
