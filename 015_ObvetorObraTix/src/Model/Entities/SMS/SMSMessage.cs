@@ -458,7 +458,7 @@ namespace Obvetor.ObraTix.Model.Entities.SMS
         }
 
         /// <summary>
-        /// Null for incoming messages. For outgoing ones it is Initial while the gateway has
+        /// Null for incoming messages. For outgoing ones it is SentToServer while the gateway has
         /// returned no parts, otherwise the lowest part status, so a message counts as only as far
         /// along as its slowest part.
         /// </summary>
