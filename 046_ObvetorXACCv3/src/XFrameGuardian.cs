@@ -46,7 +46,9 @@ namespace Obvetor.XACCv3
         public void RequestStop()
         {
             shouldStop = true;
-            if (thrTest != null && thrTest.IsAlive)
+            // A time-out closes the connection from the test thread itself, which must not abort
+            // itself before the close is done.
+            if (thrTest != null && thrTest.IsAlive && thrTest != Thread.CurrentThread)
             {
                 thrTest.Abort();
             }

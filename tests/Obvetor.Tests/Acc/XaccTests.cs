@@ -166,6 +166,9 @@ namespace Obvetor.Tests.Acc
             for (int i = 0; i < 100 && xacc.Connected; i++)
                 Thread.Sleep(50);
             Assert.False(xacc.Connected);
+            server.ReadTimeout = 5000;
+            byte[] rest = new byte[4096];
+            while (server.Read(rest, 0, rest.Length) > 0) { }   // the socket is closed
         }
 
         [Fact]
