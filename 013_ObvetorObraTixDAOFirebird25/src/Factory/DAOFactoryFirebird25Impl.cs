@@ -2,8 +2,6 @@ using Obvetor.DBAccess.Facade;
 using Obvetor.ObraTix.DAO.Facade.Users;
 using Obvetor.ObraTix.DAO.Facade.Dictionaries;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.DAO.Facade.Common.Filters;
-using Obvetor.ObraTix.DAO.Facade.Common.Parameters;
 using Obvetor.ObraTix.DAO.Facade.OU;
 using Obvetor.ObraTix.DAOFirebird.Factory;
 using Obvetor.ObraTix.DAO.Facade.Devices;

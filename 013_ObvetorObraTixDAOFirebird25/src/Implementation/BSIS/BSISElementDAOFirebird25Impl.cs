@@ -3,7 +3,6 @@ using System.Linq;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.DBAccess.Facade;
 using Obvetor.DBAccess;
-using Obvetor.ObraTix.DAO.Facade.Common.Parameters;
 using Obvetor.ObraTix.DAO.Implementation.BSIS;
 
 namespace Obvetor.ObraTix.DAOFirebird25.Implementation.BSIS {

@@ -28,7 +28,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
             // to the later rules.
             if (adm.UseLookupShortName || adm.UseLookupShortNameWithCityPart)
             {
-                if (adm.AdmLevel == ADMLevel.STREET)
+                if (adm.AdmLevel == ADMLevel.Street)
                 {
                     // The city part is appended only when it is non-empty, which avoids output
                     // such as "Main ()".
@@ -43,7 +43,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                 }
             }
 
-            if (adm.UseLookupNameForSubcity && adm.AdmLevel == ADMLevel.STREET)
+            if (adm.UseLookupNameForSubcity && adm.AdmLevel == ADMLevel.Street)
             {
                 // These two type ids show the city part instead of the city name, for example
                 // "Long St (Old Town)". Other streets use the city, as in "Long St (Springfield)".
@@ -59,7 +59,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
             }
             else if(adm.UseLookupName)
             {
-                if (adm.AdmLevel == ADMLevel.STREET)
+                if (adm.AdmLevel == ADMLevel.Street)
                 {
                     if (!String.IsNullOrEmpty(adm.StreetCityPart))
                     {
@@ -70,7 +70,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                         return adm.FullStreetName;
                     }
                 }
-                else if (adm.AdmLevel == ADMLevel.CITY)
+                else if (adm.AdmLevel == ADMLevel.City)
                 {
                     // This assumes GetMunicipality() and GetCity() are non-null for CITY level. If
                     // either is missing, it throws a NullReferenceException instead of falling
@@ -84,12 +84,12 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                         return adm.GetCity().Name + " (" + adm.Name + ")";
                     }
                 }
-                else if (adm.AdmLevel == ADMLevel.MUNICIPALITY || adm.AdmLevel == ADMLevel.DISTRICT)
+                else if (adm.AdmLevel == ADMLevel.Municipality || adm.AdmLevel == ADMLevel.District)
                 {
                     if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals(764100001L) || adm.AdmTypeNameId.Value.Equals(774100001L)))
                         return adm.GetMunicipality().Name + " (" + adm.Name + ")";
                 }
-                else if (adm.AdmLevel == ADMLevel.MIDDLE && adm.AdmTypeName != null && adm.GetRegion() != null)
+                else if (adm.AdmLevel == ADMLevel.Municipality && adm.AdmTypeName != null && adm.GetRegion() != null)
                 {
                     // The type name is added only when another municipality in the same region has
                     // the same trimmed name. Two entries called "Lake" then show as "Lake
@@ -102,11 +102,11 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
             }
             // This is the fallback when no lookup rule returned. DuplicateCityKind is shown in
             // square brackets, for example "Lake [rural]".
-            if (adm.AdmLevel == ADMLevel.STREET)
+            if (adm.AdmLevel == ADMLevel.Street)
             {
                 return adm.FullStreetName;
             }
-            else if (adm.AdmLevel == ADMLevel.MUNICIPALITY && !string.IsNullOrEmpty(adm.DuplicateCityKind))
+            else if (adm.AdmLevel == ADMLevel.Municipality && !string.IsNullOrEmpty(adm.DuplicateCityKind))
             {
                 return string.Format("{0} [{1}]", adm.Name, adm.DuplicateCityKind);
             }
