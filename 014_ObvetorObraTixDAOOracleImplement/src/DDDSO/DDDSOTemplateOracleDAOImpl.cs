@@ -7,9 +7,7 @@ using System;
 
 using System.Data;
 using System.Data.Common;
-using Obvetor.ObraTix.Common;
 using Oracle.DataAccess.Client;
-using Obvetor.ObraTix.Common.Exceptions;
 
 namespace Obvetor.ObraTix.DAOOracle.Implementation.DDDSO 
 {

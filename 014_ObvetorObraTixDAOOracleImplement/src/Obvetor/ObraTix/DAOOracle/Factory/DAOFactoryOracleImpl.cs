@@ -1,6 +1,5 @@
 using Obvetor.DBAccess.Facade;
 
-using Obvetor.ObraTix.Common.Exceptions;
 using Obvetor.ObraTix.DAO.Abstract;
 
 
@@ -156,6 +155,13 @@ namespace Obvetor.ObraTix.DAOOracle.Factory
 		public override Obvetor.ObraTix.DAO.Facade.Devices.IDeviceMessageDAO GetDeviceMessageDAO()
 		{
 			Obvetor.ObraTix.DAOOracle.Implementation.Devices.DeviceMessageDAOOracleImpl dao = new Obvetor.ObraTix.DAOOracle.Implementation.Devices.DeviceMessageDAOOracleImpl();
+			SetUpDAO(dao);
+			return dao;
+		}
+
+		public override Obvetor.ObraTix.DAO.Facade.TAPI.ITapiLogEventDAO GetTapiLogEventDAO()
+		{
+			Obvetor.ObraTix.DAOOracle.Implementation.TAPI.TapiLogEventDAOOracleImpl dao = new Obvetor.ObraTix.DAOOracle.Implementation.TAPI.TapiLogEventDAOOracleImpl();
 			SetUpDAO(dao);
 			return dao;
 		}
