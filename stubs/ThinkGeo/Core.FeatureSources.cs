@@ -286,7 +286,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     /// <summary>Holds its features in memory; edits are applied on commit.</summary>
-    public class InMemoryFeatureSource : FeatureSource
+    public partial class InMemoryFeatureSource : FeatureSource
     {
         private readonly Collection<FeatureSourceColumn> columns = new Collection<FeatureSourceColumn>();
         private readonly GeoCollection<Feature> internalFeatures = new GeoCollection<Feature>();
