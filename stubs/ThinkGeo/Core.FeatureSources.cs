@@ -56,7 +56,7 @@ namespace ThinkGeo.MapSuite.Core
         }
     }
 
-    public abstract class FeatureSource
+    public abstract partial class FeatureSource
     {
         private readonly TransactionBuffer transactionBuffer = new TransactionBuffer();
 
@@ -96,7 +96,7 @@ namespace ThinkGeo.MapSuite.Core
 
         public Collection<Feature> GetAllFeatures(IEnumerable<string> returningColumnNames)
         {
-            return this.GetAllFeaturesCore(returningColumnNames);
+            return new Collection<Feature>(this.GetAllFeaturesCore(returningColumnNames).Where(feature => !this.FeatureIdsToExclude.Contains(feature.Id)).ToList());
         }
 
         public int GetCount()
@@ -106,6 +106,11 @@ namespace ThinkGeo.MapSuite.Core
 
         /// <summary>The rectangle that covers all features.</summary>
         public RectangleShape GetBoundingBox()
+        {
+            return this.GetBoundingBoxCore();
+        }
+
+        protected virtual RectangleShape GetBoundingBoxCore()
         {
             RectangleShape result = null;
             foreach (Feature feature in this.GetAllFeatures(ReturningColumnsType.NoColumns))
@@ -234,7 +239,9 @@ namespace ThinkGeo.MapSuite.Core
             this.CheckTransaction();
             try
             {
-                return this.CommitTransactionCore(this.transactionBuffer);
+                TransactionResult result = this.CommitTransactionCore(this.transactionBuffer);
+                this.OnCommittedTransaction(new CommittedTransactionEventArgs(this.transactionBuffer, result));
+                return result;
             }
             finally
             {
@@ -281,7 +288,7 @@ namespace ThinkGeo.MapSuite.Core
 
         private Collection<Feature> Where(ReturningColumnsType returningColumnType, Func<Feature, bool> predicate)
         {
-            return new Collection<Feature>(this.GetAllFeaturesCore(this.ToColumnNames(returningColumnType)).Where(predicate).ToList());
+            return new Collection<Feature>(this.GetAllFeaturesCore(this.ToColumnNames(returningColumnType)).Where(feature => !this.FeatureIdsToExclude.Contains(feature.Id)).Where(predicate).ToList());
         }
     }
 

@@ -10,7 +10,7 @@ using NetTopologySuite.Geometries;
 namespace ThinkGeo.MapSuite.Core
 {
     [Serializable]
-    public abstract class AreaBaseShape : BaseShape
+    public abstract partial class AreaBaseShape : BaseShape
     {
         /// <summary>Area in the given area unit.</summary>
         public double GetArea(GeographyUnit shapeUnit, AreaUnit returningUnit)
@@ -156,7 +156,7 @@ namespace ThinkGeo.MapSuite.Core
 
     /// <summary>An axis-aligned rectangle given by its upper-left and lower-right corners.</summary>
     [Serializable]
-    public class RectangleShape : AreaBaseShape
+    public partial class RectangleShape : AreaBaseShape
     {
         public RectangleShape() { }
 

@@ -95,10 +95,21 @@ namespace Obvetor.Geo.Common.Helpers
         }
 
         /// <summary>
+        /// Copies the rest of the stream into a new memory stream, positioned at its start.
+        /// </summary>
+        public static MemoryStream ToMemoryStream(this Stream stream)
+        {
+            var result = new MemoryStream();
+            stream.CopyTo(result);
+            result.Position = 0;
+            return result;
+        }
+
+        /// <summary>
         /// Reads invariant text (as written by ToString); text typed in the current culture, such
         /// as "1,5" in Polish, is read in that culture.
         /// </summary>
-        public static Double ToDouble(String value)
+        public static Double ToDouble(this String value)
         {
             Double result;
             if (Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
@@ -121,7 +132,7 @@ namespace Obvetor.Geo.Common.Helpers
             return ToDouble(value.Replace(',', '.'));
         }
 
-        public static Single ToSingle(String value)
+        public static Single ToSingle(this String value)
         {
             return Single.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
@@ -131,7 +142,7 @@ namespace Obvetor.Geo.Common.Helpers
             return Int32.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
         }
 
-        public static Boolean ToBool(String value)
+        public static Boolean ToBool(this String value)
         {
             return Boolean.Parse(value.Trim());
         }
@@ -139,7 +150,7 @@ namespace Obvetor.Geo.Common.Helpers
         /// <summary>
         /// Reads an enum value by name (any case) or by number.
         /// </summary>
-        public static T ToEnum<T>(String value) where T : struct
+        public static T ToEnum<T>(this String value) where T : struct
         {
             return (T)Enum.Parse(typeof(T), value.Trim(), true);
         }

@@ -3,8 +3,6 @@ using ThinkGeoDesktop = ThinkGeo.MapSuite.DesktopEdition;
 using Obvetor.Geo.Mlp;
 using Obvetor.Geo.Common.Printing;
 using ThinkGeo.MapSuite.Core;
-using Obvetor.Geo.Common.Gui.Utils;
-using Obvetor.Helpers;
 
 namespace Obvetor.MapaSTv3.Core.Printing
 {

@@ -1,5 +1,4 @@
 using Obvetor.Geo.Common.Printing;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.Geo.Gui;
 using System.Windows.Forms;
 using ThinkGeo.MapSuite.Core;
@@ -53,7 +52,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 printDocument.PrintPage += PrintDocument_PrintPage;
                 printDocument.OriginAtMargins = false;
                 // Any orientation other than Portrait is printed as landscape.
-                printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Portrait ? false : true;
+                printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
                 printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
                 printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
                 // Printing runs synchronously, so PrintPage has drawn printImage before the
@@ -88,7 +87,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 printDocument.DocumentName = "Mapa";
                 printDocument.PrintPage += PrintDocument_PrintPage;
                 printDocument.OriginAtMargins = false;
-                printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Portrait ? false : true;
+                printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
                 printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
                 printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
 

@@ -1,7 +1,6 @@
 using Obvetor.Geo.Common.Printing;
 using System.Drawing;
 using ThinkGeo.MapSuite.Core;
-using Obvetor.MapaSTv3.Common;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp;
@@ -38,11 +37,11 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 document.Info.Creator = Application.ProductName;
                 document.Info.Title = "Mapa";
 
-                Rectangle drawingArea = PageSettings.GetDrawingArea(Geo.Common.Drawing.GeoGraphicsUnit.Printing);
+                Rectangle drawingArea = PageSettings.GetDrawingArea(Geo.Common.Drawing.GeoGraphicsUnit.Point);
                 // Paper dimensions are taken in points, the PDF page unit. For landscape the two
                 // are swapped so the page is wider than tall.
                 Size papeSize = new Size((int)PageSettings.PaperSize.Width.Point, (int)PageSettings.PaperSize.Height.Point);
-                if (PageSettings.PageOrientation == GeoPageOrientation.Landscape)
+                if (PageSettings.PageOrientation == GeoPageOrientation.Horizontal)
                 {
                     papeSize = new Size(papeSize.Height, papeSize.Width);
                 }
@@ -69,7 +68,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 drawingArea.Height = height;
 
                 PdfPage page = document.AddPage();
-                page.Orientation = PageSettings.PageOrientation == GeoPageOrientation.Landscape ?
+                page.Orientation = PageSettings.PageOrientation == GeoPageOrientation.Horizontal ?
                     PageOrientation.Landscape : PageOrientation.Portrait;
                 page.Width = XUnit.FromPoint(papeSize.Width);
                 page.Height = XUnit.FromPoint(papeSize.Height);
@@ -79,7 +78,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 GdiPlusGeoCanvas printCanvas = new GdiPlusGeoCanvas();
                 PrintCore(worldExtent, printCanvas, printImage, imageSize, true);
                 XGraphics graphics = XGraphics.FromPdfPage(page);
-                graphics.DrawImage(PdfSharp.Drawing.XImage.FromGdiPlusImage(printImage), drawingArea);
+                graphics.DrawImage(PdfSharp.Drawing.XImage.FromStream(new Obvetor.Geo.Common.GeoBitmap((Bitmap)printImage, false).ToMemoryStream(System.Drawing.Imaging.ImageFormat.Png)), new XRect(drawingArea.X, drawingArea.Y, drawingArea.Width, drawingArea.Height));
                 document.Save(FilePath);
             }
             finally

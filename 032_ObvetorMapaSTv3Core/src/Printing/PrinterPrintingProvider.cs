@@ -1,6 +1,5 @@
 using Obvetor.Geo.Common.Printing;
 using ThinkGeo.MapSuite.Core;
-using Obvetor.MapaSTv3.Common;
 using System.Drawing.Printing;
 
 namespace Obvetor.MapaSTv3.Core.Printing
@@ -18,7 +17,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
             PrintDocument printDocument = new PrintDocument();
             printDocument.DocumentName = "Mapa";
             printDocument.OriginAtMargins = false;
-            printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Portrait ? false : true;
+            printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
             printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
             printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ThinkGeo.MapSuite.Core;
 using Obvetor.Geo.Common.Printing;
-using MapaSTv3.Common;
 using Obvetor.Geo.Common;
 
 namespace Obvetor.MapaSTv3.Core.Printing
@@ -78,7 +77,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
       // BeginDrawing below uses this same extent so all layers line up.
       RectangleShape extent = ExtentHelper.GetDrawingExtent(worldExtent, printSize.Width, printSize.Height);
 
-      canvas.BeginDrawing(printDocument, extent, this.GeographyUnit);
+      canvas.BeginDrawing(printDocument, extent, (GeographyUnit)this.GeographyUnit);
 
       // The page colour is copied channel by channel, alpha included, so a translucent page colour
       // stays translucent.
@@ -112,7 +111,7 @@ namespace Obvetor.MapaSTv3.Core.Printing
           if (commitPerLayer)
           {
             canvas.EndDrawing();
-            canvas.BeginDrawing(printDocument, extent, this.GeographyUnit);
+            canvas.BeginDrawing(printDocument, extent, (GeographyUnit)this.GeographyUnit);
           }
         }
       }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using ThinkGeo.MapSuite.Core;
 using Obvetor.MapaSTv3.Data.Services;
-using Obvetor.MapaSTv3.Common;
-using Obvetor.MapaSTv3.Common.Diagnostics;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.Geo.Common.Geocode;
 

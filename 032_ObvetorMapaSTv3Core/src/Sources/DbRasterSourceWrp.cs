@@ -1,7 +1,5 @@
 using ThinkGeo.MapSuite.Core;
 using Obvetor.MapaSTv3.Data.Services;
-using Obvetor.MapaSTv3.Common;
-using Obvetor.MapaSTv3.Common.Diagnostics;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Base;
 

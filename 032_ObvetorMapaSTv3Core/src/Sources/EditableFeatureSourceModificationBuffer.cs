@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using ThinkGeo.MapSuite.Core;
 using Obvetor.Geo.Common;
-using Obvetor.Geo.Common.Assertment;
 
 namespace Obvetor.MapaSTv3.Core.Sources
 {

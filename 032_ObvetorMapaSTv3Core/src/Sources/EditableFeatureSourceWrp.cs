@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using Obvetor.MapaSTv3.Core.Features;
-using Obvetor.MapaSTv3.Core.Geometries;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
 using ThinkGeo.MapSuite.Core;
 using Obvetor.Geo.Common;
 using System.Windows;
-using Obvetor.Geo.Common.Geometries.Coordinates;
 
 namespace Obvetor.MapaSTv3.Core.Sources
 {

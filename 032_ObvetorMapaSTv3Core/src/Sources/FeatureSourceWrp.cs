@@ -55,7 +55,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
             get { return featureLayer; }
         }
 
-        public Projection Projection
+        public ThinkGeo.MapSuite.Core.Projection Projection
         {
             get { return featureSourceCore.Projection; }
             set
@@ -192,12 +192,12 @@ namespace Obvetor.MapaSTv3.Core.Sources
 
         public List<Feature> GetFeaturesNearestTo(BaseShape targetShape, GeographyUnitEx geographyUnit, int numberOfItemsToFind, ReturningColumnsType returningColumnsType)
         {
-            return this.FeatureSourceCore.GetFeaturesNearestTo(targetShape, geographyUnit, numberOfItemsToFind, returningColumnsType).ToList();
+            return this.FeatureSourceCore.GetFeaturesNearestTo(targetShape, (GeographyUnit)geographyUnit, numberOfItemsToFind, returningColumnsType).ToList();
         }
 
         public List<Feature> GetFeaturesWithinDistanceOf(BaseShape targetShape, GeographyUnitEx geographyUnit, DistanceUnitEx distanceUnit, double distance, ReturningColumnsType returningColumnsType)
         {
-            return this.FeatureSourceCore.GetFeaturesWithinDistanceOf(targetShape, geographyUnit, distanceUnit, distance, returningColumnsType).ToList();
+            return this.FeatureSourceCore.GetFeaturesWithinDistanceOf(targetShape, (GeographyUnit)geographyUnit, (DistanceUnit)distanceUnit, distance, returningColumnsType).ToList();
         }
 
         public List<Feature> GetFeaturesAffectedByShape(BaseShape targetShape, SpatialMode spatialMode)
@@ -518,8 +518,8 @@ namespace Obvetor.MapaSTv3.Core.Sources
 
             double searchValueNumber = 0, columnValueNumber = 0;
 
-            if (searchCondition.IsOneOf(SearchCondition.GreatherThanCondition, SearchCondition.GreatherThanOrEqualsCondition, 
-                                        SearchCondition.LessThanCondition, SearchCondition.LessThanOrEqualsCondition))
+            if (searchCondition.IsOneOf(SearchCondition.Greater, SearchCondition.GreaterOrEqual, 
+                                        SearchCondition.Less, SearchCondition.LessOrEqual))
             {
                 // Ordering comparisons are refused for columns whose type name is "string",
                 // whatever their contents. Only a column that passed HasColumn reaches this point,
@@ -545,21 +545,21 @@ namespace Obvetor.MapaSTv3.Core.Sources
 
             switch (searchCondition)
             {
-                case SearchCondition.BeginningCondition:
+                case SearchCondition.BeginsWith:
                     return columnValue.StartsWith(searchValue);
-                case SearchCondition.ContainingCondition:
+                case SearchCondition.Contains:
                     return columnValue.Contains(searchValue);
-                case SearchCondition.EqualityCondition:
+                case SearchCondition.IsEquals:
                     return columnValue == searchValue;
-                case SearchCondition.InequalityCondition:
+                case SearchCondition.NotEquals:
                     return columnValue != searchValue;
-                case SearchCondition.GreatherThanCondition:
+                case SearchCondition.Greater:
                     return columnValueNumber > searchValueNumber;
-                case SearchCondition.GreatherThanOrEqualsCondition:
+                case SearchCondition.GreaterOrEqual:
                     return columnValueNumber >= searchValueNumber;
-                case SearchCondition.LessThanCondition:
+                case SearchCondition.Less:
                     return columnValueNumber < searchValueNumber;
-                case SearchCondition.LessThanOrEqualsCondition:
+                case SearchCondition.LessOrEqual:
                     return columnValueNumber <= searchValueNumber;
             }
 

@@ -1,10 +1,7 @@
 using ThinkGeo.MapSuite.Core;
 using ThinkGeo.MapSuite.DesktopEdition;
 using Obvetor.Devices;
-using Obvetor.MapaSTv3.Exceptions;
 using Obvetor.Geo.Common.Geocode;
-using Obvetor.MapaSTv3.Geocoding;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Layers;
 
 namespace Obvetor.MapaSTv3.Core.Sources

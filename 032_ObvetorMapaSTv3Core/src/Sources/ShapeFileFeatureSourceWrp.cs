@@ -65,13 +65,13 @@ namespace Obvetor.MapaSTv3.Core.Sources
 
         public override FileReadWriteMode ReadWriteMode
         {
-            get { return FeatureSourceCore.ReadWriteMode; }
+            get { return (FileReadWriteMode)FeatureSourceCore.ReadWriteMode; }
             set
             {
-                if (FeatureSourceCore.ReadWriteMode != value)
+                if ((FileReadWriteMode)FeatureSourceCore.ReadWriteMode != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    FeatureSourceCore.ReadWriteMode = value;
+                    FeatureSourceCore.ReadWriteMode = (ShapeFileReadWriteMode)value;
                     OnModified(EventArgs.Empty);
                 }
             }

@@ -364,7 +364,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
 				// Position, course, accuracy, speed and time are copied only for a 2D or 3D fix.
 				// For any other validity the last known position stays, and only the validity text
 				// changes.
-				if (gpsData.Validity == GpsValidity.GpsValid3D || gpsData.Validity == GpsValidity.GpsValid2D)
+				if (gpsData.Validity == GpsValidity.Fix3D || gpsData.Validity == GpsValidity.Fix2D)
 				{
 					this.sisFeature.Longitude.Value = gpsData.Longitude;
 					this.sisFeature.Latitude.Value = gpsData.Latitude;
@@ -524,13 +524,13 @@ namespace Obvetor.MapaSTv3.Core.Sources
 		{
 			switch (validity)
 			{
-				case GpsValidity.GpsUnknown: return null;
-				case GpsValidity.GpsValid3D: return "Ustalono pozycję 3D";
-				case GpsValidity.GpsValid2D: return "Ustalono pozycję 2D";
-				case GpsValidity.GpsPropagation: return "Tryb propagacji";
-				case GpsValidity.GpsKeepPosition: return "Utrzymywanie pozycji";
-				case GpsValidity.GpsAcquisition: return "Pozyskiwanie informacji o satelitach";
-				case GpsValidity.GpsBadGeometry: return "Zła geometria";
+				case GpsValidity.Unknown: return null;
+				case GpsValidity.Fix3D: return "Ustalono pozycję 3D";
+				case GpsValidity.Fix2D: return "Ustalono pozycję 2D";
+				case GpsValidity.PropagateMode: return "Tryb propagacji";
+				case GpsValidity.PositionHold: return "Utrzymywanie pozycji";
+				case GpsValidity.AquiringSatellites: return "Pozyskiwanie informacji o satelitach";
+				case GpsValidity.BadGeometry: return "Zła geometria";
 				default: return null;
 			}
 		}

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Obvetor.Geo.Common.Threading;
-using Obvetor.Geo.Common.Geometries.Coordinates;
-using Obvetor.MapaSTv3.Core.Logging;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Configuration;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
@@ -172,8 +170,8 @@ namespace Obvetor.MapaSTv3.Core.Sources
 					var novelSisCapabilities = new SisFeatureCapabilities(sisFeature as ISisFeature);
 
 					// assign initial capability
-					novelSisCapabilities.AssignDeviceCapability(DeviceCapabilityKind.Dts);
-					novelSisCapabilities.AssignDeviceCapability(DeviceCapabilityKind.AalGps);
+					novelSisCapabilities.AssignDeviceCapability(DeviceCapabilityKind.Navigate);
+					novelSisCapabilities.AssignDeviceCapability(DeviceCapabilityKind.GPS);
 
 					// subscribe up to sis capabilities change
 					novelSisCapabilities.SisFeatureUpdated += SisCapabilities_SisFeatureUpdated;
@@ -249,7 +247,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
 			var novelFeatures = new List<Feature>();
 
 			// Only newly available devices add capabilities; other change kinds are ignored here.
-			if (deviceProps.ChangeKind == DeviceChangeKind.Available && deviceProps.Device.IsAvailable)
+			if (deviceProps.ChangeKind == DeviceChangeKind.AvaibilityState && deviceProps.Device.IsAvailable)
 			{
 				foreach (var capability in deviceProps.Device.CapabilityList)
 				{
@@ -284,7 +282,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
 				// here.
 				if (sisCapabilities.Gps != null && sisCapabilities.Gps.Count > 0 &&
 					sisCapabilities.Gps[0].ParentDevice != null &&
-					sisCapabilities.Gps[0].ParentDevice.Kind == DeviceKind.Dts &&
+					sisCapabilities.Gps[0].ParentDevice.Kind == DeviceKind.DTSTerm &&
 					sisCapabilities.SisFeature.InAction.Value && sisCapabilities.RefreshInterval > 0 &&
 					dtsRefreshTimer.TickCount % rti == 0)
 				{

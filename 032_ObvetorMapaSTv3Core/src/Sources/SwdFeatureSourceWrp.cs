@@ -235,7 +235,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
             {
                 tmpFilter.Ids.AddRange(this.featuresToReload);
             }
-            else if (this.fullReloadRequest && this.filter.Mode == SwdFilterMode.Document)
+            else if (this.fullReloadRequest && this.filter.Mode == SwdFilterMode.Identifiers)
             {
                 tmpFilter.Ids.AddRange(this.swdFeatures.Keys);
             }

@@ -5,7 +5,6 @@ using Obvetor.Geo.Common;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using System.IO;
 using System.ComponentModel;
-using Obvetor.MapaSTv3.Core.ComponentModel;
 using Obvetor.MapaSTv3.Core.Sources.Base;
 
 namespace Obvetor.MapaSTv3.Core.Sources
@@ -79,14 +78,14 @@ namespace Obvetor.MapaSTv3.Core.Sources
 
         public override FileReadWriteMode ReadWriteMode
         {
-            get { return this.FeatureSourceCore.ReadWriteMode; }
+            get { return (FileReadWriteMode)this.FeatureSourceCore.ReadWriteMode; }
             set
             {
-                if (this.FeatureSourceCore.ReadWriteMode != value)
+                if ((FileReadWriteMode)this.FeatureSourceCore.ReadWriteMode != value)
                 {
                     OnModifying(EventArgs.Empty);
 
-                    this.FeatureSourceCore.ReadWriteMode = value;
+                    this.FeatureSourceCore.ReadWriteMode = (TabFileReadWriteMode)value;
 
                     OnModified(EventArgs.Empty);
                 }

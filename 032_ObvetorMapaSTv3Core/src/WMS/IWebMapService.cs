@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Drawing;
 using Obvetor.Geo.Common.Serialization;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.WMS.Common;
 
 namespace Obvetor.MapaSTv3.Core.WMS

@@ -347,7 +347,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
 			{
 				// When the service reports boxes in Y,X order, min and max Y are fed into the X
 				// slots so the rectangle ends up in X,Y order.
-				if (this.webMapService.UrlConfig.BBoxCoordsCapability && this.webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.YX)
+				if (this.webMapService.UrlConfig.BBoxCoordsCapability && this.webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.LatitudeFirst)
 				{
 					return boundingBoxesInfo.Select(item => new GeoRectangle(item.MinY, item.MaxY, item.MinX, item.MaxX))
 											 .Aggregate((item1, item2) => GeoRectangle.Union(item1, item2));
@@ -386,7 +386,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
 				// Only the first root-level box in the current CRS is used, unlike the per-layer
 				// case where all boxes are unioned.
 				var res = boundingBoxesInfo2.First();
-				if (this.webMapService.UrlConfig.BBoxCoordsCapability && this.webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.YX)
+				if (this.webMapService.UrlConfig.BBoxCoordsCapability && this.webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.LatitudeFirst)
 				{
 					return new GeoRectangle(res.MinY, res.MaxY, res.MinX, res.MaxX);
 				}
@@ -989,7 +989,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
 		/// </summary>
 		private RectangleShape PrepareBoundingBox(RectangleShape boundingBox)
 		{
-			if (webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.XY)
+			if (webMapService.UrlConfig.BBoxCoordsOrder == CoordinatesOrder.LongitudeFirst)
 			{
 				return boundingBox;
 			}

@@ -25,7 +25,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
         /// Defaults used when the stored XML omits the element: version 1.3.0 with YX bbox order.
         /// </summary>
         private WmsVersion version = WmsVersion.Ver130;
-        private CoordinatesOrder bboxCoordsOrder = CoordinatesOrder.YX;
+        private CoordinatesOrder bboxCoordsOrder = CoordinatesOrder.LatitudeFirst;
         private bool bboxCoordsCapability = false;
         private string capabilitiesUrl;
         private string defaultLayers;
