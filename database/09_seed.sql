@@ -2,8 +2,7 @@
    read at the start (unit services and types, the SiS catalogue, the map's geocoding list), the
    country, one organisation unit and one user who may log in and use the map.
    User: login "admin", password "admin"; PASSWORD holds UsersServiceFirebird25Impl.EncryptText("admin").
-   The Firebird 2.5 services read the unit and the user's rights from the (ID, ID_PROD) tables:
-   the same records stand there, ID 1 and ID_PROD 1 being id 1000001. */
+   The Firebird 2.5 services read the user's rights by (ID, ID_PROD): 1 and 1 for id 1000001. */
 
 INSERT INTO SWD_OU_DB_NAMES (ID, DB_NAME, DB_PROD) VALUES (1, 'OBVETOR', 1);
 
@@ -33,8 +32,6 @@ INSERT INTO SWD_OU_ORGANIZATION_UNITS (ID, PARENT_ID, TYPE_ID, OU_NR, NAME, NAME
 INSERT INTO SWD_AUTH_USERS (ID, LOGIN, PASSWORD, F_CAN_LOGIN, OU_ID, DISPLAY_ORDER, AUTH_TYPE, REC_OWNER)
   VALUES (1000001, 'admin', '2rSFVDU=', 'Y', 1000001, 1, 0, 1);
 
-INSERT INTO JEDNOSTKI (ID, ID_PROD, TYPE_ID, POP, POP_PROD, NR_JRG, NAZWA, NAME_FULL, DATE_FROM, ID_ADM, KSRG, DB_PROD, F_CPR, F_DELETED, REC_VER_NO, REC_OWNER)
-  VALUES (1, 1, 634100001, 0, 0, '1', 'KM PSP', 'Komenda Miejska Państwowej Straży Pożarnej', '2000-01-01', 1, 'N', 1, 'N', 'N', 1, 1);
 /* USERS_UPR.MAPY: the first character 2 lets the user use the map (HasUserMapsPermission). */
 INSERT INTO USERS_UPR (ID_UZYTKOWNIKA, ID_PROD_UZYTKOWNIKA, MAPY) VALUES (1, 1, '22');
 
