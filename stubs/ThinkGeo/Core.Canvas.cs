@@ -50,7 +50,7 @@ namespace ThinkGeo.MapSuite.Core
 
         public void Flush() { FlushCore(); }
 
-        public double GetCurrentScale() { return CurrentWorldExtent == null || Width <= 0 ? 0 : CurrentWorldExtent.Width / Width; }
+        public double GetCurrentScale() { return ZoomLevelSet.GetScale(CurrentWorldExtent, Width, MapUnit); }
 
         /// <summary>Screen point of a world position on the current extent.</summary>
         public ScreenPointF ToScreen(double worldX, double worldY)

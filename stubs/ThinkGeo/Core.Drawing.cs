@@ -323,7 +323,9 @@ namespace ThinkGeo.MapSuite.Core
         }
 
         public string PathFilename { get; set; }
-        public GeoCanvasImageFormat CanvasImageFormat { get; set; }
+        public string FileName { get { return string.IsNullOrEmpty(PathFilename) ? string.Empty : Path.GetFileName(PathFilename); } }
+        /// <summary>The image format's id (System.Drawing.Imaging.ImageFormat.Guid); PNG unless set.</summary>
+        public Guid CanvasImageFormat { get; set; } = ImageFormat.Png.Guid;
 
         private byte[] GetBytes()
         {
@@ -361,8 +363,6 @@ namespace ThinkGeo.MapSuite.Core
         public void Dispose() { }
     }
 
-    public enum GeoCanvasImageFormat { Png, Jpeg, Gif, Bmp, Tiff }
-
     [Serializable]
     public struct ScreenPointF
     {
@@ -383,5 +383,10 @@ namespace ThinkGeo.MapSuite.Core
         public float CenterY { get; set; }
         public float Width { get; set; }
         public float Height { get; set; }
+
+        public override bool Equals(object obj) { return obj is DrawingRectangleF && this == (DrawingRectangleF)obj; }
+        public override int GetHashCode() { return CenterX.GetHashCode() ^ CenterY.GetHashCode() ^ Width.GetHashCode() ^ Height.GetHashCode(); }
+        public static bool operator ==(DrawingRectangleF left, DrawingRectangleF right) { return left.CenterX == right.CenterX && left.CenterY == right.CenterY && left.Width == right.Width && left.Height == right.Height; }
+        public static bool operator !=(DrawingRectangleF left, DrawingRectangleF right) { return !(left == right); }
     }
 }

@@ -10,7 +10,7 @@ using System.Linq;
 namespace ThinkGeo.MapSuite.Core
 {
     public enum AdornmentLocation { UpperLeft = 1, UpperCenter = 2, UpperRight = 3, CenterLeft = 4, Center = 5, CenterRight = 6, LowerLeft = 7, LowerCenter = 8, LowerRight = 9 }
-    public enum UnitSystem { Metric, Imperial, NauticalMile }
+    public enum UnitSystem { Imperial = 0, Metric = 1, NauticalMile = 2 }
 
     [Serializable]
     public abstract class Layer
@@ -297,9 +297,9 @@ namespace ThinkGeo.MapSuite.Core
         public RasterSource ImageSource { get; set; }
         public double LowerThreshold { get; set; }
         public double UpperThreshold { get; set; }
-        public int RedTranslation { get; set; }
-        public int GreenTranslation { get; set; }
-        public int BlueTranslation { get; set; }
+        public float RedTranslation { get; set; }
+        public float GreenTranslation { get; set; }
+        public float BlueTranslation { get; set; }
         public bool IsGrayscale { get; set; }
         public bool IsNegative { get; set; }
         public Collection<GeoColor> KeyColors { get; private set; } = new Collection<GeoColor>();

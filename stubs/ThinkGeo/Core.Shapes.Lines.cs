@@ -9,7 +9,7 @@ using NetTopologySuite.Geometries;
 namespace ThinkGeo.MapSuite.Core
 {
     [Serializable]
-    public abstract class LineBaseShape : BaseShape
+    public abstract partial class LineBaseShape : BaseShape
     {
         /// <summary>Length of the line(s) in the given distance unit.</summary>
         public double GetLength(GeographyUnit shapeUnit, DistanceUnit returningUnit)
@@ -33,7 +33,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     [Serializable]
-    public class LineShape : LineBaseShape
+    public partial class LineShape : LineBaseShape
     {
         private Collection<Vertex> vertices = new Collection<Vertex>();
 
@@ -66,7 +66,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     [Serializable]
-    public class MultilineShape : LineBaseShape
+    public partial class MultilineShape : LineBaseShape
     {
         private Collection<LineShape> lines = new Collection<LineShape>();
 

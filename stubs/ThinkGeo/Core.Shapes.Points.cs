@@ -13,7 +13,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     [Serializable]
-    public class PointShape : PointBaseShape
+    public partial class PointShape : PointBaseShape
     {
         public PointShape() { }
 

@@ -13,7 +13,6 @@ namespace ThinkGeo.MapSuite.Core
     public enum PointSymbolType { Circle, Square, Triangle, Cross, Star, Star2, Diamond, Diamond2 }
     public enum PointPlacement { Center, CenterLeft, CenterRight, LowerCenter, LowerLeft, LowerRight, UpperCenter, UpperLeft, UpperRight }
     public enum SplineType { Default, None, StandardSplining, ForceSplining }
-    public enum BestPlacement { Default, Nearest, None }
     public enum LabelDuplicateRule { OneDuplicateLabelPerQuadrant, NoDuplicateLabels, UnlimitedDuplicateLabels }
     public enum LabelOverlappingRule { NoOverlapping, AllowOverlapping }
     public enum ApplyUntilZoomLevel
@@ -81,6 +80,7 @@ namespace ThinkGeo.MapSuite.Core
     public class TextStyleAdvanced
     {
         public GeoBrush TextCustomBrush { get; set; }
+        public TextStyleAdvanced CloneDeep() { var copy = (TextStyleAdvanced)MemberwiseClone(); copy.TextCustomBrush = TextCustomBrush == null ? null : TextCustomBrush.CloneDeep(); return copy; }
     }
 
     [Serializable]
@@ -216,7 +216,7 @@ namespace ThinkGeo.MapSuite.Core
             PointType = PointType.Symbol; SymbolType = symbolType; SymbolSolidBrush = symbolSolidBrush; SymbolPen = symbolPen; SymbolSize = symbolSize;
         }
 
-        public Collection<PointStyle> CustomPointStyles { get; private set; } = new Collection<PointStyle>();
+        public Collection<PointBaseStyle> CustomPointStyles { get; private set; } = new Collection<PointBaseStyle>();
 
         protected override void DrawCore(IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
         {
@@ -249,7 +249,7 @@ namespace ThinkGeo.MapSuite.Core
         public string NumericFormat { get; set; }
         public string DateFormat { get; set; }
         public PointPlacement PointPlacement { get; set; }
-        public BestPlacement BestPlacement { get; set; }
+        public bool BestPlacement { get; set; }
         public SplineType SplineType { get; set; }
         public LabelDuplicateRule DuplicateRule { get; set; }
         public LabelOverlappingRule OverlappingRule { get; set; }
@@ -264,7 +264,7 @@ namespace ThinkGeo.MapSuite.Core
         public double FittingPolygonFactor { get; set; }
         public double TextLineSegmentRatio { get; set; }
         public int GridSize { get; set; }
-        public float RotationAngle { get; set; }
+        public double RotationAngle { get; set; }
         public float XOffsetInPixel { get; set; }
         public float YOffsetInPixel { get; set; }
         public DrawingLevel DrawingLevel { get; set; } = DrawingLevel.LabelLevel;
@@ -296,7 +296,7 @@ namespace ThinkGeo.MapSuite.Core
                 if (shape == null) continue;
                 var center = shape.GetCenterPoint();
                 var point = canvas.ToScreen(center.X, center.Y);
-                canvas.DrawText(text, Font, TextSolidBrush, HaloPen, new[] { point }, DrawingLevel, XOffsetInPixel, YOffsetInPixel, RotationAngle);
+                canvas.DrawText(text, Font, TextSolidBrush, HaloPen, new[] { point }, DrawingLevel, XOffsetInPixel, YOffsetInPixel, (float)RotationAngle);
                 var candidate = new SimpleCandidate(text, new[] { point });
                 if (labelsInThisLayer != null) labelsInThisLayer.Add(candidate);
                 if (labelsInAllLayers != null) labelsInAllLayers.Add(candidate);
@@ -358,6 +358,15 @@ namespace ThinkGeo.MapSuite.Core
         public TextStyle DefaultTextStyle { get; set; }
         public Collection<Style> CustomStyles { get; private set; } = new Collection<Style>();
 
+        public Collection<string> GetRequiredColumnNames()
+        {
+            var names = new Collection<string>();
+            foreach (var style in GetStyles())
+                foreach (var name in style.GetRequiredColumnNames())
+                    if (!names.Contains(name)) names.Add(name);
+            return names;
+        }
+
         /// <summary>The styles that draw: the custom ones, else the default ones that are set.</summary>
         public IEnumerable<Style> GetStyles()
         {
@@ -389,8 +398,20 @@ namespace ThinkGeo.MapSuite.Core
         /// carried on to the level its ApplyUntilZoomLevel names.</summary>
         public ZoomLevel GetZoomLevelForDrawing(RectangleShape worldExtent, double screenWidth, GeographyUnit worldExtentUnit)
         {
-            double scale = screenWidth <= 0 ? 0 : worldExtent.Width / screenWidth;
-            return GetZoomLevelForScale(scale);
+            return GetZoomLevelForScale(GetScale(worldExtent, screenWidth, worldExtentUnit));
+        }
+
+        /// <summary>The map scale (1:N) of an extent drawn on a screen of the given width at 96 dpi.</summary>
+        public static double GetScale(RectangleShape worldExtent, double screenWidth, GeographyUnit worldExtentUnit)
+        {
+            if (worldExtent == null || screenWidth <= 0) return 0;
+            double metersPerUnit = worldExtentUnit == GeographyUnit.DecimalDegree ? 111319.49 : (worldExtentUnit == GeographyUnit.Feet ? 0.3048 : 1);
+            return worldExtent.Width * metersPerUnit / screenWidth * 96 / 0.0254;
+        }
+
+        public ZoomLevel GetZoomLevel(RectangleShape worldExtent, double screenWidth, GeographyUnit worldExtentUnit)
+        {
+            return GetZoomLevelForDrawing(worldExtent, screenWidth, worldExtentUnit);
         }
 
         public ZoomLevel GetZoomLevelForScale(double scale)
@@ -404,14 +425,30 @@ namespace ThinkGeo.MapSuite.Core
                 double delta = Math.Abs(levels[i].Scale - scale);
                 if (delta < best) { best = delta; index = i; }
             }
-            for (int i = index; i >= 0; i--)
-            {
-                var level = levels[i];
-                int until = (int)level.ApplyUntilZoomLevel - 1;
-                if (i == index || until >= index)
-                    if (level.GetStyles().Any() || i == index && level.ApplyUntilZoomLevel != ApplyUntilZoomLevel.None) return level;
-            }
+            // A wider level whose ApplyUntilZoomLevel reaches this one draws in its place.
+            for (int i = 0; i < index; i++)
+                if ((int)levels[i].ApplyUntilZoomLevel - 1 >= index) return levels[i];
             return levels[index];
+        }
+    }
+
+    /// <summary>Ready-made line styles.</summary>
+    public static class LineStyles
+    {
+        /// <summary>A pipeline: a gray line with a thin dark centre.</summary>
+        public static LineStyle Pipeline1
+        {
+            get { return new LineStyle(new GeoPen(GeoColor.StandardColors.Gray, 5), new GeoPen(GeoColor.StandardColors.Silver, 3), new GeoPen(GeoColor.StandardColors.Black, 1)); }
+        }
+
+        /// <summary>A state border: a dashed dark line over a wide light one.</summary>
+        public static LineStyle InternationalBorder1
+        {
+            get
+            {
+                var centerPen = new GeoPen(GeoColor.StandardColors.Maroon, 2) { DashStyle = LineDashStyle.DashDot };
+                return new LineStyle(new GeoPen(GeoColor.FromArgb(100, GeoColor.StandardColors.Magenta), 6), new GeoPen(GeoColor.StandardColors.Transparent, 0), centerPen);
+            }
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Obvetor.Geo.Common.Helpers
         /// <summary>
         /// "True"/"False", or "true"/"false" when lowerCase is set; ToBool reads both.
         /// </summary>
-        public static String ToString(Boolean value, Boolean lowerCase)
+        public static String ToString(this Boolean value, Boolean lowerCase)
         {
             String text = value.ToString(CultureInfo.InvariantCulture);
             return lowerCase ? text.ToLowerInvariant() : text;
@@ -69,7 +69,7 @@ namespace Obvetor.Geo.Common.Helpers
         /// <summary>
         /// The value's name, lower-cased when lowerCase is set; ToEnum reads both.
         /// </summary>
-        public static String ToString(Enum value, Boolean lowerCase)
+        public static String ToString(this Enum value, Boolean lowerCase)
         {
             String text = value.ToString();
             return lowerCase ? text.ToLowerInvariant() : text;

@@ -193,6 +193,27 @@ namespace Obvetor.Geo.Common.Helpers
             ReadXml(xmlElement, collection as IList, item => ConvertHelper.ToDouble(item), linearSeparator);
         }
 
+        /// <summary>Without a separator each text is an "item" element.</summary>
+        public static void WriteXml(XElement xmlElement, IEnumerable<string> collection)
+        {
+            WriteXml(xmlElement, collection, (string)null);
+        }
+
+        public static void ReadXml(XElement xmlElement, IList<string> collection)
+        {
+            ReadXml(xmlElement, collection, (string)null);
+        }
+
+        public static void WriteXml(XElement xmlElement, IEnumerable<float> collection)
+        {
+            WriteXml(xmlElement, collection, (string)null);
+        }
+
+        public static void ReadXml(XElement xmlElement, IList<float> collection)
+        {
+            ReadXml(xmlElement, collection, (string)null);
+        }
+
         public static void WriteXml(XElement xmlElement, IEnumerable<float> collection, string linearSeparator)
         {
             WriteXml(xmlElement, collection, item => ConvertHelper.ToString((float)item), linearSeparator);

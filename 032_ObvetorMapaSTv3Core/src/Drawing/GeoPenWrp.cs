@@ -80,26 +80,26 @@ namespace Obvetor.MapaSTv3.Core.Drawing
 
 		public DrawingLineCapEx StartCap
 		{
-			get { return penCore.StartCap; }
-			set { penCore.StartCap = value; }
+			get { return (DrawingLineCapEx)penCore.StartCap; }
+			set { penCore.StartCap = (DrawingLineCap)value; }
 		}
 
 		public DrawingLineCapEx EndCap
 		{
-			get { return penCore.EndCap; }
-			set { penCore.EndCap = value; }
+			get { return (DrawingLineCapEx)penCore.EndCap; }
+			set { penCore.EndCap = (DrawingLineCap)value; }
 		}
 
 		public GeoDashCapEx DashCap
 		{
-			get { return penCore.DashCap; }
-			set { penCore.DashCap = value; }
+			get { return (GeoDashCapEx)penCore.DashCap; }
+			set { penCore.DashCap = (GeoDashCap)value; }
 		}
 
 		public LineDashStyleEx DashStyle
 		{
-			get { return penCore.DashStyle; }
-			set { penCore.DashStyle = value; }
+			get { return (LineDashStyleEx)penCore.DashStyle; }
+			set { penCore.DashStyle = (LineDashStyle)value; }
 		}
 
 		public Collection<float> DashPattern
@@ -109,8 +109,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing
 
 		public DrawingLineJoinEx LineJoin
 		{
-			get { return penCore.LineJoin; }
-			set { penCore.LineJoin = value; }
+			get { return (DrawingLineJoinEx)penCore.LineJoin; }
+			set { penCore.LineJoin = (DrawingLineJoin)value; }
 		}
 
 		public float MiterLimit

@@ -105,7 +105,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing
 		protected virtual void OnDrawingRectangleChanged( EventArgs args )
 		{
 			// Pushes the wrapper's rectangle into the core brush, which is what is actually drawn.
-			BrushCore.DrawingRectangleF = drawingRectangle;
+			BrushCore.DrawingRectangleF = (DrawingRectangleF)drawingRectangle;
 		}
 
 		#endregion

@@ -1,7 +1,5 @@
 using Obvetor.Geo.Common.Helpers;
-using Obvetor.MapaSTv3.Core.Communication;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 using System;
 using System.Xml.Linq;
 using ThinkGeo.MapSuite.Core;
@@ -24,13 +22,13 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         public AdornmentLocationEx Location
         {
-            get { return LayerCore.Location; }
+            get { return (AdornmentLocationEx)LayerCore.Location; }
             set
             {
-                if (LayerCore.Location != value)
+                if ((AdornmentLocationEx)LayerCore.Location != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    LayerCore.Location = value;
+                    LayerCore.Location = (AdornmentLocation)value;
                     OnModified(EventArgs.Empty);
                 }
             }
@@ -165,7 +163,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
         /// </summary>
         protected virtual void OnBackgroundMaskChanged(EventArgs args)
         {
-            LayerCore.BackgroundMask = backgroundMask;
+            LayerCore.BackgroundMask = (AreaStyle)backgroundMask;
         }
 
         #endregion Methods

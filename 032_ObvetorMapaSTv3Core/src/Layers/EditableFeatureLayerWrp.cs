@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                 new BaseShape[] { })
         {
             // Ustawiam domyślne źródło danych na takie które uwzględnia zmiany w kolumnach
-            base.FeatureSource = new EditableFeatureSourceWrp(((InMemoryFeatureLayer)((LayerWrp)this).LayerCore).FeatureSource as InMemoryFeatureSource, this);
+            base.FeatureSource = new EditableFeatureSourceWrp(((InMemoryFeatureLayer)base.LayerCore).FeatureSource as InMemoryFeatureSource, this);
 
             // The buffer is created after FeatureSource is replaced, so column edits are tracked
             // against the editable source.

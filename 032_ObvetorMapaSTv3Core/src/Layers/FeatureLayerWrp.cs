@@ -121,13 +121,13 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
     public DrawingQualityEx DrawingQuality
     {
-      get { return LayerCore.DrawingQuality; }
+      get { return (DrawingQualityEx)LayerCore.DrawingQuality; }
       set
       {
-        if (LayerCore.DrawingQuality != value)
+        if ((DrawingQualityEx)LayerCore.DrawingQuality != value)
         {
           OnModifying(EventArgs.Empty);
-          LayerCore.DrawingQuality = value;
+          LayerCore.DrawingQuality = (DrawingQuality)value;
           OnModified(EventArgs.Empty);
         }
       }

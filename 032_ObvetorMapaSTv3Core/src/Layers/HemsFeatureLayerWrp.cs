@@ -1,12 +1,8 @@
 using Obvetor.Geo.Common.Helpers;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using ThinkGeo.MapSuite.Core;
-using Obvetor.MapaSTv3.Common.Templates;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Sources;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 
 namespace Obvetor.MapaSTv3.Core.Layers
 {

@@ -394,22 +394,22 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected virtual void OnPointStyleChanged(EventArgs args)
         {
-            LayerCore.PointStyle = pointStyle;
+            LayerCore.PointStyle = (PointStyle)pointStyle;
         }
 
         protected virtual void OnLineStyleChanged(EventArgs args)
         {
-            LayerCore.LineStyle = lineStyle;
+            LayerCore.LineStyle = (LineStyle)lineStyle;
         }
 
         protected virtual void OnAreaStyleChanged(EventArgs args)
         {
-            LayerCore.AreaStyle = areaStyle;
+            LayerCore.AreaStyle = (AreaStyle)areaStyle;
         }
 
         protected virtual void OnAddressStyleChanged(EventArgs args)
         {
-            LayerCore.AddressStyle = addressStyle;
+            LayerCore.AddressStyle = (Drawing.Styles.Base.TextStyleEx)addressStyle;
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                     break;
                 // RemoveAll clears the core list entirely rather than removing only the listed
                 // items.
-                case GeoListAction.RemoveAll:
+                case GeoListAction.Clear:
                     LayerCore.Features.Clear();
                     break;
             }

@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 
 using Obvetor.Geo.Common;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Data;
 using Obvetor.MapaSTv3.Core.Data;
 using Obvetor.MapaSTv3.Core.Configuration.Manager;
 using Obvetor.MapaSTv3.Core.Configuration.Local;
-using Obvetor.MapaSTv3.Core.Configuration.Local.Styles;
-using Obvetor.MapaSTv3.Core.Database;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
 using Obvetor.MapaSTv3.Core.Web;
 using Obvetor.MapaSTv3.Core.Sources;

@@ -57,9 +57,9 @@ namespace Obvetor.MapaSTv3.Core.Layers
         }
         private InMemoryFeatureLayer LayerCore
         {
-            // The cast to LayerWrp reaches the base property, which this private property of the
+            // base reaches the inherited property, which this private property of the
             // same name hides.
-            get { return ((LayerWrp)this).LayerCore as InMemoryFeatureLayer; }
+            get { return base.LayerCore as InMemoryFeatureLayer; }
         }
 
         protected override void OnLayerCoreChanged(EventArgs args)
@@ -106,7 +106,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                         LayerCore.Columns.Remove(item);
                     }
                     break;
-                case GeoListAction.RemoveAll:
+                case GeoListAction.Clear:
                     LayerCore.Columns.Clear();
                     break;
             }

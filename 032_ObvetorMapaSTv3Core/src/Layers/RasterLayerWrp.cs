@@ -250,7 +250,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
             // leaves the core's list unchanged.
             switch (args.Action)
             {
-                case GeoListAction.AddRange:
+                case GeoListAction.Add:
                     foreach (GeoColorWrp keyColor in args.Items)
                     {
                         this.LayerCore.KeyColors.Add((GeoColor)keyColor);

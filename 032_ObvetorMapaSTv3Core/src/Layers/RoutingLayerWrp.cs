@@ -328,22 +328,22 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected virtual void OnStartPointStyleChanged(System.EventArgs args)
         {
-            LayerCore.StartPointStyle = startPointStyle;
+            LayerCore.StartPointStyle = (PointStyle)startPointStyle;
         }
 
         protected virtual void OnEndPointStyleChanged(System.EventArgs args)
         {
-            LayerCore.EndPointStyle = endPointStyle;
+            LayerCore.EndPointStyle = (PointStyle)endPointStyle;
         }
 
         protected virtual void OnRouteStyleChanged(System.EventArgs args)
         {
-            LayerCore.RouteStyle = routeStyle;
+            LayerCore.RouteStyle = (LineStyle)routeStyle;
         }
 
         protected virtual void OnRouteDescriptionStyleChanged(System.EventArgs args)
         {
-            LayerCore.RouteDescriptionStyle = routeDescriptionStyle;
+            LayerCore.RouteDescriptionStyle = (TextStyle)routeDescriptionStyle;
         }
 
         protected override void OnLayerCoreChanged(EventArgs args)

@@ -32,14 +32,14 @@ namespace Obvetor.MapaSTv3.Core.Layers
         {
             get
             {
-                return LayerCore.UnitFamily;
+                return (UnitSystemEx)LayerCore.UnitFamily;
             }
             set
             {
-                if (LayerCore.UnitFamily != value)
+                if ((UnitSystemEx)LayerCore.UnitFamily != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    LayerCore.UnitFamily = value;
+                    LayerCore.UnitFamily = (UnitSystem)value;
                     OnModified(EventArgs.Empty);
                 }
             }
@@ -220,14 +220,14 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected virtual void OnFontChanged(System.EventArgs args)
         {
-            LayerCore.TextStyle.Font = font;
+            LayerCore.TextStyle.Font = (GeoFont)font;
         }
 
         protected virtual void OnTextColorChanged(System.EventArgs args)
         {
             // A new solid brush is built from the current colour, so changing the wrapper later
             // does not reach the core text style until this runs again.
-            LayerCore.TextStyle.TextSolidBrush = new GeoSolidBrush(textColor);
+            LayerCore.TextStyle.TextSolidBrush = new GeoSolidBrush((GeoColor)textColor);
         }
 
         protected override void OnLayerCoreChanged(EventArgs args)

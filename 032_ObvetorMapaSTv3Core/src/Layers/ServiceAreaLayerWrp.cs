@@ -197,7 +197,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
             var serviceAreasWkt = new List<string>();
 
-            XmlSerializationHelper.ReadXml(xmlElement.Element("serviceAreasWkt"), serviceAreasWkt, null);
+            XmlSerializationHelper.ReadXml(xmlElement.Element("serviceAreasWkt"), serviceAreasWkt, (string)null);
             // WKT that is not a polygon yields null entries in the list.
             var getServiceAreas = serviceAreasWkt.Select(item => BaseShape.CreateShapeFromWellKnownData(item) as PolygonShape);
 
@@ -206,11 +206,11 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected virtual void OnServiceAreaStyleChanged(System.EventArgs args)
         {
-            LayerCore.ServiceAreaStyle = serviceAreaStyle;
+            LayerCore.ServiceAreaStyle = (AreaStyle)serviceAreaStyle;
         }
         protected virtual void OnServiceAreaDescriptionStyleChanged(System.EventArgs args)
         {
-            LayerCore.ServiceAreaDescriptionStyle = serviceAreaDescriptionStyle;
+            LayerCore.ServiceAreaDescriptionStyle = (TextStyle)serviceAreaDescriptionStyle;
         }
 
         protected override void OnLayerCoreChanged(System.EventArgs args)

@@ -8,7 +8,6 @@ using Obvetor.Geo.Common.Helpers;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Features.Columns;
 using Obvetor.MapaSTv3.Core.Sources;
-using Obvetor.MapaSTv3.Core.Styling;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Layers

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
-using Obvetor.MapaSTv3.Core.Annotations;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers.Base;
@@ -34,6 +33,12 @@ namespace Obvetor.MapaSTv3.Core.Layers
             this.RasterSource.WmsClient = wmsClient;
         }
         #endregion
+
+        /// <summary>The wrapped layer as the WMS raster layer it is.</summary>
+        private WmsRasterLayerEx ThinkGeoLayer
+        {
+            get { return this.LayerCore as WmsRasterLayerEx; }
+        }
 
         public WmsRasterSourceWrp RasterSource
         {

@@ -216,7 +216,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays
 			// are opened first because the bounding box is read from open layers.
 			return layers.Where
 			(
-				item => item.GetBoundingBox().Buffer(boundingBoxExpandDistanceInMeters, geographyUnit, DistanceUnit.Meter).ContainsMany(shapes)
+				item => item.GetBoundingBox().Buffer(boundingBoxExpandDistanceInMeters, (GeographyUnit)geographyUnit, DistanceUnit.Meter).ContainsMany(shapes)
 			).ToList();
 		}
 
@@ -233,7 +233,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays
                     // Each layer is checked against its single nearest feature for every shape;
                     // the layer is kept only if all shapes lie within the radius of some feature,
                     // not just within the buffered bounding box.
-                    if (item.FeatureSource.GetFeaturesNearestTo(shape, geographyUnit, 1, ReturningColumnsType.NoColumns).FirstOrDefault().GetShape().GetDistanceTo(shape, geographyUnit, DistanceUnit.Meter) > distanceRadiusInMeters)
+                    if (item.FeatureSource.GetFeaturesNearestTo(shape, geographyUnit, 1, ReturningColumnsType.NoColumns).FirstOrDefault().GetShape().GetDistanceTo(shape, (GeographyUnit)geographyUnit, DistanceUnit.Meter) > distanceRadiusInMeters)
                     {
                         isShapesNearest = false;
                         break;
@@ -507,8 +507,8 @@ namespace Obvetor.MapaSTv3.Core.Overlays
                         }
 					}
 					break;
-				case GeoListAction.Set:
-                    // A Set replaces one item, so only the first entry is the new overlay; the
+				case GeoListAction.Replace:
+                    // A Replace replaces one item, so only the first entry is the new overlay; the
                     // replaced one is not unhooked here.
                     LayerOverlayWrp newOverlay = args.Items.First();
                     newOverlay.OverlayManager = this;
@@ -583,7 +583,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays
 
 		private void Layers_ListChanging(object sender, GeoListChangingEventArgs<LayerWrp> args)
 		{
-			if (args.Action.IsOneOf(GeoListAction.Insert, GeoListAction.Set))
+			if (args.Action.IsOneOf(GeoListAction.Insert, GeoListAction.Replace))
 			{
 				foreach (LayerWrp item in args.Items)
 				{

@@ -75,8 +75,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
 		public PenBrushDrawingOrderEx PenBrushDrawingOrder
 		{
-			get { return this.StyleCore.PenBrushDrawingOrder; }
-			set { this.StyleCore.PenBrushDrawingOrder = value; }
+			get { return (PenBrushDrawingOrderEx)this.StyleCore.PenBrushDrawingOrder; }
+			set { this.StyleCore.PenBrushDrawingOrder = (PenBrushDrawingOrder)value; }
 		}
 
 		public float XOffsetInPixel
@@ -167,10 +167,10 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		{
 			base.WriteXmlCore(xmlElement, mode);
 
-			// Standard mode writes only what the base class writes; the full style is written only
-			// in Config mode.
-			if (mode == SerializationMode.Standard) { }
-			else if (mode == SerializationMode.Config)
+			// Simple mode writes only what the base class writes; the full style is written only
+			// in Full mode.
+			if (mode == SerializationMode.Simple) { }
+			else if (mode == SerializationMode.Full)
 			{
 				var fillSolidBrushElem = new XElement("fillSolidBrush");
 				this.FillSolidBrush.WriteXml(fillSolidBrushElem);
@@ -205,8 +205,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		{
 			base.ReadXmlCore(xmlElement, mode);
 
-			if (mode == SerializationMode.Standard) { }
-			else if (mode == SerializationMode.Config)
+			if (mode == SerializationMode.Simple) { }
+			else if (mode == SerializationMode.Full)
 			{
 				// The brush and pen are read into the existing wrappers in place, so the change
 				// handlers are raised by hand to copy them back to the wrapped style.

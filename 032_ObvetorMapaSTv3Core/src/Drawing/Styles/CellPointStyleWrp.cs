@@ -151,9 +151,9 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.WriteXmlCore(xmlElement, mode);
 
-      // Only Getter and Setter modes carry the cell settings; other modes write just what the base
+      // Only Full mode carries the cell settings; other modes write just what the base
       // writes.
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         xmlElement.Add(new XElement("cellSize", CellSize));
 
@@ -180,7 +180,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.ReadXmlCore(xmlElement, mode);
 
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         // cellSize has no fallback name and is required; a missing element throws.
         CellSize = int.Parse(xmlElement.Element("cellSize").Value);

@@ -1,6 +1,7 @@
 using System;
 using Obvetor.MapaSTv3.Core.Drawing.Styles.Base;
 using Obvetor.MapaSTv3.Core.Drawing.Styles.Builders;
+using ThinkGeo.MapSuite.Core;
 
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles

@@ -107,8 +107,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.WriteXmlCore(xmlElement, mode);
 
-      // Only Getter and Setter modes write the column name and the nested styles.
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      // Only Full mode writes the column name and the nested styles.
+      if (mode == SerializationMode.Full)
       {
         xmlElement.Add(new XElement("angleColumnName", AngleColumnName));
 
@@ -125,7 +125,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.ReadXmlCore(xmlElement, mode);
 
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         // Required element; if it is missing, .Value throws.
         AngleColumnName = xmlElement.Element("angleColumnName").Value;

@@ -99,7 +99,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
       // and failure ones.
       base.WriteXmlCore(xmlElement, mode);
 
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         xmlElement.Add(new XElement("speedColumnName", SpeedColumnName));
 
@@ -112,7 +112,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.ReadXmlCore(xmlElement, mode);
 
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         // Required; a missing speedColumnName throws, with no fallback name.
         SpeedColumnName = xmlElement.Element("speedColumnName").Value;

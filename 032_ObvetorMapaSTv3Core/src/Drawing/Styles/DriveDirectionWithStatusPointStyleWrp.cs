@@ -92,7 +92,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     {
       base.WriteXmlCore(xmlElement, mode);
 
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         xmlElement.Add(new XElement("speedColumnName", SpeedColumnName));
         xmlElement.Add(new XElement("statusColumnName", StatusColumnName));
@@ -105,7 +105,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
       base.ReadXmlCore(xmlElement, mode);
 
       // All four column elements are required; if any is missing, .Value throws.
-      if (mode == SerializationMode.Getter || mode == SerializationMode.Setter)
+      if (mode == SerializationMode.Full)
       {
         SpeedColumnName = xmlElement.Element("speedColumnName").Value;
         StatusColumnName = xmlElement.Element("statusColumnName").Value;

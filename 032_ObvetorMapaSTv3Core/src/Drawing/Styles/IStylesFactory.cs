@@ -1,4 +1,3 @@
-using Obvetor.MapaSTv3.Core.Configuration.Local.Styles;
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Obvetor.Geo.Common.Odata;
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 {

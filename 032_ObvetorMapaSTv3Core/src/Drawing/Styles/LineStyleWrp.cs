@@ -7,7 +7,6 @@ using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Serialization;
 using Obvetor.MapaSTv3.Core.Framework;
 using ThinkGeo.MapSuite.Core;
-using Assert = Obvetor.Geo.Common.Helpers.Assert;
 using ConvertHelper = Obvetor.Geo.Common.Helpers.ConvertHelper;
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles
@@ -152,11 +151,11 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
         {
             base.WriteXmlCore(xmlElement, mode);
 
-            // In Document mode only the base data is written; the style is then resolved from its
+            // In Simple mode only the base data is written; the style is then resolved from its
             // predefined entry by name or id.
-            if (mode == SerializationMode.Document)
+            if (mode == SerializationMode.Simple)
             { }
-            else if (mode == SerializationMode.General)
+            else if (mode == SerializationMode.Full)
             {
                 var centerPenElement = new XElement("centerPen");
                 CenterPen.WriteXml(centerPenElement);
@@ -195,9 +194,9 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
         {
             base.ReadXmlCore(xmlElement, mode);
 
-            if (mode == SerializationMode.Document)
+            if (mode == SerializationMode.Simple)
             { }
-            else if (mode == SerializationMode.General)
+            else if (mode == SerializationMode.Full)
             {
                 // ReadXml fills the existing pen wrappers in place, and the pen setters skip an
                 // unchanged reference, so each change handler is called explicitly to copy the pen
@@ -211,7 +210,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                 OuterPen.ReadXml(xmlElement.Element("outerPen"));
                 OnOuterPenChanged(EventArgs.Empty);
 
-                // These elements must be present in General mode; a missing element throws a
+                // These elements must be present in Full mode; a missing element throws a
                 // NullReferenceException.
                 XOffsetInPixel = xmlElement.Element("xOffsetInPixel").Value.ToSingle();
 
@@ -311,7 +310,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                         StyleCore.CustomLineStyles.Remove((LineStyle)item);
                     }
                     break;
-                case GeoListAction.RemoveAll:
+                case GeoListAction.Clear:
                     StyleCore.CustomLineStyles.Clear();
                     break;
                 case GeoListAction.Replace:

@@ -6,7 +6,6 @@ using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Common.Serialization;
 using ThinkGeo.MapSuite.Core;
-using Assert = Obvetor.Geo.Common.Helpers.Assert;
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 {

@@ -215,17 +215,17 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		}
 
 		/// <summary>
-		/// Configuration mode adds nothing beyond the base. Project mode writes every point
+		/// Simple mode adds nothing beyond the base. Full mode writes every point
 		/// setting, and all sub-objects except the image must be non-null.
 		/// </summary>
 		protected override void WriteXmlCore(XElement xmlElement, SerializationMode mode)
 		{
 			base.WriteXmlCore(xmlElement, mode);
 
-			if (mode == SerializationMode.Configuration)
+			if (mode == SerializationMode.Simple)
 			{
 			}
-			else if (mode == SerializationMode.Project)
+			else if (mode == SerializationMode.Full)
 			{
 				xmlElement.Add(new XElement("pointType", ConvertHelper.ToString(this.PointType, true)));
 				xmlElement.Add(new XElement("rotationAngle", ConvertHelper.ToString(this.RotationAngle)));
@@ -280,10 +280,10 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		{
 			base.ReadXmlCore(xmlElement, mode);
 
-			if (mode == SerializationMode.Configuration)
+			if (mode == SerializationMode.Simple)
 			{
 			}
-			else if (mode == SerializationMode.Project)
+			else if (mode == SerializationMode.Full)
 			{
 				this.PointType = ConvertHelper.ToEnum<PointType>(xmlElement.Element("pointType").Value);
 				this.RotationAngle = ConvertHelper.ToSingle(xmlElement.Element("rotationAngle").Value);
@@ -437,7 +437,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 						}
 						break;
 					}
-				case GeoListAction.RemoveAt:
+				case GeoListAction.Replace:
 					{
 						break;
 					}

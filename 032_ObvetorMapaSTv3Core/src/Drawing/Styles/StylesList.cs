@@ -149,7 +149,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 					var assembly = Path.GetFileName(styleItem.GetType().Assembly.Location);
 					styleElement.Add(new XAttribute("assembly", assembly));
 					
-					styleItem.WriteXml(styleElement, SerializationMode.Project);
+					styleItem.WriteXml(styleElement, SerializationMode.Full);
 					userStylesElement.Add(styleElement);
 					
 					counter++;

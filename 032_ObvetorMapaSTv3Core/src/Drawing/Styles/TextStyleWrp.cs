@@ -109,8 +109,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
         /// </summary>
         public LabelDuplicateRuleEx DuplicateRule
         {
-            get { return StyleCore.DuplicateRule; }
-            set { StyleCore.DuplicateRule = value; }
+            get { return (LabelDuplicateRuleEx)StyleCore.DuplicateRule; }
+            set { StyleCore.DuplicateRule = (LabelDuplicateRule)value; }
         }
 
         /// <summary>
@@ -248,8 +248,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
         /// </summary>
         public LabelOverlappingRuleEx OverlappingRule
         {
-            get { return StyleCore.OverlappingRule; }
-            set { StyleCore.OverlappingRule = value; }
+            get { return (LabelOverlappingRuleEx)StyleCore.OverlappingRule; }
+            set { StyleCore.OverlappingRule = (LabelOverlappingRule)value; }
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
         /// </summary>
         protected override void WriteXmlCore(XElement xmlElement, SerializationMode mode)
         {
-            // Outside package mode only the column names and the multiline flag are written after
-            // the base data; the rest of the settings are written only in package mode.
+            // Outside Full mode only the column names and the multiline flag are written after
+            // the base data; the rest of the settings are written only in Full mode.
             base.WriteXmlCore(xmlElement, mode);
 
             XElement textColumnNamesElement = new XElement("textColumnsNames");
@@ -478,7 +478,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
             xmlElement.Add(new XElement("multilineText", ConvertHelper.ToString(MultilineText)));
 
-            if (mode == SerializationMode.Package)
+            if (mode == SerializationMode.Full)
             {
                 XElement textSolidBrushElement = new XElement("textSolidBrush");
                 TextSolidBrush.WriteXml(textSolidBrushElement);
@@ -569,7 +569,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
             if (multilineTextElement != null)
                 MultilineText = ConvertHelper.ToBool(multilineTextElement.Value);
 
-            if (mode == SerializationMode.Package)
+            if (mode == SerializationMode.Full)
             {
                 // The brush, font and pen are read into the existing wrappers in place, so their
                 // change handlers are called by hand to copy the values into the core style.
@@ -595,7 +595,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                     OnMaskChanged(EventArgs.Empty);
                 }
 
-                // In package mode every element below is required; a missing one makes Element
+                // In Full mode every element below is required; a missing one makes Element
                 // return null and the read throws.
                 MaskMargin = int.Parse(xmlElement.Element("maskMargin").Value);
                 TextFormat = xmlElement.Element("textFormat").Value;
@@ -747,23 +747,23 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
             switch (args.Action)
             {
-                case GeoListAction.Added:
+                case GeoListAction.Add:
                     foreach (StyleWrp item in args.Items)
                         StyleCore.CustomTextStyles.Add((TextStyleEx)(Style)item);
                     break;
-                case GeoListAction.Cleared:
+                case GeoListAction.Clear:
                     StyleCore.CustomTextStyles.Clear();
                     break;
-                case GeoListAction.Inserted:
+                case GeoListAction.Insert:
                     // Only the first item is inserted, so an insert event is taken to carry one
                     // item.
                     StyleCore.CustomTextStyles.Insert(args.Index, (TextStyleEx)args.Items.First());
                     break;
-                case GeoListAction.Removed:
+                case GeoListAction.Remove:
                     foreach (StyleWrp item in args.Items)
                         StyleCore.CustomTextStyles.Remove((TextStyleEx)(Style)item);
                     break;
-                case GeoListAction.Reset:
+                case GeoListAction.Replace:
                     break;
                 default:
                     break;
@@ -782,21 +782,21 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
             switch (args.Action)
             {
-                case GeoListAction.Added:
+                case GeoListAction.Add:
                     foreach (string item in args.Items)
                         StyleCore.TextColumnsNames.Add(item);
                     break;
-                case GeoListAction.Cleared:
+                case GeoListAction.Clear:
                     StyleCore.TextColumnsNames.Clear();
                     break;
-                case GeoListAction.Inserted:
+                case GeoListAction.Insert:
                     StyleCore.TextColumnsNames.Insert(args.Index, args.Items.First());
                     break;
-                case GeoListAction.Removed:
+                case GeoListAction.Remove:
                     foreach (string item in args.Items)
                         StyleCore.TextColumnsNames.Remove(item);
                     break;
-                case GeoListAction.Reset:
+                case GeoListAction.Replace:
                     break;
                 default:
                     break;

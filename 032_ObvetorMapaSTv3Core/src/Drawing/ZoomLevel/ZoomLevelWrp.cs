@@ -110,11 +110,11 @@ namespace Obvetor.MapaSTv3.Core.Drawing.ZoomLevel
         {
             get
             {
-                return zoomLevelCore.ApplyUntilZoomLevel;
+                return (ApplyUntilZoomLevelEx)zoomLevelCore.ApplyUntilZoomLevel;
             }
             set
             {
-                zoomLevelCore.ApplyUntilZoomLevel = value;
+                zoomLevelCore.ApplyUntilZoomLevel = (ThinkGeo.MapSuite.Core.ApplyUntilZoomLevel)value;
             }
         }
 

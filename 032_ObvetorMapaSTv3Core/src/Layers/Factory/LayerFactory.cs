@@ -14,17 +14,13 @@ using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Helpers;
-using Obvetor.MapaSTv3.Core.Layers.TrackLayers;
-using Obvetor.MapaSTv3.Core.Services.Config;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
 using Obvetor.MapaSTv3.Core.WMS;
 using Obvetor.MapaSTv3.Core.WMS.Capabilities;
 using Obvetor.MapaSTv3.Core.WMS.Common;
-using Obvetor.MapaSTv3.Core.WMS.Requests;
 using Obvetor.MapaSTv3.Data;
 using Obvetor.MapaSTv3.Data.Services;
-using DesktopEdition.Core;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Layers.Factory
@@ -375,8 +371,8 @@ namespace Obvetor.MapaSTv3.Core.Layers.Factory
             SwdFeatureLayerWrp swdFeatureLayer = (SwdFeatureLayerWrp)Activator.CreateInstance(typeof(LayerType));
             InitializeFeatureLayer(swdFeatureLayer, true);
             swdFeatureLayer.FeatureSource.Filter.Mode = filterMode;
-            // Only spatially filtered SWD layers are persisted.
-            swdFeatureLayer.IsPersistable = filterMode == SwdFilterMode.Spatial;
+            // Only SWD layers defined by a filter are persisted.
+            swdFeatureLayer.IsPersistable = filterMode == SwdFilterMode.Filter;
             swdFeatureLayer.IsVisibleInObjectsManager = true;
 
             // The row limit defaults to 10000, the same constant used for the file-layer buffer
@@ -389,7 +385,7 @@ namespace Obvetor.MapaSTv3.Core.Layers.Factory
 
             if (timeFilterSection != null)
             {
-                timeFilterSection.DateTimeRangeKind = DateTimeRangeKind.SinceEndDate;
+                timeFilterSection.DateTimeRangeKind = DateTimeRangeKind.CurrentService;
             }
 
             // Both variables point to the same first zoom level; the default set assigned by
@@ -401,7 +397,7 @@ namespace Obvetor.MapaSTv3.Core.Layers.Factory
             customZoomLevel.CustomStyles.RemoveAll(
                 item => item is LineStyleWrp || item is AreaStyleWrp);
 
-            if (filterMode == SwdFilterMode.Text)
+            if (filterMode == SwdFilterMode.Identifiers)
             {
                 TextStyleWrp textStyleWrp =
                     zoomLevelWrp.CustomStyles.FirstOrDefault(item => item is TextStyleWrp) as TextStyleWrp;
@@ -516,7 +512,7 @@ namespace Obvetor.MapaSTv3.Core.Layers.Factory
 
             // The display column must be set before AssignDefaultZoomLevelSetConfig, which uses it
             // for the default text style.
-            featureLayer.FeatureSource.DisplayColumn = featureLayer.GetLayerDefaultColumnName();
+            featureLayer.FeatureSource.DisplayColumn = GeoHelper.GetLayerDefaultColumnName(featureLayer);
             featureLayer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.Informations].AddRange(
                 featureLayer.FeatureSource.GetColumns().Select(item => item.ColumnName));
 

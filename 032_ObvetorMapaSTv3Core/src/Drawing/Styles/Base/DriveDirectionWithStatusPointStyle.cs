@@ -58,19 +58,19 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles.Base
          // Each instance deep-clones the shared global styles, because the draw loop changes
          // RotationAngle on the arrow styles. Without the clone, that change would leak into every
          // other user of the global style.
-         anglePointStyleGreen = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpGreen.CloneDeep() as PointStyle;
-         anglePointStyleRed = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpRed.CloneDeep() as PointStyle;
-         anglePointStyleBlue = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpBlue.CloneDeep() as PointStyle;
-         anglePointStyleGray = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpGray.CloneDeep() as PointStyle;
-         anglePointStyleYellow = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpYellow.CloneDeep() as PointStyle;
+         anglePointStyleGreen = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpGreen.CloneDeep() as PointStyle;
+         anglePointStyleRed = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpRed.CloneDeep() as PointStyle;
+         anglePointStyleBlue = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpBlue.CloneDeep() as PointStyle;
+         anglePointStyleGray = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpGray.CloneDeep() as PointStyle;
+         anglePointStyleYellow = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Image16ArrowUpYellow.CloneDeep() as PointStyle;
 
-         stopPointStyleGreen = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Green255.CloneDeep() as PointStyle;
-         stopPointStyleRed = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Red255.CloneDeep() as PointStyle;
-         stopPointStyleBlue = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Blue255.CloneDeep() as PointStyle;
-         stopPointStyleGray = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Gray255.CloneDeep() as PointStyle;
-         stopPointStyleYellow = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Yellow255.CloneDeep() as PointStyle;
+         stopPointStyleGreen = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Green255.CloneDeep() as PointStyle;
+         stopPointStyleRed = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Red255.CloneDeep() as PointStyle;
+         stopPointStyleBlue = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Blue255.CloneDeep() as PointStyle;
+         stopPointStyleGray = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Gray255.CloneDeep() as PointStyle;
+         stopPointStyleYellow = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Yellow255.CloneDeep() as PointStyle;
 
-         failurePointStyle = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Black255.CloneDeep() as PointStyle;
+         failurePointStyle = (Style)CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.Circle8Black255.CloneDeep() as PointStyle;
       }
 
       #endregion

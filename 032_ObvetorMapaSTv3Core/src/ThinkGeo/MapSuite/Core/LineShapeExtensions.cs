@@ -24,7 +24,7 @@ namespace ThinkGeo.MapSuite.Core
             {
                 startPoint = new PointShape(thisLine.Vertices[i]);
                 endPoint = new PointShape(thisLine.Vertices[i + 1]);
-                thisSegmentLength = startPoint.GetDistanceTo(endPoint, shapeUnit, distanceUnit);
+                thisSegmentLength = startPoint.GetDistanceTo(endPoint, (GeographyUnit)shapeUnit, (DistanceUnit)distanceUnit);
                 totalSegmentsLength += thisSegmentLength;
                 // If the distance is longer than the line, the loop ends on the last segment and
                 // the point is extrapolated past its end.

@@ -18,7 +18,7 @@ namespace ThinkGeo.MapSuite.Core
 
             foreach (LineShape thisLine in multilineShape.Lines)
             {
-                currentLineLength = thisLine.GetLength(shapeUnit, distanceUnit);
+                currentLineLength = thisLine.GetLength((GeographyUnit)shapeUnit, (DistanceUnit)distanceUnit);
                 // The strict comparison means a distance that falls exactly on a part boundary
                 // goes to the next part.
                 if (totalSegmentsLength + currentLineLength > distance)

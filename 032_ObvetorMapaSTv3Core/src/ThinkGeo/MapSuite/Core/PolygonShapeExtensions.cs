@@ -33,7 +33,7 @@ namespace ThinkGeo.MapSuite.Core
             // Shortening the step by 0.1% lets the last point fall just inside the ring instead of
             // being lost to rounding at its end.
             double frameAreaDivider = 0.999d;
-            double frameLength = (thisPolygon.GetPerimeter(geographyUnit, DistanceUnit.Meter) * frameAreaDivider) / frameVerticesCount;
+            double frameLength = (thisPolygon.GetPerimeter((GeographyUnit)geographyUnit, DistanceUnit.Meter) * frameAreaDivider) / frameVerticesCount;
             IEnumerable<Vertex> verticesList = thisPolygon.OuterRing.Vertices;
             List<Vertex> outVertices = new List<Vertex>();
             // Length left over from earlier edges that did not fill a whole step.
@@ -43,7 +43,7 @@ namespace ThinkGeo.MapSuite.Core
                 Vertex firstFrameVertex = verticesList.ElementAt(i);
                 Vertex secondFrameVertex = verticesList.ElementAt(i + 1);
                 LineShape line12 = new LineShape(new List<Vertex>() { firstFrameVertex, secondFrameVertex });
-                double distnace = line12.GetLength(geographyUnit, DistanceUnit.Meter);
+                double distnace = line12.GetLength((GeographyUnit)geographyUnit, DistanceUnit.Meter);
                 // An edge that exactly finishes a step contributes its end vertex and resets the
                 // carry.
                 if (frameLength == distnace + carryLength)
@@ -56,11 +56,11 @@ namespace ThinkGeo.MapSuite.Core
                 // at the newly placed point.
                 while (frameLength < distnace + carryLength)
                 {
-                    PointShape point1AtBorder = line12.GetPointOnALine(StartingPoint.FirstPoint, frameLength - carryLength, geographyUnit, DistanceUnit.Meter);
+                    PointShape point1AtBorder = line12.GetPointOnALine(StartingPoint.FirstPoint, frameLength - carryLength, (GeographyUnit)geographyUnit, DistanceUnit.Meter);
                     Vertex vmpoint1AtBorder = new Vertex(point1AtBorder);
                     outVertices.Add(vmpoint1AtBorder);
                     line12 = new LineShape(new List<Vertex>() { vmpoint1AtBorder, secondFrameVertex });
-                    distnace = line12.GetLength(geographyUnit, DistanceUnit.Meter);
+                    distnace = line12.GetLength((GeographyUnit)geographyUnit, DistanceUnit.Meter);
                     carryLength = 0.0d;
                 }
                 carryLength += distnace;
