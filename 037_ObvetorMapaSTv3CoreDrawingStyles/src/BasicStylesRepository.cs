@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
 using System;
+using System.Drawing;
 using System.Drawing.Imaging;
 
 namespace Obvetor.MapaSTv3.Core.Drawing.Styles

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace ThinkGeo.MapSuite.Core
 {
     [Serializable]
-    public class Feature
+    public partial class Feature
     {
         private byte[] wellKnownBinary;
         private string id;

@@ -19,7 +19,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     [Serializable]
-    public abstract class BaseShape
+    public abstract partial class BaseShape
     {
         internal static readonly GeometryFactory Factory = new GeometryFactory();
 

@@ -37,7 +37,7 @@ namespace Obvetor.Geo.Common.Collections
       return result;
     }
 
-    protected void AddPredefinedItems(IEnumerable<ItemType> items)
+    public void AddPredefinedItems(IEnumerable<ItemType> items)
     {
       var list = items.ToList();
       predefinedItems.AddRange(list);

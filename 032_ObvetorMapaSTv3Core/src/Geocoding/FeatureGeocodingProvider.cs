@@ -9,8 +9,6 @@ using Obvetor.MapaSTv3.Core.WMS.Common;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Geocode;
 using Obvetor.Geo.Common.Helpers;
-using Obvetor.Geo.Common.Localization;
-using Obvetor.Geo.Data;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Geocoding
@@ -222,7 +220,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
 
             // Length is in distanceUnit, the same unit as the offset and the along-line distance
             // passed to GetPointOnALine.
-            double length = atom.GetLength(shapeUnit, distanceUnit);
+            double length = atom.GetLength((GeographyUnit)shapeUnit, (DistanceUnit)distanceUnit);
 
             int leftFromValue = int.Parse(feature.ColumnValues[source.LeftFromColumn]);
             int leftToValue = int.Parse(feature.ColumnValues[source.LeftToColumn]);

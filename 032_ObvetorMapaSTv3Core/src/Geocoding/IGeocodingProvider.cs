@@ -6,7 +6,6 @@ using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Geocode;
 using Obvetor.MapaSTv3.Core.Configuration.Local;
 using Obvetor.MapaSTv3.Core.Geocoding;
-using Obvetor.MapaSTv3.Core.Geocoding.Forms;
 using Obvetor.MapaSTv3.Core.WMS.Common;
 
 namespace Obvetor.MapaSTv3.Core.Geocoding

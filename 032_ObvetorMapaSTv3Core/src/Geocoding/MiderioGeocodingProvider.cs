@@ -180,8 +180,8 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
         string url = string.Empty;
         // A free-text address takes priority, and the structured fields are ignored whenever it is
         // non-empty. The reply element name follows the same choice.
-        if (!string.IsNullOrEmpty(address.Address))
-          url = string.Format(CultureInfo.InvariantCulture, GEOCODETEXT_URL_FORMAT, urlRoot, ouNr, address.Address);
+        if (!string.IsNullOrEmpty(address.Text))
+          url = string.Format(CultureInfo.InvariantCulture, GEOCODETEXT_URL_FORMAT, urlRoot, ouNr, address.Text);
         else
           url = string.Format(CultureInfo.InvariantCulture, GEOCODE_URL_FORMAT, urlRoot, ouNr, address.AdministrativeAreaName, address.SubadministrativeAreaName, address.MunicipalityName, address.LocalityName, address.RoadName, address.BuildingNumber);
 
@@ -193,7 +193,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
             throw new GeocodingProvider.GeocodingException("Błąd wyszukiwania adresu");
           throw new GeocodingProvider.GeocodingException(errorNode.Value.Replace("ERROR:", "").Trim());
         }
-        XElement geocodeNode = root.Element(string.IsNullOrEmpty(address.Address) ? "geocode" : "geocodeTxt");
+        XElement geocodeNode = root.Element(string.IsNullOrEmpty(address.Text) ? "geocode" : "geocodeTxt");
         if (geocodeNode != null) {
           XAttribute infoAttr = geocodeNode.Attribute("info");
           if (infoAttr != null && !String.IsNullOrEmpty(infoAttr.Value)) {

@@ -8,8 +8,6 @@ using Obvetor.MapaSTv3.Core.WMS.Common;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Geocode;
 using Obvetor.Geo.Common.Helpers;
-using Obvetor.Geo.Common.Localization;
-using Obvetor.Geo.Services;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Geocoding
@@ -107,7 +105,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
 
                         // The full display_name is kept as the free-text address. The structured
                         // parts are then filled from the place element's child elements.
-                        result.Address.Address = place.Attribute("display_name").Value;
+                        result.Address.Text = place.Attribute("display_name").Value;
                         FillAddress(place, result.Address);
 
                         results.Add(result);

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Helpers;
-using Obvetor.MapaSTv3.Common.Cache;
 using Obvetor.MapaSTv3.Core.Layers;
 using ThinkGeo.MapSuite.Core;
 
@@ -59,12 +58,12 @@ namespace Obvetor.MapaSTv3.Core.Helpers
 
         public static double ConvertDistance(double distance, DistanceUnitEx sourceDistanceUnit, DistanceUnitEx targetDistanceUnit)
         {
-            return Conversion.ConvertMeasureUnits(distance, sourceDistanceUnit, targetDistanceUnit);
+            return ThinkGeo.MapSuite.Core.Conversion.ConvertMeasureUnits(distance, (DistanceUnit)sourceDistanceUnit, (DistanceUnit)targetDistanceUnit);
         }
 
         public static double ConvertArea(double distance, DistanceUnitEx sourceAreaUnit, DistanceUnitEx targetAreaUnit)
         {
-            return Conversion.ConvertMeasureUnits(distance, sourceAreaUnit, targetAreaUnit);
+            return ThinkGeo.MapSuite.Core.Conversion.ConvertMeasureUnits(distance, (DistanceUnit)sourceAreaUnit, (DistanceUnit)targetAreaUnit);
         }
 
         public static PointShape GetMapPointFromClientPoint(Point clientPoint, RectangleShape worldExtent, int screenWidth, int screenHeight)
@@ -94,7 +93,7 @@ namespace Obvetor.MapaSTv3.Core.Helpers
             var mapPoint2 = GetMapPointFromClientPoint(new Point(pixels, 0), worldExtent, screenWidth, screenHeight);
             if ((mapPoint1 != null) && (mapPoint2 != null))
             {
-                return mapPoint1.GetDistanceTo(mapPoint2, geographyUnit, distanceUnit);
+                return mapPoint1.GetDistanceTo(mapPoint2, (GeographyUnit)geographyUnit, (DistanceUnit)distanceUnit);
             }
             // Zero means the distance could not be measured. It is not a real zero distance.
             return 0;
@@ -113,8 +112,8 @@ namespace Obvetor.MapaSTv3.Core.Helpers
                 case GeographyUnitEx.DecimalDegree:
                     // A degree of longitude shrinks with latitude, so the width needs the point's
                     // Y and the height does not.
-                    var width = DecimalDegreesHelper.GetLongitudeDifferenceFromDistance(mapDistance, distanceUnit, mapPoint.Y);
-                    var height = DecimalDegreesHelper.GetLatitudeDifferenceFromDistance(mapDistance, distanceUnit);
+                    var width = DecimalDegreesHelper.GetLongitudeDifferenceFromDistance(mapDistance, (DistanceUnit)distanceUnit, mapPoint.Y);
+                    var height = DecimalDegreesHelper.GetLatitudeDifferenceFromDistance(mapDistance, (DistanceUnit)distanceUnit);
                     return new GeoSize(width, height);
                 default:
                     throw new NotSupportedException("Brak wpsarcia dla jednostki: " + geographyUnit.ToName());
@@ -272,7 +271,7 @@ namespace Obvetor.MapaSTv3.Core.Helpers
 
             foreach(var item in features)
             {
-                double dist = centerFeature.GetShape().GetDistanceTo(item, geographyUnit, DistanceUnit.Meter);
+                double dist = centerFeature.GetShape().GetDistanceTo(item, (GeographyUnit)geographyUnit, DistanceUnit.Meter);
                 if(dist > longestDist)
                 {
                     longestDist = dist;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ThinkGeo.MapSuite.Core;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Search;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Framework;
@@ -236,7 +235,7 @@ namespace Obvetor.MapaSTv3.Core.Search
                         {
                             // Sorting nearest first makes Take keep the closest features. A null
                             // count means no limit.
-                            var featuresWithDistance = features.OrderBy((item)=>item.GetShape().GetDistanceTo(shape, geographyUnit, DistanceUnit.Meter));
+                            var featuresWithDistance = features.OrderBy((item)=>item.GetShape().GetDistanceTo(shape, (GeographyUnit)geographyUnit, DistanceUnit.Meter));
                             IEnumerable<Feature> limitedFeatures = featuresWithDistance;
                             if (featuresCount != null) limitedFeatures = featuresWithDistance.Take(featuresCount.Value);
                             var layerMatches = limitedFeatures.Select((item)=>new SearchMatch(item, layer, layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.Informations]));

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Obvetor.Shared.Licencing.Certificates;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Framework.Roles;
 using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.Model.Entities.Users;

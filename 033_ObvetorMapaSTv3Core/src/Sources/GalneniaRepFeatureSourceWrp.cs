@@ -3,7 +3,7 @@ using System.Linq;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Sources

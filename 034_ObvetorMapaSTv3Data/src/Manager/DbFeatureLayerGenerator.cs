@@ -28,7 +28,7 @@ namespace Obvetor.MapaSTv3.Data.Manager
             List<DbColumn> dbColumns = new List<DbColumn>();
 
             // Kolumna zawierająca Id warstwy
-            dbColumns.Add(new DbColumn(dbFeatureLayerConfig.IdColumnName, DbColumnType.String, 255, false));
+            dbColumns.Add(new DbColumn(dbFeatureLayerConfig.IdColumnName, DbColumnType.NVarchar, 255, false));
 
             // Kolumny mogące być NULL-ami
             foreach (FeatureSourceColumn column in featureColumns)
@@ -43,12 +43,12 @@ namespace Obvetor.MapaSTv3.Data.Manager
                     case "string":
                     case "varchar":
                     case "nvarchar":
-                        dbColumn.Type = DbColumnType.String;
+                        dbColumn.Type = DbColumnType.NVarchar;
                         // MaxLength is copied as reported by the feature source.
                         dbColumn.Size = column.MaxLength;
                         break;
                     case "double":
-                        dbColumn.Type = DbColumnType.Float;
+                        dbColumn.Type = DbColumnType.Real;
                         break;
                     default:
                         // Unlisted types, including integers and dates, get Unknown. How these are

@@ -156,7 +156,7 @@ namespace Obvetor.MapaSTv3.Data.Services
                 case DbColumnType.Int:
                     type = "INT";
                     break;
-                case DbColumnType.BigInt:
+                case DbColumnType.Bigint:
                     type = "BIGINT";
                     break;
                 case DbColumnType.Decimal:
@@ -176,7 +176,7 @@ namespace Obvetor.MapaSTv3.Data.Services
                     type = "NVARCHAR";
                     size = String.Format("({0})", column.Size);
                     break;
-                case DbColumnType.Image:
+                case DbColumnType.Binary:
                     type = "IMAGE";
                     break;
                 case DbColumnType.Geometry:

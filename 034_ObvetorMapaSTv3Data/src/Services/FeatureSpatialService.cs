@@ -470,17 +470,17 @@ namespace Obvetor.MapaSTv3.Data.Services
         string value = feature.ColumnValues[column.Name];
         switch (column.Type)
         {
-          case DbColumnType.STRING:
-          case DbColumnType.DATE:
+          case DbColumnType.Varchar:
+          case DbColumnType.NVarchar:
             builder.AppendFormat("'{0}', ", EscapeSqlString(value));
             break;
 
-          case DbColumnType.DECIMAL:
+          case DbColumnType.Decimal:
             builder.AppendFormat("{0}, ", FormatNumber(value == null ? null : value.Replace(',', '.'), NumberStyles.Float));
             break;
 
-          case DbColumnType.INT:
-          case DbColumnType.SMALLINT:
+          case DbColumnType.Int:
+          case DbColumnType.Bigint:
             builder.AppendFormat("{0}, ", FormatNumber(string.IsNullOrEmpty(value) ? "0" : value, NumberStyles.Integer));
             break;
 

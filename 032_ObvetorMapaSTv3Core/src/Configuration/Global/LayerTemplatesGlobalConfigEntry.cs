@@ -1,5 +1,4 @@
 using Obvetor.MapaSTv3.Core.Configuration.Manager;
-using Obvetor.MapaSTv3.Core.Exceptions;
 
 namespace Obvetor.MapaSTv3.Core.Configuration.Global
 {

@@ -1,5 +1,4 @@
 using Obvetor.Geo.Common.Serialization;
-using Obvetor.Geo.Common.Types;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Drawing;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
@@ -247,7 +246,7 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Global
             // styles are left untouched.
             foreach (FeatureLayerWrp layer in featureLayers)            
             {
-                foreach (ZoomLevel.ZoomLevelWrp zoomLevel in layer.ZoomLevelSet.CustomZoomLevels)
+                foreach (Drawing.ZoomLevel.ZoomLevelWrp zoomLevel in layer.ZoomLevelSet.CustomZoomLevels)
                 {
                     foreach (StyleWrp zoomLevelStyle in zoomLevel.CustomStyles)
                     {

@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Global
             obvetorWmsConfig.Version = WmsVersion.Ver111;
             // Bounding box coordinates for this server are sent Y before X, unlike the predefined
             // servers below.
-            obvetorWmsConfig.BBoxCoordsOrder = Geo.Common.CoordinatesOrder.YX;
+            obvetorWmsConfig.BBoxCoordsOrder = Geo.Common.CoordinatesOrder.LatitudeFirst;
             obvetorWmsConfig.Tiled = true;
             obvetorWmsConfig.DefaultLayers = "osm:Mapa_active;osm:Hydranty_active";
             obvetorWmsConfig.DefaultSrid = "2180";
@@ -138,64 +138,64 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Global
             return new List<IUrlConfig>()
                    {
 /*mapy.geoportal.gov.pl*/   new WmsUrlConfig(new Guid("4a2e87c1-e575-40ef-98d7-b60a8fde055e"), "Geoportal 2 - Administracyjna Mapa Polski", 
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/Administracyjna/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY},
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/Administracyjna/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst},
                         
                            new WmsUrlConfig(new Guid("38d9231d-cb33-4608-a60f-7001ce88b718"), "Geoportal 2 - Budynki BDOT 2010",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_BDOT_BUD_2010/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_BDOT_BUD_2010/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("cd925204-32a8-4764-bb08-6f0863715d38"), "Geoportal 2 - Cieniowanie",
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/CIEN/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/CIEN/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("a809e34c-0a72-466d-8435-f8b10268c302"), "Geoportal 2 - Dane o charakterze katastralnym",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_GO_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_GO_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("f9859a53-e139-4d76-b8d7-d00decc683ad"), "Geoportal 2 - Ewidencja Miejscowości, Ulic i Adresów",
-                                "http://mapy.geoportal.gov.pl/wss/service/PZGIKINSP/guest/services/G2_EMUIA_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/PZGIKINSP/guest/services/G2_EMUIA_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("100421c2-c632-4605-92e6-96ef7342ea86"), "Geoportal 2 - Hipsometria", 
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/HIPSO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/HIPSO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("da6969ac-a5db-4667-9a03-6c5ceb8910ac"), "Geoportal 2 - ISOK Hispometria",
-                                "http://mapy.geoportal.gov.pl/wss/service/wmsimg/guest/ISOK_HipsoDyn/ImageServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/wmsimg/guest/ISOK_HipsoDyn/ImageServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("3fe2b716-5d8c-4084-ab56-1cd168eeba95"), "Geoportal 2 - Mapa topograficzna (BDO)",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycjaG2_BDO_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycjaG2_BDO_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("2b61f4a6-bb9d-49fd-b5d5-91142e833d67"), "Geoportal 2 - Mapa topograficzna (VMapL2)",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycjaG2_VMAPL2_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycjaG2_VMAPL2_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("13506779-ef6a-4bca-93c4-ffd01b234901"), "Geoportal 2 - Ogólnogeograficzna Mapa Polski",
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/Ogolnogeograficzna/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/Ogolnogeograficzna/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("25529077-9ad3-48cf-94a3-f005d7930406"), "Geoportal 2 - Ortofotomapa", 
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/ORTO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/ORTO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("8b0e6334-9feb-4e0f-bd11-4bb77def8df5"), "Geoportal 2 - Państwowy Rejestr Granic",
-                                "http://mapy.geoportal.gov.pl/wss/service/PZGIKINSP/guest/services/G2_PRGJT_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/PZGIKINSP/guest/services/G2_PRGJT_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("42586292-d43e-4afe-bce3-42683c6a1872"), "Geoportal 2 - Państwowy Rejestr Nazw Geograficznych",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_PRNG_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_PRNG_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
                         
                            new WmsUrlConfig(new Guid("f9f2e441-93ff-4128-aded-2e9f2158f410"), "Geoportal 2 - Rastrowa Mapa Topograficzna Polski",
-                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/TOPO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/img/guest/TOPO/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("c7f6cc27-835b-4578-86d5-7e5fc57766fe"), "Geoportal 2 - Transport",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_TRANSPORT_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/G2_TRANSPORT_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
 
                            new WmsUrlConfig(new Guid("090679ae-81a6-4be3-8a83-5f2ba8bf0cb8"), "Geoportal 2 - Wizualizacja BDOT10k",
-                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycja_BDOT10k_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapy.geoportal.gov.pl/wss/service/pub/guest/kompozycja_BDOT10k_WMS/MapServer/WMSServer") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
  /*mapy.geoportal.gov.pl end*/
 
  /*sdi.gdos.gov.pl*/           new WmsUrlConfig(new Guid("48027074-2169-498a-b663-ddd799b990cb"), "Generalna Dyrekcja Ochrony Środowiska", 
-                                "http://sdi.gdos.gov.pl/wms") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://sdi.gdos.gov.pl/wms") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
  /*sdi.gdos.gov.pl end*/
 
  /*spdpsh.pgi.gov.pl*/           new WmsUrlConfig(new Guid("611dae64-e445-4921-850d-036a91c5257e"), "PIG - Obszary zagrożenia podtopieniami", 
-                                "http://spdpsh.pgi.gov.pl/GeoPSHv7/ObszZagrPodt/wms") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://spdpsh.pgi.gov.pl/GeoPSHv7/ObszZagrPodt/wms") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
  /*spdpsh.pgi.gov.pl end*/
 
  /*bdl.lasy.gov.pl*/           new WmsUrlConfig(new Guid("67ce2418-2914-4f7b-b416-b45212c675cf"), "Bank Danych o Lasach", 
-                                "http://mapserver.bdl.lasy.gov.pl/ArcGIS/services/WMS_BDL/mapserver/WMSServer?") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.XY },
+                                "http://mapserver.bdl.lasy.gov.pl/ArcGIS/services/WMS_BDL/mapserver/WMSServer?") { Version = WmsVersion.Ver130, BBoxCoordsOrder = CoordinatesOrder.LongitudeFirst },
  /*bdl.lasy.gov.pl end*/
                         };
         }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Serialization;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Configuration.Manager;
 
 

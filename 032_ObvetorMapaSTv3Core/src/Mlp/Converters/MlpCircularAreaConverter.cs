@@ -1,7 +1,4 @@
 using Obvetor.Geo.Mlp;
-using Obvetor.MapaSTv3.Core.Common;
-using Obvetor.MapaSTv3.Core.Communication;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Mlp.Converters

@@ -1,9 +1,6 @@
 using Obvetor.Geo.Common.Projection;
 using Obvetor.Geo.Mlp;
-using Obvetor.MapaSTv3.Core.Common;
-using Obvetor.MapaSTv3.Core.Communication;
 using Obvetor.MapaSTv3.Core.Projection;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 using ThinkGeo.MapSuite.Core;
 
 namespace Obvetor.MapaSTv3.Core.Mlp.Converters
@@ -32,7 +29,7 @@ namespace Obvetor.MapaSTv3.Core.Mlp.Converters
 
             // The angle is first requested in degrees and then subtracted from 360 to reverse the
             // rotation direction. No rotation is applied when the result is 0.
-            float angle = 360f - (float)ConvertAngle(mlpEllipticalArea.Angle, mlpEllipticalArea.AngularUnit, MlpAngularUnit.Degree);
+            float angle = 360f - (float)ConvertAngle(mlpEllipticalArea.Angle, mlpEllipticalArea.AngularUnit, MlpAngularUnit.Degrees);
 
             if (angle != 0)
                 ellipseShape.Rotate(centerPoint, angle);

@@ -1,8 +1,4 @@
 using Obvetor.Geo.Mlp;
-using Obvetor.Geo.Mlp.OrbServices;
-using Obvetor.MapaSTv3.Core.Common;
-using Obvetor.MapaSTv3.Core.Communication;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 using System.Linq;
 using ThinkGeo.MapSuite.Core;
 

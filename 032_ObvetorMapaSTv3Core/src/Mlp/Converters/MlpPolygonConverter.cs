@@ -1,6 +1,4 @@
 using Obvetor.Geo.Mlp;
-using Obvetor.MapaSTv3.Core.Common;
-using Obvetor.MapaSTv3.Core.Communication;
 using System.Linq;
 using ThinkGeo.MapSuite.Core;
 

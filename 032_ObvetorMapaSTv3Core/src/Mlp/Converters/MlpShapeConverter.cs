@@ -1,10 +1,6 @@
 using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Projection;
 using Obvetor.Geo.Mlp;
-using Obvetor.Geo.Mlp.OrbServices;
-using Obvetor.MapaSTv3.Core.Common;
-using Obvetor.MapaSTv3.Core.Communication;
-using Obvetor.MapaSTv3.Core.SchemaSer;
 using System;
 using ThinkGeo.MapSuite.Core;
 
@@ -49,10 +45,10 @@ namespace Obvetor.MapaSTv3.Core.Mlp.Converters
 
             switch (sourceAngularUnit)
             {
-                case MlpAngularUnit.Degree:
+                case MlpAngularUnit.Degrees:
                     return MathHelper.DegToRad(angle);
 
-                case MlpAngularUnit.Radian:
+                case MlpAngularUnit.Radians:
                     return MathHelper.RadToDeg(angle);
 
                 default:

@@ -1,4 +1,4 @@
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Model.Entities.OU;
 using System;
 

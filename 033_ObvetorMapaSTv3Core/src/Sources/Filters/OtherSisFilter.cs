@@ -1,5 +1,5 @@
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Resources;
 using System.Collections.Generic;
 

@@ -11,12 +11,10 @@ namespace Obvetor.Geo.Mlp
         {
             switch (thisUnit)
             {
-                case MlpDistanceUnit.Km:
+                case MlpDistanceUnit.Kilometer:
                     return DistanceUnit.Kilometer;
                 case MlpDistanceUnit.Mile:
                     return DistanceUnit.Mile;
-                case MlpDistanceUnit.NMile:
-                    return DistanceUnit.NauticalMile;
                 case MlpDistanceUnit.Feet:
                     return DistanceUnit.Feet;
                 case MlpDistanceUnit.Meter:

@@ -15,6 +15,10 @@ namespace Obvetor.MapaSTv3.Data
         NVarchar,
         Binary,
         Geometry,
-        Geography
+        Geography,
+        /// <summary>
+        /// A type the data layer has no column definition for.
+        /// </summary>
+        Unknown
     }
 }

@@ -2,7 +2,6 @@ using System;
 
 using Obvetor.MapaSTv3.Core.Configuration.Local;
 using Obvetor.MapaSTv3.Core.Configuration.Manager;
-using Obvetor.MapaSTv3.Core.Database;
 using Obvetor.MapaSTv3.Core.Data;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
 using Obvetor.MapaSTv3.Core.Sources;
