@@ -1,5 +1,5 @@
 /* The organisation units, their ancestry, addresses and PSP data, the contact objects, the users
-   and the SiS elements as the
+   the SiS elements, the service codes and the reports as the
    Firebird 2.5 services' SQL (043 OUDictionaryServiceFirebird25Impl, UsersServiceFirebird25Impl,
    040) reads them: the SWD_ records keyed by (ID, ID_PROD), 1000000 * ID + ID_PROD being the
    SWD_ id (CONVERT_OLD_ID_TO_NEW); the renamed columns as 043's SELECT names them. */
@@ -95,6 +95,22 @@ CREATE VIEW TABELA9 AS SELECT
   ZSP_FIRST_REGULATIONS_DATE AS DATA_U1, ZSP_LAST_ACCEPT_DATE AS DATA_Z2,
   ZSP_LAST_ACCEPT_ENTITY_NAME AS ORGAN2, ZSP_LAST_REGULATIONS_DATE AS DATA_U2
 FROM SWD_OU_PSP;
+COMMIT;
+
+/* The service codes of the service-code login (043 UsersServiceFirebird25Impl). */
+CREATE VIEW SERVICE_CODES AS SELECT
+  OU_ID / 1000000 AS ID_JEDN, MOD(OU_ID, 1000000) AS ID_PROD_JEDN,
+  SERVICE_OU_ID / 1000000 AS ID_JEDN_SERV, MOD(SERVICE_OU_ID, 1000000) AS ID_PROD_JEDN_SERV,
+  SERVICE_USER_ID / 1000000 AS ID_SU, MOD(SERVICE_USER_ID, 1000000) AS ID_PROD_SU,
+  VALID_FROM, VALID_TO, CODE, F_DELETED
+FROM SWD_AUTH_SERVICE_CODES;
+
+/* The reports (EWID) that the map's SQL (040) shows. */
+CREATE VIEW MELDUNEK AS SELECT
+  ID / 1000000 AS ID, MOD(ID, 1000000) AS ID_PROD, NR_MELD, NR_JRG, RODZAJ, MIEJSCOWOSC, ULICA,
+  DOM, LOKAL, OBIEKT, WLASCICIEL, OPIS_PRZ, DATA, DL_GEOGR, SZ_GEOGR,
+  OU_ID / 1000000 AS ID_JEDN, MOD(OU_ID, 1000000) AS ID_PROD_JEDN, F_DELETED, F_SKETCH
+FROM SWD_REP_MELDUNEK;
 COMMIT;
 
 SET TERM ^ ;
