@@ -159,6 +159,23 @@ namespace Obvetor.ObraTix
         }
 
         /// <summary>
+        /// A number written in base 62 (digits 0-9, then A-Z, then a-z), e.g. "1A" -> 72.
+        /// </summary>
+        public static long FromBase62(string text)
+        {
+            const string digits = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";
+            long value = 0;
+            foreach (char c in text)
+            {
+                int digit = digits.IndexOf(c);
+                if (digit < 0)
+                    throw new FormatException("Not a base 62 digit: " + c);
+                value = value * 62 + digit;
+            }
+            return value;
+        }
+
+        /// <summary>
         /// MIME type of a file extension (".pdf", "pdf"); application/octet-stream when unknown.
         /// </summary>
         public static string GetMimeType(string extension)

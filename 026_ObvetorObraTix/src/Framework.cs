@@ -22,7 +22,6 @@ using Obvetor.Shared.Licencing.Management;
 
 using TAPI = Obvetor.ObraTix.TAPI;
 
-using Obvetor.ObraTix.Licensing;
 
 using Obvetor.ObraTix.ObvetorHyperlinkManager;
 

@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.Devices;
-using Obvetor.Devices.Exceptions;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.GALNENIA.Implementation;
 using Obvetor.Shared;
@@ -24,7 +23,6 @@ using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.RoleFramework;
-using Obvetor.ObraTix.Model.Entities.Ewids;
 using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Entities.Users.PasswordPolicy;
@@ -33,8 +31,6 @@ using DevExpress.Skins;
 using DevExpress.UserSkins;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Localization;
-using Obvetor.ObraTix.Model.Entities.TelephoneSets;
-using Obvetor.Shared.Destruction;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
 namespace Obvetor.ObraTix
@@ -430,7 +426,7 @@ namespace Obvetor.ObraTix
 					splash.MakeProgress();
 
 					// ZAPEWNIA POPRAWNOŚĆ PRZEKRÓJU AKTORA!!!
-					if (providerKind == ObvetorDBProviderKind.Oracle11)
+					if (providerKind == ObvetorDBProviderKind.Oracle)
 					{
 						// The anonymous connection only supplies the database address, port and
 						// path. LoginMode stays true with the login account until
@@ -451,7 +447,7 @@ namespace Obvetor.ObraTix
 						// Obsługa zdarzeń - przechwytowanie operacji i informowanie o zakończeniu
 						DataFramework.FactoryProvider.ConnectionError	+= this.FactoryProvider_ConnectionError;
 					}
-					else if (providerKind == ObvetorDBProviderKind.Firebird15)
+					else if (providerKind == ObvetorDBProviderKind.Firebird)
 					{
 						DataFramework.FactoryProvider					= new ObraTix.FactoryProviders.FirebirdFactoryProvider();
 
@@ -506,7 +502,7 @@ namespace Obvetor.ObraTix
 						// Oracle only. When the database rejects this version and a copy of the
 						// executable exists in an "Old" subfolder, the app shuts down and launches
 						// that copy. Example: "C:\App\Client.exe" becomes "C:\App\Old\Client.exe".
-						if (providerKind == ObvetorDBProviderKind.Oracle11)
+						if (providerKind == ObvetorDBProviderKind.Oracle)
 						{
 							int index = Application.ExecutablePath.LastIndexOf("\\");
 							string oldFile = (Application.ExecutablePath.Substring(0, index) + "\\Old" + Application.ExecutablePath.Substring(index, Application.ExecutablePath.Length - index));
@@ -577,7 +573,7 @@ namespace Obvetor.ObraTix
 								return true;
 							}
 							// Sprawdzenie poprawności loginu i hasła
-							DataFramework.LoggedUser								= DataFramework.ServicesFactory.GetUsersService().LoginUserDetails(userLogin, userPassword, clientType.ToString(), true, Application.ProductVersion);
+							DataFramework.LoggedUser								= Framework.ServicesFactory.GetUsersService().LoginUserDetails(userLogin, userPassword, clientType.ToString(), true, Application.ProductVersion);
 
 							// Nieprawiłowy login lub hasło
 							if (DataFramework.LoggedUser == null)
@@ -780,27 +776,27 @@ namespace Obvetor.ObraTix
 
             // Reset first. ShowReverse replaces NORMAL with REVERSED, and the remaining options
             // are OR-ed on top.
-            DataFramework.BsisPersonDisplay = BSISPersonDisplayTypes.USE_NAME_NORMAL;
+            DataFramework.BsisPersonDisplay = BSISPersonDisplayTypes.Name;
 
             if (Framework.SWDConfiguration.ShowReverse)
             {
-                DataFramework.BsisPersonDisplay = BSISPersonDisplayTypes.USE_NAME_REVERSED;
+                DataFramework.BsisPersonDisplay = BSISPersonDisplayTypes.Reverse;
             }
             if (Framework.SWDConfiguration.ShowRank)
             {
-                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.USE_RANK;
+                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.Rank;
             }
             if (Framework.SWDConfiguration.ShowTitle)
             {
-                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.USE_TITLE;
+                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.Title;
             }
             if (Framework.SWDConfiguration.SurnameUpper)
             {
-                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.USE_SURNAME_UPPER_CASE;
+                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.SurnameUpper;
             }
             if (Framework.SWDConfiguration.NameUpper)
             {
-                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.USE_NAME_UPPER_CASE;
+                DataFramework.BsisPersonDisplay |= BSISPersonDisplayTypes.NameUpper;
             }
         }
 		#endregion
@@ -944,7 +940,7 @@ namespace Obvetor.ObraTix
 					if (Framework.XACC.Connected)
 					{
 						// ZAPEWNIA POPRAWNOŚĆ PRZEKRÓJU AKTORA!!!
-						if (providerKind == ObvetorDBProviderKind.Oracle11)
+						if (providerKind == ObvetorDBProviderKind.Oracle)
 						{
 							// Close DB connection...
 							Framework.FactoryProvider.CloseDBAccess();
@@ -963,7 +959,7 @@ namespace Obvetor.ObraTix
 							Framework.FactoryProvider.DBPass			= "<APPS_DB_PASSWORD>";
 
 						}
-						else if (providerKind == ObvetorDBProviderKind.Firebird15)
+						else if (providerKind == ObvetorDBProviderKind.Firebird)
 						{
 							// Close DB connection...
 							Framework.FactoryProvider.CloseDBAccess();
@@ -1057,7 +1053,7 @@ namespace Obvetor.ObraTix
 							DataFramework.OUDictionaryFramework = new ObraTix.DictionaryFrameworks.Implementation.OUDictionaryFrameworkImpl();
 							if (providerKind != ObvetorDBProviderKind.Firebird25)
 							{
-								DataFramework.EwidStatParameterList             = DataFramework.ServicesFactory.GetEwidStatService().GetEwidStatParameterList();
+								DataFramework.EwidStatParameterList             = Framework.ServicesFactory.GetEwidStatService().GetEwidStatParameterList();
 
 								// Przygotowanie jednostek organizacyjnych
 								DataFramework.OUDictionaryFramework.GetOUsByParentId(DataFramework.LoggedUser.OUId).ForEach(delegate(OrganizationUnit ou) { DataFramework.OUDictionaryFramework.GetOUsByParentId(ou.Id); });
@@ -1075,16 +1071,16 @@ namespace Obvetor.ObraTix
 							var country = DataFramework.AdmDictionaryFramework.GetCountries().FirstOrDefault(c => ADMCountryCode.POL.Equals(c.CountryCode));
 							if (country != null)
 							{
-								DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.PROVINCE);
+								DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.Region);
 
-								if (DataFramework.LoggedUser.OU != null && DataFramework.LoggedUser.OU.IsOUServicePSP && (long)OUPSPType.PSP == DataFramework.LoggedUser.OU.Type.PSPOUType)
+								if (DataFramework.LoggedUser.OU != null && DataFramework.LoggedUser.OU.IsOUServicePSP && OrganizationUnitTypes.KG == DataFramework.LoggedUser.OU.Type.PSPOUType)
 								{
 									// Progress splash form
 									splash.MakeProgress();
-									DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.REGION);
+									DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.District);
 									// Progress splash form
 									splash.MakeProgress();
-									DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.MUNICIPALITY);
+									DataFramework.AdmDictionaryFramework.GetAllChildren(country, ADMLevel.Municipality);
 								}
 							}
 
@@ -1096,20 +1092,20 @@ namespace Obvetor.ObraTix
 							// streets. Registered localities come from the city when there is one,
 							// otherwise from the municipality, and are never loaded for
 							// Firebird25.
-							if (DataFramework.LoggedUser.OU != null && DataFramework.LoggedUser.OU.IsOUServicePSP && (long)OUPSPType.PSP != DataFramework.LoggedUser.OU.Type.PSPOUType)
+							if (DataFramework.LoggedUser.OU != null && DataFramework.LoggedUser.OU.IsOUServicePSP && OrganizationUnitTypes.KG != DataFramework.LoggedUser.OU.Type.PSPOUType)
 							{
 								ADM region = DataFramework.LoggedUser.OU.ADMElement.GetRegion();
 								if (region != null)
 								{
-									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.REGION);
+									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.District);
 
 									// Progress splash form
 									splash.MakeProgress();
-									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.MUNICIPALITY);
+									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.Municipality);
 
 									// Progress splash form
 									splash.MakeProgress();
-									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.LOCALITY);
+									DataFramework.AdmDictionaryFramework.GetAllChildren(region, ADMLevel.City);
 
 									// Progress splash form
 									splash.MakeProgress();
@@ -1118,18 +1114,18 @@ namespace Obvetor.ObraTix
 									ADM city = DataFramework.LoggedUser.OU.ADMElement.GetCity();
 									if (muni != null)
 									{
-										DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.OFFICIAL_LOCALITY);
+										DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.City);
 
 										// Progress splash form
 										splash.MakeProgress();
-										DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.STREET);
+										DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.Street);
 
 										// Progress splash form
 										splash.MakeProgress();
 
 										if (city == null && providerKind != ObvetorDBProviderKind.Firebird25)
 										{
-											DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.REGISTERED_LOCALITY);
+											DataFramework.AdmDictionaryFramework.GetAllChildren(muni, ADMLevel.SubCity);
 
 											// Progress splash form
 											splash.MakeProgress();
@@ -1138,7 +1134,7 @@ namespace Obvetor.ObraTix
 
 									if (city != null && (providerKind != ObvetorDBProviderKind.Firebird25))
 									{
-										DataFramework.AdmDictionaryFramework.GetAllChildren(city, ADMLevel.REGISTERED_LOCALITY);
+										DataFramework.AdmDictionaryFramework.GetAllChildren(city, ADMLevel.SubCity);
 										// Progress splash form
 										splash.MakeProgress();
 									}
@@ -1373,7 +1369,7 @@ namespace Obvetor.ObraTix
             switch (Framework.SystemSequence.ClientType)
             {
                 case XClientType.BSIS:
-                    return new List<LicencedApp> { LicencedApp.BSIS, LicencedApp.MapaST };
+                    return new List<LicencedApp> { LicencedApp.BSIS, LicencedApp.Mapa };
                 case XClientType.KAS:
                     return new List<LicencedApp> { LicencedApp.ECN };
                 case XClientType.KWPSP:

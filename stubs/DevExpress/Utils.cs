@@ -33,20 +33,20 @@ namespace DevExpress.Utils
         Bottom
     }
 
-    public class AppearanceOptions
+    public partial class AppearanceOptions
     {
         public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
     }
 
-    public class TextOptions
+    public partial class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
     }
 
     /// <summary>How a text is shown: its font and alignment, each used only when its Options flag is set.</summary>
-    public class AppearanceObject
+    public partial class AppearanceObject
     {
         private readonly AppearanceOptions options = new AppearanceOptions();
         private readonly TextOptions textOptions = new TextOptions();
@@ -57,9 +57,9 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Images of one size: each added image is held scaled to ImageSize.</summary>
-    public class ImageCollection
+    public partial class ImageCollection
     {
-        private readonly List<Image> images = new List<Image>();
+        private readonly ImageCollectionImages images = new ImageCollectionImages();
 
         public ImageCollection()
         {
@@ -67,7 +67,7 @@ namespace DevExpress.Utils
         }
 
         public Size ImageSize { get; set; }
-        public IList<Image> Images { get { return images; } }
+        public ImageCollectionImages Images { get { return images; } }
 
         public void AddImage(Image image)
         {

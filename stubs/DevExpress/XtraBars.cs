@@ -49,7 +49,7 @@ namespace DevExpress.XtraBars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class BarItem : Component
+    public partial class BarItem : Component
     {
         private readonly List<BarItemLink> links = new List<BarItemLink>();
         private string caption;
@@ -339,7 +339,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarItemLink
+    public partial class BarItemLink
     {
         private readonly BarItem item;
         private ToolStripItem toolStripItem;

@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
-    public class EditorButton
+    public partial class EditorButton
     {
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
 
@@ -60,7 +60,7 @@ namespace DevExpress.XtraEditors.Controls
         public int Index { get; internal set; }
     }
 
-    public class EditorButtonCollection : IEnumerable
+    public partial class EditorButtonCollection : IEnumerable
     {
         private readonly List<EditorButton> buttons = new List<EditorButton>();
         private readonly RepositoryItem owner;
@@ -100,7 +100,7 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>The items of a combo box; a ComboBoxItem added is held as its Value, which the list shows.</summary>
-    public class ComboBoxItemCollection : IEnumerable
+    public partial class ComboBoxItemCollection : IEnumerable
     {
         private readonly List<object> items = new List<object>();
         private readonly RepositoryItem owner;
@@ -182,7 +182,7 @@ namespace DevExpress.XtraEditors.Controls
         public string Description { get; set; }
     }
 
-    public class RadioGroupItemCollection : IEnumerable
+    public partial class RadioGroupItemCollection : IEnumerable
     {
         private readonly List<RadioGroupItem> items = new List<RadioGroupItem>();
         private readonly RepositoryItem owner;

@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component, ISupportInitialize
+    public partial class RepositoryItem : Component, ISupportInitialize
     {
         private BaseEdit ownerEdit;
         private int updateCount;
@@ -52,7 +52,7 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseLeave(object sender, EventArgs e) { Leave?.Invoke(sender, e); }
     }
 
-    public class RepositoryItemTextEdit : RepositoryItem
+    public partial class RepositoryItemTextEdit : RepositoryItem
     {
         public override string EditorTypeName { get { return "TextEdit"; } }
     }
@@ -91,7 +91,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
     {
         private readonly ComboBoxItemCollection items;
 
@@ -182,7 +182,7 @@ namespace DevExpress.XtraEditors.Repository
         protected virtual void OnDataSourceChanged(object sender, EventArgs e) { }
     }
 
-    public class RepositoryItemRadioGroup : RepositoryItem
+    public partial class RepositoryItemRadioGroup : RepositoryItem
     {
         private readonly RadioGroupItemCollection items;
 

@@ -21,11 +21,11 @@ namespace DevExpress.XtraEditors
         MiddleRight
     }
 
-    public class XtraForm : Form
+    public partial class XtraForm : Form
     {
     }
 
-    public class SimpleButton : Button
+    public partial class SimpleButton : Button
     {
     }
 
@@ -62,7 +62,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public static class XtraMessageBox
+    public static partial class XtraMessageBox
     {
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
@@ -76,7 +76,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Base of the editors: a control with a value (EditValue) and settings (Properties).</summary>
-    public class BaseEdit : Control
+    public partial class BaseEdit : Control
     {
         private RepositoryItem properties;
         private object editValue;
@@ -170,7 +170,7 @@ namespace DevExpress.XtraEditors
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); Properties.RaiseLeave(this, e); }
     }
 
-    public class TextEdit : BaseEdit
+    public partial class TextEdit : BaseEdit
     {
         private readonly TextBox textBox = new TextBox();
         private bool showing;
@@ -219,7 +219,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text editor with buttons on its right; a click raises the repository item's ButtonClick.</summary>
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         private readonly FlowLayoutPanel buttonsPanel = new FlowLayoutPanel();
 
@@ -257,7 +257,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Lists the items of Properties.Items and picks one; EditValue is the picked item.</summary>
-    public class ComboBoxEdit : BaseEdit
+    public partial class ComboBoxEdit : BaseEdit
     {
         private readonly ComboBox comboBox = new ComboBox();
         private bool showing;
@@ -384,7 +384,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class CheckEdit : BaseEdit
+    public partial class CheckEdit : BaseEdit
     {
         private readonly CheckBox checkBox = new CheckBox();
 
@@ -422,7 +422,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>One radio button per item of Properties.Items; EditValue is the checked item's Value.</summary>
-    public class RadioGroup : BaseEdit
+    public partial class RadioGroup : BaseEdit
     {
         private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill };
 

@@ -9,7 +9,7 @@ using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : UserControl
+    public partial class XtraTabControl : UserControl
     {
         private readonly TabControl tabControl = new TabControl { Dock = DockStyle.Fill };
         private readonly ToolStrip headerStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };

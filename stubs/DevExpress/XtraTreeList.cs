@@ -18,7 +18,7 @@ namespace DevExpress.XtraTreeList
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    public class TreeListNode
+    public partial class TreeListNode
     {
         private readonly TreeListNodes nodes;
 

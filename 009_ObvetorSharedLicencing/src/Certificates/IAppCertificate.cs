@@ -15,7 +15,15 @@ namespace Obvetor.Shared.Licencing.Certificates
         SWD = 1,
         Zestawienia = 2,
         Mapa = 3,
-        MapaMini = 15
+        MapaMini = 15,
+
+        /// <summary>
+        /// The licences that the start sequence (026) asks of the BSIS, KAS and KWPSP clients; no value
+        /// above stands for them, so they follow on. A certificate must name them to let those clients in.
+        /// </summary>
+        BSIS,
+        ECN,
+        WLC
     }
 
     /// <summary>

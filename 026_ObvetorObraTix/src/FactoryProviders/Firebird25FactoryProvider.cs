@@ -2,14 +2,11 @@ using FirebirdSql.Data.Isql;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
-using DBAccess.Facade;
-using DBAccess.Implementation;
 using Obvetor.ObraTix.DataModelFacades;
-using FirebirdSql.Data.Firebird;
 using System.Data;
 using System.Data.Common;
 using Obvetor.ObraTix.ServicesFirebird25.Factory;
-using Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.XACCv3;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.DBAccess;
@@ -196,11 +193,11 @@ namespace Obvetor.ObraTix.FactoryProviders
                 Obvetor.DBAccess.Implementation.ObvetorDBProviderKind kind;
                 if (SystemSequence.ClientType == XClientType.SemafornaAplikacija)
                 {
-                    kind = Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25NET;
+                    kind = Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25;
                 }
                 else
                 {
-                    kind = Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25NET;
+                    kind = Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25;
                 }
 
                 dbaAccess = new ObvetorDBAccess(kind, cs, true);
@@ -224,7 +221,7 @@ namespace Obvetor.ObraTix.FactoryProviders
         /// Forwards with the original sender, so subscribers receive the access object rather than
         /// this provider.
         /// </summary>
-        private void OnConnectionError(object sender, ExceptionEventArgs eventArgs)
+        private void OnConnectionError(object sender, Obvetor.DBAccess.ExceptionEventArgs eventArgs)
         {
             if (ConnectionError != null)
             {

@@ -2,14 +2,11 @@ using FirebirdSql.Data.Isql;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.DAOFirebird.Factory;
-using DBAccess.Facade;
-using DBAccess.Implementation;
 using Obvetor.ObraTix.DataModelFacades;
 using Obvetor.ObraTix.ServicesFirebird.Factory;
-using FirebirdSql.Data.Firebird;
 using System.Data;
 using System.Data.Common;
-using Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.XACCv3;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.DBAccess;
@@ -216,7 +213,7 @@ namespace Obvetor.ObraTix.FactoryProviders
         /// <summary>
         /// Passes the access object on as the sender.
         /// </summary>
-        private void OnConnectionError(object sender, ExceptionEventArgs eventArgs)
+        private void OnConnectionError(object sender, Obvetor.DBAccess.ExceptionEventArgs eventArgs)
         {
             if (ConnectionError != null)
             {

@@ -123,7 +123,7 @@ namespace Obvetor.ObraTix.GUIFramework
             Framework.XACC.AddSubscription( Obvetor.XACCv3.Frames.XCommandClass.SystemFrame, this.ProcessSystemFrame );
 
             // w wypadku bazy XATAK ukrywaj na formularzu zakładki modules, users
-            if ( Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Xatak )
+            if ( Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25 )
             {
                 this.xtraTabPageModules.PageVisible = false;
                 this.xtraTabPageUsers.PageVisible = false;

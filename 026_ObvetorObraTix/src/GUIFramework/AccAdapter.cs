@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.HyperlinkManager;
 using Obvetor.XACCv3.Exceptions;
 using System.Xml;
 using System.IO;
@@ -786,7 +785,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         switch (termKind)
                         {
                                 // Eltrak
-                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Eltrak:
+                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE:
                                 {
                                     Shared.ACC.Frames.FrameELTE frm = null;
                                     switch (frameData.CommandNumber)
@@ -829,7 +828,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                     return frm;
                                 }
                             // Trakmedia
-                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Trakmedia:
+                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTG:
                                 {
                                     Shared.ACC.Frames.FrameDTG frm = null;
                                     switch (frameData.CommandNumber)
@@ -878,7 +877,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                     return frm;
                                 }
                             //Statex
-                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Statex:
+                            case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTS:
                                 {
                                     // The Statex frame is built before the command number is
                                     // checked, and is discarded for any number other than 2. It
@@ -956,11 +955,11 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 switch (terminalKind.Value)
                 {
-                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Trakmedia:
+                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTG:
                         return Shared.ACC.CmdClass.CmdClassDTG;
-                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Eltrak:
+                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE:
                         return Shared.ACC.CmdClass.CmdClassELT;
-                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Statex:
+                    case XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTS:
                         return Shared.ACC.CmdClass.CmdClassDTS;
                     default:
                         return null;
@@ -1027,7 +1026,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         // through their IDelegateProxy target and compares the proxy's Method and
                         // Target with those of the handler given.
                         if (useCallerContext)
-                            getFrameFunc = CodeGems.Utils.ContextDelegate.Create(getFrameFunc) as ACCNewFrameEventHandler;
+                            getFrameFunc = Obvetor.Geo.Common.Threading.ContextDelegate.Create(getFrameFunc) as ACCNewFrameEventHandler;
                         lstFrameHandlers.Add(getFrameFunc);
                     }
                 }
@@ -1038,7 +1037,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     // lock.
                     lstFrameHandlers = new List<ACCNewFrameEventHandler>();
                     if (useCallerContext)
-                        getFrameFunc = CodeGems.Utils.ContextDelegate.Create(getFrameFunc) as ACCNewFrameEventHandler;
+                        getFrameFunc = Obvetor.Geo.Common.Threading.ContextDelegate.Create(getFrameFunc) as ACCNewFrameEventHandler;
                     lstFrameHandlers.Add(getFrameFunc);
                     subscriptionDict.Add(cmdClass, lstFrameHandlers);
                 }
@@ -1071,10 +1070,10 @@ namespace Obvetor.ObraTix.GUIFramework
                     {
                         //znalezienie na liscie delegata, którego chcemy usunąć
                         for (int i = lstFrameHandlers.Count - 1; i >= 0; i--)
-                            if (lstFrameHandlers[i].Target is CodeGems.Utils.IDelegateProxy)
+                            if (lstFrameHandlers[i].Target is Obvetor.Geo.Common.Threading.IDelegateProxy)
                             {
-                                if ((lstFrameHandlers[i].Target as CodeGems.Utils.IDelegateProxy).Method.Equals(getFrameFunc.Method)
-                                    && (lstFrameHandlers[i].Target as CodeGems.Utils.IDelegateProxy).Target.Equals(getFrameFunc.Target))
+                                if ((lstFrameHandlers[i].Target as Obvetor.Geo.Common.Threading.IDelegateProxy).Method.Equals(getFrameFunc.Method)
+                                    && (lstFrameHandlers[i].Target as Obvetor.Geo.Common.Threading.IDelegateProxy).Target.Equals(getFrameFunc.Target))
                                     lstFrameHandlers.RemoveAt(i);
                             }
                             else if (lstFrameHandlers[i].Method.Equals(getFrameFunc.Method) && lstFrameHandlers[i].Target.Equals(getFrameFunc.Target))
@@ -1100,10 +1099,10 @@ namespace Obvetor.ObraTix.GUIFramework
                 foreach (KeyValuePair<XCommandClass, List<ACCNewFrameEventHandler>> item in subscriptionDict)
                 {
                     for (int i = 0; i < item.Value.Count; i++)
-                        if (item.Value[i].Target is CodeGems.Utils.IDelegateProxy)
+                        if (item.Value[i].Target is Obvetor.Geo.Common.Threading.IDelegateProxy)
                         {
-                            if ((item.Value[i].Target as CodeGems.Utils.IDelegateProxy).Method.Equals(getFrameFunc.Method)
-                                && (item.Value[i].Target as CodeGems.Utils.IDelegateProxy).Target.Equals(getFrameFunc.Target))
+                            if ((item.Value[i].Target as Obvetor.Geo.Common.Threading.IDelegateProxy).Method.Equals(getFrameFunc.Method)
+                                && (item.Value[i].Target as Obvetor.Geo.Common.Threading.IDelegateProxy).Target.Equals(getFrameFunc.Target))
                                 lstCommandClassToRemove.Add(item.Key);
                         }
                         else if (item.Value[i].Method.Equals(getFrameFunc.Method) && item.Value[i].Target.Equals(getFrameFunc.Target))
@@ -1392,7 +1391,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         {
                             XDictionaryFrame.XDictionaryData frameData = new XDictionaryFrame.XDictionaryData();
                             frameData.SenderID = BitConverter.ToInt16(frame.Header.SenderAddress, 0);
-                            frameData.RecordID = (frame as Shared.ACC.Frames.FrameCatalog).GetCatalogID();
+                            frameData.RecordID = (long)(frame as Shared.ACC.Frames.FrameCatalog).GetCatalogID();
                             switch ((Shared.ACC.Frames.CmdNoCatalog)frame.Header.CmdNo)
                             {
                                 // Odśwież
@@ -1521,7 +1520,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         {
                             XTerminalDeviceFrame.XTerminalDeviceData frameData = new XTerminalDeviceFrame.XTerminalDeviceData();
                             frameData.SenderID = BitConverter.ToInt16(frame.Header.SenderAddress, 0);
-                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Eltrak;
+                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                             // The Eltrak terminal id is stored as the text of a number, which the
                             // refresh request later reads back with int.Parse.
                             frameData.TermId = (frame as Shared.ACC.Frames.FrameELTE).GetID_ELTE().ToString();
@@ -1578,7 +1577,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         {
                             XTerminalDeviceFrame.XTerminalDeviceData frameData = new XTerminalDeviceFrame.XTerminalDeviceData();
                             frameData.SenderID = BitConverter.ToInt16(frame.Header.SenderAddress, 0);
-                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Trakmedia;
+                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTG;
                             frameData.TermId = (frame as Shared.ACC.Frames.FrameDTG).GetAddress();
                             frameData.EntityId = (long)(frame as Shared.ACC.Frames.FrameDTG).GetID() * 1000000 + (frame as Shared.ACC.Frames.FrameDTG).GetIdProd();
                             frameData.EntityExtraId = (long)(frame as Shared.ACC.Frames.FrameDTG).GetSenderID() * 1000000 + (frame as Shared.ACC.Frames.FrameDTG).GetSenderID_PROD();
@@ -1627,7 +1626,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         {
                             XTerminalDeviceFrame.XTerminalDeviceData frameData = new XTerminalDeviceFrame.XTerminalDeviceData();
                             frameData.SenderID = BitConverter.ToInt16(frame.Header.SenderAddress, 0);
-                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.Statex;
+                            frameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTS;
                             frameData.TermId = (frame as Shared.ACC.Frames.FrameDTS).Address;
                             frameData.EntityId = (long)(frame as Shared.ACC.Frames.FrameDTS).Id * 1000000 + (frame as Shared.ACC.Frames.FrameDTS).IdProd;
                             frameData.EntityExtraId = (long)(frame as Shared.ACC.Frames.FrameDTS).SenderID * 1000000 + (frame as Shared.ACC.Frames.FrameDTS).SenderIdProd;

@@ -19,7 +19,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 // Item 0 is the county Firebird entry. Any other index, including no selection,
                 // maps to ORACLE.
-                return this.radioGroupDBKind.SelectedIndex == 0 ? ObvetorDBProviderKind.FIREBIRD25 : ObvetorDBProviderKind.ORACLE;
+                return this.radioGroupDBKind.SelectedIndex == 0 ? ObvetorDBProviderKind.Firebird25 : ObvetorDBProviderKind.Oracle;
             }
         }
 

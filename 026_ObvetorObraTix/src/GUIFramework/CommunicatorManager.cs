@@ -5,12 +5,11 @@ using Obvetor.ObraTix.Model.Entities.Msg;
 using Obvetor.ObraTix.Model.Abstract.Communicator;
 using System.Windows.Forms;
 using Obvetor.XACCv3;
-using Obvetor.XACCv3.Frames.XMessageFrame;
-using Obvetor.XACCv3.Frames.XFrame;
-using Obvetor.XACCv3.Frames.XSmsFrame;
-using Obvetor.XACCv3.Frames.XEwidFrame;
+using static Obvetor.XACCv3.Frames.XMessageFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XSmsFrame;
+using static Obvetor.XACCv3.Frames.XEwidFrame;
 using Obvetor.ObraTix.Model.Entities.SMS;
-using Obvetor.ObraTix.Model.Entities.Meldunki;
 using Obvetor.ObraTix.Model.Abstract;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -18,7 +17,7 @@ using System.IO;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObjects;
 using Obvetor.ObraTix.Model.Entities.BSIS;
-using Obvetor.XACCv3.Frames.XBSISFrame;
+using static Obvetor.XACCv3.Frames.XBSISFrame;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Roles;
@@ -26,7 +25,7 @@ using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using System.ComponentModel;
 using Obvetor.Devices.EventArgs;
 using Obvetor.XACCv3.Frames.XAVLUDeviceFrame;
-using Obvetor.XACCv3.Frames.XAVLUFrame;
+using static Obvetor.XACCv3.Frames.XAVLUFrame;
 using Obvetor.XACCv3.Frames;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Model.Entities.Msg.Messages;
@@ -393,7 +392,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
 
                if (Framework.RolesManager.CheckPermission(Framework.Poziom3System.SMSRead.ID)
-                     == PermissionCheckResult.OK)
+                     == PermissionCheckResult.Allowed)
                 {
                     foreach (SMSMessage smsItem in Framework.ServicesFactory.GetSmsService().GetCurrentSMSMessages())
                     {
@@ -401,7 +400,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     }
                 }
 
-                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.OK)
+                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
                 {
                     foreach (DeviceMessage deviceItem in Framework.ServicesFactory.GetDevicesService().GetCurrentDeviceMessages())
                     {
@@ -412,7 +411,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
                 #region Standardowy meldunek - dodawanie
 
-                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.OK)
+                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
                 {
                     // pobranie wszystkich niepotwierdzonych meldunków
                     foreach (MsgBaseMessage item in Framework.ServicesFactory.GetMessageService().GetNotConfirmedMessages(Framework.LoggedUser.OUId))
@@ -452,7 +451,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.OK)
+                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
             {
                 if ((sender is Obvetor.Devices.Facade.IText) && (sender as Obvetor.Devices.Facade.IText).ParentDevice != null)
                 {
@@ -470,7 +469,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.OK)
+                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
             {
                 Obvetor.XACCv3.Frames.XAVLUFrame.XAVLUData data = (Obvetor.XACCv3.Frames.XAVLUFrame.XAVLUData)args.FrameData;
 
@@ -492,7 +491,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3System.SMSRead.ID) == PermissionCheckResult.OK)
+                && Framework.RolesManager.CheckPermission(Framework.Poziom3System.SMSRead.ID) == PermissionCheckResult.Allowed)
             {
                 XSmsData data = (XSmsData)args.FrameData;
                 switch (data.CommandNumber)
@@ -527,7 +526,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
 
                 if (Framework.RolesManager != null
-                    && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.OK)
+                    && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
                 {
                     switch (data.CommandNumber)
                     {
@@ -1259,7 +1258,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     {
                         // Connection gained/lost notices are dropped only when the ExecutePlan
                         // parameter exists and is false. A missing parameter keeps them.
-                        SystemParameter<bool> parameter = Framework.SystemParameters.GetParameter<bool>(SystemParameterKind.ExecutePlan);
+                        SystemParameter<bool> parameter = Framework.SystemParameters.GetParameter<bool>(SystemParameterKind.sendOuAvailableMsg);
                         // upuszczamy meldunek o tym, że został utracony kontakt z nadrzędną jednostką jeżeli określono,
                         // że nie jesteśmy zainteresowani
                         if (parameter != null && !parameter.Value)

@@ -12,7 +12,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Obvetor.ObraTix.ObvetorHyperlinkManager;
 using DevExpress.XtraEditors.Controls;
-using Obvetor.Devices.Facade.Extensions;
 using Obvetor.XACCv3.Frames;
 using Obvetor.Devices.GALNENIA.Implementation;
 using Obvetor.AVLUniversal.XsdModel.Requests;
@@ -280,7 +279,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
             // Live mode logs only final outcomes. Initial, OnQueue and Send updates are ignored
             // here and appear only in report mode.
-            if (args.Request.Status == RequestStatusKind.Delivered || args.Request.Status == RequestStatusKind.Rejected || args.Request.Status == RequestStatusKind.Error)
+            if (args.Request.Status == RequestStatusKind.Handled || args.Request.Status == RequestStatusKind.Cancelled || args.Request.Status == RequestStatusKind.Timeout)
             {
                 // Only text, incident and navigation requests are shown. GPS and I/O port requests
                 // have a capability mapping but are never dispatched from here.
@@ -309,13 +308,13 @@ namespace Obvetor.ObraTix.GUIFramework
                 htmlText.Insert(0, "<BR>");
                 switch (args.Request.Status)
                 {
-                    case RequestStatusKind.Delivered:
+                    case RequestStatusKind.Handled:
                         // Only a delivered card reports where the device navigated. A navigation
                         // status of Error is reported as missing coordinates instead of as an
                         // address.
                         if (args.NaviResponse != null && args.NaviResponse is NaviDataAckResponse)
                         {
-                            if ((args.NaviResponse as NaviDataAckResponse).NaviStatus == Obvetor.AVLUniversal.XsdModel.Navi.NaviStatusType.Error) 
+                            if ((args.NaviResponse as NaviDataAckResponse).NaviStatus == Obvetor.AVLUniversal.XsdModel.Navi.NaviStatusType.NaviError) 
                             {
                                 htmlText.Insert(0, ", wystąpił błąd nawigacji z powodu braku współrzędnych");
                             }
@@ -344,8 +343,8 @@ namespace Obvetor.ObraTix.GUIFramework
                             htmlText.Insert(0, "wysłano kartę do zdarzenia nr ");
                         }
                         break;
-                    case RequestStatusKind.Error:
-                    case RequestStatusKind.Rejected:
+                    case RequestStatusKind.Timeout:
+                    case RequestStatusKind.Cancelled:
                         if (incidentDataRequest.Incident.NavigateTo)
                         {
                             htmlText.Insert(0, WebUtility.HtmlEncode(GetLocationDescription(incidentDataRequest.Incident.Location)));
@@ -390,7 +389,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 htmlText.Insert(0, "<BR>");
                 switch (args.Request.Status)
                 {
-                    case RequestStatusKind.Delivered:
+                    case RequestStatusKind.Handled:
                         // The navigation response text is added only on delivery. The requested
                         // location always precedes it.
                         if (args.NaviResponse != null && args.NaviResponse is NaviDataAckResponse)
@@ -405,8 +404,8 @@ namespace Obvetor.ObraTix.GUIFramework
                         htmlText.Insert(0, WebUtility.HtmlEncode(GetLocationDescription(naviDataRequest.NaviLocation)));
                         htmlText.Insert(0, "wysłano żądanie nawigacji do: ");
                         break;
-                    case RequestStatusKind.Error:
-                    case RequestStatusKind.Rejected:
+                    case RequestStatusKind.Timeout:
+                    case RequestStatusKind.Cancelled:
                         htmlText.Insert(0, WebUtility.HtmlEncode(GetLocationDescription(naviDataRequest.NaviLocation)));
                         htmlText.Insert(0, "błąd wysyłania żądania nawigacji do: ");
                         break;
@@ -437,22 +436,22 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     switch (args.Request.Status)
                     {
-                        case RequestStatusKind.Initial:
+                        case RequestStatusKind.New:
                             htmlText.Insert(0, "utworzono wiadomość AVLU");
                             break;
-                        case RequestStatusKind.OnQueue:
+                        case RequestStatusKind.Pending:
                             htmlText.Insert(0, "wiadomość AVLU oczekuje na wysłanie");
                             break;
                         case RequestStatusKind.Send:
                             htmlText.Insert(0, "wysłano wiadomość AVLU");
                             break;
-                        case RequestStatusKind.Delivered:
+                        case RequestStatusKind.Handled:
                             htmlText.Insert(0, "dostarczenie wiadomości AVLU zostało potwierdzone");
                             break;
-                        case RequestStatusKind.Rejected:
+                        case RequestStatusKind.Cancelled:
                             htmlText.Insert(0, "wiadomość AVLU została odrzucona");
                             break;
-                        case RequestStatusKind.Error:
+                        case RequestStatusKind.Timeout:
                             htmlText.Insert(0, "błąd dostarczania wiadomości AVLU");
                             break;
                     }
@@ -461,7 +460,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     switch (args.Request.Status)
                     {
-                        case RequestStatusKind.Delivered:
+                        case RequestStatusKind.Handled:
                             // The fragments are inserted in reverse, so they read "wysłano i
                             // dostarczono <a href="1234">wiadomość</a> AVLU" when the request Id
                             // is 1234. The bare number becomes the link target that the hyperlink
@@ -471,8 +470,8 @@ namespace Obvetor.ObraTix.GUIFramework
                             htmlText.Insert(0, "wysłano i dostarczono <font color=\"blue\"><a href=\"");
                             break;
 
-                        case RequestStatusKind.Error:
-                        case RequestStatusKind.Rejected:
+                        case RequestStatusKind.Timeout:
+                        case RequestStatusKind.Cancelled:
                             htmlText.Insert(0, "\">wiadomości</a></font> AVLU");
                             htmlText.Insert(0, args.Request.Id);
                             htmlText.Insert(0, "nie udało się wysłać <font color=\"blue\"><a href=\"");
@@ -649,7 +648,7 @@ namespace Obvetor.ObraTix.GUIFramework
             }
 
             htmlText.Insert(0, "<BR>");
-            if (args.TextData.TextPriority != null && (args.TextData.TextPriority == TextPriority.Critical1 || args.TextData.TextPriority == TextPriority.Critical2))
+            if (args.TextData.TextPriority != null && (args.TextData.TextPriority == TextPriority.High || args.TextData.TextPriority == TextPriority.Medium))
             {
                 // The closing font tag is inserted first so it ends up at the end of the entry,
                 // just before <BR>. The matching opening tag is inserted last, at the very front
@@ -681,11 +680,11 @@ namespace Obvetor.ObraTix.GUIFramework
             htmlText.Insert(0, args.TextData.AquireTime.ToString("HH:mm:ss"));
             // Critical1 is shown in red and Critical2 in gray. Both need the closing tag that was
             // added earlier.
-            if (args.TextData.TextPriority != null && args.TextData.TextPriority == TextPriority.Critical1)
+            if (args.TextData.TextPriority != null && args.TextData.TextPriority == TextPriority.High)
             {
                 htmlText.Insert(0, "<font color=\"red\">");
             }
-            if (args.TextData.TextPriority != null && args.TextData.TextPriority == TextPriority.Critical2)
+            if (args.TextData.TextPriority != null && args.TextData.TextPriority == TextPriority.Medium)
             {
                 htmlText.Insert(0, "<font color=\"gray\">");
             }
@@ -714,28 +713,28 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 switch (args.StatusData.Status.Value)
                 {
-                    case StatusValues.Departure:
+                    case StatusValues.Event20:
                         htmlText.Insert(0, "Status: Wyjazd");
                         break;
-                    case StatusValues.Return:
+                    case StatusValues.Event22:
                         htmlText.Insert(0, "Status: Zawrócenie sił i środków z trasy");
                         break;
-                    case StatusValues.ConcentrationPlaceArrival:
+                    case StatusValues.Event25:
                         htmlText.Insert(0, "Status: Przybycie na miejsce koncentracji");
                         break;
-                    case StatusValues.ConcentrationPlaceDeparture:
+                    case StatusValues.Event27:
                         htmlText.Insert(0, "Status: Wyjazd z miejsca koncentracji");
                         break;
-                    case StatusValues.OnPlace:
+                    case StatusValues.Event30:
                         htmlText.Insert(0, "Status: Na miejscu");
                         break;
-                    case StatusValues.Actions2End:
+                    case StatusValues.Event40:
                         htmlText.Insert(0, "Status: Zakończenie działań");
                         break;
-                    case StatusValues.InBase:
+                    case StatusValues.Event50:
                         htmlText.Insert(0, "Status: W bazie");
                         break;
-                    case StatusValues.IncidentPlaceLocation:
+                    case StatusValues.EventLocalized:
                         htmlText.Insert(0, "Status: Lokalizacja miejsca zdarzenia");
                         break;
                 }

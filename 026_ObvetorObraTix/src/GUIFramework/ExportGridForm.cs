@@ -20,7 +20,6 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraWizard;
-using TeamNet.Data.FileAccess;
 using System.Drawing.Imaging;
 
 namespace Obvetor.ObraTix.GUIFramework

@@ -13,7 +13,6 @@ using Obvetor.ObraTix.ObvetorHyperlinkManager;
 using Obvetor.ObraTix.Model.Entities.Main;
 using Obvetor.ObraTix.Model;
 using System.Threading;
-using Obvetor.ObraTix.Localization;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 

@@ -32,7 +32,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         public void ExecuteLink(ObvetorHyperlink hyperlink)
         {
-            if (hyperlink.Action == HyperlinkAction.Open && hyperlink.SubAction == HyperlinkSubAction.ObvetorFileDb)
+            if (hyperlink.Action == HyperlinkAction.FileDB && hyperlink.SubAction == HyperlinkSubAction.View)
             {
                 if (hyperlink.GetNS() == null || hyperlink.GetDB() == null)
                 {

@@ -56,7 +56,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         public void ExecuteLink(ObvetorHyperlink hyperlink)
         {
-            if (hyperlink.Action == HyperlinkAction.Plik && hyperlink.SubAction == HyperlinkSubAction.Pobierz)
+            if (hyperlink.Action == HyperlinkAction.FileDB && hyperlink.SubAction == HyperlinkSubAction.None)
             {
                 if (hyperlink.GetNS() == null || hyperlink.GetDB() == null)
                 {

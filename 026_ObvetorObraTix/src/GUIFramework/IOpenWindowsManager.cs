@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obvetor.ObraTix.Model.Enums;
 using DevExpress.XtraBars;
 
 namespace Obvetor.ObraTix.GUIFramework

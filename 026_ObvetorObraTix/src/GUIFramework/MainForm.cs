@@ -1,16 +1,13 @@
 using System;
 using System.Windows.Forms;
-using Obvetor.ObraTix.ConstansTable;
-using Obvetor.ObraTix.Framework.Config;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using Obvetor.XACCv3.Exceptions;
 using Obvetor.Shared.ACC;
-using Obvetor.XACCv3.Frames.XSystemFrame;
+using static Obvetor.XACCv3.Frames.XSystemFrame;
 using Obvetor.XACCv3;
-using Obvetor.ObraTix.Framework.Data;
 using Obvetor.XACCv3.Frames;
 
 namespace Obvetor.ObraTix.GUIFramework

@@ -340,7 +340,7 @@ namespace Obvetor.ObraTix.GUIFramework
     /// </summary>
     protected string GetShiftText()
     {
-      SystemParameter<Int16> parameter = Framework.SystemParameters.GetParameter<Int16>(SystemParameterKind.Shift);
+      SystemParameter<Int16> parameter = Framework.SystemParameters.GetParameter<Int16>(SystemParameterKind.ouActualShift);
       String user = string.Empty;
       if (parameter != null)
         user = parameter.Modifier != null && parameter.Modifier.BSISUser != null ? parameter.Modifier.BSISUser.Name : (parameter.Modifier != null ? parameter.Modifier.Login : "?");

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraLayout;
 using WinShellLib;
 using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.Extensions;
@@ -913,7 +912,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         // open the form. The order of the list and any repeated entries do not
                         // change the outcome.
                         hasNeededPrivileges |=
-                            Framework.RolesManager.CheckPermission(permission) == PermissionCheckResult.Granted;
+                            Framework.RolesManager.CheckPermission(permission) == PermissionCheckResult.Allowed;
                     }
                 }
             }

@@ -11,6 +11,7 @@ using Obvetor.Devices.EventArgs;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Obvetor.ObraTix.GUIFramework.Validators;
+using Obvetor.Devices.GALNENIA.Implementation.GUI.Validators;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.XACCv3.Frames;
 using Obvetor.AVLUniversal.XsdModel.Requests;
@@ -53,7 +54,7 @@ namespace Obvetor.ObraTix.GUIFramework
             Framework.DeviceManager.OnRequestChanged += DeviceManager_OnRequestChanged;
 
             //validation:
-            ObvetorNotBlankValidationRule validationInfo = new ObvetorNotBlankValidationRule();
+            DevDataNotBlankValidationRule validationInfo = new DevDataNotBlankValidationRule();
             validationInfo.ErrorText = "Proszę wpisać treść wiadomości";
             dxValidationProvider.SetValidationRule(memoEditBody, validationInfo);
         }
@@ -68,7 +69,7 @@ namespace Obvetor.ObraTix.GUIFramework
             Framework.DeviceManager.OnRequestChanged += DeviceManager_OnRequestChanged;
 
             //validation:
-            ObvetorNotBlankValidationRule validationInfo = new ObvetorNotBlankValidationRule();
+            DevDataNotBlankValidationRule validationInfo = new DevDataNotBlankValidationRule();
             validationInfo.ErrorText = "Proszę wpisać treść wiadomości";
             dxValidationProvider.SetValidationRule(memoEditBody, validationInfo);
         }
@@ -83,7 +84,7 @@ namespace Obvetor.ObraTix.GUIFramework
             Framework.DeviceManager.OnRequestChanged += DeviceManager_OnRequestChanged;
 
             //validation:
-            ObvetorNotBlankValidationRule validationInfo = new ObvetorNotBlankValidationRule();
+            DevDataNotBlankValidationRule validationInfo = new DevDataNotBlankValidationRule();
             validationInfo.ErrorText = "Proszę wpisać treść wiadomości";
             dxValidationProvider.SetValidationRule(memoEditBody, validationInfo);
         }
@@ -130,11 +131,11 @@ namespace Obvetor.ObraTix.GUIFramework
                     textEditTitle.Text = msgRequest.TextTitle;
                     memoEditBody.Text = msgRequest.TextValue;
                     // Indexes follow the combo items: 0 high, 1 medium, 2 for any other priority.
-                    if (msgRequest.TextPriority == TextPriorityType.high)
+                    if (msgRequest.TextPriority == TextPriorityType.HIGH)
                     {
                         comboBoxEditPriority.SelectedIndex = 0;
                     }
-                    else if (msgRequest.TextPriority == TextPriorityType.medium)
+                    else if (msgRequest.TextPriority == TextPriorityType.MEDIUM)
                     {
                         comboBoxEditPriority.SelectedIndex = 1;
                     }
@@ -276,7 +277,7 @@ namespace Obvetor.ObraTix.GUIFramework
             List<IRequest> requestList = GetDistinctLastRequests();
 
             //all responses
-            if (requestList.All(o => o.Status == RequestStatusKind.Response))
+            if (requestList.All(o => o.Status == RequestStatusKind.Handled))
             {
                 // The timer is stopped before its interval changes. With closeMode set, the next
                 // tick after 2000 ms closes the form, so "Dostarczono" stays visible that long.
@@ -288,7 +289,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 timer.Start();
             }
             //all finished
-            else if (requestList.All(o => o.Status == RequestStatusKind.Response || o.Status == RequestStatusKind.Error || o.Status == RequestStatusKind.Timeout))
+            else if (requestList.All(o => o.Status == RequestStatusKind.Handled || o.Status == RequestStatusKind.Timeout || o.Status == RequestStatusKind.Timeout))
             {
                 timer.Stop();
                 labelControlStatus.Appearance.ImageIndex = 1;
@@ -319,7 +320,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 foreach (KeyValuePair<long, List<RequestChangedEventArgs>> kvp in sendRequestIdDict)
                 {
                     //find response
-                    RequestChangedEventArgs requestChange = kvp.Value.FirstOrDefault(o => o.Request.Status == RequestStatusKind.Response);
+                    RequestChangedEventArgs requestChange = kvp.Value.FirstOrDefault(o => o.Request.Status == RequestStatusKind.Handled);
                     if (requestChange != null)
                     {
                         if (printMode)

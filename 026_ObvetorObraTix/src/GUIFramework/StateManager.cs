@@ -158,7 +158,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     // With no readable settings, only the main form is placed, and it is placed
                     // floating. Other forms keep their designer layout.
-                    if (frm.FormType == FormType.Main)
+                    if (frm.FormType == ObvetorFormType.MainForm)
                         Framework.OpenWindowsManager.PlaceMainFormFloat(false);
                 }
             }
@@ -182,8 +182,8 @@ namespace Obvetor.ObraTix.GUIFramework
                 if (!frm.IsDisposed)
                 {
 
-                    // The cast to MainForm relies on FormType.Main being used only by MainForm.
-                    if (frm.FormType == FormType.Main && (frm as MainForm).ChangeDockOnRestore)
+                    // The cast to MainForm relies on ObvetorFormType.MainForm being used only by MainForm.
+                    if (frm.FormType == ObvetorFormType.MainForm && (frm as MainForm).ChangeDockOnRestore)
                         switch (edge)
                         {
                             case AppBarEdges.ABE_BOTTOM: Framework.OpenWindowsManager.PlaceMainFormBottom(appBarSize); break;
@@ -889,7 +889,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // Non-main forms get their position and size as soon as they are constructed, and
             // their controls when Shown fires. Main forms do both on Shown through
             // RestoreUserSettings.
-            if (form.FormType != FormType.Main)
+            if (form.FormType != ObvetorFormType.MainForm)
                 FormLoad();
         }
 
@@ -1108,7 +1108,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 if (!form.IsDisposed)
                 {
-                    if (form.FormType != FormType.Main)
+                    if (form.FormType != ObvetorFormType.MainForm)
                     {
                         Cursor.Current = Cursors.WaitCursor;
 

@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Obvetor.Framework;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.ObraTix.Security;
 using Obvetor.ObraTix.DataModelFacades;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Model.Entities.Incidents;
 using Obvetor.ObraTix.Model.Entities.Incidents.TrxConfiguration;
-using Obvetor.ObraTix.Model.Entities.Licences;
 using Obvetor.ObraTix.Model.Entities.Main;
 using Obvetor.ObraTix.Model.Entities.SMS;
-using Obvetor.ObraTix.Model.Entities.UserMessages;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Model.Entities.Users.PasswordPolicy;
 
@@ -142,27 +138,27 @@ namespace Obvetor.ObraTix.GUIFramework
             // GetMWDSiSLimit reads an Int parameter even though it passes true.
             if (typeof(ValueType) == typeof(string) & xml)
             {
-                sPType = SystemParameterType.XML;
+                sPType = SystemParameterType.xmlType;
             }
             else if (typeof(ValueType) == typeof(string) && !xml)
             {
-                sPType = SystemParameterType.String;
+                sPType = SystemParameterType.stringType;
             }
             else if (typeof(ValueType) == typeof(bool))
             {
-                sPType = SystemParameterType.Logic;
+                sPType = SystemParameterType.boolType;
             }
             else if (typeof(ValueType) == typeof(short) || typeof(ValueType) == typeof(int) || typeof(ValueType) == typeof(long))
             {
-                sPType = SystemParameterType.Int;
+                sPType = SystemParameterType.numericType;
             }
             else if (typeof(ValueType) == typeof(float) || typeof(ValueType) == typeof(double))
             {
-                sPType = SystemParameterType.Decimal;
+                sPType = SystemParameterType.floatingType;
             }
             else if (typeof(ValueType) == typeof(DateTime))
             {
-                sPType = SystemParameterType.DateTime;
+                sPType = SystemParameterType.dateTimeType;
             }
             if (sPType.HasValue)
             {
@@ -210,7 +206,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // Returned unchanged when no certificate parameter is stored.
             List<OrganizationUnitCertInfo> certList = new List<OrganizationUnitCertInfo>();
             // Read from the XML slot, which is the same slot SetOUCertificateInfo writes.
-            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.OUCertificate, ouId, true);
+            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.ouCertificateInfo, ouId, true);
             if (sysParams != null)
             {
                 certList = XMLSerializationUtility.DeserializeObject<List<OrganizationUnitCertInfo>>(sysParams.Value);
@@ -226,7 +222,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetOUCertificateInfo(List<OrganizationUnitCertInfo> certList, long ouId)
         {
             string serializedCertList = XMLSerializationUtility.SerializeObject<List<OrganizationUnitCertInfo>>(certList);
-            SetParameter(SystemParameterKind.OUCertificate, serializedCertList, ouId, true);
+            SetParameter(SystemParameterKind.ouCertificateInfo, serializedCertList, ouId, true);
         }
 
         /// <summary>
@@ -239,7 +235,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // The XML is saved first, so it persists even if building or saving the registry
             // configuration below fails.
             string serializedConfig = XMLSerializationUtility.SerializeObject<CustomStateObjects.AvailabilityTableCustomStateObject>(config);
-            SetParameter(SystemParameterKind.AvailabilityCountTable_Configuration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.availabilityTableConfiguration, serializedConfig, ouId, true);
 
             Dictionary<string, List<long>> innerConfig = new Dictionary<string, List<long>>();
             // The branch, and the KW_ID and KG_ID values, come from the logged-in user's unit
@@ -290,13 +286,13 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetIncidentCardConfiguration(CustomStateObjects.IncidentCardConfigurationCustomObject config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<CustomStateObjects.IncidentCardConfigurationCustomObject>(config);
-            SetParameter(SystemParameterKind.IncidentCardConfiguration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.incidentCardConfiguration, serializedConfig, ouId, true);
         }
 
         public void SetIncidentListConfiguration(CustomStateObjects.IncidentListCustomStateObject config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<CustomStateObjects.IncidentListCustomStateObject>(config);
-            SetParameter(SystemParameterKind.IncidentList_ViewParametersConfiguration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.incidentListConfiguration, serializedConfig, ouId, true);
         }
 
         /// <summary>
@@ -307,7 +303,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public CustomStateObjects.AvailabilityTableCustomStateObject GetAvailabilityTableConfiguration(long ouId)
         {
             CustomStateObjects.AvailabilityTableCustomStateObject retConfig = null;
-            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.AvailabilityCountTable_Configuration, ouId, true);
+            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.availabilityTableConfiguration, ouId, true);
             // A stored row whose value is null is treated as missing, and null is returned.
             if (sysParams != null && sysParams.Value != null)
             {
@@ -379,7 +375,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public CustomStateObjects.IncidentCardConfigurationCustomObject GetIncidentCardConfiguration(long ouId)
         {
             CustomStateObjects.IncidentCardConfigurationCustomObject config = null;
-            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.IncidentCardConfiguration, ouId, true);
+            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.incidentCardConfiguration, ouId, true);
             if (sysParams != null && sysParams.Value != null)
             {
                 config = XMLSerializationUtility.DeserializeObject<CustomStateObjects.IncidentCardConfigurationCustomObject>(sysParams.Value);
@@ -390,7 +386,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public CustomStateObjects.IncidentListCustomStateObject GetIncidentListConfiguration(long ouId)
         {
             CustomStateObjects.IncidentListCustomStateObject config = null;
-            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.IncidentList_ViewParametersConfiguration, ouId, true);
+            SystemParameter<string> sysParams = GetParameter<string>(SystemParameterKind.incidentListConfiguration, ouId, true);
             if (sysParams != null && sysParams.Value != null)
             {
                 config = XMLSerializationUtility.DeserializeObject<CustomStateObjects.IncidentListCustomStateObject>(sysParams.Value);
@@ -401,7 +397,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public TrxConfigurationInfo GetTrxConfigurationInfo(long ouId)
         {
             TrxConfigurationInfo retConfig = null;
-            SystemParameter<string> config = GetParameter<string>(SystemParameterKind.IncidentRegistry_TrxConfiguration, ouId, true);
+            SystemParameter<string> config = GetParameter<string>(SystemParameterKind.trxConfiguration, ouId, true);
 
             if (config != null && config.Value != null)
             {
@@ -421,7 +417,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetTrxConfigurationInfo(TrxConfigurationInfo config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<TrxConfigurationInfo>(config);
-            SetParameter(SystemParameterKind.IncidentRegistry_TrxConfiguration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.trxConfiguration, serializedConfig, ouId, true);
         }
 
         /// <summary>
@@ -434,7 +430,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // The default used when no limit is stored; it is then written back.
             int retVal = 20;
             // Reads an Int parameter, because the xml flag has no effect for int.
-            SystemParameter<int> param = GetParameter<int>(SystemParameterKind.MWDSiSLimit, ouId, true);
+            SystemParameter<int> param = GetParameter<int>(SystemParameterKind.mwdSiSLimit, ouId, true);
             if (param != null)
             {
                 retVal = param.Value;
@@ -455,7 +451,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// <param name="ouId">Unikalny identyfikator jednostki</param>
         public void SetMWDSiSLimit(int mwdSiSLimit, long ouId)
         {
-            SetParameter(SystemParameterKind.MWDSiSLimit, mwdSiSLimit, ouId);
+            SetParameter(SystemParameterKind.mwdSiSLimit, mwdSiSLimit, ouId);
         }
 
         /// <summary>
@@ -466,7 +462,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public SMSConfiguration GetSmsConfiguration(long ouId)
         {
             SMSConfiguration retVal = null;
-            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.SMSConfiguration, ouId, true);
+            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.smsConfiguration, ouId, true);
             if (param != null && param.Value != null)
             {
                 retVal = XMLSerializationUtility.DeserializeObject<SMSConfiguration>(param.Value);
@@ -489,7 +485,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public DevicesConfiguration GetDevicesConfiguration(long ouId)
         {
             DevicesConfiguration retVal = null;
-            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.Devices_Configuration, ouId, true);
+            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.devicesConfiguration, ouId, true);
             if (param != null && param.Value != null)
             {
                 retVal = XMLSerializationUtility.DeserializeObject<DevicesConfiguration>(param.Value);
@@ -512,7 +508,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public ErrorReportingConfiguration GetErrorReportingConfiguration(long ouId)
         {
             ErrorReportingConfiguration retVal = null;
-            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.ErrorReportingConfiguration, ouId, true);
+            SystemParameter<string> param = GetParameter<string>(SystemParameterKind.errorReporting, ouId, true);
             if (param != null && param.Value != null)
             {
                 retVal = XMLSerializationUtility.DeserializeObject<ErrorReportingConfiguration>(param.Value);
@@ -536,7 +532,7 @@ namespace Obvetor.ObraTix.GUIFramework
             OrganizationUnit higherOU = Framework.HigherUnitByDBProd;
             if (higherOU != null)
             {
-                SystemParameter<string> param = GetParameter<string>(SystemParameterKind.PasswordPolicy, higherOU.Id, true);
+                SystemParameter<string> param = GetParameter<string>(SystemParameterKind.passwordPolicy, higherOU.Id, true);
                 if (param != null && param.Value != null)
                 {
                     retVal = XMLSerializationUtility.DeserializeObject<PasswordPolicy>(param.Value);
@@ -567,7 +563,7 @@ namespace Obvetor.ObraTix.GUIFramework
             if (higherOU != null)
             {
                 string serializedConfig = XMLSerializationUtility.SerializeObject<PasswordPolicy>(policy);
-                SetParameter(SystemParameterKind.PasswordPolicy, serializedConfig, higherOU.Id, true);
+                SetParameter(SystemParameterKind.passwordPolicy, serializedConfig, higherOU.Id, true);
                 return true;
             }
             // Nothing is saved when there is no higher unit.
@@ -582,7 +578,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetErrorReportingConfiguration(ErrorReportingConfiguration config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<ErrorReportingConfiguration>(config);
-            SetParameter(SystemParameterKind.ErrorReportingConfiguration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.errorReporting, serializedConfig, ouId, true);
         }
 
         /// <summary>
@@ -593,7 +589,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetSmsConfiguration(SMSConfiguration config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<SMSConfiguration>(config);
-            SetParameter(SystemParameterKind.SMSConfiguration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.smsConfiguration, serializedConfig, ouId, true);
         }
 
         /// <summary>
@@ -604,7 +600,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public void SetDevicesConfiguration(DevicesConfiguration config, long ouId)
         {
             string serializedConfig = XMLSerializationUtility.SerializeObject<DevicesConfiguration>(config);
-            SetParameter(SystemParameterKind.Devices_Configuration, serializedConfig, ouId, true);
+            SetParameter(SystemParameterKind.devicesConfiguration, serializedConfig, ouId, true);
         }
 
         /// <summary>
@@ -628,11 +624,11 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (xml == true)
             {
-                SetParameter(kind, value, SystemParameterType.XML, Framework.LoggedUser.OUId);
+                SetParameter(kind, value, SystemParameterType.xmlType, Framework.LoggedUser.OUId);
             }
             else
             {
-                SetParameter(kind, value, SystemParameterType.String, Framework.LoggedUser.OUId);
+                SetParameter(kind, value, SystemParameterType.stringType, Framework.LoggedUser.OUId);
             }
         }
 
@@ -640,82 +636,82 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (xml == true)
             {
-                SetParameter(kind, value, SystemParameterType.XML, ouId);
+                SetParameter(kind, value, SystemParameterType.xmlType, ouId);
             }
             else
             {
-                SetParameter(kind, value, SystemParameterType.String, ouId);
+                SetParameter(kind, value, SystemParameterType.stringType, ouId);
             }
         }
 
         public void SetParameter(SystemParameterKind kind, bool value)
         {
-            SetParameter(kind, value, SystemParameterType.Logic, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.boolType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, bool value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Logic, ouId);
+            SetParameter(kind, value, SystemParameterType.boolType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, short value)
         {
-            SetParameter(kind, value, SystemParameterType.Int, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.numericType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, short value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Int, ouId);
+            SetParameter(kind, value, SystemParameterType.numericType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, int value)
         {
-            SetParameter(kind, value, SystemParameterType.Int, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.numericType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, int value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Int, ouId);
+            SetParameter(kind, value, SystemParameterType.numericType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, long value)
         {
-            SetParameter(kind, value, SystemParameterType.Int, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.numericType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, long value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Int, ouId);
+            SetParameter(kind, value, SystemParameterType.numericType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, float value)
         {
-            SetParameter(kind, value, SystemParameterType.Decimal, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.floatingType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, float value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Decimal, ouId);
+            SetParameter(kind, value, SystemParameterType.floatingType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, double value)
         {
-            SetParameter(kind, value, SystemParameterType.Decimal, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.floatingType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, double value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.Decimal, ouId);
+            SetParameter(kind, value, SystemParameterType.floatingType, ouId);
         }
 
         public void SetParameter(SystemParameterKind kind, DateTime value)
         {
-            SetParameter(kind, value, SystemParameterType.DateTime, Framework.LoggedUser.OUId);
+            SetParameter(kind, value, SystemParameterType.dateTimeType, Framework.LoggedUser.OUId);
         }
 
         public void SetParameter(SystemParameterKind kind, DateTime value, long ouId)
         {
-            SetParameter(kind, value, SystemParameterType.DateTime, ouId);
+            SetParameter(kind, value, SystemParameterType.dateTimeType, ouId);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ namespace Obvetor.ObraTix.GUIFramework
 	using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 	using Obvetor.ObraTix.Model.Entities.Main;
 	using Obvetor.ObraTix.GUIFramework.Validators;
+	using Obvetor.Devices.GALNENIA.Implementation.GUI.Validators;
 	using DevExpress.XtraEditors.DXErrorProvider;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
@@ -80,7 +81,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			this.immediateSendFiles = immediateSendFiles;
 
 			// Walidatory pól / ustawienia - pola wymagane
-			ObvetorNotBlankValidationRule vrName = new ObvetorNotBlankValidationRule();
+			DevDataNotBlankValidationRule vrName = new DevDataNotBlankValidationRule();
 			vrName.ErrorText = "Proszę wprowadzić nazwę załącznika !";
 			dxValidationProviderURILink.SetValidationRule(textEditName, vrName);
 
@@ -157,16 +158,16 @@ namespace Obvetor.ObraTix.GUIFramework
 			this.boundComboBoxKind.EditValue = uriLink.TypeId;
 			// A link that is already saved with kind 30144100001 has its kind locked, its value
 			// locked and its browse button hidden; only a NEW link of that kind can be changed.
-			this.boundComboBoxKind.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW &&
+			this.boundComboBoxKind.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
 				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L);
 
 			// Setting EditValue above raises EditValueChanged, which overwrites the value text and
 			// the button visibility. These lines run after it, so the stored value and the lock
 			// state win.
 			this.buttonEditValue.Text = uriLink.LinkValue;
-			this.buttonEditValue.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW &&
+			this.buttonEditValue.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
 				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L);
-			this.buttonEditValue.Properties.Buttons[0].Visible = !(uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW &&
+			this.buttonEditValue.Properties.Buttons[0].Visible = !(uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
 				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L));
 
 		}
@@ -186,7 +187,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			{
 				if (uriLink.TypeId.HasValue)
 				{
-					if (uriLink.TypeId.Value == 30144100001L && uriLink.State == AbstractPersistentEntityWithLifeTime.EntityState.NEW)
+					if (uriLink.TypeId.Value == 30144100001L && uriLink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 					{
 						// Użytkownik dodaje plik - przesyłamy go na serwer i zwracamy fałsz aby przerwać zapis w ui.
 						this.fileDBAccess.UploadLinksAsync(this, null, !this.inMemory, true, new URILink[] { uriLink }, this.DoUploadLinkCompleted);
@@ -346,7 +347,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
 			// The state is read before Save(), so the choice of message does not depend on what
 			// Save() does to the state.
-			bool newLink = editURILink.State == AbstractPersistentEntityWithLifeTime.EntityState.NEW;
+			bool newLink = editURILink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew;
 
 			if (this.editURILink.Save())
 			{
@@ -440,7 +441,7 @@ namespace Obvetor.ObraTix.GUIFramework
 				// cases take the plain save path.
 				if(this.boundComboBoxKind.EditValue is long
 					&& Convert.ToInt64(this.boundComboBoxKind.EditValue) == 30144100001L
-					&& this.editURILink.State == AbstractPersistentEntityWithLifeTime.EntityState.NEW)
+					&& this.editURILink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 				{
 					// przy dodawaniu zewnętrznego pliku przyjmujemy dwa formaty linku:
 					// 1. swd://FileDB/[guid1]/[guid2]/[guid3] // edycja istniejącego załącznika db_url z możliwością podmiany pliku
@@ -453,7 +454,7 @@ namespace Obvetor.ObraTix.GUIFramework
 						// File details are fetched in the background, and saving carries on in
 						// DoGetFileInfoCompleted. This handler returns without closing the form.
 						CreateAndStartBackgroundWorker(this.fileDBAccess.DoGetFileInfo, this.DoGetFileInfoCompleted,
-							new ObvetorHyperlink(HyperlinkAction.FileUpload, HyperlinkSubAction.LinkInfo, aList, this.buttonEditValue.Text), "Trwa pobieranie informacji o pliku...", true);
+							new ObvetorHyperlink(HyperlinkAction.FileDB, HyperlinkSubAction.Show, aList, this.buttonEditValue.Text), "Trwa pobieranie informacji o pliku...", true);
 					}
 					else
 					{

@@ -6,12 +6,9 @@ using Obvetor.ObraTix.Model.Entities.BSIS;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using Obvetor.ObraTix.Model.Entities.Msg.Messages;
-using Obvetor.XACCv3.Frames.XMessageFrame;
-using Obvetor.XACCv3.Frames.XBSISFrame;
-using Obvetor.ObraTix.Model.Entities.BSIS.LocationSource;
+using static Obvetor.XACCv3.Frames.XMessageFrame;
+using static Obvetor.XACCv3.Frames.XBSISFrame;
 using Obvetor.ObraTix.Model.Entities.Msg;
-using TeamNet.Extensions;
-using Obvetor.ObraTix.Model.Entities.Messages;
 using Obvetor.XACCv3.Frames.XRouteFrames;
 
 namespace Obvetor.ObraTix.GUIFramework.CommonOperations

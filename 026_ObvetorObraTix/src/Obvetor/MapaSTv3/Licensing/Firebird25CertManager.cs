@@ -27,7 +27,7 @@ namespace Obvetor.MapaSTv3.Licensing
 
         public CertStorageKind StorageKind
         {
-            get { return CertStorageKind.External; }
+            get { return CertStorageKind.cskDB; }
         }
 
         public string StorageName
@@ -38,9 +38,9 @@ namespace Obvetor.MapaSTv3.Licensing
          public long CustomerID { get { 
             long result =Obvetor.ObraTix.Framework.LoggedUser.OUId; 
          
-                if (Obvetor.ObraTix.Framework.LoggedUser.OU != null && Obvetor.ObraTix.Framework.LoggedUser.OU.TypeId != (long)Obvetor.ObraTix.Model.Entities.OU.OrganizationUnitTypes.Company)
+                if (Obvetor.ObraTix.Framework.LoggedUser.OU != null && Obvetor.ObraTix.Framework.LoggedUser.OU.TypeId != (long)Obvetor.ObraTix.Model.Entities.OU.OrganizationUnitTypes.KM_KP)
                 {
-                    Obvetor.ObraTix.Model.Entities.OU.OrganizationUnit companyOU = Obvetor.ObraTix.Framework.LoggedUser.OU.GetParentByType(Obvetor.ObraTix.Model.Entities.OU.OrganizationUnitTypes.Company);
+                    Obvetor.ObraTix.Model.Entities.OU.OrganizationUnit companyOU = Obvetor.ObraTix.Framework.LoggedUser.OU.GetParentByType(Obvetor.ObraTix.Model.Entities.OU.OrganizationUnitTypes.KM_KP);
                     if (companyOU != null)
                         result = companyOU.Id;
                 }
