@@ -25,12 +25,12 @@ namespace Obvetor.Tests.Database
             return access;
         }
 
-        static object[] Row(ObvetorDBAccess access, string sql, string name, object value)
+        static object[] Row(ObvetorDBAccess access, string sql, string name, object value, DbType type)
         {
             using (IDbConnection cn = access.GetConnection())
             using (IDbCommand cmd = access.GetCommand(cn, sql))
             {
-                access.AddParameter(name, value, DbType.String, cmd);
+                access.AddParameter(name, value, type, cmd);
                 using (IDataReader rdr = access.GetReader(cmd))
                 {
                     if (!rdr.Read())
@@ -53,11 +53,11 @@ namespace Obvetor.Tests.Database
                     Assert.True(access.Initialized);
                     const string login = "SELECT USER_ID, OU_ID FROM SWD_AUTH_LOGIN_FNC('ADMIN', @p_password)";
                     // "admin" as UsersServiceFirebird25Impl.EncryptText gives it.
-                    object[] user = Row(access, login, "p_password", "2rSFVDU=");
+                    object[] user = Row(access, login, "p_password", "2rSFVDU=", DbType.String);
                     Assert.NotNull(user);
-                    Assert.Null(Row(access, login, "p_password", "admin"));
+                    Assert.Null(Row(access, login, "p_password", "admin", DbType.String));
 
-                    object[] ou = Row(access, "SELECT NAME, F_DELETED FROM SWD_OU_ORGANIZATION_UNITS WHERE ID = CAST(@id AS BIGINT)", "id", user[1].ToString());
+                    object[] ou = Row(access, "SELECT NAME, F_DELETED FROM SWD_OU_ORGANIZATION_UNITS WHERE ID = @id", "id", user[1], DbType.Int64);
                     Assert.Equal("KM PSP", ou[0]);
                     Assert.Equal("N", ou[1]);
                 }
