@@ -364,7 +364,7 @@ namespace Obvetor.ObraTix
                     else
                         swdIco = "swd_zest_icon.ico";
                 
-                return new System.Drawing.Icon(assembly.GetManifestResourceStream(@"Obvetor.ObraTix.GUIFramework.Icons.App."+ swdIco));
+                return new System.Drawing.Icon(GUIFramework.BlankResources.IconStream(assembly, @"Obvetor.ObraTix.GUIFramework.Icons.App."+ swdIco));
             }
             else
             {
@@ -374,7 +374,7 @@ namespace Obvetor.ObraTix
 
         public static System.Drawing.Icon GetAppErrorIcon()
         {
-            return new System.Drawing.Icon(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(@"Obvetor.ObraTix.GUIFramework.Icons.App.swd_error_icon.ico"));
+            return new System.Drawing.Icon(GUIFramework.BlankResources.IconStream(System.Reflection.Assembly.GetExecutingAssembly(), @"Obvetor.ObraTix.GUIFramework.Icons.App.swd_error_icon.ico"));
         }
 
         private static ImageList GetIconCollection()
@@ -419,7 +419,7 @@ namespace Obvetor.ObraTix
 
                 for (int i = 0; i < imgNames.Length; i++)
                 {
-                    Framework.iconCollection.Images.Add(i.ToString(), Image.FromStream(assembly.GetManifestResourceStream(@"Obvetor.ObraTix.GUIFramework.Icons.Buttons." + imgNames[i])));
+                    Framework.iconCollection.Images.Add(i.ToString(), Image.FromStream(GUIFramework.BlankResources.ImageStream(assembly, @"Obvetor.ObraTix.GUIFramework.Icons.Buttons." + imgNames[i])));
                 }
             }
             return Framework.iconCollection;
@@ -446,7 +446,7 @@ namespace Obvetor.ObraTix
 
                 for (int i = 0; i < imgNames.Length; i++)
                 {
-                    Framework.msgIconCollection.Images.Add(i.ToString(), Image.FromStream(assembly.GetManifestResourceStream(@"Obvetor.ObraTix.GUIFramework.Icons.Buttons." + imgNames[i])));
+                    Framework.msgIconCollection.Images.Add(i.ToString(), Image.FromStream(GUIFramework.BlankResources.ImageStream(assembly, @"Obvetor.ObraTix.GUIFramework.Icons.Buttons." + imgNames[i])));
                 }
             }
             return Framework.msgIconCollection;

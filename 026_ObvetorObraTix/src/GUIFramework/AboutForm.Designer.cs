@@ -27,7 +27,7 @@ namespace Obvetor.ObraTix.GUIFramework
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutForm));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(AboutForm));
             this.simpleButtonShowLog = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButtonOk = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButtonDetails = new DevExpress.XtraEditors.SimpleButton();

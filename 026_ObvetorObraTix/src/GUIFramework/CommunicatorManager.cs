@@ -333,7 +333,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 int counter = 0;
                 foreach (Int64 item in currentMessages.ToArray())
                 {
-                    if (messages[item].PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical)
+                    if (messages[item].PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                     {
                         counter++;
                     }
@@ -660,12 +660,12 @@ namespace Obvetor.ObraTix.GUIFramework
             if (currentMessages.Contains(msg.Id))
             {
                 currentMessages.Remove(msg.Id);
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical)
+                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                 {
                     urgentMsgCounter--;
                 }
 
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                 {
                     UrgentMsgCountChanged(urgentMsgCounter, msg, false);
                 }
@@ -995,8 +995,8 @@ namespace Obvetor.ObraTix.GUIFramework
                     // two literal status ids rather than named constants.
                     if (
                         // jeżeli meldunek wymaga potwierdzenia oraz jest wykonany , powinien znajdować się w archiwum
-                        ((message.ConfirmExecution && (state.MessageStatusId == MsgBaseMessage.MessageStatus.Done ||
-                                                      state.MessageStatusId == MsgBaseMessage.MessageStatus.Confirmed))
+                        ((message.ConfirmExecution && (state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.EXECUTED ||
+                                                      state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.CONFIRMED))
                         ||
                         // jeżeli meldunek nie wymaga potwierdzenia wykonania ale wymaga potwierdzenia odczytu, wtedy znajduje się w archiwum
                         (!message.ConfirmExecution && message.ConfirmRead &&                                                        // nie wymaga potwierdzenia wykonania ale wymaga potwierdzenia odczytu
@@ -1004,7 +1004,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
                         ||
                         // jeżeli meldunek nie wymaga potwierdzenia wykonania i odczytu powinien znajdować się w archiwum
-                        (!message.ConfirmExecution && !message.ConfirmRead && state.MessageStatusId >= MsgBaseMessage.MessageStatus.Read)    // jest oznaczony jako odczytany
+                        (!message.ConfirmExecution && !message.ConfirmRead && state.MessageStatusId >= (long)MsgMessageRecipientState.RecipientState.READ)    // jest oznaczony jako odczytany
                         )
                     )
                     {
@@ -1015,12 +1015,12 @@ namespace Obvetor.ObraTix.GUIFramework
                             CurrentMessageRemoved(message);
                         }
 
-                        if (message.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && urgentMsgCounter > 0)
+                        if (message.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && urgentMsgCounter > 0)
                         {
                             urgentMsgCounter--;
                         }
 
-                        if (message.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                        if (message.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                         {
                             UrgentMsgCountChanged(urgentMsgCounter, message, false);
                         }
@@ -1126,17 +1126,17 @@ namespace Obvetor.ObraTix.GUIFramework
 
                         // gdy wymaga potwierdzenia wykonania, a został wykonany musi stać się archiwalny
                         || (containsCurrent && newMessage.ConfirmExecution && maxState != null && 
-                        (maxState.MessageStatusId == MsgBaseMessage.MessageStatus.Confirmed || maxState.MessageStatusId == MsgBaseMessage.MessageStatus.Done))
+                        (maxState.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.CONFIRMED || maxState.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.EXECUTED))
                        
                         // gdy nie potwierdzalny, a przeczytany musi trafić do archiwalnych
-                        || (containsCurrent &&  !newMessage.ConfirmExecution && maxState != null && maxState.MessageStatusId == MsgBaseMessage.MessageStatus.Read)
+                        || (containsCurrent &&  !newMessage.ConfirmExecution && maxState != null && maxState.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.READ)
                         )
                     {
                         // nie intereisują nas wiadomości odczytane jeżeli nie wymagają potwierdzenia
                         // usunięcie wiadomości ze stanu nieodczytanych
                         if (currentMessages.Remove(newMessage.Id))
                         {
-                            if (oldMessage.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && urgentMsgCounter > 0)
+                            if (oldMessage.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && urgentMsgCounter > 0)
                             {
                                 urgentMsgCounter--;
                             }
@@ -1149,7 +1149,7 @@ namespace Obvetor.ObraTix.GUIFramework
                             if (newMessage.ArchiveDate != null && MessageArchived != null)
                                 MessageArchived(newMessage);
 
-                            if (oldMessage.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                            if (oldMessage.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                             {
                                 UrgentMsgCountChanged(urgentMsgCounter, newMessage, false);
                             }
@@ -1207,12 +1207,12 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     messages.Remove(msg.Id);
                 }
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical)
+                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                 {
                     urgentMsgCounter--;
                 }
 
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                 {
                     UrgentMsgCountChanged(urgentMsgCounter, msg, false);
                 }
@@ -1350,23 +1350,23 @@ namespace Obvetor.ObraTix.GUIFramework
                         // Element kinds not listed leave BSISType at its default value.
                         switch (el.Kind)
                         {
-                            case BSISElementKind.KierunkoweUkladniecieSil:
+                            case BSISElementKind.Chemicals:
                                 xData.BSISType = 4;
                                 break;
 
-                            case BSISElementKind.OrganizacyjnySchematDowodzeniaWieluKierunkowego:
+                            case BSISElementKind.Equipment:
                                 xData.BSISType = 3;
                                 break;
 
-                            case BSISElementKind.ZagrozenieObiektu:
+                            case BSISElementKind.Logistic:
                                 xData.BSISType = 6;
                                 break;
 
-                            case BSISElementKind.ElementAkcjiRatowniczej:
+                            case BSISElementKind.People:
                                 xData.BSISType = 1;
                                 break;
 
-                            case BSISElementKind.ObiektAkcjiRatowniczej:
+                            case BSISElementKind.Vehicles:
                                 xData.BSISType = 2;
                                 break;
                         }
@@ -1442,7 +1442,7 @@ namespace Obvetor.ObraTix.GUIFramework
             if (maxState != null && CanAddMessage(msg))
             {
                 // wiadomość wymaga potweirdzenia wykonania i nie jest wykonana ani anulowana - należy ją pokazywać w liście wiadomości
-                if (msg.ConfirmExecution && maxState.MessageStatusId != MsgBaseMessage.MessageStatus.Done && maxState.MessageStatusId != MsgBaseMessage.MessageStatus.Confirmed)
+                if (msg.ConfirmExecution && maxState.MessageStatusId != (long)MsgMessageRecipientState.RecipientState.EXECUTED && maxState.MessageStatusId != (long)MsgMessageRecipientState.RecipientState.CONFIRMED)
                 {
                     if (!currentMessages.Contains(msg.Id))
                     {
@@ -1454,19 +1454,19 @@ namespace Obvetor.ObraTix.GUIFramework
                         messages.Add(msg.Id, msg);
                     }
 
-                    if (msg.PriorityId == (long)Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.Critical)
+                    if (msg.PriorityId == (long)Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                     {
                         urgentMsgCounter++;
                     }
 
-                        if (msg.PriorityId == (long)Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                        if (msg.PriorityId == (long)Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                         {
                             UrgentMsgCountChanged(urgentMsgCounter, msg, true);
                         }
 
                     return true;
                 }
-                else if(maxState.MessageStatusId < MsgBaseMessage.MessageStatus.Read)
+                else if(maxState.MessageStatusId < (long)MsgMessageRecipientState.RecipientState.READ)
                 {
                     // wiadomość nie została jeszcze odczytana
                     if (!currentMessages.Contains(msg.Id))
@@ -1479,12 +1479,12 @@ namespace Obvetor.ObraTix.GUIFramework
                         messages.Add(msg.Id, msg);
                     }
 
-                    if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical)
+                    if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                     {
                         urgentMsgCounter++;
                     }
 
-                    if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.Critical && UrgentMsgCountChanged != null)
+                    if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                     {
                         UrgentMsgCountChanged(urgentMsgCounter, msg, true);
                     }
@@ -1506,17 +1506,17 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 switch (msg.MessageParentType)
                 {
-                    case MsgBaseMessage.MessageParentTypeEnum.Normal:
+                    case MsgBaseMessage.MessageParentTypeEnum.COMMUNICATOR:
                         return CanAddCommunicatorMessage(msg);
                     case MsgBaseMessage.MessageParentTypeEnum.MWD:
                         return CanAddMwdMessage(msg);
-                    case MsgBaseMessage.MessageParentTypeEnum.System:
+                    case MsgBaseMessage.MessageParentTypeEnum.SYSTEM:
                         return CanAddSystemMessage(msg);
-                    case MsgBaseMessage.MessageParentTypeEnum.Sms:
+                    case MsgBaseMessage.MessageParentTypeEnum.SMS:
                         return CanAddSmsMessage(msg);
-                    case MsgBaseMessage.MessageParentTypeEnum.Devices:
+                    case MsgBaseMessage.MessageParentTypeEnum.DEVICES:
                         return CanAddDeviceMessage(msg);
-                    case MsgBaseMessage.MessageParentTypeEnum.Term:
+                    case MsgBaseMessage.MessageParentTypeEnum.TERM:
                         return CanAddTermMessage(msg);
                     case MsgBaseMessage.MessageParentTypeEnum.DecisionSupportSystem:
                         return CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.DecisionSupportSystem);
@@ -1538,7 +1538,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         private bool CanAddSmsMessage(ICommunicatorMessage msg)
         {
-            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.Sms))
+            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.SMS))
             {
                 return false;
             }
@@ -1557,7 +1557,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         private bool CanAddDeviceMessage(ICommunicatorMessage msg)
         {
-            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.Devices))
+            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.DEVICES))
             {
                 return false;
             }
@@ -1575,7 +1575,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         private bool CanAddTermMessage(ICommunicatorMessage msg)
         {
-            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.Term))
+            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.TERM))
             {
                 return false;
             }
@@ -1603,7 +1603,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         private bool CanAddSystemMessage(ICommunicatorMessage msg)
         {
-            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.System))
+            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.SYSTEM))
             {
                 return false;
             }
@@ -1702,18 +1702,18 @@ namespace Obvetor.ObraTix.GUIFramework
         /// </summary>
         private bool CanAddCommunicatorMessage(ICommunicatorMessage msg)
         {
-            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.Normal))
+            if (!CONFIGURATION.GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.COMMUNICATOR))
             {
                 return false;
             }
 
             switch ((MsgBaseMessage.MessagePriorityEnum)msg.PriorityId)
             {
-                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.Critical:
+                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_1:
                 {
                     return true;
                 }
-                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.VeryUrgent:
+                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_2:
                 {
                     if (CONFIGURATION.GetFilters()[CategoryFilters.COMM_PRIORITY_2].Active)
                     {
@@ -1721,7 +1721,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     }
                     break;
                 }
-                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.Urgent:
+                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_3:
                 {
                     if (CONFIGURATION.GetFilters()[CategoryFilters.COMM_PRIORITY_3].Active)
                     {
@@ -1729,7 +1729,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     }
                     break;
                 }
-                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.Warning:
+                case Model.Entities.Msg.MsgBaseMessage.MessagePriorityEnum.PRIORITY_4:
                 {
                     if (CONFIGURATION.GetFilters()[CategoryFilters.COMM_PRIORITY_4].Active)
                     {
@@ -1754,19 +1754,19 @@ namespace Obvetor.ObraTix.GUIFramework
                 return true;
             }
 
-            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.ClueTC).Contains(msg.SenderOU) 
+            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.BSISVisibility).Contains(msg.SenderOU) 
                 && CONFIGURATION.GetFilters()[CategoryFilters.COMM_FRIENDLY_OU_BSIS_VISIBILITY].Active)
             {
                 return true;
             }
 
-            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.ClueZagrozenie).Contains(msg.SenderOU)
+            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.IncidentExchange).Contains(msg.SenderOU)
                 && CONFIGURATION.GetFilters()[CategoryFilters.COMM_FRIENDLY_OU_INCIDENT_EXCHANGE].Active)
             {
                 return true;
             }
 
-            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.ClueZdarzenie).Contains(msg.SenderOU)
+            if (Framework.LoggedUser.OU.GetCooperatingUnitListByType(Model.Entities.Dictionaries.UnitsCooperationType.NoticeExchange).Contains(msg.SenderOU)
                 && CONFIGURATION.GetFilters()[CategoryFilters.COMM_FRIENDLY_OU_NOTICE_EXCHANGE].Active)
             {
                 return true;

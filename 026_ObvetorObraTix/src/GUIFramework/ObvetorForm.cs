@@ -91,7 +91,7 @@ namespace Obvetor.ObraTix.GUIFramework
       {
         ImageList icolIconCollection = new ImageList();
 
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObvetorForm));
+        System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(ObvetorForm));
         icolIconCollection.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListFixedColumns.ImageStream")));
         icolIconCollection.TransparentColor = System.Drawing.Color.Magenta;
         icolIconCollection.Images.SetKeyName(0, String.Empty);
@@ -592,7 +592,7 @@ namespace Obvetor.ObraTix.GUIFramework
         "SmallBlueSquareSmallCrossRadio_16.png",
         };
       for (int i = 0; i < iconNames.Length; i++)
-        ObvetorForm.iconCollection.Images.Add(i.ToString(), System.Drawing.Image.FromStream(assembly.GetManifestResourceStream("Obvetor.ObraTix.GUIFramework.Icons." + iconNames[i])));
+        ObvetorForm.iconCollection.Images.Add(i.ToString(), System.Drawing.Image.FromStream(BlankResources.ImageStream(assembly, "Obvetor.ObraTix.GUIFramework.Icons." + iconNames[i])));
 
     }
     #endregion
@@ -732,7 +732,7 @@ namespace Obvetor.ObraTix.GUIFramework
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObvetorForm));
+      System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(ObvetorForm));
       this.imageListFixedColumns = new System.Windows.Forms.ImageList(this.components);
       this.SuspendLayout();
       // 

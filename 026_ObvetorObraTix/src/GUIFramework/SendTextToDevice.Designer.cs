@@ -18,7 +18,7 @@ namespace Obvetor.ObraTix.GUIFramework
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SendTextToDevice));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(SendTextToDevice));
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.comboBoxEditPriority = new DevExpress.XtraEditors.ComboBoxEdit();
             this.textEditTitle = new DevExpress.XtraEditors.TextEdit();
