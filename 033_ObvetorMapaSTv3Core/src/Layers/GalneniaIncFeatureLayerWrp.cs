@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Obvetor.MapaSTv3.Core.Features;
-using Obvetor.MapaSTv3.Core.Layers.Renderers;
 using Obvetor.MapaSTv3.Core.Sources;
 using ThinkGeo.MapSuite.Core;
 
@@ -39,7 +38,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected override IEnumerable<FeatureSourceColumn> GetFeatureSourceColumns()
         {
-            return new GalneniaIncFeature().GetFeatureColumns();
+            return new PspIncFeature().GetFeatureColumns();
         }
 
         #endregion

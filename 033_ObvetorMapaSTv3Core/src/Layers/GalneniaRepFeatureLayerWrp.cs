@@ -38,7 +38,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
 
         protected override IEnumerable<FeatureSourceColumn> GetFeatureSourceColumns()
         {
-            return new GalneniaRepFeature().GetFeatureColumns();
+            return new PspRepFeature().GetFeatureColumns();
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Obvetor.MapaSTv3.Core.Features;
-using Obvetor.MapaSTv3.Core.Layers.Renderers;
 using Obvetor.MapaSTv3.Core.Sources;
 using ThinkGeo.MapSuite.Core;
 

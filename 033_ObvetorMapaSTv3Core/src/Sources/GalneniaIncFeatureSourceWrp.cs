@@ -28,10 +28,10 @@ namespace Obvetor.MapaSTv3.Core.Sources
         {
             get
             {
-                if (Filter.Mode == SwdFilterMode.View)
+                if (Filter.Mode == SwdFilterMode.Filter)
                 {
                     IncFilter filter = this.Filter;
-                    return (filter.IncSection.OngoingState == IncOngoingState.Ongoing || filter.IncSection.OngoingState == IncOngoingState.Intercepted) && 
+                    return (filter.IncSection.OngoingState == IncOngoingState.Ongoing || filter.IncSection.OngoingState == IncOngoingState.Both) && 
                            (filter.IncSection.TypeIds.Count == 0 || filter.IncSection.TypeIds.Contains(1464100001L) || filter.IncSection.TypeIds.Contains(1474100001L) || filter.IncSection.TypeIds.Contains(1484100001L));
                 }
                 return false;

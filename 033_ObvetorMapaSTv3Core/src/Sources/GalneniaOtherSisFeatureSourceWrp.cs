@@ -4,7 +4,6 @@ using System.Linq;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
-using Obvetor.ObraTix.DataFramework;
 using static Obvetor.ObraTix.Framework;
 using ThinkGeo.MapSuite.Core;
 

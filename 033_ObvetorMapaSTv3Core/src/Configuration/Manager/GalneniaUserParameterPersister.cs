@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Obvetor.MapaSTv3.Core.Configuration;
 using static Obvetor.ObraTix.Framework;
-using Obvetor.ObraTix.Translation;
 using Obvetor.Geo.Common;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 

@@ -1,6 +1,5 @@
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
 using static Obvetor.ObraTix.Framework;
-using Obvetor.ObraTix.Resources;
 using System.Collections.Generic;
 
 namespace Obvetor.MapaSTv3.Core.Sources.Filters
