@@ -1,7 +1,8 @@
 /* Tables that the DAO classes read and write (015 with its Firebird parts 012/013, the
-   services 039/040/042/043): one column for each column that their Read methods, their SQL and
-   their insert/update procedures name. Every record carries the common columns of
-   StandardPersistentEntity (id, version, audit, owner, deleted flag). */
+   services 039/040/042/043, the SQL fragments of the GUI 026): one column for each column that
+   their Read methods, their SQL and their insert/update procedures name, typed as they read or
+   pass it. Every record carries the common columns of StandardPersistentEntity (id, version,
+   audit, owner, deleted flag). */
 
 CREATE SEQUENCE SWD_MAIN_SEQ;
 ALTER SEQUENCE SWD_MAIN_SEQ RESTART WITH 1000;
