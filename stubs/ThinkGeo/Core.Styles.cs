@@ -49,9 +49,11 @@ namespace ThinkGeo.MapSuite.Core
 
         public Style CloneDeep() { return CloneDeepCore(); }
 
-        /// <summary>A deep copy through binary serialisation (styles are [Serializable]).</summary>
+        /// <summary>A deep copy through binary serialisation; a style type that is not
+        /// [Serializable] gets a member-wise copy.</summary>
         protected virtual Style CloneDeepCore()
         {
+            if (!GetType().IsSerializable) return (Style)MemberwiseClone();
             var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             using (var stream = new System.IO.MemoryStream())
             {
@@ -346,7 +348,17 @@ namespace ThinkGeo.MapSuite.Core
     public class ZoomLevel
     {
         public ZoomLevel() : this(0) { }
-        public ZoomLevel(double scale) { Scale = scale; ApplyUntilZoomLevel = ApplyUntilZoomLevel.None; }
+        /// <summary>The default styles exist and draw nothing until they are given colours.</summary>
+        public ZoomLevel(double scale)
+        {
+            Scale = scale;
+            ApplyUntilZoomLevel = ApplyUntilZoomLevel.None;
+            var none = GeoColor.StandardColors.Transparent;
+            DefaultAreaStyle = new AreaStyle(new GeoPen(none, 0), new GeoSolidBrush(none));
+            DefaultLineStyle = new LineStyle(new GeoPen(none, 0));
+            DefaultPointStyle = new PointStyle(PointSymbolType.Circle, new GeoSolidBrush(none), new GeoPen(none, 0), 0);
+            DefaultTextStyle = new TextStyle(string.Empty, new GeoFont(), new GeoSolidBrush(none));
+        }
 
         public double Scale { get; set; }
         public string Name { get; set; }
