@@ -391,7 +391,7 @@ namespace Obvetor.ObraTix.GUIFramework
             if (Framework.FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
             {
 
-               if (Framework.RolesManager.CheckPermission(Framework.Poziom3System.SMSRead.ID)
+               if (Framework.RolesManager.CheckPermission(Permission.SmsGate)
                      == PermissionCheckResult.Allowed)
                 {
                     foreach (SMSMessage smsItem in Framework.ServicesFactory.GetSmsService().GetCurrentSMSMessages())
@@ -400,7 +400,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     }
                 }
 
-                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
+                if (Framework.RolesManager.CheckPermission(Permission.Communicator) == PermissionCheckResult.Allowed)
                 {
                     foreach (DeviceMessage deviceItem in Framework.ServicesFactory.GetDevicesService().GetCurrentDeviceMessages())
                     {
@@ -411,7 +411,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
                 #region Standardowy meldunek - dodawanie
 
-                if (Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
+                if (Framework.RolesManager.CheckPermission(Permission.Communicator) == PermissionCheckResult.Allowed)
                 {
                     // pobranie wszystkich niepotwierdzonych meldunków
                     foreach (MsgBaseMessage item in Framework.ServicesFactory.GetMessageService().GetNotConfirmedMessages(Framework.LoggedUser.OUId))
@@ -451,7 +451,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
+                && Framework.RolesManager.CheckPermission(Permission.Communicator) == PermissionCheckResult.Allowed)
             {
                 if ((sender is Obvetor.Devices.Facade.IText) && (sender as Obvetor.Devices.Facade.IText).ParentDevice != null)
                 {
@@ -469,7 +469,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
+                && Framework.RolesManager.CheckPermission(Permission.Communicator) == PermissionCheckResult.Allowed)
             {
                 Obvetor.XACCv3.Frames.XAVLUFrame.XAVLUData data = (Obvetor.XACCv3.Frames.XAVLUFrame.XAVLUData)args.FrameData;
 
@@ -491,7 +491,7 @@ namespace Obvetor.ObraTix.GUIFramework
         {
             if (Framework.RolesManager != null
                 && Framework.ServicesFactory != null
-                && Framework.RolesManager.CheckPermission(Framework.Poziom3System.SMSRead.ID) == PermissionCheckResult.Allowed)
+                && Framework.RolesManager.CheckPermission(Permission.SmsGate) == PermissionCheckResult.Allowed)
             {
                 XSmsData data = (XSmsData)args.FrameData;
                 switch (data.CommandNumber)
@@ -526,7 +526,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
 
                 if (Framework.RolesManager != null
-                    && Framework.RolesManager.CheckPermission(Framework.Poziom3Przywrocony.ODU.ID) == PermissionCheckResult.Allowed)
+                    && Framework.RolesManager.CheckPermission(Permission.Communicator) == PermissionCheckResult.Allowed)
                 {
                     switch (data.CommandNumber)
                     {
@@ -1059,7 +1059,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 if (message.MessageTypeId.HasValue)
                 {
-                    if (message.MessageTypeId.Value == Model.Entities.Dictionaries.MatchingMessageTypesReference.MeldunekChange.ID)
+                    if (message.MessageTypeId.Value == (long)MsgBaseMessage.MessageTypeEnum.EWID_REQ_CHANGE_MELDUNEK)
                     {
                         MsgSysMeldunekChangeReq updateMsg = (MsgSysMeldunekChangeReq)message;
 
@@ -1068,7 +1068,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         data.RecordID = updateMsg.MeldunekId;
                         Framework.XACC.Send(data);
                     }
-                    else if (message.MessageTypeId.Value == Model.Entities.Dictionaries.MatchingMessageTypesReference.MeldunekChangeResult.ID)
+                    else if (message.MessageTypeId.Value == (long)MsgBaseMessage.MessageTypeEnum.EWID_REQ_CHANGE_MELDUNEK_REPLY)
                     {
                         MsgSysMeldunekChangeReqReply answerMsg = (MsgSysMeldunekChangeReqReply)message;
                         XEwidData data = new XEwidData();
@@ -1253,8 +1253,8 @@ namespace Obvetor.ObraTix.GUIFramework
 
                 if (msg.MessageTypeId.HasValue)
                 {
-                    if (msg.MessageTypeId.Value == MsgBaseMessage.MessageType.OUConnectionGainedMessage
-                        || msg.MessageTypeId.Value == MsgBaseMessage.MessageType.OUConnectionLostMessage)
+                    if (msg.MessageTypeId.Value == (long)MsgBaseMessage.MessageTypeEnum.SYS_OU_CONNECTION_GAINED
+                        || msg.MessageTypeId.Value == (long)MsgBaseMessage.MessageTypeEnum.SYS_OU_CONNECTION_LOST)
                     {
                         // Connection gained/lost notices are dropped only when the ExecutePlan
                         // parameter exists and is false. A missing parameter keeps them.
@@ -1582,13 +1582,13 @@ namespace Obvetor.ObraTix.GUIFramework
 
             if (msg.MessageTypeId.HasValue)
             {
-                if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindTermPlannedIncidents.ID)
+                if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.AGENDA_PLANNED_INCIDENT_REMINDER)
                     && !CONFIGURATION.GetFilters()[CategoryFilters.TERM_PLANNED_INCIDENTS].Active)
                 {
                     return false;
                 }
 
-                if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindTermTerm.ID)
+                if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.AGENDA_REMINDER)
                     && !CONFIGURATION.GetFilters()[CategoryFilters.TERM_REMINDERS].Active)
                 {
                     return false;
@@ -1610,19 +1610,19 @@ namespace Obvetor.ObraTix.GUIFramework
 
             if (msg.MessageTypeId.HasValue)
             {
-                if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindDataBaseError.ID)
+                if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.SYS_DB_ERROR)
                     && !CONFIGURATION.GetFilters()[CategoryFilters.SYS_DB_ERRORS].Active)
                 {
                     return false;
                 }
 
-                if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindOUConnectionGained.ID)
+                if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.SYS_OU_CONNECTION_GAINED)
                     && !CONFIGURATION.GetFilters()[CategoryFilters.SYS_OU_CONNECTION_GAINED].Active)
                 {
                     return false;
                 }
 
-                if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindOUConnectionLost.ID)
+                if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.SYS_OU_CONNECTION_LOST)
                     && !CONFIGURATION.GetFilters()[CategoryFilters.SYS_OU_CONNECTION_LOST].Active)
                 {
                     return false;
@@ -1644,28 +1644,28 @@ namespace Obvetor.ObraTix.GUIFramework
                 return false;
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindFiremanDeficiency.ID)    
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.MWD_FIREMAN_DEFICIENCY)    
                 && !CONFIGURATION.GetFilters()[CategoryFilters.MWD_INCIDENT_FIREMAN_DEFICIENCY].Active)
             {
                 return false;
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindTooManyDispatches.ID)
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.MWD_TOO_MANY_DISPATCHES)
                 && !CONFIGURATION.GetFilters()[CategoryFilters.MWD_INCIDENT_TOO_MANY_DISPATCHES].Active)
             {
                 return false;
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindFiremanDelaidTooManyTimes.ID)
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.MWD_DISPATCH_CREW_OVERTIME)
                 && !CONFIGURATION.GetFilters()[CategoryFilters.MWD_INCIDENT_FIREMAN_OVERTIME].Active)
             {
                 return false;
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindTechnician.ID) 
-                || msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindRescuer.ID)
-                || msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveAdded.ID)
-                || msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveRemoved.ID))
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_ADD_RESERVE) 
+                || msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_REMOVE_RESERVE)
+                || msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.MWD_BSIS_RESERVE_ADD)
+                || msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.MWD_BSIS_RESERVE_REMOVED))
             {
                 if (!CONFIGURATION.GetFilters()[CategoryFilters.MWD_RESERVE_ADDED_REMOVED].Active)
                 {
@@ -1673,8 +1673,8 @@ namespace Obvetor.ObraTix.GUIFramework
                 }
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveEditedBothBefore.ID)
-                || msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveEditedBothAfter.ID))
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_EDIT_RESERVE)
+                || msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_EDIT_EQ_RESERVE))
             {
                 if (!CONFIGURATION.GetFilters()[CategoryFilters.MWD_RESERVE_EDITED].Active)
                 {
@@ -1682,8 +1682,8 @@ namespace Obvetor.ObraTix.GUIFramework
                 }
             }
 
-            if (msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveWithdrawn.ID)
-                || msg.MessageTypeId.Value.Equals(MatchingMessageTypesReference.MessageKindReserveSurrendered.ID))
+            if (msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_WITHDRAW_RESERVE)
+                || msg.MessageTypeId.Value.Equals((long)MsgBaseMessage.MessageTypeEnum.BSIS_RESTORE_RESERVE))
             {
                 if (!CONFIGURATION.GetFilters()[CategoryFilters.MWD_RESERVE_WITHDRAW].Active)
                 {
