@@ -122,11 +122,13 @@ namespace ThinkGeo.MapSuite.Core
         }
     }
 
-    /// <summary>A tile matrix whose resolution follows from its scale at 96 dpi.</summary>
+    /// <summary>A tile matrix whose resolution follows from its scale at 96 dpi (39.37 inches a
+    /// metre, as the map core turns a tile set's resolutions into scales, so that the cells fall
+    /// on the server's tile grid).</summary>
     public class MapSuiteTileMatrix : TileMatrix
     {
         private const double Dpi = 96;
-        private const double InchesPerMeter = 39.3701;
+        private const double InchesPerMeter = 39.37;
         private const double MetersPerDegree = 111319.49;
 
         public MapSuiteTileMatrix(double scale, int tileWidth, int tileHeight, GeographyUnit boundingBoxUnit, RectangleShape boundingBox)

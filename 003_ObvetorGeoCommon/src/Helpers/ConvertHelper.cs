@@ -142,9 +142,15 @@ namespace Obvetor.Geo.Common.Helpers
             return Int32.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Reads "true"/"false" (any case) and the XML schema's "1"/"0".
+        /// </summary>
         public static Boolean ToBool(this String value)
         {
-            return Boolean.Parse(value.Trim());
+            string text = value.Trim();
+            if (text == "1" || text == "0")
+                return text == "1";
+            return Boolean.Parse(text);
         }
 
         /// <summary>
