@@ -25,7 +25,7 @@ namespace Obvetor.ObraTix.GUIFramework.CommonOperations
         public static bool TurnStandbyStateOn(DateTime standbyTime, BSISElement element)
         {
             // All checks use the framework's business time, not the local clock.
-            DateTime businessTime = ObraTix.GUIFramework.Framework.GetBusinessTime();
+            DateTime businessTime = ObraTix.Framework.GetBusinessTime();
 
             if (standbyTime.Date == businessTime.AddMonths(1).Date && standbyTime.TimeOfDay > businessTime.TimeOfDay)
             {
@@ -205,8 +205,8 @@ namespace Obvetor.ObraTix.GUIFramework.CommonOperations
                     // Placeholders: {0} new line, {1} business time, {2} receiving unit, {3} the
                     // element lines joined by comma and new line, {4} sender name, {5} sender
                     // unit.
-                    string message = string.Format(msgTxt, Environment.NewLine, Obvetor.ObraTix.GUIFramework.Framework.GetBusinessTime(), newTmpUser.Name, string.Join("," + Environment.NewLine, bsisList.ToArray()),
-                        Obvetor.ObraTix.GUIFramework.Framework.LoggedUser.User.BSISUser.Name, Obvetor.ObraTix.GUIFramework.Framework.LoggedUser.User.BSISUser.UserOU.Name);
+                    string message = string.Format(msgTxt, Environment.NewLine, Obvetor.ObraTix.Framework.GetBusinessTime(), newTmpUser.Name, string.Join("," + Environment.NewLine, bsisList.ToArray()),
+                        Obvetor.ObraTix.Framework.LoggedUser.User.BSISUser.Name, Obvetor.ObraTix.Framework.LoggedUser.User.BSISUser.UserOU.Name);
                     // The message carries msgId so the receiving centre's answer can be matched to
                     // this transfer.
                     var msg = new MsgSysTransferTmp(newTmpUser, newOperator, bsisBasicList, Framework.LoggedUser.OUId, 10, message, Framework.LoggedUser.OU, msgId.Value);
