@@ -36,7 +36,7 @@ namespace DevExpress.XtraTreeList
         public bool AutoWidth { get; set; } = true;
     }
 
-    public class TreeList : UserControl
+    public partial class TreeList : UserControl
     {
         public TreeList()
         {
@@ -236,6 +236,153 @@ namespace DevExpress.XtraTreeList.Nodes
             if (Tag is System.Data.DataRow dr) return dr.Table.Columns.Contains(field) ? dr[field] : null;
             PropertyDescriptor pd = TypeDescriptor.GetProperties(Tag).Find(field, false);
             return pd == null ? null : pd.GetValue(Tag);
+        }
+    }
+}
+
+namespace DevExpress.XtraTreeList
+{
+    public delegate void NodeEventHandler(object sender, NodeEventArgs e);
+    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+    public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
+    public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
+    public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
+    public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
+    public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
+
+    public class NodeEventArgs : EventArgs
+    {
+        public NodeEventArgs(TreeListNode node) { Node = node; }
+
+        public TreeListNode Node { get; private set; }
+    }
+
+    public class FocusedNodeChangedEventArgs : NodeEventArgs
+    {
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
+
+        public TreeListNode OldNode { get; private set; }
+    }
+
+    public class CheckNodeEventArgs : NodeEventArgs
+    {
+        public CheckNodeEventArgs(TreeListNode node, CheckState prevState, CheckState state) : base(node)
+        {
+            PrevState = prevState;
+            State = state;
+            CanCheck = true;
+        }
+
+        public CheckState PrevState { get; private set; }
+        public CheckState State { get; set; }
+        public bool CanCheck { get; set; }
+    }
+
+    public class GetStateImageEventArgs : NodeEventArgs
+    {
+        public GetStateImageEventArgs(TreeListNode node) : base(node) { NodeImageIndex = -1; }
+
+        public int NodeImageIndex { get; set; }
+    }
+
+    public class GetCustomNodeCellStyleEventArgs : NodeEventArgs
+    {
+        public GetCustomNodeCellStyleEventArgs(TreeListNode node, TreeListColumn column) : base(node)
+        {
+            Column = column;
+            Appearance = new DevExpress.Utils.AppearanceObject();
+        }
+
+        public TreeListColumn Column { get; private set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; private set; }
+    }
+
+    public class BeforeExpandEventArgs : NodeEventArgs
+    {
+        public BeforeExpandEventArgs(TreeListNode node) : base(node) { CanExpand = true; }
+
+        public bool CanExpand { get; set; }
+    }
+
+    public class BeforeFocusNodeEventArgs : FocusedNodeChangedEventArgs
+    {
+        public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node) : base(oldNode, node) { CanFocus = true; }
+
+        public bool CanFocus { get; set; }
+    }
+
+    /// <summary>The node events of a tree list: focusing, checking, expanding a node raise them.</summary>
+    public partial class TreeList
+    {
+        private TreeListNode focusedNode;
+
+        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        public event CheckNodeEventHandler BeforeCheckNode;
+        public event NodeEventHandler AfterCheckNode;
+        public event NodeEventHandler NodeCheckChanged;
+        public event BeforeExpandEventHandler BeforeExpand;
+        public event NodeEventHandler AfterExpand;
+        public event NodeEventHandler AfterCollapse;
+        public event GetStateImageEventHandler GetStateImage;
+        public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
+
+        public TreeListNode FocusedNode
+        {
+            get { return focusedNode; }
+            set
+            {
+                if (focusedNode == value) return;
+                BeforeFocusNodeEventArgs before = new BeforeFocusNodeEventArgs(focusedNode, value);
+                BeforeFocusNode?.Invoke(this, before);
+                if (!before.CanFocus) return;
+                TreeListNode old = focusedNode;
+                focusedNode = value;
+                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
+            }
+        }
+
+        /// <summary>Checks or unchecks a node as a click on its check box would.</summary>
+        public void SetNodeCheckState(TreeListNode node, CheckState state)
+        {
+            CheckNodeEventArgs args = new CheckNodeEventArgs(node, node.Checked ? CheckState.Checked : CheckState.Unchecked, state);
+            BeforeCheckNode?.Invoke(this, args);
+            if (!args.CanCheck) return;
+            node.Checked = args.State == CheckState.Checked;
+            NodeCheckChanged?.Invoke(this, new NodeEventArgs(node));
+            AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
+        }
+
+        /// <summary>Expands (or collapses) a node as a click on its button would.</summary>
+        public void SetNodeExpanded(TreeListNode node, bool expanded)
+        {
+            if (expanded)
+            {
+                BeforeExpandEventArgs args = new BeforeExpandEventArgs(node);
+                BeforeExpand?.Invoke(this, args);
+                if (!args.CanExpand) return;
+                AfterExpand?.Invoke(this, new NodeEventArgs(node));
+            }
+            else
+            {
+                AfterCollapse?.Invoke(this, new NodeEventArgs(node));
+            }
+        }
+
+        /// <summary>The state image index of a node, as its handlers give it.</summary>
+        public int GetNodeStateImage(TreeListNode node)
+        {
+            GetStateImageEventArgs args = new GetStateImageEventArgs(node);
+            GetStateImage?.Invoke(this, args);
+            return args.NodeImageIndex;
+        }
+
+        /// <summary>The appearance of a node's cell, as its handlers give it.</summary>
+        public DevExpress.Utils.AppearanceObject GetNodeCellStyle(TreeListNode node, TreeListColumn column)
+        {
+            GetCustomNodeCellStyleEventArgs args = new GetCustomNodeCellStyleEventArgs(node, column);
+            NodeCellStyle?.Invoke(this, args);
+            return args.Appearance;
         }
     }
 }
