@@ -148,7 +148,7 @@ namespace Obvetor.ObraTix.Filters
 
                     break;
 
-                case ADMLevel.Subregion:
+                case ADMLevel.SubRegion:
                     if (string.IsNullOrEmpty(adm.Subregion))
                         sql = sql + " " + Prefix + "NUTS3 IS NULL AND ";
                     else
@@ -232,7 +232,7 @@ namespace Obvetor.ObraTix.Filters
 
                     break;
 
-                case ADMLevel.Type:
+                case ADMLevel.SubMunicipality:
                     if (!adm.AdmTypeNameId.HasValue)
                         sql = sql + " " + Prefix + "ADM_TYPE_NAME_ID IS NULL AND ";
                     else
@@ -313,7 +313,7 @@ namespace Obvetor.ObraTix.Filters
 
                     break;
 
-                case ADMLevel.Subcity:
+                case ADMLevel.SubCity:
                     if (string.IsNullOrEmpty(adm.SubcityCode))
                         sql = sql + " " + Prefix + "SUBCITY_CODE IS NULL AND ";
                     else

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using Obvetor.DBAccess.Filter;
 using Obvetor.DBAccess.Facade;
 
 namespace Obvetor.ObraTix.Filters

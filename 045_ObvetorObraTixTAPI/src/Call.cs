@@ -164,8 +164,8 @@ namespace Obvetor.ObraTix.TAPI
             {
                 // For connected or idle internal and external calls with a known connected party,
                 // the called number is shown instead of the connected ID.
-                if ((this.callOrigins == ObvetorCallOrigins.LINECALLORIGIN_INTERNAL || this.callOrigins == ObvetorCallOrigins.LINECALLORIGIN_EXTERNAL) &&
-                    (this.callStates == ObvetorCallStates.LINECALLSTATE_CONNECTED || this.callStates == ObvetorCallStates.LINECALLSTATE_IDLE) && 
+                if ((this.callOrigins == ObvetorCallOrigins.Internal || this.callOrigins == ObvetorCallOrigins.External) &&
+                    (this.callStates == ObvetorCallStates.Connected || this.callStates == ObvetorCallStates.Idle) && 
                     !string.IsNullOrEmpty(this.connectedID))
                 {
                     cid = this.calledID;

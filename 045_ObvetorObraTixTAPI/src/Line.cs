@@ -53,7 +53,7 @@ namespace Obvetor.ObraTix.TAPI
         /// </summary>
         public uint ActiveCallCount
         {
-            get { return Convert.ToUInt32(calls.Where(c => c.CallStates != ObvetorCallStates.LINECALLSTATE_IDLE).Count()); }
+            get { return Convert.ToUInt32(calls.Where(c => c.CallStates != ObvetorCallStates.Idle).Count()); }
         }
 
         public uint MaxActiveCallCount 

@@ -149,26 +149,25 @@ namespace Obvetor.ObraTix.TAPI
 
             switch (origin)
             {
-                case ObvetorCallOrigins.LINECALLORIGIN_CONFERENCE:
+                case ObvetorCallOrigins.Conference:
                     result = "konferencja";
                     break;
 
-                case ObvetorCallOrigins.LINECALLORIGIN_OUTBOUND:
-                case ObvetorCallOrigins.LINECALLORIGIN_EXTERNAL:
+                case ObvetorCallOrigins.Outbound:
+                case ObvetorCallOrigins.External:
                     result = "połączenie zewnętrzne";
                     break;
 
-                case ObvetorCallOrigins.LINECALLORIGIN_INTERNAL:
-                case ObvetorCallOrigins.LINECALLORIGIN_INBOUND:
+                case ObvetorCallOrigins.Internal:
+                case ObvetorCallOrigins.Inbound:
                     result = "połączenie wewnętrzne";
                     break;
 
-                case ObvetorCallOrigins.LINECALLORIGIN_UNAVAILABLE:
-                case ObvetorCallOrigins.LINECALLORIGIN_UNKNOWN:
+                case ObvetorCallOrigins.Unknown:
                     result = "nieznane";
                     break;
 
-                case ObvetorCallOrigins.LINECALLORIGIN_UNAVAIL:
+                case ObvetorCallOrigins.Unavailable:
                     result = "niedostępne";
                     break;
             }
@@ -186,44 +185,44 @@ namespace Obvetor.ObraTix.TAPI
 
             switch (state)
             {
-                case ObvetorCallStates.LINECALLSTATE_UNKNOWN:
+                case ObvetorCallStates.Unknown:
                     result = "linia wolna";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_IDLE:
-                case ObvetorCallStates.LINECALLSTATE_DISCONNECTED:
+                case ObvetorCallStates.Idle:
+                case ObvetorCallStates.Disconnected:
                     result = "zakończono";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_ONHOLD:
-                case ObvetorCallStates.LINECALLSTATE_ONHOLDPENDCONF:
-                case ObvetorCallStates.LINECALLSTATE_ONHOLDPENDTRANSFER:
+                case ObvetorCallStates.OnHold:
+                case ObvetorCallStates.OnHoldPendingConference:
+                case ObvetorCallStates.OnHoldPendingTransfer:
                     result = "rozmowa wstrzymana";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_BUSY:
+                case ObvetorCallStates.Busy:
                     result = "numer zajęty";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_CONNECTED:
+                case ObvetorCallStates.Connected:
                     result = "połączono";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_DIALTONE:
-                case ObvetorCallStates.LINECALLSTATE_DIALING:
-                case ObvetorCallStates.LINECALLSTATE_PROCEEDING:
+                case ObvetorCallStates.Dialtone:
+                case ObvetorCallStates.Dialing:
+                case ObvetorCallStates.Proceeding:
                     result = "wybieranie";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_RINGBACK:
+                case ObvetorCallStates.Ringback:
                     result = "łączenie";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_OFFERING:
+                case ObvetorCallStates.Offering:
                     result = "dzwoni";
                     break;
 
-                case ObvetorCallStates.LINECALLSTATE_CONFERENCED:
+                case ObvetorCallStates.Conferenced:
                     result = "konferencja";
                     break;
             }

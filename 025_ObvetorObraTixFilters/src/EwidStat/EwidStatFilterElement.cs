@@ -279,16 +279,15 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             List<EwidStatFilterCondition> conditions = new List<EwidStatFilterCondition>();
             switch (parameter.AppDataType)
             {
-                case Model.Entities.EWID.EwidStatParameterDataType.Date:
+                case Model.Entities.EWID.EwidStatParameterDataType.DateTime:
                     {
                         conditions.Add(EwidStatFilterCondition.Equal);
                         conditions.Add(EwidStatFilterCondition.NotEqual);
                         break;
                     }
                 case Model.Entities.EWID.EwidStatParameterDataType.String:
-                case Model.Entities.EWID.EwidStatParameterDataType.Boolean:
-                case Model.Entities.EWID.EwidStatParameterDataType.DictionaryItem:
-                case Model.Entities.EWID.EwidStatParameterDataType.DynamicDictionaryItem:
+                case Model.Entities.EWID.EwidStatParameterDataType.Bool:
+                case Model.Entities.EWID.EwidStatParameterDataType.Dictionary:
                     {
                         conditions.Add(EwidStatFilterCondition.Equal);
                         conditions.Add(EwidStatFilterCondition.NotEqual);
@@ -296,8 +295,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                         break;
                     }
                 case Model.Entities.EWID.EwidStatParameterDataType.Integer:
-                case Model.Entities.EWID.EwidStatParameterDataType.Long:
-                case Model.Entities.EWID.EwidStatParameterDataType.Decimal:
+                case Model.Entities.EWID.EwidStatParameterDataType.Float:
                     {
                         conditions.Add(EwidStatFilterCondition.Equal);
                         conditions.Add(EwidStatFilterCondition.NotEqual);
@@ -318,7 +316,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                         conditions.Add(EwidStatFilterCondition.IsNull);
                         break;
                     }
-                case Model.Entities.EWID.EwidStatParameterDataType.Custom:
+                case Model.Entities.EWID.EwidStatParameterDataType.List:
                     {
                         conditions.Add(EwidStatFilterCondition.Equal);
                         conditions.Add(EwidStatFilterCondition.NotEqual);
@@ -355,7 +353,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             // For non-Custom parameters, IsNull is added when the matching Meldunek property is
             // Nullable<T>. This can duplicate an IsNull already added by the switch, for example
             // for Text.
-            if (parameter.AppDataType != Model.Entities.EWID.EwidStatParameterDataType.Custom) //W przykadku parametrów custom nie można sprawdzić czy klasa posiada właściwość
+            if (parameter.AppDataType != Model.Entities.EWID.EwidStatParameterDataType.List) //W przykadku parametrów custom nie można sprawdzić czy klasa posiada właściwość
             {
                 // GetProperty throws ArgumentNullException if ClassFieldName is null.
                 PropertyInfo propInfo = typeof(Meldunek).GetProperty(parameter.ClassFieldName);

@@ -1036,20 +1036,17 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             switch (appDataType)
             {
                 case EwidStatParameterDataType.ADM:
-                case EwidStatParameterDataType.Boolean:
-                case EwidStatParameterDataType.BoundDictionary:
-                case EwidStatParameterDataType.Unknown:
+                case EwidStatParameterDataType.Bool:
+                case EwidStatParameterDataType.Dictionary:
                     return DbType.Int64;
                 case EwidStatParameterDataType.DateTime:
                     return DbType.DateTime;
-                case EwidStatParameterDataType.Enumeration:
+                case EwidStatParameterDataType.Enum:
                     return DbType.Int16;
-                case EwidStatParameterDataType.Numeric:
+                case EwidStatParameterDataType.Float:
                     return DbType.Double;
                 case EwidStatParameterDataType.String:
                 case EwidStatParameterDataType.List:
-                case EwidStatParameterDataType.OrganizerSelectable:
-                case EwidStatParameterDataType.OrganizerUnSelectable:
                     return DbType.String;
                 default:
                     return DbType.Object;

@@ -99,7 +99,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             {
                 // Only numeric parameters stored in tables prefixed SWD_REP can be summed; the
                 // listed ids are left out.
-                if (o.AppDataType == EwidStatParameterDataType.Decimal || o.AppDataType == EwidStatParameterDataType.Integer)
+                if (o.AppDataType == EwidStatParameterDataType.Float || o.AppDataType == EwidStatParameterDataType.Integer)
                 {
                     if (o.DbTableName.ToUpper().StartsWith("SWD_REP"))
                     {

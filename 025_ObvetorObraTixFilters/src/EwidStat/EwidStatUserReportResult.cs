@@ -184,7 +184,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                                 // A municipality sharing its trimmed name with another
                                 // municipality of the same region gets its type appended so the
                                 // two can be told apart.
-                                if (adm.AdmLevel == ADMLevel.Gmina && adm.AdmTypeName != null && adm.GetRegion() != null && adm.GetRegion().GetMunicipalities().Any(o => o.Id != adm.Id && o.Name.Trim().Equals(adm.Name.Trim())))
+                                if (adm.AdmLevel == ADMLevel.Municipality && adm.AdmTypeName != null && adm.GetRegion() != null && adm.GetRegion().GetMunicipalities().Any(o => o.Id != adm.Id && o.Name.Trim().Equals(adm.Name.Trim())))
                                 {
                                     return adm + " (" + adm.AdmTypeName.Name + ")";
                                 }

@@ -466,7 +466,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                 foreach (object item in this.choosingControl.GetSelectedItems())
                 {
                     string itemDisplayValue = string.Empty;
-                    if (this.selectedParameter.AppDataType == EwidStatParameterDataType.DictionaryValue)
+                    if (this.selectedParameter.AppDataType == EwidStatParameterDataType.Dictionary)
                     {
                         // Dictionary values are shown as "<column 1>. <column 0>".
                         itemDisplayValue = this.choosingControl.GetSelectedItemDisplayText(item, 1) + ". " + this.choosingControl.GetSelectedItemDisplayText(item, 0);
@@ -622,7 +622,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                             {
                                 switch (this.selectedParameter.AppDataType)
                                 {
-                                    case EwidStatParameterDataType.TerytCode:
+                                    case EwidStatParameterDataType.ADM:
                                         ADM admElement = Framework.ADMDictionaryFramework.GetADM((long)this.filterElement.ValueList[0].StoredValue);
                                         // When SelectItem fails, the looked-up element is parked
                                         // in choosingControlValueToSelect. It is applied on the
@@ -632,21 +632,21 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                             this.choosingControlValueToSelect = admElement;
                                         }
                                         break;
-                                    case EwidStatParameterDataType.OUCode:
+                                    case EwidStatParameterDataType.OU:
                                         Obvetor.ObraTix.Model.Entities.OU.OrganizationUnit ouElement = Framework.OUDictionaryFramework.GetOUById((long)this.filterElement.ValueList[0].StoredValue);
                                         if (!this.choosingControl.SelectItem(ouElement, false))
                                         {
                                             this.choosingControlValueToSelect = ouElement;
                                         }
                                         break;
-                                    case EwidStatParameterDataType.DictionaryValue:
+                                    case EwidStatParameterDataType.Dictionary:
                                         AbstractSimpleDictionaryValue genericElement = Framework.GenericDictionaryFramework.GetValueById((long)this.filterElement.ValueList[0].StoredValue);
                                         if (!this.choosingControl.SelectItem(genericElement, false))
                                         {
                                             this.choosingControlValueToSelect = genericElement;
                                         }
                                         break;
-                                    case EwidStatParameterDataType.EnumeratedTypeValue:
+                                    case EwidStatParameterDataType.Enum:
                                         long value = (long)this.filterElement.ValueList[0].StoredValue;
                                         // Enumerated values are never selected here; they are
                                         // always deferred to the next selection change.
@@ -659,7 +659,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                 // With no single stored id, the TERYT tree is preselected with the
                                 // logged user's area. The level (country, region or district) is
                                 // picked by the TypeId of the user's unit.
-                                if (this.selectedParameter.AppDataType == EwidStatParameterDataType.TerytCode)
+                                if (this.selectedParameter.AppDataType == EwidStatParameterDataType.ADM)
                                 {
                                     if ((Framework.LoggedUser.OU != null) && (Framework.LoggedUser.OU.ADMElement != null))
                                     {
@@ -687,7 +687,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                         }
                                     }
                                 }
-                                else if (this.selectedParameter.AppDataType == EwidStatParameterDataType.OUCode)
+                                else if (this.selectedParameter.AppDataType == EwidStatParameterDataType.OU)
                                 {
                                     if (Framework.LoggedUser.OU != null)
                                     {
@@ -816,7 +816,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                 valueString = valueString + ", ";
                             }
 
-                            if (this.selectedParameter.AppDataType == EwidStatParameterDataType.DictionaryValue)
+                            if (this.selectedParameter.AppDataType == EwidStatParameterDataType.Dictionary)
                             {
                                 valueString = valueString + this.choosingControl.GetSelectedItemDisplayText(value, 1) + ". " + this.choosingControl.GetSelectedItemDisplayText(value, 0);
                             }
@@ -892,8 +892,8 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
             // NA PODSTAWIE TYPU PARAMETRU TWORZ KONTRELKI FILTRA
             switch (this.selectedParameter.AppDataType)
             {
-                case EwidStatParameterDataType.Double:
-                case EwidStatParameterDataType.Int32:
+                case EwidStatParameterDataType.Float:
+                case EwidStatParameterDataType.Integer:
                     // These two ids get a GeoButtonEdit, and GetBaseEditValue reads GeoEditValue
                     // for them.
                     if ((this.selectedParameter.Id == 610100001) || (this.selectedParameter.Id == 710100001))
@@ -933,11 +933,11 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                             edit.Properties.MinValue = 0;
                             edit.Properties.MaxValue = 999999999;
                             edit.EditValue = null;
-                            edit.Properties.IsFloatValue = (this.selectedParameter.AppDataType == EwidStatParameterDataType.Double);
+                            edit.Properties.IsFloatValue = (this.selectedParameter.AppDataType == EwidStatParameterDataType.Float);
                         }
                     }
                     break;
-                case EwidStatParameterDataType.EnumeratedTypeValue:
+                case EwidStatParameterDataType.Enum:
                     ObvetorListBoxControl stvListBoxControl = new ObvetorListBoxControl();
 
                     if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
@@ -955,7 +955,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     this.panelControlFilterComponents.Controls.Add(stvListBoxControl);
                     this.choosingControl = stvListBoxControl;
                     break;
-                case EwidStatParameterDataType.Boolean:
+                case EwidStatParameterDataType.Bool:
                     this.CreateComponents<BoundComboBox>();
 
                     foreach (BoundComboBox comboBox in this.editFilterList)
@@ -991,14 +991,11 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     }
                     break;
 
-                case EwidStatParameterDataType.Coordinate:
-                case EwidStatParameterDataType.SimpleString:
                 case EwidStatParameterDataType.String:
-                case EwidStatParameterDataType.Int64:
                     this.CreateComponents<TextEdit>();
                     break;
 
-                case EwidStatParameterDataType.TerytCode:
+                case EwidStatParameterDataType.ADM:
                     ADMTreeList admTreeList = new ADMTreeList();
                     if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
                     {
@@ -1012,7 +1009,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     this.choosingControl = admTreeList;
                     break;
 
-                case EwidStatParameterDataType.OUCode:
+                case EwidStatParameterDataType.OU:
                     OUTreeList ouTreeList = new OUTreeList();
                     if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
                     {
@@ -1026,7 +1023,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     this.choosingControl = ouTreeList;
                     break;
 
-                case EwidStatParameterDataType.DictionaryValue:
+                case EwidStatParameterDataType.Dictionary:
                     DictionaryValueTreeList dictionaryValueTreeList = new DictionaryValueTreeList();
                     if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
                     {
@@ -1213,7 +1210,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                         foreach (object item in this.choosingControl.GetSelectedItems())
                         {
                             string itemDisplayValue = string.Empty;
-                            if (this.selectedParameter.AppDataType == EwidStatParameterDataType.DictionaryValue)
+                            if (this.selectedParameter.AppDataType == EwidStatParameterDataType.Dictionary)
                             {
                                 itemDisplayValue = this.choosingControl.GetSelectedItemDisplayText(item, 1) + ". " + this.choosingControl.GetSelectedItemDisplayText(item, 0);
                             }

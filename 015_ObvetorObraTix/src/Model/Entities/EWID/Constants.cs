@@ -424,7 +424,7 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
     public enum EwidStatParameterDataType : short
     {
         /// <summary>
-        /// Explicit values from 0 to 11. Integer = 0 is what an uninitialised field holds.
+        /// Explicit values from 0 to 14. Integer = 0 is what an uninitialised field holds.
         /// </summary>
         [EnumDescription("Liczba stałoprzecinkowa")]
         Integer = 0,
@@ -460,7 +460,16 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
         Reference = 10,
 
         [EnumDescription("Referencja zwrotna")]
-        ReverseReference = 11
+        ReverseReference = 11,
+
+        [EnumDescription("Tekst")]
+        Text = 12,
+
+        [EnumDescription("Kod pocztowy")]
+        PostalCode = 13,
+
+        [EnumDescription("Numer telefonu")]
+        TelephoneNumber = 14
     }
 
     /// <summary>
