@@ -202,6 +202,32 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumnCollection Columns { get; private set; }
 
+        private int focusedRowHandle = -1;
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        /// <summary>The focused row (-1: none); a change raises FocusedRowChanged.</summary>
+        public int FocusedRowHandle
+        {
+            get { return focusedRowHandle; }
+            set
+            {
+                if (focusedRowHandle == value) return;
+                int prev = focusedRowHandle;
+                focusedRowHandle = value;
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, value));
+            }
+        }
+
+        /// <summary>The value of an unbound column's cell, as the CustomUnboundColumnData handlers give it.</summary>
+        public object GetUnboundValue(int rowHandle, GridColumn column)
+        {
+            CustomColumnDataEventArgs args = new CustomColumnDataEventArgs(column, rowHandle, GetRow(rowHandle), true);
+            CustomUnboundColumnData?.Invoke(this, args);
+            return args.Value;
+        }
+
         /// <summary>The rows of the grid's data source: a DataTable's rows or the list's items.</summary>
         public IList GetDataRows()
         {
@@ -262,6 +288,43 @@ namespace DevExpress.XtraGrid.Views.Base
             sb.Append("</table></body></html>");
             File.WriteAllText(filePath, sb.ToString(), Encoding.UTF8);
         }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int PrevFocusedRowHandle { get; private set; }
+        public int FocusedRowHandle { get; private set; }
+    }
+
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+    public class CustomColumnDataEventArgs : EventArgs
+    {
+        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, bool isGetData)
+        {
+            Column = column;
+            ListSourceRowIndex = listSourceRowIndex;
+            Row = row;
+            IsGetData = isGetData;
+        }
+
+        public GridColumn Column { get; private set; }
+        public int ListSourceRowIndex { get; private set; }
+        public object Row { get; private set; }
+        public bool IsGetData { get; private set; }
+        public bool IsSetData { get { return !IsGetData; } }
+        public object Value { get; set; }
     }
 }
 
@@ -343,6 +406,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event RowClickEventHandler RowClick;
+
+        /// <summary>A click on a row: focuses it and raises RowClick.</summary>
+        public void ClickRow(int rowHandle, MouseEventArgs mouse)
+        {
+            FocusedRowHandle = rowHandle;
+            RowClick?.Invoke(this, new RowClickEventArgs(mouse, rowHandle));
+        }
 
         protected internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e)
         {
@@ -351,6 +422,20 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
+
+    public class RowClickEventArgs : MouseEventArgs
+    {
+        public RowClickEventArgs(MouseEventArgs mouse, int rowHandle)
+            : base(mouse == null ? MouseButtons.Left : mouse.Button, mouse == null ? 1 : mouse.Clicks, mouse == null ? 0 : mouse.X, mouse == null ? 0 : mouse.Y, mouse == null ? 0 : mouse.Delta)
+        {
+            RowHandle = rowHandle;
+        }
+
+        public int RowHandle { get; private set; }
+        public bool Handled { get; set; }
+    }
 
     public class PopupMenuShowingEventArgs : EventArgs
     {

@@ -57,6 +57,8 @@ namespace DevExpress.XtraTreeList
 
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(); }
+        public virtual void BeginUnboundLoad() { BeginUpdate(); }
+        public virtual void EndUnboundLoad() { EndUpdate(); }
 
         protected internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) { if (PopupMenuShowing != null) PopupMenuShowing(this, e); }
 
