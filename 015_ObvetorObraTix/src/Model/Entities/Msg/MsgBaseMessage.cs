@@ -56,7 +56,14 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
             /// <summary>
             /// Message from EWID module
             /// </summary>
-            EWID = 7124100001
+            EWID = 7124100001,
+            /// <summary>
+            /// Parent types the communicator (026 CommunicatorManager) filters by; no message of this
+            /// database carries them, so they follow on.
+            /// </summary>
+            DecisionSupportSystem,
+            GISMessage,
+            Other
         }
 
         #endregion
