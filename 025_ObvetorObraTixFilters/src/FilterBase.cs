@@ -50,9 +50,10 @@ namespace Obvetor.ObraTix.Filters
         private bool createParameters;
 
         /// <summary>
-        /// The identifier prefixing parameter names.
+        /// The identifier prefixing parameter names: '@', the marker the database access takes
+        /// (it rewrites '@' to ':' for Oracle).
         /// </summary>
-        private string dbParamIdentifier = ":";
+        private string dbParamIdentifier = "@";
 
         /// <summary>
         /// Parameters for the filter.
