@@ -21,15 +21,15 @@ namespace Obvetor.ObraTix.Services.Facade
     List<Int64> GetBsisIdsByIncidentId(Int64 incidentId);
     List<PspOuFeature> GetOuFeatures(OuFilter filter);
     List<PspKogFeature> GetKogFeatures(KogFilter filter);
-    List<PspSisFeature> GetSisFeatures(SisFilter filter);
-    List<PspSisFeature> GetOtherSisFeatures(SisFilter filter);
-    List<PspSisFeature> GetSisFeaturesByIncId(String incId);
-    List<PspSisFeature> GetSisFeaturesByOuId(String ouId);
+    List<GalneniaSisFeature> GetSisFeatures(SisFilter filter);
+    List<GalneniaSisFeature> GetOtherSisFeatures(SisFilter filter);
+    List<GalneniaSisFeature> GetSisFeaturesByIncId(String incId);
+    List<GalneniaSisFeature> GetSisFeaturesByOuId(String ouId);
     List<PspRepFeature> GetRepFeatures(RepFilter filter);
     List<PspIncFeature> GetIncFeatures(IncFilter filter);
-    List<PspIncCprFeature> GetIncCprFeatures(IncFilter filter);
+    List<GalneniaIncCprFeature> GetIncCprFeatures(IncFilter filter);
     List<TsLogFeature> GetTsLogFeatures(TsLogFilter filter);
-    List<PspSisFeature> GetSisTrackingFeatures(Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows);
+    List<GalneniaSisFeature> GetSisTrackingFeatures(Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows);
     List<PspIncFeature> GetIncTrackingFeatures(Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows);
   }
 }

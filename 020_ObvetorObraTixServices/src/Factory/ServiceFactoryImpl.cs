@@ -1,5 +1,3 @@
-using Obvetor.Common;
-using Obvetor.Common.Memory;
 using Obvetor.ObraTix.Services.Abstract;
 using Obvetor.DBAccess.Facade;
 using Obvetor.ObraTix.DAO.Facade;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Obvetor.Common;
 using Obvetor.DBAccess.Exceptions;
 using Obvetor.ObraTix.DAO.Facade;
 using Obvetor.ObraTix.Services.Abstract;
@@ -11,8 +10,6 @@ using Obvetor.Geo.Common;
 using Obvetor.MapaSTv3.Core;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
-using Obvetor.MapaSTv3.Common.Builder;
-using Obvetor.MapaSTv3.Common.PSP.Builders;
 
 namespace Obvetor.ObraTix.Services.Implementation
 {
@@ -69,22 +66,22 @@ namespace Obvetor.ObraTix.Services.Implementation
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspSisFeature> GetSisFeatures(SisFilter filter)
+    public virtual List<GalneniaSisFeature> GetSisFeatures(SisFilter filter)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspSisFeature> GetOtherSisFeatures(SisFilter filter)
+    public virtual List<GalneniaSisFeature> GetOtherSisFeatures(SisFilter filter)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspSisFeature> GetSisFeaturesByIncId(String incId)
+    public virtual List<GalneniaSisFeature> GetSisFeaturesByIncId(String incId)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspSisFeature> GetSisFeaturesByOuId(String ouId)
+    public virtual List<GalneniaSisFeature> GetSisFeaturesByOuId(String ouId)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
@@ -99,7 +96,7 @@ namespace Obvetor.ObraTix.Services.Implementation
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspIncCprFeature> GetIncCprFeatures(IncFilter filter)
+    public virtual List<GalneniaIncCprFeature> GetIncCprFeatures(IncFilter filter)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
@@ -109,7 +106,7 @@ namespace Obvetor.ObraTix.Services.Implementation
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }
 
-    public virtual List<PspSisFeature> GetSisTrackingFeatures(Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows)
+    public virtual List<GalneniaSisFeature> GetSisTrackingFeatures(Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows)
     {
       throw new NotImplementedException("Brak implementacji w klasie bazowej");
     }

@@ -62,22 +62,22 @@ namespace Obvetor.ObraTix.ServicesFirebird.Implementation
             throw new NotImplementedException("Do implementacji w przszłości");
         }
 
-        public override List<PspSisFeature> GetSisFeatures(SisFilter filter)
+        public override List<GalneniaSisFeature> GetSisFeatures(SisFilter filter)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
 
-        public override List<PspSisFeature> GetOtherSisFeatures(SisFilter filter)
+        public override List<GalneniaSisFeature> GetOtherSisFeatures(SisFilter filter)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
 
-        public override List<PspSisFeature> GetSisFeaturesByIncId(string incId)
+        public override List<GalneniaSisFeature> GetSisFeaturesByIncId(string incId)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
 
-        public override List<PspSisFeature> GetSisFeaturesByOuId(string ouId)
+        public override List<GalneniaSisFeature> GetSisFeaturesByOuId(string ouId)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
@@ -92,7 +92,7 @@ namespace Obvetor.ObraTix.ServicesFirebird.Implementation
             throw new NotImplementedException("Do implementacji w przszłości");
         }
 
-        public override List<PspIncCprFeature> GetIncCprFeatures(IncFilter filter)
+        public override List<GalneniaIncCprFeature> GetIncCprFeatures(IncFilter filter)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
@@ -106,7 +106,7 @@ namespace Obvetor.ObraTix.ServicesFirebird.Implementation
         /// Arguments are not checked: a reversed time range or maxRows of zero still produces the
         /// same NotImplementedException.
         /// </summary>
-        public override List<PspSisFeature> GetSisTrackingFeatures(System.Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows)
+        public override List<GalneniaSisFeature> GetSisTrackingFeatures(System.Int64 ouId, DateTime dateTimeFrom, DateTime dateTimeTo, Int32 maxRows)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }

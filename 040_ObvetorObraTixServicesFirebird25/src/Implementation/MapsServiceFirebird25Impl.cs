@@ -10,8 +10,8 @@ using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Helpers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix.ServicesFirebird.Implementation;
-using DataFramework;
-using DBAccess;
+using static Obvetor.ObraTix.DataFramework;
+using GpsTerminalKind = Obvetor.XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind;
 
 namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 {
@@ -428,7 +428,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
         }
       }
     }
-    public override List<PspSisFeature> GetSisFeatures(SisFilter filter)
+    public override List<GalneniaSisFeature> GetSisFeatures(SisFilter filter)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -532,7 +532,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           // Realtime mode always uses the integrated source, regardless of the requested
           // PositionSource. In that case a unit takes its GPS position if one exists, otherwise
           // the address of its temporary owning unit.
-          if (filter.Mode == SwdFilterMode.Realtime || filter.SisSection.PositionSource == SisPositionSource.Integrated)
+          if (filter.Mode == SwdFilterMode.Identifiers || filter.SisSection.PositionSource == SisPositionSource.Both)
           {
             // The select and the GROUP BY must carry the same expressions, because every
             // non-aggregated column has to be grouped once COUNT(siscr.id) is present. Any column
@@ -585,7 +585,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
                         gpos.object_data";
           }
 
-          else if (filter.SisSection.PositionSource == SisPositionSource.Gps)
+          else if (filter.SisSection.PositionSource == SisPositionSource.GPS)
           {
             auxSelectSection += @",
                             gpos.longitude AS sis_longitude,
@@ -623,10 +623,10 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
                             gpos.object_data";
           }
 
-          else if (filter.SisSection.PositionSource == SisPositionSource.Ou)
+          else if (filter.SisSection.PositionSource == SisPositionSource.OU)
           {
             // GPS columns are returned as NULLs so every mode produces the same column set for
-            // PspSisFeature.LoadData.
+            // GalneniaSisFeature.LoadData.
             auxSelectSection +=
             @",
                             con.longitude AS sis_longitude,
@@ -683,26 +683,26 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           // The state filters apply only in History mode. In Realtime the request's action,
           // withdraw and staff states are ignored.
-          if (filter.Mode == SwdFilterMode.History)
+          if (filter.Mode == SwdFilterMode.Filter)
           {
             switch (filter.SisSection.ActionState)
             {
-              case SisActionState.NoAction: auxWhereSection += @"AND sisst.no_action = 0 "; break;
-              case SisActionState.IsAction: auxWhereSection += @"AND sisst.no_action > 0 "; break;
+              case SisActionState.InBase: auxWhereSection += @"AND sisst.no_action = 0 "; break;
+              case SisActionState.InAction: auxWhereSection += @"AND sisst.no_action > 0 "; break;
             }
 
             switch (filter.SisSection.WithdrawState)
             {
-              case SisWithdrawState.IsAvailable: auxWhereSection += @"AND sisst.no_available > 0 "; break;
-              case SisWithdrawState.IsNotAvailable: auxWhereSection += @"AND sisst.no_available = 0 "; break;
+              case SisWithdrawState.Operational: auxWhereSection += @"AND sisst.no_available > 0 "; break;
+              case SisWithdrawState.Withdrawn: auxWhereSection += @"AND sisst.no_available = 0 "; break;
             }
 
             // The crew state tests COUNT(siscr.id), an aggregate, so it has to go into HAVING
             // rather than WHERE.
             switch (filter.SisSection.StaffState)
             {
-              case SisStaffState.WithStaff: auxHavingSection += @"HAVING COUNT(siscr.id) > 0 "; break;
-              case SisStaffState.WithoutStaff: auxHavingSection += @"HAVING COUNT(siscr.id) = 0 "; break;
+              case SisStaffState.Staffed: auxHavingSection += @"HAVING COUNT(siscr.id) > 0 "; break;
+              case SisStaffState.NotStaffed: auxHavingSection += @"HAVING COUNT(siscr.id) = 0 "; break;
             }
           }
 
@@ -718,8 +718,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           // Both source names are written into the SQL as literals. Each CASE therefore appears
           // identically in SELECT and GROUP BY, and the reader gets the same names that ToName
           // produces.
-          sqlText = sqlText.Replace("{GPS}", SisPositionSource.Gps.ToName());
-          sqlText = sqlText.Replace("{OU}", SisPositionSource.Ou.ToName());
+          sqlText = sqlText.Replace("{GPS}", SisPositionSource.GPS.ToName());
+          sqlText = sqlText.Replace("{OU}", SisPositionSource.OU.ToName());
 
           WriteSqlToFile("psp_fb_sis.sql", sqlText);
 
@@ -745,7 +745,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           if (sqlText.Contains("@ou_id"))
           {
             long ouId;
-            int ouIdProd;
+            long ouIdProd;
 
             IdHelper.SplitId(LoggedUser.OUId, out ouId, out ouIdProd);
 
@@ -753,13 +753,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
             DBAccess.AddParameter("ou_id_prod", ouIdProd, DbType.Int32, command);
           }
 
-          List<PspSisFeature> features = new List<PspSisFeature>();
+          List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
           reader = DBAccess.GetReader(command);
 
           while (reader.Read())
           {
-            PspSisFeature feature = new PspSisFeature();
+            GalneniaSisFeature feature = new GalneniaSisFeature();
 
             feature.LoadData(DBAccess, reader);
 
@@ -776,7 +776,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
         }
       }
     }
-    public override List<PspSisFeature> GetOtherSisFeatures(SisFilter filter)
+    public override List<GalneniaSisFeature> GetOtherSisFeatures(SisFilter filter)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -787,7 +787,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
         {
           // These rows come from geopos_local alone, so unit and incident columns are filled with
           // NULLs or constants. This keeps the column set the same as GetSisFeatures for
-          // PspSisFeature.LoadData. Action and availability are derived from whether ex_adm_id is
+          // GalneniaSisFeature.LoadData. Action and availability are derived from whether ex_adm_id is
           // set, as a single 0/1 pair with a total of 1.
           string sqlText =
           @"SELECT FIRST @max_rows
@@ -857,7 +857,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           }
 
           sqlText = sqlText.Replace("{AUX_WHERE_SECTION}", auxWhereSection);
-          sqlText = sqlText.Replace("{GPS}", SisPositionSource.Gps.ToName());
+          sqlText = sqlText.Replace("{GPS}", SisPositionSource.GPS.ToName());
 
           WriteSqlToFile("psp_fb_other_sis.sql", sqlText);
 
@@ -866,13 +866,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           DBAccess.AddParameter("db_prod", DBAccess.GetDBProd(), DbType.Int32, command);
           DBAccess.AddParameter("max_rows", filter == null ? 10000 : filter.GeneralSection.MaxRows + 1, DbType.Int32, command);
 
-          List<PspSisFeature> features = new List<PspSisFeature>();
+          List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
           reader = DBAccess.GetReader(command);
 
           while (reader.Read())
           {
-            PspSisFeature feature = new PspSisFeature();
+            GalneniaSisFeature feature = new GalneniaSisFeature();
 
             feature.LoadData(DBAccess, reader);
 
@@ -893,7 +893,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
     /// This returns the top-level vehicles dispatched to one incident. The incident id is a numeric
     /// string, and Convert.ToInt64 throws if it is not.
     /// </summary>
-    public override List<PspSisFeature> GetSisFeaturesByIncId(string incId)
+    public override List<GalneniaSisFeature> GetSisFeaturesByIncId(string incId)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -1033,8 +1033,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           sqlText = sqlText.Replace("{AUX_WHERE_SECTION}", auxWhereSection);
 
-          sqlText = sqlText.Replace("{GPS}", SisPositionSource.Gps.ToName());
-          sqlText = sqlText.Replace("{OU}", SisPositionSource.Ou.ToName());
+          sqlText = sqlText.Replace("{GPS}", SisPositionSource.GPS.ToName());
+          sqlText = sqlText.Replace("{OU}", SisPositionSource.OU.ToName());
 
           WriteSqlToFile("psp_fb_sis_by_inc.sql", sqlText);
 
@@ -1046,13 +1046,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
           DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
 
-          List<PspSisFeature> features = new List<PspSisFeature>();
+          List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
           reader = DBAccess.GetReader(command);
 
           while (reader.Read())
           {
-            PspSisFeature feature = new PspSisFeature();
+            GalneniaSisFeature feature = new GalneniaSisFeature();
 
             feature.LoadData(DBAccess, reader);
 
@@ -1073,7 +1073,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
     /// This returns vehicles whose temporary owning unit is the given one. The id is a numeric
     /// string, parsed with Convert.ToInt64.
     /// </summary>
-    public override List<PspSisFeature> GetSisFeaturesByOuId(string ouId)
+    public override List<GalneniaSisFeature> GetSisFeaturesByOuId(string ouId)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -1204,8 +1204,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           sqlText = sqlText.Replace("{AUX_WHERE_SECTION}", auxWhereSection);
 
-          sqlText = sqlText.Replace("{GPS}", SisPositionSource.Gps.ToName());
-          sqlText = sqlText.Replace("{OU}", SisPositionSource.Ou.ToName());
+          sqlText = sqlText.Replace("{GPS}", SisPositionSource.GPS.ToName());
+          sqlText = sqlText.Replace("{OU}", SisPositionSource.OU.ToName());
 
           WriteSqlToFile("psp_fb_sis_by_ou.sql", sqlText);
 
@@ -1217,13 +1217,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
           DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
 
-          List<PspSisFeature> features = new List<PspSisFeature>();
+          List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
           reader = DBAccess.GetReader(command);
 
           while (reader.Read())
           {
-            PspSisFeature feature = new PspSisFeature();
+            GalneniaSisFeature feature = new GalneniaSisFeature();
 
             feature.LoadData(DBAccess, reader);
 
@@ -1297,7 +1297,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           // In History mode the report time must fall inside the range. BETWEEN includes both
           // ends.
-          if (filter.Mode == SwdFilterMode.History)
+          if (filter.Mode == SwdFilterMode.Filter)
           {
             auxWhereSection += @"AND rep.data BETWEEN @date_from AND @date_to ";
           }
@@ -1523,14 +1523,14 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
             auxWhereSection += @"AND " + filterCondition;
           }
 
-          if (filter.Mode == SwdFilterMode.History)
+          if (filter.Mode == SwdFilterMode.Filter)
           {
             if (filter.TimeSection != null)
             {
               // Record ranges select any incident whose lifetime overlaps the window. That covers
               // incidents that started inside it, started earlier and are still open, or finished
               // inside it. The start time is inception, or planned when inception is missing.
-              if (filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Record)
+              if (filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Manual)
               {
                 auxWhereSection += @"AND ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) BETWEEN @date_from AND @date_to ";
                 auxWhereSection += @"OR ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) < @date_from AND inc.finished IS NULL) ";
@@ -1547,23 +1547,22 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
             switch (filter.IncSection.OngoingState)
             {
-              case IncOngoingState.IsOngoing: auxWhereSection += @" AND inc.finished IS NULL "; break;
-              case IncOngoingState.IsNotOngoing: auxWhereSection += @" AND inc.finished IS NOT NULL "; break;
+              case IncOngoingState.Ongoing: auxWhereSection += @" AND inc.finished IS NULL "; break;
+              case IncOngoingState.Finished: auxWhereSection += @" AND inc.finished IS NOT NULL "; break;
             }
 
             switch (filter.IncSection.PlannedState)
             {
-              // IsPlanned tests inception IS NOT NULL, and IsNotPlanned tests IS NULL. Changing
-              // which one is tested inverts the meaning of the filter.
-              case IncPlannedState.IsPlanned: auxWhereSection += @" AND inc.inception IS NOT NULL "; break;
-              case IncPlannedState.IsNotPlanned: auxWhereSection += @" AND inc.inception IS NULL "; break;
+              // A planned incident has not begun: it has no inception (only its planned time).
+              case IncPlannedState.Planned: auxWhereSection += @" AND inc.inception IS NULL "; break;
+              case IncPlannedState.Ongoing: auxWhereSection += @" AND inc.inception IS NOT NULL "; break;
             }
 
             switch (filter.IncSection.VehiclesState)
             {
               // The vehicle count is an aggregate, so this filter goes into HAVING.
-              case IncVehiclesState.NoVehicles: auxHavingSection += @"HAVING COUNT(dspsisact.id) = 0 "; break;
-              case IncVehiclesState.WithVehicles: auxHavingSection += @"HAVING COUNT(dspsisact.id) > 0 "; break;
+              case IncVehiclesState.NoVehiclesInAction: auxHavingSection += @"HAVING COUNT(dspsisact.id) = 0 "; break;
+              case IncVehiclesState.WithVehiclesInAction: auxHavingSection += @"HAVING COUNT(dspsisact.id) > 0 "; break;
             }
           }
 
@@ -1611,7 +1610,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
     /// The caller comes from the main call only (cpr_main_call = 'Y'). An event without a main call
     /// still appears, with NULL caller columns.
     /// </summary>
-    public override List<PspIncCprFeature> GetIncCprFeatures(IncFilter filter)
+    public override List<GalneniaIncCprFeature> GetIncCprFeatures(IncFilter filter)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -1670,13 +1669,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           command = DBAccess.GetCommand(connection, sqlText);
 
-          List<PspIncCprFeature> features = new List<PspIncCprFeature>();
+          List<GalneniaIncCprFeature> features = new List<GalneniaIncCprFeature>();
 
           reader = DBAccess.GetReader(command);
 
           while (reader.Read())
           {
-            PspIncCprFeature feature = new PspIncCprFeature();
+            GalneniaIncCprFeature feature = new GalneniaIncCprFeature();
 
             feature.LoadData(DBAccess, reader);
 
@@ -1776,8 +1775,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           // The terminal kinds are written in as integer literals so ts_kind matches the numeric
           // GpsTerminalKind values.
-          sqlText = sqlText.Replace("{DTG}", ((int)GpsTerminalKind.Dtg).ToString());
-          sqlText = sqlText.Replace("{ELTE}", ((int)GpsTerminalKind.ElTe).ToString());
+          sqlText = sqlText.Replace("{DTG}", ((int)GpsTerminalKind.DTG).ToString());
+          sqlText = sqlText.Replace("{ELTE}", ((int)GpsTerminalKind.ELTE).ToString());
 
           WriteSqlToFile("psp_fb_ts.sql", sqlText);
 
@@ -1815,7 +1814,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
         }
       }
     }
-    public override List<PspSisFeature> GetSisTrackingFeatures(long ouId, DateTime dateTimeFrom, DateTime dateTimeTo, int maxRows)
+    public override List<GalneniaSisFeature> GetSisTrackingFeatures(long ouId, DateTime dateTimeFrom, DateTime dateTimeTo, int maxRows)
     {
       using (IDbConnection connection = DBAccess.GetConnection())
       {
@@ -1829,9 +1828,9 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           // Position and crew columns are constant zeros because this list only names units that
           // logged in the range.
           string sqlText =
-          @"SELECT DISTINCT " + string.Format("{0} AS gps_terminal_kind, ", (int)GpsTerminalKind.Dtg) +
+          @"SELECT DISTINCT " + string.Format("{0} AS gps_terminal_kind, ", (int)GpsTerminalKind.DTG) +
           @"(SELECT full_id FROM convert_old_id_to_new(sis.id, sis.id_prod)) AS sis_id, sis.nazwa AS sis_name, sis.kryptonim AS sis_cryptonym, sis.nr_oper AS sis_operative_no, dv.name AS sis_cat_name, (SELECT full_id FROM convert_old_id_to_new(ou.id, ou.id_prod)) AS sis_ou_id, ou.nr_jrg AS sis_ou_nr, ou.nazwa AS sis_ou_name, sisst.no_action AS sis_no_action, sisst.no_available AS sis_no_available, sisst.no_total AS sis_no_total, 0 AS sis_max_crew_count, 0 AS sis_crew_count, 0 AS sis_longitude, 0 AS sis_latitude FROM bazasis sis LEFT JOIN dictionary_values dv ON dv.id = sis.bsis_cat_id AND dv.f_deleted = 'N' JOIN JEDN_PARENT OUP ON OUP.id = sis.id_jedn_u AND OUP.id_prod = sis.id_prod_jedn_u JOIN jednostki ou ON ou.id = OUP.id AND ou.id_prod = OUP.id_prod AND ou.f_deleted = 'N' JOIN sis_states sisst ON sisst.bsis_id = sis.id AND sisst.bsis_id_prod = sis.id_prod AND sisst.f_deleted = 'N' JOIN DTG ON DTG.id_bsis = sis.id AND DTG.id_prod_bsis = sis.id_prod JOIN DTG_LOG DTGL ON DTGL.id_dtg = DTG.id WHERE sis.rodzaj = @bsis_type_vehicles AND DTGL.gps_valid = 1 AND (OUP.id_p * 1000000 + OUP.id_prod_p) = @parent_ou_id AND DTGL.log_time >= @date_from AND DTGL.log_time <= @date_to " +
-          @"UNION SELECT DISTINCT " + string.Format("{0} AS gps_terminal_kind, ", (int)GpsTerminalKind.ElTe) +
+          @"UNION SELECT DISTINCT " + string.Format("{0} AS gps_terminal_kind, ", (int)GpsTerminalKind.ELTE) +
           @"(SELECT full_id FROM convert_old_id_to_new(sis.id, sis.id_prod)) AS sis_id, sis.nazwa AS sis_name, sis.kryptonim AS sis_cryptonym, sis.nr_oper AS sis_operative_no, dv.name AS sis_cat_name, (SELECT full_id FROM convert_old_id_to_new(ou.id, ou.id_prod)) AS sis_ou_id, ou.nr_jrg AS sis_ou_nr, ou.nazwa AS sis_ou_name, sisst.no_action AS sis_no_action, sisst.no_available AS sis_no_available, sisst.no_total AS sis_no_total, 0 AS sis_max_crew_count, 0 AS sis_crew_count, 0 AS sis_longitude, 0 AS sis_latitude FROM bazasis sis LEFT JOIN dictionary_values dv ON dv.id = sis.bsis_cat_id AND dv.f_deleted = 'N' JOIN JEDN_PARENT OUP ON OUP.id = sis.id_jedn_u AND OUP.id_prod = sis.id_prod_jedn_u JOIN jednostki ou ON ou.id = OUP.id AND ou.id_prod = OUP.id_prod AND ou.f_deleted = 'N' JOIN sis_states sisst ON sisst.bsis_id = sis.id AND sisst.bsis_id_prod = sis.id_prod AND sisst.f_deleted = 'N' JOIN TSELTE TSE ON TSE.id_bsis = sis.id AND TSE.id_prod_bsis = sis.id_prod JOIN TSELTE_LOG TSEL ON TSEL.id_elte = TSE.id WHERE sis.rodzaj IN (@bsis_type_people, @bsis_type_vehicles) AND (OUP.id_p * 1000000 + OUP.id_prod_p) = @parent_ou_id AND TSEL.CZAS >= @date_from AND TSEL.CZAS <= @date_to ";
 
           WriteSqlToFile("psp_fb_sis_tracking.sql", sqlText);
@@ -1850,11 +1849,11 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           reader = DBAccess.GetReader(command);
 
-          List<PspSisFeature> features = new List<PspSisFeature>();
+          List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
           while (reader.Read())
           {
-            PspSisFeature feature = new PspSisFeature();
+            GalneniaSisFeature feature = new GalneniaSisFeature();
             feature.LoadData(DBAccess, reader);
             features.Add(feature);
           }
@@ -1904,7 +1903,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           List<PspIncFeature> features = new List<PspIncFeature>();
 
           PspIncFeature currentInc = null;
-          PspDispFeature currentDisp = null;
+          GalneniaDispFeature currentDisp = null;
 
           // Rows arrive flat, one per incident, dispatch and unit combination. They are folded
           // into a tree by watching for id changes. This only works because the query orders by
@@ -1927,7 +1926,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
               currentDisp = null;
             }
 
-            PspDispFeature disp = new PspDispFeature();
+            GalneniaDispFeature disp = new GalneniaDispFeature();
             disp.LoadData(DBAccess, reader);
 
             // Only dispatches with a positive id are attached. An incident row that the LEFT JOIN
@@ -1942,7 +1941,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
                 currentDisp = disp;
               }
 
-              PspSisFeature bsis = new PspSisFeature();
+              GalneniaSisFeature bsis = new GalneniaSisFeature();
               bsis.LoadData(DBAccess, reader);
 
               // The unit is attached only when its id is positive, so a dispatch row whose unit

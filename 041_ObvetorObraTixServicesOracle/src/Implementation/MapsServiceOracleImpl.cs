@@ -6,10 +6,11 @@ using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix.Services.Implementation;
-using Obvetor.MapaSTv3.Core.Configuration;
+using Obvetor.ObraTix.Model.Entities.Contacts;
 using Obvetor.Geo.Common;
 using Obvetor.MapaSTv3.Core.Sources;
-using Obvetor.MapaSTv3.Core.Features.Markers;
+using Obvetor.ObraTix.Model.Entities.BSIS;
+using Obvetor.Devices.Enums;
 
 namespace Obvetor.ObraTix.ServicesOracle.Implementation
 {
@@ -76,7 +77,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 WriteSqlToFile("psp_ora_ou_coords.sql", sql);
 
                 sqlCommand = DBAccess.GetCommand(sqlConnection, sql);
-                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKind.Institution, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, sqlCommand);
                 DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, sqlCommand);
                 
                 sqlReader = DBAccess.GetReader(sqlCommand);
@@ -217,13 +218,13 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 // Oracle numbers rows before GROUP BY and ORDER BY; in the inner WHERE it would
                 // count joined rows, not finished ones.
                 DBAccess.AddParameter("max_rows", filter != null ? filter.GeneralSection.MaxRows + 1 : 10000, DbType.Int32, sqlCommand);
-                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKind.Institution, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, sqlCommand);
                 DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, sqlCommand);
                 DBAccess.AddParameter("con_type_phone", (long)ContactType.Phone, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_type_dsp", (long)ContactType.Dsp, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_subtype_management_station", (long)ContactSubtype.ManagementStation, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_subtype_central", (long)ContactSubtype.Central, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_subtype_dsp_alarm", (long)ContactSubtype.DspAlarm, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_type_dsp", (long)ContactType.DSP, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_subtype_management_station", (long)ContactSubType.ManagamentStation, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_subtype_central", (long)ContactSubType.Central, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_subtype_dsp_alarm", (long)ContactSubType.DSPAlarm, DbType.Int64, sqlCommand);
 
                 List<PspOuFeature> result = new List<PspOuFeature>();
                 sqlReader = DBAccess.GetReader(sqlCommand);
@@ -353,7 +354,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
         /// that of the temporary unit from the state row. The base query accepts f_deleted null as
         /// well as 'N' for the vehicle itself.
         /// </summary>
-        public override List<PspSisFeature> GetSisFeatures(SisFilter filter)
+        public override List<GalneniaSisFeature> GetSisFeatures(SisFilter filter)
         {
             IDbConnection sqlConnection = DBAccess.GetConnection();
             IDbCommand sqlCommand = null;
@@ -450,7 +451,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 string auxHavingSection = string.Empty;
 
                 // Sekcja uzupełniająca select
-                if ((filter.Mode == SwdFilterMode.Swd || filter.SisSection.PositionSource == SisPositionSource.Mixed))
+                if ((filter.Mode == SwdFilterMode.Identifiers || filter.SisSection.PositionSource == SisPositionSource.Both))
                 {
                     // This is the device ownership rule, the same in the Mixed and GPS branches.
                     // With neither flag set, a vehicle passes when it has no matching GPS device
@@ -557,7 +558,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                         gpos.object_name, 
                         gpos.object_data";
                 }
-                else if (filter.SisSection.PositionSource == SisPositionSource.Gps)
+                else if (filter.SisSection.PositionSource == SisPositionSource.GPS)
                 {
                     if (!filter.SisSection.ChildSisEnabled && !filter.SisSection.OtherSisEnabled)
                     {
@@ -638,7 +639,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                             gpos.object_name,
                             gpos.object_data";
                 }
-                else if (filter.SisSection.PositionSource == SisPositionSource.Ou)
+                else if (filter.SisSection.PositionSource == SisPositionSource.OU)
                 {
                         auxSelectSection = auxSelectSection + @",
                             con.longitude AS sis_longitude,
@@ -694,36 +695,36 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
 
                 // State filters apply only in Siu mode. Enum values not listed in a switch add no
                 // condition.
-                if (filter.Mode == SwdFilterMode.Siu)
+                if (filter.Mode == SwdFilterMode.Filter)
                 {
                     switch (filter.SisSection.ActionState)
                     {
-                        case SisActionState.NoActions:
+                        case SisActionState.InBase:
                             auxWhereSection = auxWhereSection + "AND sisst.no_action = 0 ";
                             break;
-                        case SisActionState.HasActions:
+                        case SisActionState.InAction:
                             auxWhereSection = auxWhereSection + "AND sisst.no_action > 0 ";
                             break;
                     }
 
                     switch (filter.SisSection.WithdrawState)
                     {
-                        case SisWithdrawState.Available:
+                        case SisWithdrawState.Operational:
                             auxWhereSection = auxWhereSection + "AND sisst.no_available > 0 ";
                             break;
-                        case SisWithdrawState.Unavailable:
+                        case SisWithdrawState.Withdrawn:
                             auxWhereSection = auxWhereSection + "AND sisst.no_available = 0 ";
                             break;
                     }
 
                     switch (filter.SisSection.StaffState)
                     {
-                        case SisStaffState.HasStaff:
+                        case SisStaffState.Staffed:
                             // The crew count is an aggregate of in-use crew rows, so the staff
                             // filter goes into HAVING.
                             auxHavingSection = auxHavingSection + "HAVING COUNT(siscr.id) > 0 ";
                             break;
-                        case SisStaffState.NoStaff:
+                        case SisStaffState.NotStaffed:
                             auxHavingSection = auxHavingSection + "HAVING COUNT(siscr.id) = 0 ";
                             break;
                     }
@@ -738,9 +739,9 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 sql = sql.Replace("{AUX_GROUP_SECTION}", auxGroupSection);
                 sql = sql.Replace("{AUX_HAVING_SECTION}", auxHavingSection);
 
-                sql = sql.Replace("{GPS}", SisPositionSource.Gps.ToName());
-                sql = sql.Replace("{OU}", SisPositionSource.Ou.ToName());
-                sql = sql.Replace("{NONE}", SisPositionSource.None.ToString());
+                sql = sql.Replace("{GPS}", SisPositionSource.GPS.ToName());
+                sql = sql.Replace("{OU}", SisPositionSource.OU.ToName());
+                sql = sql.Replace("{NONE}", "None");
 
                 WriteSqlToFile("psp_ora_sis.sql", sql);
 
@@ -754,7 +755,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 // statement uses.
                 if (sql.Contains("@con_obj_kind_institution"))
                 {
-                    DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKind.Institution, DbType.Int64, sqlCommand);
+                    DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, sqlCommand);
                 }
 
                 if (sql.Contains("@con_type_address"))
@@ -764,7 +765,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
 
                 if (sql.Contains("@cap_kind_gps"))
                 {
-                    DBAccess.AddParameter("cap_kind_gps", (long)CapabilityKind.Gps, DbType.Int64, sqlCommand);
+                    DBAccess.AddParameter("cap_kind_gps", (long)DeviceCapabilityKind.GPS, DbType.Int64, sqlCommand);
                 }
 
                 if (sql.Contains("@db_prod"))
@@ -778,11 +779,11 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                     // returns different vehicles for users of different units.
                     DBAccess.AddParameter("ou_id", DataFramework.LoggedUser.OUId, DbType.Int64, sqlCommand);
                 }
-                List<PspSisFeature> result = new List<PspSisFeature>();
+                List<GalneniaSisFeature> result = new List<GalneniaSisFeature>();
                 sqlReader = DBAccess.GetReader(sqlCommand);
                 while (sqlReader.Read())
                 {
-                    var feature = new PspSisFeature();
+                    var feature = new GalneniaSisFeature();
                     feature.LoadData(DBAccess, sqlReader);
 
                     result.Add(feature);
@@ -798,7 +799,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
             }
         }
 
-        public override List<PspSisFeature> GetOtherSisFeatures(SisFilter filter)
+        public override List<GalneniaSisFeature> GetOtherSisFeatures(SisFilter filter)
         {
             throw new NotImplementedException("Do implementacji w przszłości");
         }
@@ -809,7 +810,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
         /// unit from the state row (sisst.tmp_user_ou_id), not the home unit sis.user_ou_id. No row
         /// limit is applied.
         /// </summary>
-        public override List<PspSisFeature> GetSisFeaturesByIncId(string incId)
+        public override List<GalneniaSisFeature> GetSisFeaturesByIncId(string incId)
         {
             IDbConnection sqlConnection = DBAccess.GetConnection();
             IDbCommand sqlCommand = null;
@@ -934,8 +935,8 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
 
                 sql = sql.Replace("{AUX_WHERE_SECTION}", whereCondition);
 
-                sql = sql.Replace("{GPS}", SisPositionSource.Gps.ToName());
-                sql = sql.Replace("{OU}", SisPositionSource.Ou.ToName());
+                sql = sql.Replace("{GPS}", SisPositionSource.GPS.ToName());
+                sql = sql.Replace("{OU}", SisPositionSource.OU.ToName());
 
                 WriteSqlToFile("psp_ora_sis_by_inc.sql", sql);
 
@@ -943,15 +944,15 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 // Convert.ToInt64 throws FormatException for non-numeric text and returns 0 for
                 // null. The finally block still disposes the connection either way.
                 DBAccess.AddParameter("inc_id", Convert.ToInt64(incId), DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("sis_type_vehicles", (long)SwdFeatureEntityType.BsisVehicle, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKind.Institution, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("sis_type_vehicles", (long)BSISElementKind.Vehicles, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, sqlCommand);
                 DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, sqlCommand);
 
-                List<PspSisFeature> result = new List<PspSisFeature>();
+                List<GalneniaSisFeature> result = new List<GalneniaSisFeature>();
                 sqlReader = DBAccess.GetReader(sqlCommand);
                 while (sqlReader.Read())
                 {
-                    var feature = new PspSisFeature();
+                    var feature = new GalneniaSisFeature();
                     feature.LoadData(DBAccess, sqlReader);
 
                     result.Add(feature);
@@ -972,7 +973,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
         /// home unit, from sis.user_ou_id, may differ. The incident columns are LEFT joined and are
         /// null when the state row has no dispatch.
         /// </summary>
-        public override List<PspSisFeature> GetSisFeaturesByOuId(string ouId)
+        public override List<GalneniaSisFeature> GetSisFeaturesByOuId(string ouId)
         {
             IDbConnection sqlConnection = DBAccess.GetConnection();
             IDbCommand sqlCommand = null;
@@ -1092,23 +1093,23 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
 
                 sql = sql.Replace("{AUX_WHERE_SECTION}", whereCondition);
 
-                sql = sql.Replace("{GPS}", SisPositionSource.Gps.ToName());
-                sql = sql.Replace("{OU}", SisPositionSource.Ou.ToName());
+                sql = sql.Replace("{GPS}", SisPositionSource.GPS.ToName());
+                sql = sql.Replace("{OU}", SisPositionSource.OU.ToName());
 
                 WriteSqlToFile("psp_ora_sis_by_ou.sql", sql);
 
                 sqlCommand = DBAccess.GetCommand(sqlConnection, sql);
                 // The same Convert.ToInt64 rules apply: non-numeric text throws, and null binds 0.
                 DBAccess.AddParameter("ou_id", Convert.ToInt64(ouId), DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("sis_type_vehicles", (long)SwdFeatureEntityType.BsisVehicle, DbType.Int64, sqlCommand);
-                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKind.Institution, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("sis_type_vehicles", (long)BSISElementKind.Vehicles, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, sqlCommand);
                 DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, sqlCommand);
 
-                List<PspSisFeature> result = new List<PspSisFeature>();
+                List<GalneniaSisFeature> result = new List<GalneniaSisFeature>();
                 sqlReader = DBAccess.GetReader(sqlCommand);
                 while (sqlReader.Read())
                 {
-                    var feature = new PspSisFeature();
+                    var feature = new GalneniaSisFeature();
                     feature.LoadData(DBAccess, sqlReader);
 
                     result.Add(feature);
@@ -1180,7 +1181,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 }
 
                 // Kryteria czasu
-                if (filter.Mode == SwdFilterMode.Siu)
+                if (filter.Mode == SwdFilterMode.Filter)
                 {
                     // BETWEEN includes both ends, so a report stamped exactly at End is returned.
                     auxWhereCondition = auxWhereCondition + "AND rep.data BETWEEN @date_from AND @date_to ";
@@ -1397,10 +1398,10 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 }
                 
                 // Kryteria czasu
-                if (filter.Mode == SwdFilterMode.Siu)
+                if (filter.Mode == SwdFilterMode.Filter)
                 {
                     if (filter.TimeSection != null) {
-                        if(filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Explicit) {
+                        if(filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Manual) {
                             // With an explicit range, an incident matches in three cases. Its
                             // start falls in the range, where start is inception or, when it never
                             // began, planned. Or it started before the range and is still open. Or
@@ -1423,7 +1424,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                             // An incident with no finished time counts as ongoing.
                             auxWhereCondition = auxWhereCondition + " AND inc.finished IS NULL ";
                             break;
-                        case IncOngoingState.Closed:
+                        case IncOngoingState.Finished:
                             auxWhereCondition = auxWhereCondition + " AND inc.finished IS NOT NULL ";
                             break;
                     }
@@ -1434,7 +1435,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                             // An incident with no inception is treated as planned.
                             auxWhereCondition = auxWhereCondition + " AND inc.inception IS NULL ";
                             break;
-                        case IncPlannedState.NoPlanned:
+                        case IncPlannedState.Ongoing:
                             auxWhereCondition = auxWhereCondition + " AND inc.inception IS NOT NULL ";
                             break;
                     }
@@ -1445,10 +1446,10 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                     // inc_unit_dispatched.
                     switch (filter.IncSection.VehiclesState)
                     {
-                        case IncVehiclesState.NoActions:
+                        case IncVehiclesState.NoVehiclesInAction:
                             auxHavingSection = auxHavingSection + "HAVING COUNT(dspsisact.id) = 0 ";
                             break;
-                        case IncVehiclesState.HasActions:
+                        case IncVehiclesState.WithVehiclesInAction:
                             auxHavingSection = auxHavingSection + "HAVING COUNT(dspsisact.id) > 0 ";
                             break;
                     }
@@ -1462,7 +1463,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 sqlCommand = DBAccess.GetCommand(sqlConnection, sql);
                 // Without a GeneralSection the limit falls back to 10000 rows.
                 DBAccess.AddParameter("max_rows", filter?.GeneralSection != null ? filter.GeneralSection.MaxRows + 1 : 10000, DbType.Int32, sqlCommand);
-                DBAccess.AddParameter("sis_type_vehicles", (long)SwdFeatureEntityType.BsisVehicle, DbType.Int64, sqlCommand);
+                DBAccess.AddParameter("sis_type_vehicles", (long)BSISElementKind.Vehicles, DbType.Int64, sqlCommand);
                 // Date parameters are bound only when a time condition was added, that is in Siu
                 // mode with a TimeSection.
                 if (sql.Contains("@date_from"))

@@ -96,9 +96,9 @@ namespace Obvetor.ObraTix.Services.Abstract
             {
                 // Entities that are new or already marked deleted have no live row to remove.
                 // Membership uses Contains, so it follows the entity's Equals.
-                if (!newEntities.Contains(entity) && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_ALIVE
-                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_DELETED
-                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_ALIVE_DELETED)
+                if (!newEntities.Contains(entity) && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew
+                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted)
                 {
                     operationResult &= entity.Delete(tran);
                 }
@@ -132,8 +132,8 @@ namespace Obvetor.ObraTix.Services.Abstract
             /* ZAPIS */
             foreach (Contact entity in newEntities)
             {
-                if (entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_DELETED
-                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_ALIVE_DELETED)
+                if (entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted)
                 {
                     // Only contacts of this type that have an entry in contacts2kog get their KOG
                     // link touched. A key present with a null value means the link is removed.
@@ -144,9 +144,9 @@ namespace Obvetor.ObraTix.Services.Abstract
                             entity.Contact2KOG = contacts2kog[entity.Id];
                         else if (entity.Contact2KOG != null && contacts2kog[entity.Id] == null)
                         {
-                            if (entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_ALIVE
-                                && entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_DELETED
-                                && entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_ALIVE_DELETED)
+                            if (entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew
+                                && entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                                && entity.Contact2KOG.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted)
                             {
                                 // A link that was never stored, or is already deleted, needs no
                                 // database delete. It is only detached.
@@ -182,9 +182,9 @@ namespace Obvetor.ObraTix.Services.Abstract
             /* USUWANIE */
             foreach (T entity in oldEntities)
             {
-                if (!newEntities.Contains(entity) && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_ALIVE
-                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_DELETED
-                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_ALIVE_DELETED
+                if (!newEntities.Contains(entity) && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew
+                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                                                  && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
                                                   && entity.IsCurrentDBRecOwner())
                 {
                     operationResult &= entity.Delete(tran);
@@ -195,9 +195,9 @@ namespace Obvetor.ObraTix.Services.Abstract
             foreach (T entity in newEntities)
             {
                 // Unlike the delete pass, OLD_DELETED is also skipped here.
-                if (entity.State != AbstractPersistentEntityWithLifeTime.EntityState.NEW_DELETED
-                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_ALIVE_DELETED
-                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.OLD_DELETED
+                if (entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
+                    && entity.State != AbstractPersistentEntityWithLifeTime.EntityState.esDeleted
                     && entity.IsCurrentDBRecOwner()) 
                 {
                     if (saveNet)

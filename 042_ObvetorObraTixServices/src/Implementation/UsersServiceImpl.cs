@@ -227,21 +227,21 @@ namespace Obvetor.ObraTix.Services.Implementation
                     object value = default(ValueType);
                     switch (valueType)
                     {
-                        case SystemParameterType.Boolean:
+                        case SystemParameterType.boolType:
                             // Stored flags are 'Y' or 'N'; any other text, including null, gives
                             // false.
                             value = "Y".Equals(DBAccess.GetColumnValue<string>(dr, "param_bool_value"), StringComparison.OrdinalIgnoreCase);
                             break;
-                        case SystemParameterType.Date:
+                        case SystemParameterType.dateTimeType:
                             value = DBAccess.GetColumnValue<DateTime>(dr, "param_datetime_value");
                             break;
-                        case SystemParameterType.Double:
+                        case SystemParameterType.floatingType:
                         // Double and Integer share one numeric column; the column value is
                         // converted straight to ValueType.
-                        case SystemParameterType.Integer:
+                        case SystemParameterType.numericType:
                             value = DBAccess.GetColumnValue<ValueType>(dr, "param_numeric_value");
                             break;
-                        case SystemParameterType.Xml:
+                        case SystemParameterType.xmlType:
                             value = DBAccess.GetColumnValue<string>(dr, "param_xml_value");
                             break;
                         default:

@@ -6,14 +6,6 @@ using System.Data;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Model;
 using Obvetor.ObraTix.Services.Implementation.Devices;
-using Obvetor.ObraTix.Services.Implementation.Contracts;
-using Obvetor.ObraTix.Services.Implementation.AttributeValues;
-using Obvetor.ObraTix.Services.Implementation.AttachmentValues;
-using Obvetor.ObraTix.Services.Implementation.DeviceStates;
-using Obvetor.ObraTix.Services.Implementation.Common;
-using Obvetor.ObraTix.Services.Implementation.Workflow;
-using Obvetor.ObraTix.Model.Entities.Common.Filter;
-using Obvetor.ObraTix.Model.Entities.Devices.Filter;
 
 namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Devices
 {
@@ -59,9 +51,9 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Devices
                       WHERE STATUS NOT IN(@handled, @cancelled, @timeout)";
                 command = DBAccess.GetCommand(connection, sqlStatement);
 
-                DBAccess.AddParameter("handled", (short)AvluRequestStatusTypes.HANDLED, DbType.Int16, command);
-                DBAccess.AddParameter("cancelled", (short)AvluRequestStatusTypes.CANCELLED, DbType.Int16, command);
-                DBAccess.AddParameter("timeout", (short)AvluRequestStatusTypes.TIMEOUT, DbType.Int16, command);
+                DBAccess.AddParameter("handled", (short)Obvetor.Devices.Enums.RequestStatusKind.Handled, DbType.Int16, command);
+                DBAccess.AddParameter("cancelled", (short)Obvetor.Devices.Enums.RequestStatusKind.Cancelled, DbType.Int16, command);
+                DBAccess.AddParameter("timeout", (short)Obvetor.Devices.Enums.RequestStatusKind.Timeout, DbType.Int16, command);
 
                 dataReader = DBAccess.GetReader(command);
                 var resultList = new List<AVLURequest>();

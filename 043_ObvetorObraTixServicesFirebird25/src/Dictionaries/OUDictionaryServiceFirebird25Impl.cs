@@ -10,9 +10,6 @@ using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Services.Abstract;
-using Obvetor.ObraTix.Model.Entities.Contracts;
-using DataModels;
-using Obvetor.ObraTix.Model.Entities.DocumentLog;
 using Obvetor.ObraTix.ServicesFirebird.Implementation.Dictionaries;
 
 namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Dictionaries

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Obvetor.Shared.Licencing.Certificates;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Licensing
 {
@@ -117,7 +117,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Licensing
 
     public LicenceKind GetAppLicenceKind(Int32 appID)
     {
-      return LicenceKind.Test;
+      return LicenceKind.lkConcurentCountLimit;
     }
 
     public XmlNode ToXmlNode(XmlDocument doc)

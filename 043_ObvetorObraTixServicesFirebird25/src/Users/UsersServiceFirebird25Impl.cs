@@ -5,9 +5,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Data;
 using System.Xml;
-using Obvetor.ObraTix.Utils;
 using Obvetor.ObraTix.ServicesFirebird.Implementation.Users;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Users
 {

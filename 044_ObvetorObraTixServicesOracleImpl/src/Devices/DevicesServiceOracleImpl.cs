@@ -1,7 +1,5 @@
 using System;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Model.Tables.Devices;
-using Obvetor.ObraTix.Model.Entities.Locations;
 using Obvetor.ObraTix.Services.Implementation.Devices;
 
 namespace Obvetor.ObraTix.ServicesOracle.Implementation.Devices

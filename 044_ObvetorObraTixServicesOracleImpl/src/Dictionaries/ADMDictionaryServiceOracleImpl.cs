@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Obvetor.ObraTix.Services.Implementation.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Services.Abstract;
-using Obvetor.ObraTix.Model.Tables.Dictionaries;
-using Obvetor.ObraTix.Services.Implementation.Tables.Dictionaries;
 
 
 namespace Obvetor.ObraTix.ServicesOracle.Implementation.Dictionaries

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Obvetor.ObraTix.Model.Enum;
 using Obvetor.ObraTix.Services.Implementation.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Services.Facade;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Oracle.DataAccess.Client;
-using Obvetor.CommonTypes;
-using Obvetor.ObraTix.EnumUtils;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Services.Implementation;
 
@@ -77,14 +75,14 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation.Users
                 DBAccess.AddParameter("p_ou_id", ouId, DbType.Int64, cmd);
                 DBAccess.AddParameter("p_param_name", kind.ToString(), DbType.String, cmd);
 
-                if (valueType == SystemParameterType.String)
+                if (valueType == SystemParameterType.stringType)
                 {                    
                     DBAccess.AddParameter("p_param_string_value", (string)value, DbType.String, cmd);
                 }
                 else
                     DBAccess.AddParameter("p_param_string_value", null, DbType.String, cmd);
 
-                if (valueType == SystemParameterType.XmlData)
+                if (valueType == SystemParameterType.xmlType)
                 {
                     var param = new OracleParameter("p_param_xml_value", OracleDbType.XmlType, (string)value, ParameterDirection.Input);
                     cmd.Parameters.Add(param);
@@ -96,23 +94,23 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation.Users
                 }
                 
 
-                if (valueType == SystemParameterType.Int)
+                if (valueType == SystemParameterType.numericType)
                 {
                     DBAccess.AddParameter("p_param_numeric_value", Convert.ToInt64(value), DbType.Int64, cmd);
                 }
-                else if (valueType == SystemParameterType.Double)
+                else if (valueType == SystemParameterType.floatingType)
                 {
                     DBAccess.AddParameter("p_param_numeric_value", Convert.ToDouble(value), DbType.Double, cmd);
                 }
                 else
                     DBAccess.AddParameter("p_param_numeric_value", null, DbType.Int64, cmd);
 
-                if (valueType == SystemParameterType.DateTime)
+                if (valueType == SystemParameterType.dateTimeType)
                     DBAccess.AddParameter("p_param_datetime_value", (DateTime)value, DbType.DateTime, cmd);
                 else
                     DBAccess.AddParameter("p_param_datetime_value", null, DbType.DateTime, cmd);
 
-                if (valueType == SystemParameterType.Bool)
+                if (valueType == SystemParameterType.boolType)
                 {
                     DBAccess.AddParameter("p_param_bool_value", (bool)value ? "Y" : "N", DbType.String, cmd);
                 }

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Services.Helpers;
 
 #endregion
 

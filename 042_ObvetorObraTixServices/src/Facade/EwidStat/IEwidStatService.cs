@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Obvetor.ObraTix.Filters.EwidStat;
 using Obvetor.ObraTix.Model.Entities.EWID;
-using Obvetor.ObraTix.Services.Helpers;
 
 namespace Obvetor.ObraTix.Services.Facade.EwidStat
 {

@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using Obvetor.Shared.Licencing.Certificates;
-using Obvetor.ObraTix.Services.Helpers;
 
 #endregion
 

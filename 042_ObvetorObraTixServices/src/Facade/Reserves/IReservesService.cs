@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.Main;
 using Obvetor.ObraTix.Model.Entities.Reserves;
-using Obvetor.ObraTix.Services.Helpers;
 
 namespace Obvetor.ObraTix.Services.Facade.Reserves
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.Roles;
-using Obvetor.ObraTix.Services.Helpers;
 
 namespace Obvetor.ObraTix.Services.Facade.Roles
 {

@@ -3,8 +3,7 @@
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Users;
-using Obvetor.ObraTix.Services.Helpers;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 
 #endregion
 

@@ -6,7 +6,6 @@ using Obvetor.ObraTix.Services.Abstract;
 using Obvetor.ObraTix.Services.Facade.Devices;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.DAO.Implementation;
-using Obvetor.ObraTix.Model.Abstract.CommonEnums;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Services.Facade;
@@ -347,9 +346,9 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
             {
                 string sqlCommand = "SELECT * FROM SWD_DEV_AVLU_REQUESTS WHERE STATUS NOT IN(@handled, @cancelled, @timeout)";
                 command = DBAccess.GetCommand(connection, sqlCommand);
-                DBAccess.AddParameter("handled", (short)RequestStatus.HANDLED, DbType.Int16, command);
-                DBAccess.AddParameter("cancelled", (short)RequestStatus.DISCARDED, DbType.Int16, command);
-                DBAccess.AddParameter("timeout", (short)RequestStatus.TIMEOUT, DbType.Int16, command);
+                DBAccess.AddParameter("handled", (short)RequestStatusKind.Handled, DbType.Int16, command);
+                DBAccess.AddParameter("cancelled", (short)RequestStatusKind.Cancelled, DbType.Int16, command);
+                DBAccess.AddParameter("timeout", (short)RequestStatusKind.Timeout, DbType.Int16, command);
                 reader = DBAccess.GetReader(command);
 
                 List<AVLURequest> requests = new List<AVLURequest>();
@@ -588,9 +587,9 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
         {
             switch (entityKind)
             {
-                case LinkedEntityKind.InsideArchitecture:
-                case LinkedEntityKind.ExternalArchitecture:
-                case LinkedEntityKind.Technical:
+                case LinkedEntityKind.SisAll:
+                case LinkedEntityKind.SisPerson:
+                case LinkedEntityKind.SisVehicle:
                     return GetSisEntitiesToLink(entityKind, ouId);
                 default:
                     throw new NotImplementedException("Brak implementacji metody DevicesServiceImpl.GetEntitiesToLink. Poprosić Jana żeby dokończył");
@@ -714,7 +713,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
 
                 foreach (AVLUURIResource uriResource in uriResourceList)
                 {
-                    if (uriResource.State == AbstractPersistentEntityWithLifeTime.EntityState.New)
+                    if (uriResource.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                     {
                         result &= uriResource.SaveNet(transaction);
                     }
@@ -760,7 +759,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
 
                 foreach (AVLUClient avluClient in avluClientList)
                 {
-                    if (avluClient.State == AbstractPersistentEntityWithLifeTime.EntityState.New)
+                    if (avluClient.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
                     {
                         result &= avluClient.SaveNet(transaction);
                     }
@@ -809,7 +808,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
                             avluUriAccessProtocol.Enabled = httpsEnabled;
                             avluUriAccessProtocol.Save(transaction);
                             break;
-                        case AVLUAccessProtocolType.X509:
+                        case AVLUAccessProtocolType.X_509:
                             avluUriAccessProtocol.Enabled = x509Enabled;
                             avluUriAccessProtocol.Save(transaction);
                             break;
@@ -898,9 +897,9 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
                         AND b.f_deleted = 'N' AND b.user_ou_id = @ou_id";
                 switch (entityKind)
                 {
-                    case LinkedEntityKind.InsideArchitecture:
+                    case LinkedEntityKind.SisAll:
                         break;
-                    case LinkedEntityKind.ExternalArchitecture:
+                    case LinkedEntityKind.SisPerson:
                         sqlCommand += string.Format(" AND b.bsis_type = {0}", (short)1);
                         break;
                     default:

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Obvetor.ObraTix.DAO.Abstract;
-using Obvetor.ObraTix.DBAccess;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Services.Abstract;
@@ -115,12 +114,12 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
         /// </summary>
         public List<ADM> GetCountries()
         {
-            var sql = string.Format(GetSelectADMPhrase(ADMLevel.COUNTRY) + WhereADMPhrase,
+            var sql = string.Format(GetSelectADMPhrase(ADMLevel.Country) + WhereADMPhrase,
                 " AND A.F_DELETED = 'N' AND A.adm_level = @adm_level ");
             // reverseSortOrder is true here, so the others are ordered by Name followed by Name2.
             var adms = GetGeoADMListBySqlQuery(sql, false, true, new List<DBParameter>()
             {
-                new DBParameter("adm_level", (Byte) ADMLevel.COUNTRY)
+                new DBParameter("adm_level", (Byte) ADMLevel.Country)
             });
 
             List<ADM> others = new List<ADM>();
@@ -333,13 +332,13 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
             switch (admLevel)
             {
                 // MACROREGION matches nuts1 directly, with no IS NULL fallback.
-                case ADMLevel.MACROREGION:
+                case ADMLevel.MacroRegion:
                 {
                     admSQL.Append("AND A.nuts1 = @nuts1 ");
                     paramList.Add(new DBParameter("nuts1", adm.MacroRegion));
                     break;
                 }
-                case ADMLevel.REGION:
+                case ADMLevel.Region:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -356,7 +355,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.SUBREGION:
+                case ADMLevel.SubRegion:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -383,7 +382,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.DISTRICT:
+                case ADMLevel.District:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -420,7 +419,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.MUNICIPALITY:
+                case ADMLevel.Municipality:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -472,7 +471,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.MUNICIPALITY_PART:
+                case ADMLevel.SubMunicipality:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -531,7 +530,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.CITY:
+                case ADMLevel.City:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -591,7 +590,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     if (!addStreetsFromSubCities)
                     {
                         admSQL.Append("AND (A.adm_level = @adm_level_subcity OR A.subcity_code IS NULL) ");
-                        paramList.Add(new DBParameter("adm_level_subcity", (byte) ADMLevel.SUBCITY));
+                        paramList.Add(new DBParameter("adm_level_subcity", (byte) ADMLevel.SubCity));
                     }
 
                     if (adm.AdmTypeNameId.HasValue)
@@ -606,7 +605,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                     break;
                 }
-                case ADMLevel.SUBCITY:
+                case ADMLevel.SubCity:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {
@@ -687,7 +686,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 }
                 // QUARTER matches every code down to the subcity with the null-aware rule and adds
                 // no code of its own level.
-                case ADMLevel.QUARTER:
+                case ADMLevel.Street:
                 {
                     if (string.IsNullOrEmpty(adm.MacroRegion))
                     {

@@ -9,7 +9,6 @@ using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Services.Abstract;
 using Obvetor.ObraTix.Services.Facade.Dictionaries;
 using Obvetor.ObraTix.Services.Facade;
-using Obvetor.ObraTix.Services.Implementation.BusinessServices;
 
 namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 {

@@ -3,11 +3,10 @@ using Obvetor.ObraTix.Model.Entities.KOG;
 using Obvetor.ObraTix.Services.Abstract;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Services.Facade.Dictionaries;
-using DBAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
 namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
@@ -134,7 +133,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
             // The inner "adm != null" test is always true at that point; only the level comparison
             // decides the result.
             if (adm == null || (adm != null &&
-                    adm.AdmLevel != ADMLevel.MIASTO && adm.AdmLevel != ADMLevel.MIASTO_W_DZIELNICY && adm.AdmLevel != ADMLevel.MIEJSCOWOSC))
+                    adm.AdmLevel != ADMLevel.City && adm.AdmLevel != ADMLevel.SubCity && adm.AdmLevel != ADMLevel.SubMunicipality))
                 return new List<KOGElement>();
 
             IDbConnection connection = DBAccess.GetConnection();
@@ -232,7 +231,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
         public List<KOGElement> GetKOGElementsByADMIdRecurrent(long admId)
         {
             ADM adm = AdmDictionaryFramework.GetADM(admId);
-            if (adm == null || (adm != null && adm.AdmLevel < ADMLevel.WOJEWODZTWO))
+            if (adm == null || (adm != null && adm.AdmLevel < ADMLevel.Region))
                 return new List<KOGElement>();
 
             IDbConnection connection = DBAccess.GetConnection();
@@ -289,14 +288,14 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 {
                     // Every level compares country_code through lau1. Deeper levels add lau2,
                     // city_code, subcity_code and adm_type_name_id in turn, narrowing the match.
-                    case ADMLevel.WOJEWODZTWO:
+                    case ADMLevel.Region:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts3", adm.Subregion, dbParameterList) +
                                     " AND " + GetSQLEquals("lau1", adm.District, dbParameterList);
                         break;
-                    case ADMLevel.POWIAT:
+                    case ADMLevel.District:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
@@ -308,7 +307,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                         dbParameterList.Add(new DBParameter("adm_type_name_warsaw", 764100001L));
                         dbParameterList.Add(new DBParameter("adm_type_name_delegate", 774100001L));
                         break;
-                    case ADMLevel.GMINA:
+                    case ADMLevel.Municipality:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
@@ -317,7 +316,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                                     " AND " + GetSQLEquals("lau2", adm.Municipality, dbParameterList) +
                                     " AND " + GetSQLEquals("adm_type_name_id", adm.AdmTypeNameId.Value, dbParameterList);
                         break;
-                    case ADMLevel.MIASTO:
+                    case ADMLevel.City:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
@@ -327,7 +326,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                                     " AND " + GetSQLEquals("city_code", adm.CityCode, dbParameterList) +
                                     " AND " + GetSQLEquals("adm_type_name_id", adm.AdmTypeNameId.Value, dbParameterList);
                         break;
-                    case ADMLevel.MIASTO_W_DZIELNICY:
+                    case ADMLevel.SubCity:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
@@ -358,7 +357,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 }
                 // This binding pairs with the GA.id = @id clause from the default branch. No
                 // region-code parameter is named "id", so the names cannot collide.
-                if (adm.AdmLevel == ADMLevel.MIEJSCOWOSC)
+                if (adm.AdmLevel == ADMLevel.SubMunicipality)
                 {
                     DBAccess.AddParameter("id", admId, DbType.Int64, command);
                 }

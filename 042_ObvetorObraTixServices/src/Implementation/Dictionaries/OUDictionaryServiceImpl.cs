@@ -11,7 +11,6 @@ using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Contacts;
 using Obvetor.ObraTix.Services.Abstract;
-using Obvetor.ObraTix.Services.Exceptions;
 using Obvetor.ObraTix.Services.Facade.Dictionaries;
 
 namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
@@ -185,7 +184,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
             if(newOuType.OUServiceId != 594100001)
                 return string.Empty;
 
-            if (newOuType.OUServiceId == 594100001 && ((newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.INDEX_POINT) || (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.EXTERNAL_INDEX_POINT)))
+            if (newOuType.OUServiceId == 594100001 && ((newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KG) || (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KW)))
             {
                 return string.Empty;
             }
@@ -201,7 +200,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                                  AND ou.f_deleted = 'N' AND (ou.date_to >= @current_date OR ou.date_to IS NULL) ";
                 bool filterByPrefix = false;
                 // Obsluga numeracji dla mobilnego
-                if (parentOU.Type.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.MOBILE_POINT || parentOU.Type.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.CASH)
+                if (parentOU.Type.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KM_KP || parentOU.Type.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.Sztab)
                 {
                     sqlL = sqlL + " AND SUBSTR(ou.ou_nr, 1, 4) = @nr_prefix";
                     filterByPrefix = true;
@@ -211,15 +210,15 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 DBAccess.AddParameter("current_date", DataFramework.GetBusinessTime(), DbType.DateTime, liczba);
                 if (filterByPrefix)
                     DBAccess.AddParameter("nr_prefix", parentOU.Number.Substring(0, 4), DbType.String, liczba);
-                if (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.EXTERNAL_POINT || newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.INTERNAL_POINT)
+                if (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.OSP || newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.OSP_KSRG)
                 {
-                    DBAccess.AddParameter("type_id", (long)Model.Entities.OU.OrganizationUnitTypes.EXTERNAL_POINT, DbType.Int64, liczba);
-                    DBAccess.AddParameter("type_id2", (long)Model.Entities.OU.OrganizationUnitTypes.INTERNAL_POINT, DbType.Int64, liczba);
+                    DBAccess.AddParameter("type_id", (long)Model.Entities.OU.OrganizationUnitTypes.OSP, DbType.Int64, liczba);
+                    DBAccess.AddParameter("type_id2", (long)Model.Entities.OU.OrganizationUnitTypes.OSP_KSRG, DbType.Int64, liczba);
                 }
-                else if (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.ZUS_UNIT || newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.GENERAL_ZUS_UNIT)
+                else if (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.POSP || newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.POSP_KSRG)
                 {
-                    DBAccess.AddParameter("type_id", (long)Model.Entities.OU.OrganizationUnitTypes.ZUS_UNIT, DbType.Int64, liczba);
-                    DBAccess.AddParameter("type_id2", (long)Model.Entities.OU.OrganizationUnitTypes.GENERAL_ZUS_UNIT, DbType.Int64, liczba);
+                    DBAccess.AddParameter("type_id", (long)Model.Entities.OU.OrganizationUnitTypes.POSP, DbType.Int64, liczba);
+                    DBAccess.AddParameter("type_id2", (long)Model.Entities.OU.OrganizationUnitTypes.POSP_KSRG, DbType.Int64, liczba);
                 }
                 else
                 {
@@ -232,26 +231,26 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 int maxLicz = 0;
                 switch (newOuType.PSPOUType)
                 {
-                    case OrganizationUnitTypes.ADM:
+                    case OrganizationUnitTypes.SiOS:
                         maxLicz = 0;
                         break;
-                    case OrganizationUnitTypes.STATION:
+                    case OrganizationUnitTypes.JRG:
                         maxLicz = 20;
                         break;
-                    case OrganizationUnitTypes.EXTERNAL_POINT:
+                    case OrganizationUnitTypes.OSP:
                         maxLicz = 60;
                         break;
-                    case OrganizationUnitTypes.INTERNAL_POINT:
+                    case OrganizationUnitTypes.OSP_KSRG:
                         maxLicz = 60;
                         break;
-                    case OrganizationUnitTypes.AGENCY_POINT:
+                    case OrganizationUnitTypes.ZSP:
                         maxLicz = 400;
                         break;
-                    case OrganizationUnitTypes.POINT:
+                    case OrganizationUnitTypes.PJRG:
                         maxLicz = 0;
                         break;
-                    case OrganizationUnitTypes.ZUS_UNIT:
-                    case OrganizationUnitTypes.GENERAL_ZUS_UNIT:
+                    case OrganizationUnitTypes.POSP:
+                    case OrganizationUnitTypes.POSP_KSRG:
                         maxLicz = 0;
                         break;
                 }
@@ -261,7 +260,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     string szukana = r1.GetString(0);
                     if (!String.IsNullOrEmpty(szukana))
                     {
-                        if (szukana.Length == 9 && (newOuType.PSPOUType == OrganizationUnitTypes.POINT || newOuType.PSPOUType == OrganizationUnitTypes.ZUS_UNIT || newOuType.PSPOUType == OrganizationUnitTypes.GENERAL_ZUS_UNIT))
+                        if (szukana.Length == 9 && (newOuType.PSPOUType == OrganizationUnitTypes.PJRG || newOuType.PSPOUType == OrganizationUnitTypes.POSP || newOuType.PSPOUType == OrganizationUnitTypes.POSP_KSRG))
                         {
                             if (Convert.ToInt32(r1.GetString(0).Substring(8)) > maxLicz)
                                 maxLicz = Convert.ToInt32(r1.GetString(0).Substring(8));
@@ -272,7 +271,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     }
                 }
 
-                if (newOuType.PSPOUType == OrganizationUnitTypes.POINT || newOuType.PSPOUType == OrganizationUnitTypes.ZUS_UNIT || newOuType.PSPOUType == OrganizationUnitTypes.GENERAL_ZUS_UNIT)
+                if (newOuType.PSPOUType == OrganizationUnitTypes.PJRG || newOuType.PSPOUType == OrganizationUnitTypes.POSP || newOuType.PSPOUType == OrganizationUnitTypes.POSP_KSRG)
                 {
                     return parentOU.Number + "P" + string.Format("{0}", maxLicz + 1);
                 }

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using Obvetor.ObraTix.Filters.EwidStat;
-using Obvetor.ObraTix.Model.Criteria;
-using Obvetor.ObraTix.Model.Entities.DICTIONARY.SD;
 using Obvetor.ObraTix.Model.Entities.EWID;
-using Obvetor.ObraTix.Model.Entities.REPORT;
-using Obvetor.ObraTix.Model.Entities.REPORT.RW;
 using Obvetor.ObraTix.Services.Abstract;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Services.Facade.EwidStat;
@@ -59,12 +55,12 @@ namespace Obvetor.ObraTix.Services.Implementation.EwidStat
                 // One organisational-unit type limits the count to the user's region (nuts2). Any
                 // type other than the second code limits it to the district (lau1). The second
                 // type, and any unit without an ADMElement, gets no geographic limit.
-                if (DataFramework.LoggedUser.OU.Type.PSPOUType == 624100001 && DataFramework.LoggedUser.OU.ADMElement != null)
+                if (DataFramework.LoggedUser.OU.Type.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KW && DataFramework.LoggedUser.OU.ADMElement != null)
                 {
                     // Doubling single quotes keeps the value inside the SQL string literal.
                     query += " AND MADM.nuts2 = '" + EscapeSqlLiteral(DataFramework.LoggedUser.OU.ADMElement.Region) + "'";
                 }
-                else if (DataFramework.LoggedUser.OU.Type.PSPOUType != 614100001 && DataFramework.LoggedUser.OU.ADMElement != null)
+                else if (DataFramework.LoggedUser.OU.Type.PSPOUType != Model.Entities.OU.OrganizationUnitTypes.KG && DataFramework.LoggedUser.OU.ADMElement != null)
                 {
                     query += " AND MADM.lau1 = '" + EscapeSqlLiteral(DataFramework.LoggedUser.OU.ADMElement.District) + "'";
                 }

@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using FirebirdSql.Data.FirebirdClient;
+using Obvetor.DBAccess.Implementation;
+using Obvetor.ObraTix;
+using Obvetor.ObraTix.DAO.Factory;
+using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.DAOFirebird25.Factory;
+using Obvetor.ObraTix.Model.Entities.OU;
+using Obvetor.ObraTix.Services.Facade.Users;
+using Obvetor.ObraTix.ServicesFirebird25.Factory;
+using Obvetor.Tests.Database;
+using Xunit;
+
+namespace Obvetor.Tests.Services
+{
+    // The services against a fresh Firebird database loaded with the program's scripts.
+    [Collection("DataFramework")]
+    public class ServicesDatabaseTests
+    {
+        static ObvetorDBAccess Open(TestDatabase db)
+        {
+            FbConnectionStringBuilder cs = db.Builder();
+            cs.Database = string.Format("{0}:{1}", TestDatabase.Host, db.Path);
+            cs.DataSource = null;
+            ObvetorDBAccess access = new ObvetorDBAccess(ObvetorDBProviderKind.Firebird25, cs, true);
+            access.Initialize();
+            DataFramework.DAOFactory = new DAOFactoryImpl(access);
+            DataFramework.DBProd = 1;
+            return access;
+        }
+
+        static void Close(ObvetorDBAccess access)
+        {
+            DataFramework.DAOFactory = null;
+            access.Close();
+            FbConnection.ClearAllPools();
+        }
+
+        [Fact]
+        public void Firebird25Login_AcceptsTheSeedUsersPassword_RefusesAWrongOne()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // The factory of the program's Firebird 2.5 path (026 Firebird25FactoryProvider).
+                    IUsersService users = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetUsersService();
+
+                    DataFramework.LoggedUserRecord user = users.LoginUserDetails("Admin", "admin", "MapaSTv3", false, "1.0");
+                    Assert.NotNull(user);
+                    Assert.Equal(1000001L, user.UserId);
+                    Assert.Equal(1000001L, user.OUId);
+
+                    Assert.Null(users.LoginUserDetails("admin", "wrong", "MapaSTv3", false, "1.0"));
+                    Assert.Null(users.LoginUserDetails("admin", "", "MapaSTv3", false, "1.0"));
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void UsersService_SavesFormLayoutsAndUnitParameters_ASecondSaveReplacesTheFirst()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    IUsersService users = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetUsersService();
+
+                    Assert.Null(users.LoadUserSettings(1000001L, "MapMainForm"));
+                    users.SaveUserSettings(1000001L, "MapMainForm", "<a/>");
+                    users.SaveUserSettings(1000001L, "MapMainForm", "<b/>");
+                    Assert.Equal("<b/>", users.LoadUserSettings(1000001L, "MapMainForm"));
+                    Assert.Null(users.LoadUserSettings(1000001L, "OtherForm"));
+
+                    users.SetSystemParameter(SystemParameterKind.ouCrewLastSubmit, SystemParameterType.stringType, "x", 1000001L);
+                    users.SetSystemParameter(SystemParameterKind.ouCrewLastSubmit, SystemParameterType.stringType, "y", 1000001L);
+                    Assert.Equal("y", users.GetSystemParameter<string>(SystemParameterKind.ouCrewLastSubmit, SystemParameterType.stringType, 1000001L).Value);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void DictionaryServices_ReadTheSeedDictionariesUnitAndCountry()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
+
+                    Assert.Equal("Typy jednostek organizacyjnych", factory.GetGenericDictionaryService().GetDictionaryById(443100001L).Name);
+
+                    // The unit types valid now (the alive-only query takes the business time).
+                    List<OUTypeDictionaryValue> types = factory.GetGenericDictionaryService().GetValuesByDictionaryId<OUTypeDictionaryValue>(443100001L, true);
+                    OUTypeDictionaryValue type = Assert.Single(types);
+                    Assert.Equal("KM/KP", type.Name);
+                    Assert.Equal(594100001L, type.OUServiceId);
+
+                    // The seed unit from the Firebird 2.5 unit table, under its full id.
+                    OrganizationUnit ou = factory.GetOUDictionaryService().GetOUById(1000001L);
+                    Assert.Equal("KM PSP", ou.Name);
+                    Assert.Equal(634100001L, ou.TypeId);
+
+                    // The ADM dictionary: the country first, and found by a part of its name.
+                    Assert.Equal("POL", factory.GetADMDictionaryService().GetCountries()[0].CountryCode);
+                    Assert.Equal(1L, Assert.Single(factory.GetADMDictionaryService().GetByName("olsk", ADMLevel.Country, false, false)).Id);
+                    Assert.Empty(factory.GetADMDictionaryService().GetByName("olsk niemcy", null, false, false));
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+    }
+}
