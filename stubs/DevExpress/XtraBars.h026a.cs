@@ -307,7 +307,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Two panels split by a movable splitter; Collapsed hides the second panel.</summary>
-    public class SplitContainerControl : SplitContainer
+    public partial class SplitContainerControl : SplitContainer
     {
         public int SplitterPosition { get { return SplitterDistance; } set { SplitterDistance = value; } }
 

@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
         public DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit Properties { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
     }
 
-    public class ListBoxControl : ListBox
+    public partial class ListBoxControl : ListBox
     {
     }
 

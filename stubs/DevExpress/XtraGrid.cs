@@ -80,19 +80,19 @@ namespace DevExpress.XtraGrid.Columns
         Right
     }
 
-    public class OptionsColumn
+    public partial class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSize { get; set; } = true;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean AllowSort { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool Printable { get; set; } = true;
         public bool AllowShowHide { get; set; } = true;
     }
 
-    public class GridColumn : Component
+    public partial class GridColumn : Component
     {
         private bool visible = true;
         private int visibleIndex = -1;
@@ -339,7 +339,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         Row
     }
 
-    public class GridOptionsView
+    public partial class GridOptionsView
     {
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
@@ -361,7 +361,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowQuickHideColumns { get; set; } = true;
     }
 
-    public class GridOptionsSelection
+    public partial class GridOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
@@ -386,14 +386,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool PrintHorzLines { get; set; } = true;
     }
 
-    public class GridOptionsBehavior
+    public partial class GridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
     }
 
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         public GridView() { }
         public GridView(GridControl grid) { GridControl = grid; }

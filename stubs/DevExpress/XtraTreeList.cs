@@ -8,7 +8,7 @@ using DevExpress.XtraTreeList.Nodes;
 namespace DevExpress.XtraTreeList
 {
     /// <summary>What lies under a point of a tree list: the node, or null.</summary>
-    public class TreeListHitInfo
+    public partial class TreeListHitInfo
     {
         public TreeListHitInfo(TreeListNode node) { Node = node; }
 
@@ -34,7 +34,7 @@ namespace DevExpress.XtraTreeList.Nodes
     }
 
     /// <summary>The child nodes of a node; adding one makes this node its parent.</summary>
-    public class TreeListNodes : IEnumerable<TreeListNode>
+    public partial class TreeListNodes : IEnumerable<TreeListNode>
     {
         private readonly List<TreeListNode> nodes = new List<TreeListNode>();
         private readonly TreeListNode owner;

@@ -26,7 +26,7 @@ namespace DevExpress.XtraTreeList
         Node
     }
 
-    public class TreeListOptionsPrint
+    public partial class TreeListOptionsPrint
     {
         public bool PrintTree { get; set; } = true;
         public bool PrintHorzLines { get; set; } = true;
@@ -133,7 +133,7 @@ namespace DevExpress.XtraTreeList.Columns
         Right
     }
 
-    public class TreeListOptionsColumn
+    public partial class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
@@ -143,7 +143,7 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ShowInCustomizationForm { get; set; } = true;
     }
 
-    public class TreeListColumn : Component
+    public partial class TreeListColumn : Component
     {
         private bool visible = true;
         private int visibleIndex = -1;
@@ -181,7 +181,7 @@ namespace DevExpress.XtraTreeList.Columns
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
     }
 
-    public class TreeListColumnCollection : IEnumerable<TreeListColumn>
+    public partial class TreeListColumnCollection : IEnumerable<TreeListColumn>
     {
         private readonly List<TreeListColumn> columns = new List<TreeListColumn>();
         private readonly TreeList treeList;

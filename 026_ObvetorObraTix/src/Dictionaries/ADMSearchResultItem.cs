@@ -41,7 +41,7 @@ namespace Obvetor.ObraTix.Dictionaries {
                         // () - ".
                         if (adm.AdmSubTypeNameId.HasValue) {
                             mainType = adm.AdmSubTypeName.Name; 
-                        } else if (adm.AdmTypeNameId.HasValue && adm.AdmLevel != ADMLevel.Settlement) {
+                        } else if (adm.AdmTypeNameId.HasValue && adm.AdmLevel != ADMLevel.City) {
                             mainType = adm.AdmTypeName.Name;
                         } 
                         localizationPath = string.Format("{0}. {1} ({2}) - ", rowNum.ToString(), admName, mainType);

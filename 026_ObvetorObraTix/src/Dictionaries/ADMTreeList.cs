@@ -5,16 +5,12 @@ using DevExpress.XtraEditors;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.XtraTreeList;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.Components.Administration.Sessions;
-using Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.XACCv3.Frames;
 using System.Drawing;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Controller;
-using DevExpress.XtraTreeList.ViewInfo;
-using DevExpress.XtraTreeList.Utils;
 using Obvetor.ObraTix.GUIFramework.Controls;
 using System.ComponentModel;
 using Obvetor.ObraTix.GUIFramework;
@@ -513,7 +509,7 @@ namespace Obvetor.ObraTix.Dictionaries
                     //  Zatem jeżeli jest zaznaczona np. JSL to dla wyszukania bierzemy gałąź JSO (kraj)
                     //  jest to konieczne ze względu na sposób załadowania informacji do drzewa (dane pobierane 
                     //  są z zasady w górę (z dołu nie ma info o obiektach wyżej) do całkowitego zaczytania drzewa ze względów wydajności
-                    if (adm.AdmLevel == ADMLevel.Normal)
+                    if (adm.AdmLevel == ADMLevel.Country)
                     {
                         admNode = this.FindNodeByTag(adm);
                     }
@@ -554,7 +550,7 @@ namespace Obvetor.ObraTix.Dictionaries
 
                     if (!String.IsNullOrEmpty(adm.Subregion))
                     {
-                        if (adm.AdmLevel == ADMLevel.Subregion)
+                        if (adm.AdmLevel == ADMLevel.SubRegion)
                         {
                             admNode = this.FindNodeByTag(adm);
                         }
@@ -871,15 +867,15 @@ namespace Obvetor.ObraTix.Dictionaries
             {
                 switch (ou.Type.PSPOUType)
                 {
-                    case OrganizationUnitTypes.PSPServiceUnit: return unitsViewSettings.ShowZSP;
-                    case OrganizationUnitTypes.PSPGuardUnit: return unitsViewSettings.ShowOSP;
-                    case OrganizationUnitTypes.PSPCentralServiceUnit: return unitsViewSettings.ShowOSPKSRG;
-                    case OrganizationUnitTypes.PSPSupportUnit: return unitsViewSettings.ShowOther;
+                    case OrganizationUnitTypes.ZSP: return unitsViewSettings.ShowZSP;
+                    case OrganizationUnitTypes.OSP: return unitsViewSettings.ShowOSP;
+                    case OrganizationUnitTypes.OSP_KSRG: return unitsViewSettings.ShowOSPKSRG;
+                    case OrganizationUnitTypes.Other: return unitsViewSettings.ShowOther;
                     // The combined kinds follow the same flag as in GetExcludedTypes: guard with
                     // central service goes with ShowOSP, and central guard with central service
                     // goes with ShowOSPKSRG.
-                    case OrganizationUnitTypes.PSPGuardCentralServiceUnit: return unitsViewSettings.ShowOSP;
-                    case OrganizationUnitTypes.PSPCentralGuardCentralServiceUnit: return unitsViewSettings.ShowOSPKSRG;
+                    case OrganizationUnitTypes.POSP: return unitsViewSettings.ShowOSP;
+                    case OrganizationUnitTypes.POSP_KSRG: return unitsViewSettings.ShowOSPKSRG;
                 }
             }
 
@@ -1095,24 +1091,24 @@ namespace Obvetor.ObraTix.Dictionaries
             List<OrganizationUnitTypes> result = new List<OrganizationUnitTypes>();
             if (!unitsViewSettings.ShowOSP)
             {
-                result.Add(OrganizationUnitTypes.PSPGuardUnit);
-                result.Add(OrganizationUnitTypes.PSPGuardCentralServiceUnit);
+                result.Add(OrganizationUnitTypes.OSP);
+                result.Add(OrganizationUnitTypes.POSP);
             }
 
             if (!unitsViewSettings.ShowOSPKSRG)
             {
-                result.Add(OrganizationUnitTypes.PSPCentralServiceUnit);
-                result.Add(OrganizationUnitTypes.PSPCentralGuardCentralServiceUnit);
+                result.Add(OrganizationUnitTypes.OSP_KSRG);
+                result.Add(OrganizationUnitTypes.POSP_KSRG);
             }
 
             if (!unitsViewSettings.ShowOther)
             {
-                result.Add(OrganizationUnitTypes.PSPSupportUnit);
+                result.Add(OrganizationUnitTypes.Other);
             }
 
             if (!unitsViewSettings.ShowZSP)
             {
-                result.Add(OrganizationUnitTypes.PSPServiceUnit);
+                result.Add(OrganizationUnitTypes.ZSP);
             }
 
             return result;
@@ -1325,13 +1321,13 @@ namespace Obvetor.ObraTix.Dictionaries
                         // of these yields null, the whole country list is loaded instead.
                         switch (typ)
                         {
-                            case OrganizationUnitTypes.HeadquarterUnit:
+                            case OrganizationUnitTypes.KG:
                                 level = unit.ADMElement.GetCountry();
                                 break;
-                            case OrganizationUnitTypes.RegionalUnit:
+                            case OrganizationUnitTypes.KW:
                                 level = unit.ADMElement.GetRegion();
                                 break;
-                            case OrganizationUnitTypes.DistrictUnit:
+                            case OrganizationUnitTypes.KM_KP:
                                 level = unit.ADMElement.GetDistrict();
                                 break;
                             default:

@@ -739,9 +739,9 @@ namespace Obvetor.ObraTix.Dictionaries
 						}
 						break;
 
-					// Metropolis entries are counted and filtered together with municipalities.
+					// SubMunicipality entries are counted and filtered together with municipalities.
 					case ADMLevel.Municipality:
-					case ADMLevel.Metropolis:
+					case ADMLevel.SubMunicipality:
 						itemFound = CheckSearchItem(item.Name, found);
 						displayItem = displayMunicipalities && itemFound;
 						if (itemFound)
@@ -750,9 +750,9 @@ namespace Obvetor.ObraTix.Dictionaries
 						}
 						break;
 
-					// Quarter entries are counted and filtered together with cities.
+					// SubCity entries are counted and filtered together with cities.
 					case ADMLevel.City:
-					case ADMLevel.Quarter:
+					case ADMLevel.SubCity:
 						itemFound = CheckSearchItem(item.Name, found);
 						displayItem = displayCities && itemFound;
 						if (itemFound)

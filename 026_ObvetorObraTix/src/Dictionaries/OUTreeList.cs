@@ -1107,18 +1107,18 @@ namespace Obvetor.ObraTix.Dictionaries
                 return (
                     ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSP)) 
                     && unit.GetChildrenByType(OrganizationUnitTypes.OSP, !showHistorical).Count > 0) ? 1 : 0) |
-                    ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.WazszyOSP)) 
-                    && unit.GetChildrenByType(OrganizationUnitTypes.WazszyOSP, !showHistorical).Count > 0) ? 1 : 0) |
-                    ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSPKSRG)) 
-                    && unit.GetChildrenByType(OrganizationUnitTypes.OSPKSRG, !showHistorical).Count > 0) ? 1 : 0) |
-                    ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.WazszyOSPKSRG)) 
-                    && unit.GetChildrenByType(OrganizationUnitTypes.WazszyOSPKSRG, !showHistorical).Count > 0) ? 1 : 0) |
+                    ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.POSP)) 
+                    && unit.GetChildrenByType(OrganizationUnitTypes.POSP, !showHistorical).Count > 0) ? 1 : 0) |
+                    ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSP_KSRG)) 
+                    && unit.GetChildrenByType(OrganizationUnitTypes.OSP_KSRG, !showHistorical).Count > 0) ? 1 : 0) |
+                    ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.POSP_KSRG)) 
+                    && unit.GetChildrenByType(OrganizationUnitTypes.POSP_KSRG, !showHistorical).Count > 0) ? 1 : 0) |
                     ((showZSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.ZSP)) 
                     && unit.GetChildrenByType(OrganizationUnitTypes.ZSP, !showHistorical).Count > 0) ? 1 : 0) |
                     ((showOther && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.Other)) 
                     && unit.GetChildrenByType(OrganizationUnitTypes.Other, !showHistorical).Count > 0) ? 1 : 0) |
-                    (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.UrzadMiasta))
-                    && unit.GetChildrenByType(OrganizationUnitTypes.UrzadMiasta, !showHistorical).Count > 0) ? 1 : 0)) != 0;
+                    (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.PJRG))
+                    && unit.GetChildrenByType(OrganizationUnitTypes.PJRG, !showHistorical).Count > 0) ? 1 : 0)) != 0;
             }
             else
             {
@@ -1128,28 +1128,28 @@ namespace Obvetor.ObraTix.Dictionaries
                 if (visibleOUTypes != null)
                 {
                     return (
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.UrzadGminy))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.UrzadGminy, !showHistorical).Count > 0) ? 1 : 0) |
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.Korporacja))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.Korporacja, !showHistorical).Count > 0) ? 1 : 0) |
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.KoniecKorporacji))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.KoniecKorporacji, !showHistorical).Count > 0) ? 1 : 0) |
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.PSZOK))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.PSZOK, !showHistorical).Count > 0) ? 1 : 0) |
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.UrzadMiasta))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.UrzadMiasta, !showHistorical).Count > 0) ? 1 : 0) |
-                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.KoniecGminy))
-                        && unit.GetChildrenByType(OrganizationUnitTypes.KoniecGminy, !showHistorical).Count > 0) ? 1 : 0) |
-                        ((showSiOS && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.SIOS)) 
-                        && unit.GetChildrenByType(OrganizationUnitTypes.SIOS, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.KG))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.KG, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.KW))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.KW, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.KM_KP))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.KM_KP, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.JRG))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.JRG, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.PJRG))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.PJRG, !showHistorical).Count > 0) ? 1 : 0) |
+                        (((visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.Sztab))
+                        && unit.GetChildrenByType(OrganizationUnitTypes.Sztab, !showHistorical).Count > 0) ? 1 : 0) |
+                        ((showSiOS && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.SiOS)) 
+                        && unit.GetChildrenByType(OrganizationUnitTypes.SiOS, !showHistorical).Count > 0) ? 1 : 0) |
                         ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSP)) 
                         && unit.GetChildrenByType(OrganizationUnitTypes.OSP, !showHistorical).Count > 0) ? 1 : 0) |
-                        ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.WazszyOSP)) 
-                        && unit.GetChildrenByType(OrganizationUnitTypes.WazszyOSP, !showHistorical).Count > 0) ? 1 : 0) |
-                        ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSPKSRG)) 
-                        && unit.GetChildrenByType(OrganizationUnitTypes.OSPKSRG, !showHistorical).Count > 0) ? 1 : 0) |
-                        ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.WazszyOSPKSRG)) 
-                        && unit.GetChildrenByType(OrganizationUnitTypes.WazszyOSPKSRG, !showHistorical).Count > 0) ? 1 : 0) |
+                        ((showOSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.POSP)) 
+                        && unit.GetChildrenByType(OrganizationUnitTypes.POSP, !showHistorical).Count > 0) ? 1 : 0) |
+                        ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.OSP_KSRG)) 
+                        && unit.GetChildrenByType(OrganizationUnitTypes.OSP_KSRG, !showHistorical).Count > 0) ? 1 : 0) |
+                        ((showOSPKSRG && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.POSP_KSRG)) 
+                        && unit.GetChildrenByType(OrganizationUnitTypes.POSP_KSRG, !showHistorical).Count > 0) ? 1 : 0) |
                         ((showZSP && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.ZSP)) 
                         && unit.GetChildrenByType(OrganizationUnitTypes.ZSP, !showHistorical).Count > 0) ? 1 : 0) |
                         ((showOther && (visibleOUTypes == null || visibleOUTypes.Contains(OrganizationUnitTypes.Other)) 
@@ -1177,17 +1177,17 @@ namespace Obvetor.ObraTix.Dictionaries
             {
                 switch (childOU.Type.PSPOUType)
                 {
-                    case OrganizationUnitTypes.SIOS:
+                    case OrganizationUnitTypes.SiOS:
                         return showSiOS;
                     case OrganizationUnitTypes.ZSP:
                         return showZSP;
                     case OrganizationUnitTypes.OSP:
                         return showOSP;
-                    case OrganizationUnitTypes.WazszyOSP:
+                    case OrganizationUnitTypes.POSP:
                         return showOSP;
-                    case OrganizationUnitTypes.OSPKSRG:
+                    case OrganizationUnitTypes.OSP_KSRG:
                         return showOSPKSRG;
-                    case OrganizationUnitTypes.WazszyOSPKSRG:
+                    case OrganizationUnitTypes.POSP_KSRG:
                         return showOSPKSRG;
                     case OrganizationUnitTypes.Other:
                         return showOther;

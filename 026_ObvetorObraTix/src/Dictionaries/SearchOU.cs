@@ -203,25 +203,24 @@ namespace Obvetor.ObraTix.Dictionaries
                 {
                     switch (this.ouList[i].Type.PSPOUType)
                     {
-                        case OrganizationUnitTypes.OSPType:
-                        case OrganizationUnitTypes.OSPType2:
+                        case OrganizationUnitTypes.OSP:
+                        case OrganizationUnitTypes.POSP:
                             {
                                 findOU = this.findOSP;
                                 break;
                             }
-                        case OrganizationUnitTypes.OSPKSRG:
-                        case OrganizationUnitTypes.OSPKSRG2:
+                        case OrganizationUnitTypes.OSP_KSRG:
+                        case OrganizationUnitTypes.POSP_KSRG:
                             {
                                 findOU = this.findOSPKSRG;
                                 break;
                             }
-                        case OrganizationUnitTypes.ZSPType:
+                        case OrganizationUnitTypes.ZSP:
                             {
                                 findOU = this.findZSP;
                                 break;
                             }
                         case OrganizationUnitTypes.Other:
-                        case OrganizationUnitTypes.OtherType2:
                             {
                                 findOU = this.findOther;
                                 break;

@@ -36,7 +36,7 @@ namespace Obvetor.ObraTix.LookUpManager
 					adm = Framework.ADMDictionaryFramework.GetADM((long)arg);
 					// Each id is looked up in the dictionary. The lookup name is used for every
 					// level except Custom, and this flag is set on the returned ADM object.
-					adm.UseLookupName = (adm.AdmLevel != ADMLevel.Custom);
+					adm.UseLookupName = (adm.AdmLevel != ADMLevel.Street);
 				}
 				else if (arg is ADM)
 				{

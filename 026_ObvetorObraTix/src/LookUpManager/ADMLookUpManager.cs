@@ -1,5 +1,5 @@
 using Obvetor.ObraTix.Extensions;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -111,16 +111,16 @@ namespace Obvetor.ObraTix.LookUpManager
 
                     if (lowestADM.GetCity() != null)
                     {
-                        // Only for the two type-name ids listed, the city fills Point. Quarter
+                        // Only for the two type-name ids listed, the city fills SubMunicipality. City
                         // then gets the description of the ADMCitiesWithDelegates entry matching
-                        // the municipality. Any other city goes into Quarter and Point stays
+                        // the municipality. Any other city goes into City and SubMunicipality stays
                         // empty.
                         if (lowestADM.GetCity().AdmTypeNameId.HasValue &&
                                 (lowestADM.GetCity().AdmTypeNameId.Value.Equals(774100001L) ||
                                 lowestADM.GetCity().AdmTypeNameId.Value.Equals(764100001L)))
                         {
-                            dict.Add(ADMLevel.Point, lowestADM.GetCity().ToString());
-                            dict.Add(ADMLevel.Quarter, Enum.GetValues(typeof(ADMCitiesWithDelegates))
+                            dict.Add(ADMLevel.SubMunicipality, lowestADM.GetCity().ToString());
+                            dict.Add(ADMLevel.City, Enum.GetValues(typeof(ADMCitiesWithDelegates))
                               .Cast<ADMCitiesWithDelegates>()
                               .Where(c =>
                                     c.GetMunicipalityId() ==
@@ -130,17 +130,17 @@ namespace Obvetor.ObraTix.LookUpManager
                         }
                         else
                         {
-                            dict.Add(ADMLevel.Point, String.Empty);
-                            dict.Add(ADMLevel.Quarter, lowestADM.GetCity().ToString());
+                            dict.Add(ADMLevel.SubMunicipality, String.Empty);
+                            dict.Add(ADMLevel.City, lowestADM.GetCity().ToString());
                         }
                     }
                     else
                     {
-                        dict.Add(ADMLevel.Point, String.Empty);
-                        dict.Add(ADMLevel.Quarter,
-                            this.admLevelControl.ContainsKey(ADMLevel.Quarter)
-                            && this.controls.ContainsKey(this.admLevelControl[ADMLevel.Quarter])
-                           ? this.controls[this.admLevelControl[ADMLevel.Quarter]].Text.TrimStart() : String.Empty);
+                        dict.Add(ADMLevel.SubMunicipality, String.Empty);
+                        dict.Add(ADMLevel.City,
+                            this.admLevelControl.ContainsKey(ADMLevel.City)
+                            && this.controls.ContainsKey(this.admLevelControl[ADMLevel.City])
+                           ? this.controls[this.admLevelControl[ADMLevel.City]].Text.TrimStart() : String.Empty);
                     }
 
                     #endregion cidade/aldeia
@@ -198,11 +198,11 @@ namespace Obvetor.ObraTix.LookUpManager
 
                     #region cidade/aldeia
 
-                    dict.Add(ADMLevel.Point, String.Empty);
-                    dict.Add(ADMLevel.Quarter,
-                          this.admLevelControl.ContainsKey(ADMLevel.Quarter)
-                          && this.controls.ContainsKey(this.admLevelControl[ADMLevel.Quarter])
-                         ? this.controls[this.admLevelControl[ADMLevel.Quarter]].Text.TrimStart() : String.Empty);
+                    dict.Add(ADMLevel.SubMunicipality, String.Empty);
+                    dict.Add(ADMLevel.City,
+                          this.admLevelControl.ContainsKey(ADMLevel.City)
+                          && this.controls.ContainsKey(this.admLevelControl[ADMLevel.City])
+                         ? this.controls[this.admLevelControl[ADMLevel.City]].Text.TrimStart() : String.Empty);
 
                     #endregion cidade/aldeia
 
@@ -827,10 +827,10 @@ namespace Obvetor.ObraTix.LookUpManager
                 // is reset to null, so the next filter reloads it from the parent combo.
                 if ((parentADM.AdmLevel == ADMLevel.Country && levels.Any(l => l == ADMLevel.Region))
                     || (parentADM.AdmLevel == ADMLevel.Region && levels.Any(l => l == ADMLevel.District))
-                    || (parentADM.AdmLevel == ADMLevel.District && levels.Any(l => l == ADMLevel.Municipality || l == ADMLevel.Point))
-                    || (parentADM.AdmLevel == ADMLevel.Municipality && levels.Any(l => l == ADMLevel.Quarter || l == ADMLevel.SubCity))
-                    || (parentADM.AdmLevel == ADMLevel.Point && levels.Any(l => l == ADMLevel.Quarter || l == ADMLevel.SubCity))
-                    || (parentADM.AdmLevel == ADMLevel.Quarter && levels.Any(l => l == ADMLevel.Street))
+                    || (parentADM.AdmLevel == ADMLevel.District && levels.Any(l => l == ADMLevel.Municipality || l == ADMLevel.SubMunicipality))
+                    || (parentADM.AdmLevel == ADMLevel.Municipality && levels.Any(l => l == ADMLevel.City || l == ADMLevel.SubCity))
+                    || (parentADM.AdmLevel == ADMLevel.SubMunicipality && levels.Any(l => l == ADMLevel.City || l == ADMLevel.SubCity))
+                    || (parentADM.AdmLevel == ADMLevel.City && levels.Any(l => l == ADMLevel.Street))
                     || (parentADM.AdmLevel == ADMLevel.SubCity && levels.Any(l => l == ADMLevel.Street)))
                 {
                     this.LoadChildrenToCache(child.Name, parentADM);

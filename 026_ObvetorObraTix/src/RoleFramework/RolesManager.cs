@@ -77,8 +77,8 @@ namespace Obvetor.ObraTix.RoleFramework
 				}
 			}
 			// The maps permissions are fetched only when there is no provider or the provider is
-			// fbp. Otherwise both flags stay false. A service user always gets both.
-			if (Framework.FactoryProvider == null || Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.fbp)
+			// Firebird25. Otherwise both flags stay false. A service user always gets both.
+			if (Framework.FactoryProvider == null || Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
 			{
 				this.hasUserMapsAdminPermission = (this.userRoleService.HasUserMapsAdminPermission(this.userID) || Framework.LoggedUser.IsServiceUser);
 				this.hasUserMapsPermission = (this.userRoleService.HasUserMapsPermission(this.userID) || Framework.LoggedUser.IsServiceUser);
@@ -88,11 +88,11 @@ namespace Obvetor.ObraTix.RoleFramework
 		{
 			PermissionCheckResult result;
 			// An active role with the permission wins over an inactive one, in any order. For
-			// example, one inactive and one active role give HasPermission, only inactive roles
-			// give NoPermissionButRequired, and no matching role gives NoPermission.
-			if (Framework.FactoryProvider != null && Framework.FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.fbp)
+			// example, one inactive and one active role give Yes, only inactive roles
+			// give Allowed, and no matching role gives No.
+			if (Framework.FactoryProvider != null && Framework.FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
 			{
-				PermissionCheckResult permissionCheckResult = PermissionCheckResult.NoPermission;
+				PermissionCheckResult permissionCheckResult = PermissionCheckResult.No;
 				using (List<UserRole>.Enumerator enumerator = this.userRoles.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
@@ -102,42 +102,42 @@ namespace Obvetor.ObraTix.RoleFramework
 						{
 							if (current.Active)
 							{
-								permissionCheckResult = PermissionCheckResult.HasPermission;
+								permissionCheckResult = PermissionCheckResult.Yes;
 							}
-							else if (permissionCheckResult != PermissionCheckResult.HasPermission)
+							else if (permissionCheckResult != PermissionCheckResult.Yes)
 							{
-								permissionCheckResult = PermissionCheckResult.NoPermissionButRequired;
+								permissionCheckResult = PermissionCheckResult.Allowed;
 							}
 						}
 					}
 				}
 				result = permissionCheckResult;
 			}
-			else if (permission == Permission.EditMetaData2)
+			else if (permission == Permission.Map)
 			{
 				if (!this.hasUserMapsAdminPermission && !this.hasUserMapsPermission)
 				{
-					result = PermissionCheckResult.NoPermission;
+					result = PermissionCheckResult.No;
 				}
 				else
 				{
-					result = PermissionCheckResult.HasPermission;
+					result = PermissionCheckResult.Yes;
 				}
 			}
-			else if (permission == Permission.AdministratorMetaData)
+			else if (permission == Permission.MapsAdministration)
 			{
 				if (this.hasUserMapsAdminPermission)
 				{
-					result = PermissionCheckResult.HasPermission;
+					result = PermissionCheckResult.Yes;
 				}
 				else
 				{
-					result = PermissionCheckResult.NoPermission;
+					result = PermissionCheckResult.No;
 				}
 			}
 			else
 			{
-				result = PermissionCheckResult.HasPermission;
+				result = PermissionCheckResult.Yes;
 			}
 			return result;
 		}
@@ -192,11 +192,11 @@ namespace Obvetor.ObraTix.RoleFramework
 		}
 		public bool IsUserInRole(Role appRole)
 		{
-			// For fbp every role counts as held except DataMaintenance, which needs the maps admin
+			// For Firebird25 every role counts as held except MapsAdmin, which needs the maps admin
 			// permission.
-			if (Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.fbp)
+			if (Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
 			{
-				return appRole != Role.DataMaintenance || this.hasUserMapsAdminPermission;
+				return appRole != Role.MapsAdmin || this.hasUserMapsAdminPermission;
 			}
 			foreach (UserRole current in this.userRoles)
 			{

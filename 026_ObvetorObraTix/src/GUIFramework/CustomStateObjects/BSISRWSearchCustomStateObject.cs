@@ -1,6 +1,6 @@
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
 
 namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 {

@@ -61,7 +61,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 
             // Adds one entry per dictionary value, in dictionary order; a type missing from the
             // dictionary gets no entry.
-            foreach (var v in Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.INCIDENT_TYPE))
+            foreach (var v in Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.CAT_INCIDENT_TYPE))
             {
                 var ic = new IncidentColors();
                 ic.IncidentTypeId = v.Id;

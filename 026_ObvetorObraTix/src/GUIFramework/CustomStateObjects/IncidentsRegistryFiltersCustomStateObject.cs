@@ -1,9 +1,8 @@
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.GUIFramework.FilterBlocks;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.DateFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.FreeKogFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.DateFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.XtraGrid;
 using System;

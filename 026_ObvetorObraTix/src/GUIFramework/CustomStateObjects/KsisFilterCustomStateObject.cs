@@ -1,4 +1,4 @@
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
@@ -35,7 +35,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
             this.equipmentView = (short)ActiveView.Tree;
             this.chemicalsView = (short)ActiveView.Grid;
             this.logisticView = (short)ActiveView.Grid;
-            this.ksisDictValueCount = Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.KSIS_SIS_STATUS).Count;
+            this.ksisDictValueCount = Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.CAT_FX_IN_OO).Count;
         }
 
         public short PersonsView
@@ -76,7 +76,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 
         public void SetDefaultValues()
         {
-            foreach(AbstractSimpleDictionaryValue dictVal in Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.KSIS_SIS_STATUS))
+            foreach(AbstractSimpleDictionaryValue dictVal in Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.CAT_FX_IN_OO))
             {
                 this.filterKsisSettings.SelectedValues.Add(dictVal.Id);
             }

@@ -1,7 +1,7 @@
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.DateFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
-using Obvetor.ObraTix.GUIFramework.FilterBlocks.AdmTreeListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.DateFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
+using static Obvetor.ObraTix.GUIFramework.FilterBlocks.AdmTreeListFilterBlock;
 using Obvetor.ObraTix.Filters.EwidStat;
 
 namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects

@@ -63,7 +63,20 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
             /// </summary>
             DecisionSupportSystem,
             GISMessage,
-            Other
+            Other,
+            /// <summary>
+            /// Parent types whose communicator buttons (026 CommunicatorConfiguration) the display
+            /// engine permissions govern; no message of this database carries them, so they follow on.
+            /// </summary>
+            ALERT,
+            COMMAND,
+            MOVEMENT_BACK_FROM_SERVICE,
+            MESSAGE,
+            IN_SERVICE,
+            REPORT,
+            ALERT_FOR_UNIT,
+            NOTIFICATION,
+            TASK
         }
 
         #endregion

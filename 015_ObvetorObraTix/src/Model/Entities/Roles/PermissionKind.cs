@@ -22,7 +22,13 @@ namespace Obvetor.ObraTix.Model.Entities.Roles
         CreateEditSchedules = 222100001,
         ContactDetailsManagement = 232100001,
         DatabaseAdmin = 242100001,
-        MapsAdmin = 252100001
+        MapsAdmin = 252100001,
+        /// <summary>
+        /// The communicator reader roles (026 RolesManager.CommunicatorReader), next in the sequence.
+        /// </summary>
+        CommunicatorReader = 262100001,
+        CommunicatorReaderEnglish = 272100001,
+        CommunicatorReaderFrench = 282100001
     }
 
     /// <summary>
@@ -154,7 +160,22 @@ namespace Obvetor.ObraTix.Model.Entities.Roles
         DocumentManagementModule,
         DocumentReportsRendering,
         GeneralKnowledge,
-        Rent_a_car_general_access
+        Rent_a_car_general_access,
+
+        /// <summary>
+        /// The display engine's drawing permissions, read by the communicator's buttons (026
+        /// CommunicatorConfiguration); no role of the dispatch database grants them, so they follow on.
+        /// </summary>
+        WYS_SILNIK_ALARMY_RYSOWANIE,
+        WYS_SILNIK_ROZKAZY_RYSOWANIE,
+        WYS_SILNIK_POWROTY_SL_RYSOWANIE,
+        WYS_SILNIK_WIADOMOSCI_RYSOWANIE,
+        WYS_SILNIK_WIADOMOSCI_JNOSCI_RYSOWANIE,
+        WYS_SILNIK_WIADOMOSCI_WLASNE_RYSOWANIE,
+        WYS_SILNIK_WYJAZDY_SL_RYSOWANIE,
+        WYS_SILNIK_RAPORTY_RYSOWANIE,
+        WYS_SILNIK_POWIADOMIENIA_RYSOWANIE,
+        WYS_SILNIK_ZADANIA_RYSOWANIE
     }
 
     /// <summary>

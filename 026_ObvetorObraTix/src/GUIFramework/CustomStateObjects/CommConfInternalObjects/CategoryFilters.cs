@@ -1,4 +1,3 @@
-using Obvetor.ObraTix.Util;
 using Obvetor.ObraTix.Model.Entities.Msg;
 
 namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObjects
@@ -51,19 +50,19 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObject
         [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Komunikaty o uzyskaniu połączenia z jednostką"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.SYSTEM)]
         SYS_OU_CONNECTION_GAINED,
         // przypomnienia terminarza
-        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Przypomnienia terminarza"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.TERMINARZ)]
+        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Przypomnienia terminarza"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.TERM)]
         TERM_REMINDERS,
         // wiadomości o zdarzeniach planowanych
-        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Przypomnienia o zdarzeniach planowanych"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.TERMINARZ)]
+        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Przypomnienia o zdarzeniach planowanych"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.TERM)]
         TERM_PLANNED_INCIDENTS,
         // żądania zmiany treści meldunku
-        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Żądania zmiany treści meldunku"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.EWID_U)]
+        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Żądania zmiany treści meldunku"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.EWID)]
         EWID_CHANGE_REQUESTS,
         // wiadomości które przyszły na SMS
         [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Wyświetlaj otrzymane wiadomości SMS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.SMS)]
         SMS_RECEIVED,
         // wiadomości na temat działania urządzeń 
-        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Wyświetlaj otrzymane wiadomości od urządzeń"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.SYS_DEVICE)]
+        [CommunicatorFilterEnabled(true), CommunicatorFilterCaption("Wyświetlaj otrzymane wiadomości od urządzeń"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.DEVICES)]
         DEVICE_RECEIVED,
 
 #region BSiS Message Category
@@ -73,7 +72,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObject
         BSIS_WITHDRAW_REQUEST,
         /// <summary>
         /// No member of this enum has an explicit value, so each one takes its position. This one
-        /// is 19: the eighteen communicator, system, terminarz, EWID_U, SMS and device filters come
+        /// is 19: the eighteen communicator, system, terminarz, EWID, SMS and device filters come
         /// first, then BSIS_WITHDRAW_REQUEST. Inserting or moving a member above it renumbers it
         /// and every later filter.
         /// </summary>
@@ -82,8 +81,8 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObject
         /// <summary>
         /// This is the first of five transfer filters: temporary, permanent, formal owner, operator
         /// and detailed-data owner. Like every member in this region it is marked
-        /// CommunicatorFilterEnabled(false). Most of the COMMUNICATOR, SYSTEM, TERMINARZ, SMS and
-        /// SYS_DEVICE filters above use true.
+        /// CommunicatorFilterEnabled(false). Most of the COMMUNICATOR, SYSTEM, TERM, SMS and
+        /// DEVICES filters above use true.
         /// </summary>
         [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Przekazania tymczasowe sił i środków"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.BSIS)]
         BSIS_TEMPORARY_TRANSFER,
@@ -101,7 +100,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObject
         [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Przekazania informacji o formalnym właścicielu sił i środków"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.BSIS)]
         BSIS_OWNER_TRANSFER,
         /// <summary>
-        /// This is 23. The BSIS group runs contiguously from 18 to 27. The MWD and MRW groups
+        /// This is 23. The BSIS group runs contiguously from 18 to 27. The MWD and RW groups
         /// follow directly and are told apart only by their category attribute.
         /// </summary>
         [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Przekazania operatora sił i środków"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.BSIS)]
@@ -183,16 +182,16 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObject
         // filtr zdarzen monitoringu rzutu
         //
         // informacja o przekazaniu zdarzenia
-        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o przekazaniu zdarzenia"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.MRW)]
+        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o przekazaniu zdarzenia"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.RW)]
         RW_INCIDENT_TRANSFER,
         // informacja o żądaniu dyspozycji konkretnych SiS
-        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji konkretnych SiS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.MRW)]
+        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji konkretnych SiS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.RW)]
         RW_SIS_DISPATCH_REQUEST,
         // informacja o żądaniu dyspozycji według katalogu SiS
-        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji według katalogu SiS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.MRW)]
+        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji według katalogu SiS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.RW)]
         RW_CAT_SIS_DISPATCH_REQUEST,
         // informacja o żądaniu dyspozycji OO/GS
-        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji OO/GS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.MRW)]
+        [CommunicatorFilterEnabled(false), CommunicatorFilterCaption("Informacja o żądaniu dyspozycji OO/GS"), CommunicatorFilterCategory(MsgBaseMessage.MessageParentTypeEnum.RW)]
         RW_OO_GS_DISPATCH_REQUEST
     }
 }
