@@ -35,5 +35,17 @@ namespace DevExpress.Utils
     public partial class AppearanceObject
     {
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
+
+        /// <summary>Back to the default look: no colours, font or use flags.</summary>
+        public void Reset()
+        {
+            BackColor = System.Drawing.Color.Empty;
+            ForeColor = System.Drawing.Color.Empty;
+            Font = null;
+            Options.UseBackColor = false;
+            Options.UseForeColor = false;
+            Options.UseFont = false;
+            Options.UseTextOptions = false;
+        }
     }
 }

@@ -13,7 +13,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         Combo,
         Ellipsis,
-        Glyph
+        Glyph,
+        Delete,
+        Down
     }
 
     public enum HighlightStyle

@@ -73,8 +73,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public partial class GridOptionsBehavior
     {
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
     }
 
     public partial class GridView

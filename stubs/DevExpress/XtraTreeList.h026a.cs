@@ -48,7 +48,7 @@ namespace DevExpress.XtraTreeList
         public TreeListColumnCollection Columns { get; private set; }
         public TreeListNodes Nodes { get; private set; }
         public TreeListOptionsPrint OptionsPrint { get; private set; }
-        public object DataSource { get; set; }
+        public object DataSource { get { return dataSource; } set { dataSource = value; UpdateDataSource(true); } }
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
@@ -159,7 +159,7 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public TreeList TreeList { get; internal set; }
 
-        public int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } }
+        public int AbsoluteIndex { get { return TreeList == null ? -1 : TreeList.Columns.IndexOf(this); } set { if (TreeList != null) TreeList.Columns.Move(this, value); } }
 
         public bool Visible
         {
@@ -340,7 +340,7 @@ namespace DevExpress.XtraTreeList
                 if (!before.CanFocus) return;
                 TreeListNode old = focusedNode;
                 focusedNode = value;
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
+                RaiseFocusedNodeChanged(old, value);
             }
         }
 

@@ -116,13 +116,13 @@ namespace Obvetor.ObraTix.DataModelFacades
         /// Pobranie listy n-krotek OrganizationUnitEnt będących korzeniami hierarchii dla danego obszaru służby.
         /// </summary>
         /// <param name="service">Obiekt encji obszaru służby</param>
-        List<OrganizationUnit> GetAllRootsByService(OUServiceDictionaryValue service);
+        List<OrganizationUnit> GetAllRootsByService(OUServiceDictionaryValue service = null);
 
         /// <summary>
         /// Pobranie listy n-krotek OrganizationUnitEnt będących korzeniami hierarchii dla danego obszaru służby.
         /// </summary>
         /// <param name="service">Obiekt encji obszaru służby</param>
-        List<OrganizationUnit> GetRootsByService(OUServiceDictionaryValue service);
+        List<OrganizationUnit> GetRootsByService(OUServiceDictionaryValue service = null);
 
         /// <summary>
         /// Powiadomienie, że jednostka o tym Id została dodana

@@ -935,7 +935,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                 // Connecting units are added as leaf children of the unit without
                                 // passing through CanAddOUNode. StateImageIndex 1 marks them, and
                                 // NodeCellStyle paints them green.
-                                foreach (OrganizationUnit subOrgUnit in orgUnit.GetCooperatingUnitListByType(Obvetor.ObraTix.Model.Entities.Dictionaries.UnitsCooperationType.ConnectingUnit))
+                                foreach (OrganizationUnit subOrgUnit in orgUnit.GetCooperatingUnitListByType(Obvetor.ObraTix.Model.Entities.Dictionaries.UnitsCooperationType.IncidentExchange))
                                 {
                                     TreeListNode subnode = this.AppendNode(
                                         new Object[] { subOrgUnit.Name, null, subOrgUnit.Type.Name, subOrgUnit.Number }, node, subOrgUnit);

@@ -69,19 +69,19 @@ namespace Obvetor.ObraTix.Dictionaries
                 // leaves actionNodeId at 0, which is still passed to GetValueById.
                 switch (element.Kind)
                 {
-                    case BSISElementKind.JetStructType:
+                    case BSISElementKind.People:
                         actionNodeId = 134100001L;
                         break;
-                    case BSISElementKind.JetTaskType:
+                    case BSISElementKind.Vehicles:
                         actionNodeId = 124100001L;
                         break;
-                    case BSISElementKind.JetComponentType:
+                    case BSISElementKind.Equipment:
                         actionNodeId = 144100001L;
                         break;
-                    case BSISElementKind.SystemType:
+                    case BSISElementKind.Chemicals:
                         actionNodeId = 104100001L;
                         break;
-                    case BSISElementKind.SystemFunctionType:
+                    case BSISElementKind.Logistic:
                         actionNodeId = 114100001L;
                         break;
 
@@ -97,10 +97,10 @@ namespace Obvetor.ObraTix.Dictionaries
 
             // The expand and Go-to buttons only make sense for dictionaries with branches. Other
             // kinds hide them.
-            simpleButtonExpandTree.Visible = dictionary.DictionaryKind == DictionaryKinds.Catalog || dictionary.DictionaryKind == DictionaryKinds.Hierarchical;
+            simpleButtonExpandTree.Visible = dictionary.DictionaryKind == DictionaryKinds.TreeCatalog || dictionary.DictionaryKind == DictionaryKinds.TreeDictionary;
             // Image 0 is shown while the tree is collapsed and image 1 while it is expanded.
             simpleButtonExpandTree.Image = imageCollectionTree.Images[0];
-            simpleButtonGoTo.Visible = dictionary.DictionaryKind == DictionaryKinds.Catalog || dictionary.DictionaryKind == DictionaryKinds.Hierarchical;
+            simpleButtonGoTo.Visible = dictionary.DictionaryKind == DictionaryKinds.TreeCatalog || dictionary.DictionaryKind == DictionaryKinds.TreeDictionary;
 
             this.dictionary = dictionary;
             this.element = element;

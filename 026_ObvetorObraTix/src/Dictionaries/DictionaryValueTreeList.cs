@@ -241,7 +241,7 @@ namespace Obvetor.ObraTix.Dictionaries
                 // dictionary must not be null when rootValue is set, because its Id is read here.
                 // The five invocation kinds are removed only for the attributes-types dictionary
                 // and only when hideIncorrect is true.
-                if (dictionary.Id == (long)DictionaryConstants.DictionaryAttributesTypesDictionary && hideIncorrect)
+                if (dictionary.Id == (long)DictionaryConstants.CAT_BSIS_PARAMS && hideIncorrect)
                 {
                     AbstractSimpleDictionaryValue val = primaryDataSource.FirstOrDefault(v => v.Id == (long)BsisElementKindConstants.RulesInvocation);
                     if (val != null)
@@ -280,7 +280,7 @@ namespace Obvetor.ObraTix.Dictionaries
 
         public void LoadKSISDictionaryBranches(List<BSISElementKind> kinds, bool loadRootElement)
         {
-            SimpleDictionary dict = Framework.GenericDictionaryFramework.GetDictionaryById((long)DictionaryConstants.DictionaryAttributesTypesDictionary);
+            SimpleDictionary dict = Framework.GenericDictionaryFramework.GetDictionaryById((long)DictionaryConstants.CAT_BSIS_PARAMS);
 
             this.SetUpColumns(dict);
 
@@ -515,7 +515,7 @@ namespace Obvetor.ObraTix.Dictionaries
 
         private void ProcessDictFrame(object sender, Obvetor.XACCv3.FrameDataEventArgs eventArgs)
         {   
-            if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XCommandNumber.UPDATE)
+            if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XFrame.XEntityFrameData.XEntityCommands.Modify)
             {
                 AbstractSimpleDictionaryValue val = Framework.GenericDictionaryFramework.GetValueById(((Obvetor.XACCv3.Frames.XDictionaryFrame.XDictionaryData)eventArgs.FrameData).RecordID);
                 if (val != null)
@@ -549,7 +549,7 @@ namespace Obvetor.ObraTix.Dictionaries
                     }
                 }
             }
-            else if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XCommandNumber.CREATE)
+            else if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XFrame.XEntityFrameData.XEntityCommands.New)
             {
                 AbstractSimpleDictionaryValue val = Framework.GenericDictionaryFramework.GetValueById(((Obvetor.XACCv3.Frames.XDictionaryFrame.XDictionaryData)eventArgs.FrameData).RecordID);
                 // Unlike update and delete, a created value is added only if it belongs to the
@@ -575,7 +575,7 @@ namespace Obvetor.ObraTix.Dictionaries
                     }
                 }
             }
-            else if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XCommandNumber.DELETE)
+            else if (eventArgs.FrameData.CommandNumber == (long)Obvetor.XACCv3.Frames.XFrame.XEntityFrameData.XEntityCommands.Remove)
             {
                 AbstractSimpleDictionaryValue val = Framework.GenericDictionaryFramework.GetValueById(((Obvetor.XACCv3.Frames.XDictionaryFrame.XDictionaryData)eventArgs.FrameData).RecordID);
                 if (val != null)
@@ -671,8 +671,8 @@ namespace Obvetor.ObraTix.Dictionaries
 
             // The root lines are drawn only for System and Hierarchical dictionaries. A null
             // dictionary turns them off.
-            this.OptionsView.ShowRoot = dictionary != null && (dictionary.DictionaryKind == Model.Entities.Dictionaries.DictionaryKinds.System ||
-                dictionary.DictionaryKind == Model.Entities.Dictionaries.DictionaryKinds.Hierarchical);
+            this.OptionsView.ShowRoot = dictionary != null && (dictionary.DictionaryKind == Model.Entities.Dictionaries.DictionaryKinds.TreeCatalog ||
+                dictionary.DictionaryKind == Model.Entities.Dictionaries.DictionaryKinds.TreeDictionary);
 
             // Only the fixed columns survive this loop: the name column at index 0, plus the ID
             // column when it is shown, which puts the name column at index 1. It relies on
@@ -696,7 +696,7 @@ namespace Obvetor.ObraTix.Dictionaries
 
                 switch ((Obvetor.ObraTix.Model.Entities.Dictionaries.DictionaryConstants)dictionary.Id)
                 {
-                    case DictionaryConstants.BSISKindNames:
+                    case DictionaryConstants.CAT_BSIS_TYPES:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Służba";
@@ -727,7 +727,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col3.FieldName = "Attribute3";
                             break;
                         }
-                    case DictionaryConstants.MiejscowoscRodzajTYPE:
+                    case DictionaryConstants.CAT_ADM_SUBTYPES:
                         { 
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod rodzaju miejscowości (TERYT)";
@@ -735,7 +735,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.ADMRodzajTYPE:
+                    case DictionaryConstants.CAT_ADM_TYPES:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod rodzaju ADM (TERYT)";
@@ -743,7 +743,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.TownCodes:
+                    case DictionaryConstants.CAT_ZEST:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Skrócona nazwa zestawienia";
@@ -751,7 +751,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.KierunekTelefoniczny:
+                    case DictionaryConstants.CAT_SECTION:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Typ kontaktu";
@@ -759,7 +759,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute1";
                             break;
                         }
-                    case DictionaryConstants.DLDialingCode:
+                    case DictionaryConstants.CAT_COUNTRY_DIAL:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Numer kierunkowy";
@@ -801,7 +801,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col2.FieldName = "Attribute1";
                             break;
                         }
-                    case DictionaryConstants.DictionaryAttributesTypesDictionary:
+                    case DictionaryConstants.CAT_BSIS_PARAMS:
                         {
                             if (showOuColumn)
                             {
@@ -838,7 +838,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col2.FieldName = "Attribute3";
                             break;
                         }
-                    case DictionaryConstants.SIUnitTypes:
+                    case DictionaryConstants.CAT_JM:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Grupa jednostek";
@@ -851,7 +851,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col2.FieldName = "Attribute2";
                             break;
                         }
-                    case DictionaryConstants.Departments:
+                    case DictionaryConstants.DICT_DEPARTMENT:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod działu";
@@ -859,7 +859,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.OperationalUnitTypeOwners:
+                    case DictionaryConstants.CAT_OWNER_CODE:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod właściciela";
@@ -867,7 +867,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.KSRGO_PrzyczynyZdarzenDictionary:
+                    case DictionaryConstants.CAT_INCIDENT_CAUSE:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod przyczyny";
@@ -875,7 +875,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.KSRGO_UEPrzyczynyZdarzenDictionary:
+                    case DictionaryConstants.CAT_FIRE_CAUSE_UE:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod przyczyny UE";
@@ -883,7 +883,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             col.FieldName = "Attribute0";
                             break;
                         }
-                    case DictionaryConstants.KSRGO_BT_TryberyDictionary:
+                    case DictionaryConstants.CAT_BT:
                         {
                             TreeListColumn col = Columns.Add();
                             col.Caption = "Kod BT";

@@ -373,11 +373,11 @@ namespace Obvetor.ObraTix.Dictionaries
                 // dropped, so no empty group remains.
                 rootsByService = rootsByService.Where(o => o.IsOUServiceMiderio == false);
                 dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
-                    DictionaryConstants.OUServiceType).Where(dv => dv.Id != 1774100001L);
+                    DictionaryConstants.CAT_OU_SERVICES).Where(dv => dv.Id != 1774100001L);
             }
             else
                 dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
-                    DictionaryConstants.OUServiceType);
+                    DictionaryConstants.CAT_OU_SERVICES);
             #endregion
 
             // Korzenie nie istnieją jako jednostki.
@@ -573,7 +573,7 @@ namespace Obvetor.ObraTix.Dictionaries
             // The group with this id is excluded here, and roots of that service are skipped below
             // so that GetRootDictionaryNode never recreates the group.
             IEnumerable<OUServiceDictionaryValue> dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
-                (long)DictionaryConstants.OUServiceType).Where(x => x.Id != 1774100001L);
+                (long)DictionaryConstants.CAT_OU_SERVICES).Where(x => x.Id != 1774100001L);
 
             // Korzenie nie istnieją jako jednostki.
             // Dodajemy je w sztuczny sposób - tworząc sztuczny obiekt dziedziczący po abstrakcyjnym obiekcie słownikowym.
@@ -851,7 +851,7 @@ namespace Obvetor.ObraTix.Dictionaries
                         // Cooperating units are appended after the regular children and bypass
                         // CanAddNode. They are marked with StateImageIndex 1, which NodeCellStyle
                         // paints green.
-                        foreach (OrganizationUnit cooperatingOU in organizationUnit.GetCooperatingUnitListByType(UnitsCooperationType.OrderReceipt).OrderBy(o => o.Name))
+                        foreach (OrganizationUnit cooperatingOU in organizationUnit.GetCooperatingUnitListByType(UnitsCooperationType.IncidentExchange).OrderBy(o => o.Name))
                         {
                             TreeListNode cooperatingNode = AppendNode(
                                 new object[] { cooperatingOU.Name, cooperatingOU.Type.Name, cooperatingOU.Number, cooperatingOU.DbName },
@@ -940,7 +940,7 @@ namespace Obvetor.ObraTix.Dictionaries
         private void ProcessOUFrame(object sender, FrameDataEventArgs eventArgs)
         {
             // Dodanie lub modyfikacja jednostki najprawdopodobniej nie przywróci usuniętej jednostki !!!
-            if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.AddEntityData || eventArgs.FrameData.CommandNumber == XFrameCommandCode.ModifyEntityData)
+            if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.New || eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Modify)
             {
                 // wczytanie jednostki
                 OrganizationUnit organizationUnit = null;
@@ -990,7 +990,7 @@ namespace Obvetor.ObraTix.Dictionaries
                             node.SetValue(Columns[1], organizationUnit.Type != null ? organizationUnit.Type.Name : string.Empty);
                             node.SetValue(Columns[2], organizationUnit.Number);
 
-                            if (showCooperatingOU && ou != null && organizationUnit.GetCooperatingUnitListByType(UnitsCooperationType.OrderReceipt).Count != ou.GetCooperatingUnitListByType(UnitsCooperationType.OrderReceipt).Count)
+                            if (showCooperatingOU && ou != null && organizationUnit.GetCooperatingUnitListByType(UnitsCooperationType.IncidentExchange).Count != ou.GetCooperatingUnitListByType(UnitsCooperationType.IncidentExchange).Count)
                             {
                                 // Toggling the property forces two full reloads, first without and
                                 // then with cooperating units. This happens only when the number
@@ -1005,7 +1005,7 @@ namespace Obvetor.ObraTix.Dictionaries
             }
             else
                 // przeniesienie/usunięcie jednostki
-                if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.DeleteEntityData || eventArgs.FrameData.CommandNumber == XFrameCommandCode.MoveEntityData)
+                if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Remove || eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Update)
                 {
                     // wczytanie jednostki
                     OrganizationUnit organizationUnit = null;
@@ -1025,7 +1025,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                 // A moved unit is appended only if it passes the current filters,
                                 // is not deleted and has no node yet. This keeps a repeated
                                 // message from creating a second node.
-                                if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.MoveEntityData && CanAddNode(organizationUnit))
+                                if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Update && CanAddNode(organizationUnit))
                                 {
                                     if (!organizationUnit.Deleted && FindNodeByTag(organizationUnit) == null)
                                     {
@@ -1036,7 +1036,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                     }
                                 }
                                 else
-                                    if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.DeleteEntityData)
+                                    if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Remove)
                                     {
                                         TreeListNode node = FindNodeByTag(organizationUnit);
                                         if (node != null)
@@ -1060,7 +1060,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                 TreeListNode servNode = GetRootDictionaryNode(organizationUnit.Type.OUService);
                                 if (servNode != null)
                                 {
-                                    if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.MoveEntityData && CanAddNode(organizationUnit))
+                                    if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Update && CanAddNode(organizationUnit))
                                     {
                                         if (!organizationUnit.Deleted && FindNodeByTag(organizationUnit) == null)
                                         {
@@ -1071,7 +1071,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                         }
                                     }
                                     else
-                                        if (eventArgs.FrameData.CommandNumber == XFrameCommandCode.DeleteEntityData)
+                                        if (eventArgs.FrameData.CommandNumber == XFrame.XEntityFrameData.XEntityCommands.Remove)
                                         {
                                             TreeListNode node = FindNodeByTag(organizationUnit);
                                             if (node != null)

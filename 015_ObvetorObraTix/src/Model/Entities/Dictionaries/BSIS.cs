@@ -615,6 +615,19 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
         /// that does not reuse any existing one.
         /// </summary>
         CAT_SIS_OPERATIVE_NO = 1183100001,
+
+        /// <summary>
+        /// Dictionaries whose extra columns the dictionary value tree (026 DictionaryValueTreeList)
+        /// sets; no identifier of theirs is known here, so they follow on past the highest one.
+        /// </summary>
+        BSISCatSSDictionary,
+        BSISElementKinds,
+        BSISPeriodAggregates,
+        BSISPeriods,
+        BSISParameterTypes,
+        DictionaryAttributesDataTypesDictionary,
+        SiWcprCategory,
+        SIWcpr,
     };
 
     /// <summary>
