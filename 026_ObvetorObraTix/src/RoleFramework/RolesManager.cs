@@ -88,8 +88,8 @@ namespace Obvetor.ObraTix.RoleFramework
 		{
 			PermissionCheckResult result;
 			// An active role with the permission wins over an inactive one, in any order. For
-			// example, one inactive and one active role give Yes, only inactive roles
-			// give Allowed, and no matching role gives No.
+			// example, one inactive and one active role give Allowed, only inactive roles
+			// give Yes, and no matching role gives No.
 			if (Framework.FactoryProvider != null && Framework.FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
 			{
 				PermissionCheckResult permissionCheckResult = PermissionCheckResult.No;
@@ -102,11 +102,11 @@ namespace Obvetor.ObraTix.RoleFramework
 						{
 							if (current.Active)
 							{
-								permissionCheckResult = PermissionCheckResult.Yes;
-							}
-							else if (permissionCheckResult != PermissionCheckResult.Yes)
-							{
 								permissionCheckResult = PermissionCheckResult.Allowed;
+							}
+							else if (permissionCheckResult != PermissionCheckResult.Allowed)
+							{
+								permissionCheckResult = PermissionCheckResult.Yes;
 							}
 						}
 					}
@@ -121,14 +121,14 @@ namespace Obvetor.ObraTix.RoleFramework
 				}
 				else
 				{
-					result = PermissionCheckResult.Yes;
+					result = PermissionCheckResult.Allowed;
 				}
 			}
 			else if (permission == Permission.MapsAdministration)
 			{
 				if (this.hasUserMapsAdminPermission)
 				{
-					result = PermissionCheckResult.Yes;
+					result = PermissionCheckResult.Allowed;
 				}
 				else
 				{
@@ -137,7 +137,7 @@ namespace Obvetor.ObraTix.RoleFramework
 			}
 			else
 			{
-				result = PermissionCheckResult.Yes;
+				result = PermissionCheckResult.Allowed;
 			}
 			return result;
 		}
