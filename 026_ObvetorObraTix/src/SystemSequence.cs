@@ -393,7 +393,7 @@ namespace Obvetor.ObraTix
 				}
 				else
 				{
-					tempXACC					= new XACC(XClientType.Unknown);
+					tempXACC					= new Obvetor.XACCv3.XACC(XClientType.Unknown);
 					tempXACC.ClientUsername		= "Anonymous";
 				}
 				tempXACC.AdditionalInfo		= Application.ProductVersion;
@@ -915,7 +915,7 @@ namespace Obvetor.ObraTix
 						}
 						else
 						{
-							DictionaryFramework.XACC = new XACC(this.clientType);
+							DictionaryFramework.XACC = new Obvetor.XACCv3.XACC(this.clientType);
 							DictionaryFramework.XACC.ClientUsername = DataFramework.LoggedUser.UserName;
 							DictionaryFramework.XACC.ClientUserId = DataFramework.LoggedUser.UserId;
 							DictionaryFramework.XACC.ClientOuId = DataFramework.LoggedUser.OUId;

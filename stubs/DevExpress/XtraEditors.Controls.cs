@@ -212,14 +212,14 @@ namespace DevExpress.XtraEditors.Controls
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public class LookUpColumnInfo
+    public partial class LookUpColumnInfo
     {
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
 
         public string FieldName { get; set; }
     }
 
-    public class LookUpColumnInfoCollection : IEnumerable
+    public partial class LookUpColumnInfoCollection : IEnumerable
     {
         private readonly List<LookUpColumnInfo> columns = new List<LookUpColumnInfo>();
 

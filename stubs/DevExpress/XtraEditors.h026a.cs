@@ -154,7 +154,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     /// <summary>Keeps a rule for each control; Validate checks them all and shows the failed ones' texts.</summary>
-    public class DXValidationProvider : Component
+    public partial class DXValidationProvider : Component
     {
         private readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
         private readonly ErrorProvider errorProvider = new ErrorProvider();
@@ -553,5 +553,29 @@ namespace DevExpress.XtraEditors.Repository
     {
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         public PopupContainerControl PopupControl { get; set; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class LookUpColumnInfo
+    {
+        public LookUpColumnInfo(string fieldName, string caption) : this(fieldName) { Caption = caption; }
+
+        public string Caption { get; set; }
+    }
+
+    public partial class LookUpColumnInfoCollection
+    {
+        public void AddRange(LookUpColumnInfo[] range) { foreach (LookUpColumnInfo c in range) Add(c); }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemLookUpEdit
+    {
+        /// <summary>The text shown when no value is chosen.</summary>
+        public string NullText { get; set; }
     }
 }
