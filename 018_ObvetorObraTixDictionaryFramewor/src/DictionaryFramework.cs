@@ -11,7 +11,6 @@ namespace Obvetor.ObraTix.DictionaryFrameworks
 
     using Obvetor.XACCv3;
 
-    using DataModel;
 
     /// <summary>
     /// Class that wraps framework static getters.

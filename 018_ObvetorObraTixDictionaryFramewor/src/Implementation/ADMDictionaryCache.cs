@@ -119,7 +119,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     // indexed in the look-up cache of their city, of the delegate-city entry
                     // mapped to that municipality, and of each sub-city, so look-up queries on
                     // those units find them without another service call.
-                    if ((admParent.AdmLevel == ADMLevel.sixth_level) && (item.AdmLevel == ADMLevel.tenth_level))
+                    if ((admParent.AdmLevel == ADMLevel.Municipality) && (item.AdmLevel == ADMLevel.Street))
                     {
                         if (Enum.GetValues(typeof(ADMCitiesWithDelegates)).Cast<ADMCitiesWithDelegates>().Any<ADMCitiesWithDelegates>(c => c.GetMunicipalityId() == admParent.Id))
                         {
@@ -138,7 +138,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                         // Sub-cities are walked only when the city already has ninth-level
                         // children cached; otherwise the sub-city look-up lists are left to fill
                         // later through GetAllChildrenForSubCity.
-                        if (this.admParentChildren[item.GetCity().Id][(byte) ADMLevel.ninth_level].Count > 0)
+                        if (this.admParentChildren[item.GetCity().Id][(byte) ADMLevel.SubCity].Count > 0)
                         {
                             foreach (ADM subCity in item.GetCity().GetSubCities())
                             {
@@ -238,29 +238,29 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                         bool isSame = false;
                         switch (rootADM.AdmLevel)
                         {
-                            case ADMLevel.first_level:
+                            case ADMLevel.Country:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 break;
 
-                            case ADMLevel.second_level:
+                            case ADMLevel.MacroRegion:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
                                 break;
 
-                            case ADMLevel.third_level:
+                            case ADMLevel.Region:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
                                 isSame &= orgUnit.Value[7].ToString().Equals(rootADM.Region);
                                 break;
 
-                            case ADMLevel.fourth_level:
+                            case ADMLevel.SubRegion:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
                                 isSame &= orgUnit.Value[7].ToString().Equals(rootADM.Region);
                                 isSame &= orgUnit.Value[8].ToString().Equals(rootADM.Subregion);
                                 break;
 
-                            case ADMLevel.fifth_level:
+                            case ADMLevel.District:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
                                 isSame &= orgUnit.Value[7].ToString().Equals(rootADM.Region);
@@ -268,7 +268,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                                 isSame &= orgUnit.Value[9].ToString().Equals(rootADM.District);
                                 break;
 
-                            case ADMLevel.sixth_level:
+                            case ADMLevel.Municipality:
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
                                 isSame &= orgUnit.Value[7].ToString().Equals(rootADM.Region);
@@ -277,7 +277,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                                 isSame &= orgUnit.Value[10].ToString().Equals(rootADM.Municipality);
                                 break;
 
-                            case ADMLevel.seventh_level:
+                            case ADMLevel.SubMunicipality:
                             {
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
@@ -298,7 +298,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                                 isSame = matchesSoFar & ouTypeNameId.Equals(typeNameId.Value);
                                 break;
                             }
-                            case ADMLevel.eighth_level:
+                            case ADMLevel.City:
                             {
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
@@ -314,7 +314,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                                 isSame &= orgUnit.Value[12].ToString().Equals(rootADM.CityCode);
                                 break;
                             }
-                            case ADMLevel.ninth_level:
+                            case ADMLevel.SubCity:
                             {
                                 isSame = orgUnit.Value[5].ToString().Equals(rootADM.CountryCode);
                                 isSame &= orgUnit.Value[6].ToString().Equals(rootADM.MacroRegion);
@@ -425,7 +425,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
             List<ADM> lrm = new List<ADM>();
             // Levels are tried from shallowest to deepest below the parent; the first level with
             // any children, cached or fetched, wins, so sparse hierarchies skip empty levels.
-            foreach (byte level in this.GetChildrenLevelsToSearch(ADMLevel.first_level))
+            foreach (byte level in this.GetChildrenLevelsToSearch(ADMLevel.Country))
             {
                 this.GetFromCache(country.Id, level, ref lrm);
                 if (lrm.Count != 0)
@@ -572,7 +572,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
             // When a municipality's seventh-level children include one of the two listed type-name
             // ids, eighth-level cities not of those types are appended, so the caller sees both
             // levels in one list.
-            if (children.Any<ADM>(c => (c.AdmLevel == ADMLevel.seventh_level) && (c.AdmTypeNameId.Equals(764100001L) || c.AdmTypeNameId.Equals(774100001L))))
+            if (children.Any<ADM>(c => (c.AdmLevel == ADMLevel.SubMunicipality) && (c.AdmTypeNameId.Equals(764100001L) || c.AdmTypeNameId.Equals(774100001L))))
             {
                 List<ADM> cities = new List<ADM>();
                 // 0x3c is used as a level id for the cache read; if nothing is found there,
@@ -580,7 +580,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                 this.GetFromCache(adm.Id, 0x3c, ref cities);
                 if (cities.Count == 0)
                 {
-                    cities = this.GetChildrenForMunicipality(adm, ADMLevel.eighth_level, true);
+                    cities = this.GetChildrenForMunicipality(adm, ADMLevel.City, true);
                 }
                 // Cities without a type-name id are kept; only those with one of the two listed
                 // ids are dropped to avoid repeating the seventh-level entries.
@@ -623,14 +623,14 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
             List<ADM> children = new List<ADM>();
             // A city's children come from both the ninth and tenth levels together, reading the
             // cache for each level and fetching both only when neither had anything cached.
-            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.ninth_level), ref children);
-            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.SubCity), ref children);
+            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             if (children.Count == 0)
             {
-                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.ninth_level));
-                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.tenth_level));
-                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.ninth_level), ref children);
-                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.SubCity));
+                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.Street));
+                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.SubCity), ref children);
+                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             }
             return children;
         }
@@ -638,20 +638,20 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
         public List<ADM> GetLookUpChildrenForCity(ADM adm)
         {
             List<ADM> children = new List<ADM>();
-            this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+            this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             if (children.Count == 0)
             {
                 // For a delegate city the streets are fetched from its municipality rather than
                 // from the city itself, then stored under the city's id.
                 if (Enum.GetValues(typeof(ADMCitiesWithDelegates)).Cast<ADMCitiesWithDelegates>().Any<ADMCitiesWithDelegates>(c => ((long) c) == adm.Id))
                 {
-                    this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm.GetMunicipality(), ADMLevel.tenth_level));
+                    this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm.GetMunicipality(), ADMLevel.Street));
                 }
                 else
                 {
-                    this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm, ADMLevel.tenth_level));
+                    this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm, ADMLevel.Street));
                 }
-                this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+                this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             }
             return children;
         }
@@ -669,11 +669,11 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
         public List<ADM> GetChildrenForSubCity(ADM adm)
         {
             List<ADM> children = new List<ADM>();
-            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+            this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             if (children.Count == 0)
             {
-                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.tenth_level));
-                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+                this.AddToCache(adm, this.admDictionaryService.GetChildren(adm, ADMLevel.Street));
+                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             }
             return children;
         }
@@ -681,13 +681,13 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
         public List<ADM> GetAllChildrenForSubCity(ADM adm)
         {
             List<ADM> children = new List<ADM>();
-            this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+            this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             if (children.Count == 0)
             {
                 // Sub-city look-ups fetch all streets of the parent city and index them under the
                 // sub-city; only the items AddToLookUpCache files here are returned.
-                this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm.GetCity(), ADMLevel.tenth_level));
-                this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.tenth_level), ref children);
+                this.AddToLookUpCache(adm, this.admDictionaryService.GetAllChildren(adm.GetCity(), ADMLevel.Street));
+                this.GetFromLookUpCache(adm.Id, Convert.ToByte(ADMLevel.Street), ref children);
             }
             return children;
         }

@@ -82,7 +82,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                 case ADMLevel.Country:
                     return null;
                 case ADMLevel.MacroRegion:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality ||
                         parentLevel == ADMLevel.Municipality ||
@@ -95,7 +95,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.Region:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality ||
                         parentLevel == ADMLevel.Municipality ||
@@ -107,7 +107,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.SubRegion:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality ||
                         parentLevel == ADMLevel.Municipality ||
@@ -118,7 +118,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.District:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality ||
                         parentLevel == ADMLevel.Municipality ||
@@ -128,7 +128,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.Municipality:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality ||
                         parentLevel == ADMLevel.Municipality)
@@ -137,7 +137,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.SubMunicipality:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City ||
                         parentLevel == ADMLevel.SubMunicipality)
                     {
@@ -145,14 +145,14 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     }
                     break;
                 case ADMLevel.City:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity ||
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity ||
                         parentLevel == ADMLevel.City)
                     {
                         return null;
                     }
                     break;
                 case ADMLevel.SubCity:
-                    if (parentLevel == ADMLevel.Settlement || parentLevel == ADMLevel.SubCity)
+                    if (parentLevel == ADMLevel.Street || parentLevel == ADMLevel.SubCity)
                     {
                         return null;
                     }
@@ -381,7 +381,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 
                     break;
                 // Settlement is the lowest level and has no children at any level.
-                case ADMLevel.Settlement:
+                case ADMLevel.Street:
                     return new List<ADM>();
                 
             }

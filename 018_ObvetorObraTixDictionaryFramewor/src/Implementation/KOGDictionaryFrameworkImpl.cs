@@ -5,7 +5,7 @@ using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.KOG;
 using Obvetor.ObraTix.Services.Facade.Dictionaries;
 using Obvetor.XACCv3;
-using Obvetor.XACCv3.Frames.XKOGFrame;
+using Obvetor.XACCv3.Frames;
 
 namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 {
@@ -217,26 +217,26 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 			// Optional levels such as the sub-municipality are skipped when they are null.
 			switch( kog.ADMElement.AdmLevel )
 			{
-				case ADMLevel.STREET:
+				case ADMLevel.District:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					break;
-				case ADMLevel.PLACE:
+				case ADMLevel.Municipality:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetDistrict().Id );
 					break;
-				case ADMLevel.REGION_CITY:
+				case ADMLevel.SubMunicipality:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetMunicipality().Id );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetDistrict().Id );
 					break;
-				case ADMLevel.DISTRICT_CENTER:
+				case ADMLevel.City:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					if( kog.ADMElement.GetSubMunicipality() != null )
 						AddToAllElementsByADMId( kog, kog.ADMElement.GetSubMunicipality().Id );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetMunicipality().Id );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetDistrict().Id );
 					break;
-				case ADMLevel.DISTRICT_CENTER_CITY:
+				case ADMLevel.SubCity:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetCity().Id );
 					if( kog.ADMElement.GetSubMunicipality() != null )
@@ -244,7 +244,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetMunicipality().Id );
 					AddToAllElementsByADMId( kog, kog.ADMElement.GetDistrict().Id );
 					break;
-				case ADMLevel.DISTRICT_CITY:
+				case ADMLevel.Street:
 					AddToAllElementsByADMId( kog, kog.AdmId );
 					if( kog.ADMElement.GetSubCity() != null )
 						AddToAllElementsByADMId( kog, kog.ADMElement.GetSubCity().Id );

@@ -241,7 +241,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 
             // For ADMs with the POL country code only level 50 returns units; any other POL level
             // gets an empty list. Other country codes are not restricted.
-            if (ADMCountryCode.POL.Equals(adm.CountryCode) && !(ADMCountryCode.POL.Equals(adm.CountryCode) && adm.AdmLevel == ADMLevel.LEVEL_50))
+            if (ADMCountryCode.POL.Equals(adm.CountryCode) && !(ADMCountryCode.POL.Equals(adm.CountryCode) && adm.AdmLevel == ADMLevel.Municipality))
                 return ous;
 
             lock (this)

@@ -277,11 +277,30 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
         public ADM GetSubCity() { return GetParent(ADMLevel.SubCity); }
 
         /// <summary>
+        /// The direct parent (PARENT_ID), read through the DAO; null at the top.
+        /// </summary>
+        public ADM GetParent()
+        {
+            if (!directParentId.HasValue)
+                return null;
+            ADM parent = new ADM { Id = directParentId.Value };
+            return parent.Read() ? parent : null;
+        }
+
+        /// <summary>
         /// All municipalities under this element.
         /// </summary>
         public List<ADM> GetMunicipalities()
         {
             return DataFramework.AdmDictionaryFramework.GetAllChildren(this, ADMLevel.Municipality);
+        }
+
+        /// <summary>
+        /// All sub-cities under this element.
+        /// </summary>
+        public List<ADM> GetSubCities()
+        {
+            return DataFramework.AdmDictionaryFramework.GetAllChildren(this, ADMLevel.SubCity);
         }
 
         /// <summary>
