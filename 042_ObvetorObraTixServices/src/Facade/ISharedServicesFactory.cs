@@ -6,6 +6,9 @@ using Obvetor.ObraTix.Services.Facade.Roles;
 using Obvetor.ObraTix.Services.Facade.EwidStat;
 using Obvetor.ObraTix.Services.Facade.Reserves;
 using Obvetor.ObraTix.Services.Facade.Licensing;
+using Obvetor.ObraTix.Services.Facade.Msg;
+using Obvetor.ObraTix.Services.Facade.SMS;
+using Obvetor.ObraTix.Services.Facade.Incidents;
 
 namespace Obvetor.ObraTix.Services.Facade
 {
@@ -54,6 +57,14 @@ namespace Obvetor.ObraTix.Services.Facade
         #region Licencja
 
         ILicensingService GetLicensingService();
+
+        #endregion
+
+        #region Komunikator
+
+        IMessageService GetMessageService();
+        ISmsService GetSmsService();
+        IIncidentRegistryService GetIncidentRegistryService();
 
         #endregion
 

@@ -14,6 +14,12 @@ using Obvetor.ObraTix.Services.Implementation.EwidStat;
 using Obvetor.ObraTix.Services.Facade.Reserves;
 using Obvetor.ObraTix.Services.Facade.Licensing;
 using System;
+using Obvetor.ObraTix.Services.Facade.Msg;
+using Obvetor.ObraTix.Services.Facade.SMS;
+using Obvetor.ObraTix.Services.Facade.Incidents;
+using Obvetor.ObraTix.Services.Implementation.Msg;
+using Obvetor.ObraTix.Services.Implementation.SMS;
+using Obvetor.ObraTix.Services.Implementation.Incidents;
 
 namespace Obvetor.ObraTix.Services.Factory
 {
@@ -84,6 +90,27 @@ namespace Obvetor.ObraTix.Services.Factory
             return service;
         }
         
+        public IMessageService GetMessageService()
+        {
+            var service = new MessageServiceImpl();
+            SetUpBusinessService<ISharedServicesFactory>(service);
+            return service;
+        }
+
+        public ISmsService GetSmsService()
+        {
+            var service = new SmsServiceImpl();
+            SetUpBusinessService<ISharedServicesFactory>(service);
+            return service;
+        }
+
+        public IIncidentRegistryService GetIncidentRegistryService()
+        {
+            var service = new IncidentRegistryServiceImpl();
+            SetUpBusinessService<ISharedServicesFactory>(service);
+            return service;
+        }
+
         public IEwidStatService GetEwidStatService()
         {
             var service = new EwidStatServiceImpl();
