@@ -130,6 +130,24 @@ namespace Obvetor.ObraTix.Filters
         }
 
         /// <summary>
+        /// Adds a condition that the key has a value (IS NOT NULL), joined like AddNullDate.
+        /// </summary>
+        public void AddNotNullDate()
+        {
+            FilterEmpty = false;
+
+            if (FilterString.Length > 0)
+            {
+                if (filterLogic == EnumFilterLogic.AND)
+                    FilterString += " AND ";
+                else
+                    FilterString += " OR ";
+            }
+
+            FilterString = FilterString + " ( " + Prefix + Key + " IS NOT NULL)";
+        }
+
+        /// <summary>
         /// Adds date value stopped by two date values.
         /// </summary>
         /// <param name="dateFrom">The starting date.</param>

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors.Repository
         public event KeyPressEventHandler KeyPress;
         public event EventHandler Leave;
 
-        internal void SetOwnerEdit(BaseEdit edit) { ownerEdit = edit; }
+        protected internal void SetOwnerEdit(BaseEdit edit) { ownerEdit = edit; }
 
         public virtual void Assign(RepositoryItem item) { }
 
@@ -45,7 +45,7 @@ namespace DevExpress.XtraEditors.Repository
                 ownerEdit.OnPropertiesChanged();
         }
 
-        internal void RaiseEditValueChanging(ChangingEventArgs e) { EditValueChanging?.Invoke(ownerEdit, e); }
+        protected internal virtual void RaiseEditValueChanging(ChangingEventArgs e) { EditValueChanging?.Invoke(ownerEdit, e); }
         internal void RaiseKeyDown(object sender, KeyEventArgs e) { KeyDown?.Invoke(sender, e); }
         internal void RaiseKeyUp(object sender, KeyEventArgs e) { KeyUp?.Invoke(sender, e); }
         internal void RaiseKeyPress(object sender, KeyPressEventArgs e) { KeyPress?.Invoke(sender, e); }
@@ -104,7 +104,7 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get { return items; } }
     }
 
-    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         private readonly ImageComboBoxItemCollection items;
         private object smallImages;
@@ -126,7 +126,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>Settings of a lookup: the rows (DataSource), the shown member and the value member.</summary>
-    public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
+    public partial class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
     {
         private object dataSource;
         private string displayMember = string.Empty;
@@ -156,13 +156,13 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        public string DisplayMember
+        public virtual string DisplayMember
         {
             get { return displayMember; }
             set { displayMember = value; OnPropertiesChanged(); }
         }
 
-        public string ValueMember
+        public virtual string ValueMember
         {
             get { return valueMember; }
             set { valueMember = value; OnPropertiesChanged(); }
@@ -179,7 +179,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; }
         public HighlightStyle HighlightedItemStyle { get; set; }
 
-        protected virtual void OnDataSourceChanged(object sender, EventArgs e) { }
+        protected virtual void OnDataSourceChanged(object sender, EventArgs e) { ListSourceChanged(); }
     }
 
     public partial class RepositoryItemRadioGroup : RepositoryItem

@@ -251,7 +251,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected virtual void OnButtonClick(ButtonPressedEventArgs e) { }
+        protected virtual void OnButtonClick(ButtonPressedEventArgs e) { OnClickButton(new DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs(e.Button)); }
 
         internal void RaiseButtonClick(ButtonPressedEventArgs e) { OnButtonClick(e); }
     }
@@ -339,7 +339,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Lists the rows of Properties.DataSource by DisplayMember; EditValue is the picked row's ValueMember.</summary>
-    public class LookUpEdit : BaseEdit
+    public partial class LookUpEdit : BaseEdit
     {
         private readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private bool showing;

@@ -235,12 +235,13 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             }
         }
 
-        protected override void CreateRepositoryItem()
+        protected override RepositoryItem CreateRepositoryItem()
         {
             // The repository item is created as ObvetorRepositoryItem so UseContainsFilter can
             // reach it. The item keeps a link back to this editor.
-            this.fProperties = new ObvetorRepositoryItem();
-            (this.fProperties as ObvetorRepositoryItem).SetOwnerEdit(this);
+            ObvetorRepositoryItem fProperties = new ObvetorRepositoryItem();
+            fProperties.SetOwnerEdit(this);
+            return fProperties;
         }
 
         protected override void OnListChanged(ListChangedEventArgs e)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
-using DevExpress.XtraTreeList.ViewInfo;
 using Obvetor.ObraTix.GUIFramework.FilterBlocks;
 
 namespace Obvetor.ObraTix.GUIFramework.Controls

@@ -1,7 +1,5 @@
 using Obvetor.ObraTix.GUIFramework.Controls;
 using Obvetor.ObraTix.Filters;
-using DataModel;
-using DataModel.DTO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraTab;

@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using Obvetor.ObraTix.Dictionaries;
 using Obvetor.ObraTix.Filters;
-using Obvetor.ObraTix.Service;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +29,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 		/// <summary>
 		/// logika kontrolki
 		/// </summary>
-		private EnumFilterLogic filterLogic = EnumFilterLogic.Or;
+		private EnumFilterLogic filterLogic = EnumFilterLogic.OR;
 
 		private bool addRootFilter = true;
 		private bool coalesceDeleted = true;

@@ -55,7 +55,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// <summary>
         /// Logic filter
         /// </summary>
-        private EnumFilterLogic filterLogic = EnumFilterLogic.And;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.AND;
 
         /// <summary>
         /// Show catalogue values of persons
@@ -194,14 +194,14 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 FilterList filterListParam = new FilterList();
                 // Parameters are ORed here so that one row can match one parameter. The HAVING
                 // count then requires all of them for the same resource.
-                filterListParam.FilterLogic = EnumFilterLogic.Or;
+                filterListParam.FilterLogic = EnumFilterLogic.OR;
                 foreach (SiSParameters item in (List<SiSParameters>)this.gridViewParameters.DataSource)
                 {
                     if (item.IsExpression)
                     {
                         count++;
                         FilterList filterListAnd = new FilterList();
-                        filterListAnd.FilterLogic = EnumFilterLogic.And;
+                        filterListAnd.FilterLogic = EnumFilterLogic.AND;
                         // Every active parameter yields one FilterSimple. It always carries the
                         // parameter id, so an operator that adds no value still restricts rows to
                         // that parameter.
@@ -265,7 +265,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                     case 12:
                                         FilterSimple<string> filterEnumColumn = new FilterSimple<string>();
                                         filterEnumColumn.Prefix = "catsisparam.";
-                                        filterEnumColumn.FilterLogic = EnumFilterLogic.Or;
+                                        filterEnumColumn.FilterLogic = EnumFilterLogic.OR;
                                         filterEnumColumn.SetKeyName("value_dict_val_id");
                                         filterEnumColumn.SetObjectSeparator(string.Empty);
 
@@ -303,17 +303,17 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                         if ((dateVal1 != null && dateVal2 != null) && (dateVal1 < dateVal2))
                                         {
                                             filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"),
-                                                                          EnumFilterDate.GreaterEqual,
+                                                                          EnumFilterDate.GREATER_AND_EQUALS,
                                                                           item.GetFormatedDataTime(false, "{0:yyyy-MM-dd 23:59:59}"),
-                                                                          EnumFilterDate.LessEqual
+                                                                          EnumFilterDate.LOWER_AND_EQUALS
                                                                           );
                                         }
                                         else
                                         {
                                             filterDate.AddDate(item.GetFormatedDataTime(false, "{0:yyyy-MM-dd 00:00:00}"),
-                                                                          EnumFilterDate.GreaterEqual,
+                                                                          EnumFilterDate.GREATER_AND_EQUALS,
                                                                           item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"),
-                                                                          EnumFilterDate.LessEqual
+                                                                          EnumFilterDate.LOWER_AND_EQUALS
                                                                           );
                                         }
                                         break;
@@ -322,35 +322,35 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                     case 21:
                                         // Equality on a date covers the whole day, from 00:00:00
                                         // to 23:59:59 of the same date.
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GreaterEqual,
-                                                                      item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LessEqual);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER_AND_EQUALS,
+                                                                      item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
 
                                     // <
                                     case 23:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.Less);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER);
                                         break;
 
                                     // <=
                                     case 24:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GreaterEqual);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER_AND_EQUALS);
                                         break;
 
                                     // >
                                     case 25:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.Greater);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER);
                                         break;
 
                                     // >=
                                     case 26:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LessEqual);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
 
                                     // not between
                                     case 208:
                                         // Both bounds are ORed, and the pair is ordered the same
                                         // way as for "between".
-                                        filterDate.FilterLogic = EnumFilterLogic.Or;
+                                        filterDate.FilterLogic = EnumFilterLogic.OR;
 
                                         string filterB = string.Empty;
                                         string filterE = string.Empty;
@@ -369,17 +369,17 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                             filterE = item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}");
                                         }
 
-                                        filterDate.AddDate(filterB, EnumFilterDate.Greater);
-                                        filterDate.AddDate(filterE, EnumFilterDate.Less);
+                                        filterDate.AddDate(filterB, EnumFilterDate.GREATER);
+                                        filterDate.AddDate(filterE, EnumFilterDate.LOWER);
                                         break;
 
                                     // <>
                                     case 22:
                                         // Both conditions are ORed, so either one lets a row
                                         // through.
-                                        filterDate.FilterLogic = EnumFilterLogic.Or;
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.Less);
-                                        filterDate.AddDate(item.GetFormatedDataTime(false, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.Greater);
+                                        filterDate.FilterLogic = EnumFilterLogic.OR;
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER);
+                                        filterDate.AddDate(item.GetFormatedDataTime(false, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER);
                                         break;
 
                                     // *
@@ -418,44 +418,44 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                             // reads as a decimal literal in SQL. Example: Value1
                                             // "2,5" and Value2 "1" are swapped into ">= 1" and "<=
                                             // 2.5".
-                                            filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GreaterEqual,
-                                                                            item.Value2.ToString().Replace(',', '.'), EnumFilterDate.LessEqual);
+                                            filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER_AND_EQUALS,
+                                                                            item.Value2.ToString().Replace(',', '.'), EnumFilterDate.LOWER_AND_EQUALS);
                                         }
                                         else
                                         {
-                                            filterUInt32.AddDate(item.Value2.ToString().Replace(',', '.'), EnumFilterDate.GreaterEqual,
-                                                                            item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LessEqual);
+                                            filterUInt32.AddDate(item.Value2.ToString().Replace(',', '.'), EnumFilterDate.GREATER_AND_EQUALS,
+                                                                            item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER_AND_EQUALS);
                                         }
                                         break;
 
                                     // =
                                     case 31:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.Equal);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.EQUALS);
                                         break;
 
                                     // <
                                     case 33:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.Less);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER);
                                         break;
 
                                     // <=
                                     case 34:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GreaterEqual);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER_AND_EQUALS);
                                         break;
 
                                     // >
                                     case 35:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.Greater);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER);
                                         break;
 
                                     // >=
                                     case 36:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LessEqual);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
 
                                     // not between
                                     case 308:
-                                        filterUInt32.FilterLogic = EnumFilterLogic.Or;
+                                        filterUInt32.FilterLogic = EnumFilterLogic.OR;
 
                                         string filterB = string.Empty;
                                         string filterE = string.Empty;
@@ -471,18 +471,18 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                             filterE = item.Value1.ToString().Replace(',', '.');
                                         }
 
-                                        filterUInt32.AddDate(filterB, EnumFilterDate.Greater);
-                                        filterUInt32.AddDate(filterE, EnumFilterDate.Less);
+                                        filterUInt32.AddDate(filterB, EnumFilterDate.GREATER);
+                                        filterUInt32.AddDate(filterE, EnumFilterDate.LOWER);
                                         break;
 
                                     // <>
                                     case 32:
                                         // Not-equal is expressed as "less OR greater" than the
                                         // same value. Example: for 5 the filter is "< 5 OR > 5".
-                                        filterUInt32.FilterLogic = EnumFilterLogic.Or;
+                                        filterUInt32.FilterLogic = EnumFilterLogic.OR;
 
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.Less);
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.Greater);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER);
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER);
                                         break;
 
                                     // *
@@ -590,7 +590,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
             //Wybrane katalogi sis i sr
             FilterSimple<string> filterCatSisCheckedNode = new FilterSimple<string>();
-            filterCatSisCheckedNode.FilterLogic = EnumFilterLogic.Or;
+            filterCatSisCheckedNode.FilterLogic = EnumFilterLogic.OR;
             filterCatSisCheckedNode.Prefix = prefix;
             filterCatSisCheckedNode.SetKeyName("id");
             filterCatSisCheckedNode.SetObjectSeparator(string.Empty);
@@ -1595,7 +1595,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.checkedListSiSCatalogue.ChangeBackgroundAfterCheckNode = false;
-            this.checkedListSiSCatalogue.FilterLogic = Obvetor.ObraTix.Filters.EnumFilterLogic.Or;
+            this.checkedListSiSCatalogue.FilterLogic = Obvetor.ObraTix.Filters.EnumFilterLogic.OR;
             this.checkedListSiSCatalogue.IdName = "id";
             this.checkedListSiSCatalogue.IsBsisFilter = false;
             this.checkedListSiSCatalogue.IsThreeStateCheck = true;

@@ -7,15 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Obvetor.ObraTix.Filters;
 using Obvetor.ObraTix.GUIFramework.Controls;
-using Obvetor.ObraTix.LookUp;
 using Obvetor.ObraTix.Model;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Model.Entities;
-using Obvetor.ObraTix.Model.Entities.Common;
-using Obvetor.ObraTix.Model.Entities.Course;
-using Obvetor.ObraTix.Services;
-using Obvetor.ObraTix.Services.Interface;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
@@ -36,7 +31,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         private bool isTree = true;
         private bool showPanel = true;
         private string separator = string.Empty;
-        private EnumFilterLogic filterLogic = EnumFilterLogic.Or;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.OR;
         private string idName = "id";
         private bool isThreeStateCheck;
 

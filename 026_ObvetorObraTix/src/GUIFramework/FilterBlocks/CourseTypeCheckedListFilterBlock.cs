@@ -5,7 +5,7 @@ using DevExpress.XtraTreeList.Nodes;
 using Obvetor.ObraTix.GUIFramework.FilterBlocks;
 using DevExpress.XtraTreeList.Columns;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {

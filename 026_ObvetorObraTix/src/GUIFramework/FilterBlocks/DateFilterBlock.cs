@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using Obvetor.ObraTix.Filters;
 using System.Reflection;
 using Obvetor.ObraTix.Model.Entities.OU;
-using Obvetor.ObraTix.OU.Framework;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Obvetor.ObraTix.GUIFramework.Validators;
-using Obvetor.ObraTix.GUIFramework.Validation;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {
@@ -19,7 +17,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// <summary>
         /// Used only by the overload that puts the bounds on two different keys.
         /// </summary>
-        private EnumFilterLogic filterLogic = EnumFilterLogic.And;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.AND;
 
         private string keyName = "Date";
         /// <summary>
@@ -179,9 +177,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // IncludeDates switches between inclusive bounds (>= / <=) and exclusive bounds (> /
             // <).
             if (includeDates)
-                filter.AddDate(localTimeFrom, EnumFilterDate.GreatherThanOrEqual, localTimeTo, EnumFilterDate.LessThanOrEqual);
+                filter.AddDate(localTimeFrom, EnumFilterDate.GREATER_AND_EQUALS, localTimeTo, EnumFilterDate.LOWER_AND_EQUALS);
             else
-                filter.AddDate(localTimeFrom, EnumFilterDate.GreatherThan, localTimeTo, EnumFilterDate.LessThan);
+                filter.AddDate(localTimeFrom, EnumFilterDate.GREATER, localTimeTo, EnumFilterDate.LOWER);
 
             FilterList list = new FilterList();
             list.Add(filter, withDeleted);
@@ -215,18 +213,18 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             if (includeDates)
             {
                 filter.SetKeyName(keyName1);
-                filter.AddDate(localTimeFrom, EnumFilterDate.GreatherThanOrEqual, true);
+                filter.AddDate(localTimeFrom, EnumFilterDate.GREATER_AND_EQUALS, true);
 
                 filter.SetKeyName(keyName2);
-                filter.AddDate(localTimeTo, EnumFilterDate.LessThanOrEqual, true);
+                filter.AddDate(localTimeTo, EnumFilterDate.LOWER_AND_EQUALS, true);
             }
             else
             {
                 filter.SetKeyName(keyName1);
-                filter.AddDate(localTimeFrom, EnumFilterDate.GreatherThan, true);
+                filter.AddDate(localTimeFrom, EnumFilterDate.GREATER, true);
 
                 filter.SetKeyName(keyName2);
-                filter.AddDate(localTimeTo, EnumFilterDate.LessThan, true);
+                filter.AddDate(localTimeTo, EnumFilterDate.LOWER, true);
             }
             
 
@@ -258,9 +256,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             filter1.SetKeyName(keyName1);
             
             if (includeDates)
-                filter1.AddDate(localTimeFrom, EnumFilterDate.GreatherThanOrEqual, localTimeTo, EnumFilterDate.LessThanOrEqual);
+                filter1.AddDate(localTimeFrom, EnumFilterDate.GREATER_AND_EQUALS, localTimeTo, EnumFilterDate.LOWER_AND_EQUALS);
             else
-                filter1.AddDate(localTimeFrom, EnumFilterDate.GreatherThan, localTimeTo, EnumFilterDate.LessThan);
+                filter1.AddDate(localTimeFrom, EnumFilterDate.GREATER, localTimeTo, EnumFilterDate.LOWER);
 
             FilterDate<DateTime> filter2 = new FilterDate<DateTime>();
             filter2.CreateParameters = true;
@@ -271,24 +269,24 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // it to the first filter with And. The key name is switched between AddNullDate and
             // AddDate, so each condition is attached to a different column.
             filter2.SetKeyName(keyName1);
-            filter2.FilterLogic = EnumFilterLogic.Or;
+            filter2.FilterLogic = EnumFilterLogic.OR;
 
             if (includeDates)
             {
                 filter2.AddNullDate();
                 filter2.SetKeyName(keyName2);
-                filter2.AddDate(localTimeFrom, EnumFilterDate.GreatherThanOrEqual, localTimeTo, EnumFilterDate.LessThanOrEqual);
+                filter2.AddDate(localTimeFrom, EnumFilterDate.GREATER_AND_EQUALS, localTimeTo, EnumFilterDate.LOWER_AND_EQUALS);
             }
             else
             {
                 filter2.AddNullDate();
                 filter2.SetKeyName(keyName2);
-                filter2.AddDate(localTimeFrom, EnumFilterDate.GreatherThan, localTimeTo, EnumFilterDate.LessThan);
+                filter2.AddDate(localTimeFrom, EnumFilterDate.GREATER, localTimeTo, EnumFilterDate.LOWER);
             }
             
             FilterList list = new FilterList();
             list.Add(filter1, false);
-            list.FilterLogic = EnumFilterLogic.And;
+            list.FilterLogic = EnumFilterLogic.AND;
             list.Add(filter2, false);
             return list;
         }

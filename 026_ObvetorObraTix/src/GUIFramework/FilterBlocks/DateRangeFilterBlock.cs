@@ -234,11 +234,11 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // false both bounds are strict, so in Day mode a record at 00:00:00.000 is left out.
             if (includeDates)
             {
-                filter.AddDate(dateFrom, EnumFilterDate.GreaterThanOrEqual, dateTo, EnumFilterDate.LessThanOrEqual);
+                filter.AddDate(dateFrom, EnumFilterDate.GREATER_AND_EQUALS, dateTo, EnumFilterDate.LOWER_AND_EQUALS);
             }
             else
             {
-                filter.AddDate(dateFrom, EnumFilterDate.GreaterThan, dateTo, EnumFilterDate.LessThan);
+                filter.AddDate(dateFrom, EnumFilterDate.GREATER, dateTo, EnumFilterDate.LOWER);
             }
 
             FilterList filterList = new FilterList();
@@ -261,11 +261,11 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             filter.SetKeyName(keyName);
             if (includeDates)
             {
-                filter.AddDate(dateFrom, EnumFilterDate.GreaterThanOrEqual, dateTo, EnumFilterDate.LessThanOrEqual);
+                filter.AddDate(dateFrom, EnumFilterDate.GREATER_AND_EQUALS, dateTo, EnumFilterDate.LOWER_AND_EQUALS);
             }
             else
             {
-                filter.AddDate(dateFrom, EnumFilterDate.GreaterThan, dateTo, EnumFilterDate.LessThan);
+                filter.AddDate(dateFrom, EnumFilterDate.GREATER, dateTo, EnumFilterDate.LOWER);
             }
 
             FilterList filterList = new FilterList();

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obvetor.ObraTix.Filters;
 using DevExpress.XtraEditors;
-using Obvetor.ObraTix.Filters.Gui;
-using Obvetor.ObraTix.UI;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Obvetor.ObraTix.Filters;
-using XACC;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {
@@ -30,7 +29,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
         #region interfejs IFilterComponent
 
-        private EnumFilterLogic filterLogic = EnumFilterLogic.And;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.AND;
         /// <summary>
         /// Ustawia sposób łączenia kryteriów wewnątrz filtra
         /// </summary>
@@ -104,13 +103,13 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // The handlers keep only one of them checked, but if several were set, the first match
             // wins. The top-level list always joins its parts with And.
             FilterList filterList = new FilterList(); 
-            filterList.FilterLogic = EnumFilterLogic.And;
+            filterList.FilterLogic = EnumFilterLogic.AND;
            
             // This is the shared holder for the no-date conditions on chemical, logistic,
             // equipment and course, and for the withdrawn-only state condition. The bsis prefix
             // set here is replaced before any key name is set.
             FilterSimple<string> filterSimpleBsis = new FilterSimple<string>();
-            filterSimpleBsis.FilterLogic = EnumFilterLogic.And;
+            filterSimpleBsis.FilterLogic = EnumFilterLogic.AND;
             filterSimpleBsis.Prefix = prefixBsis;
             //bez daty
             if (this.checkEditWithoutDate.Checked)
@@ -119,7 +118,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // insurance date qualifies. They get their own list because the conditions for the
                 // other tables are joined with And.
                 FilterSimple<string> filterSimpleVehicle = new FilterSimple<string>();
-                filterSimpleVehicle.FilterLogic = EnumFilterLogic.Or;
+                filterSimpleVehicle.FilterLogic = EnumFilterLogic.OR;
                 filterSimpleVehicle.Prefix = prefixVehicle;
                 filterSimpleVehicle.SetKeyName("overhaul_date");
                 filterSimpleVehicle.AddNull(false);
@@ -158,22 +157,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetKeyName("overhaul_date");
                 // LowerOrEqual keeps items due on the chosen day itself. With a cut-off of the
                 // 10th, a date of the 10th is included and a date of the 11th is not.
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixVehicle;
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixChemical;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixLogistic;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixEquipment;
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixCourse;
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false);
 
                 filterList.Add(filterDate);
             }
@@ -186,22 +185,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // LowerThan means strictly before today. An item dated today is not yet expired
                 // here, but 'Termin upływa z dniem' set to today would include it. The reference
                 // is the business time from Framework, not the machine clock.
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixVehicle;
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);                
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);                
                 filterDate.Prefix = prefixChemical;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixLogistic;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixEquipment;
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixCourse;
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime().ToShortDateString(), EnumFilterDate.LOWER, false);
 
                 filterList.Add(filterDate);   
             } 
@@ -216,7 +215,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterDate.SetObjectSeparator(string.Empty);
                     filterDate.Prefix = prefixState;
                     filterDate.SetKeyName("no_available");
-                    filterDate.AddDate(0, EnumFilterDate.GreaterOrEqual);
+                    filterDate.AddDate(0, EnumFilterDate.GREATER_AND_EQUALS);
 
                     filterList.Add(filterDate);
                 }
@@ -238,7 +237,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetObjectSeparator(string.Empty);
                 filterDate.Prefix = prefixState;
                 filterDate.SetKeyName("no_available");
-                filterDate.AddDate(0, EnumFilterDate.GreaterThan);
+                filterDate.AddDate(0, EnumFilterDate.GREATER);
 
                 filterList.Add(filterDate);
             }            
@@ -260,7 +259,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // This builds only the no_available part, with the same three cases as GetFilter. When
             // neither state box is checked, the returned list is empty.
             FilterList filterList = new FilterList();
-            filterList.FilterLogic = EnumFilterLogic.And;
+            filterList.FilterLogic = EnumFilterLogic.AND;
 
             if (checkEditShowWithdraw.Checked)
             {
@@ -270,14 +269,14 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterDate.SetObjectSeparator(string.Empty);
                     filterDate.Prefix = prefixState;
                     filterDate.SetKeyName("no_available");
-                    filterDate.AddDate(0, EnumFilterDate.GreaterOrEqual);
+                    filterDate.AddDate(0, EnumFilterDate.GREATER_AND_EQUALS);
 
                     filterList.Add(filterDate);
                 }
                 else
                 {
                     FilterSimple<string> filterSimpleBsis = new FilterSimple<string>();
-                    filterSimpleBsis.FilterLogic = EnumFilterLogic.And;
+                    filterSimpleBsis.FilterLogic = EnumFilterLogic.AND;
                     filterSimpleBsis.Prefix = prefixState;
                     filterSimpleBsis.SetKeyName("no_available");
                     filterSimpleBsis.SetObjectSeparator(string.Empty);
@@ -293,7 +292,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetObjectSeparator(string.Empty);
                 filterDate.Prefix = prefixState;
                 filterDate.SetKeyName("no_available");
-                filterDate.AddDate(0, EnumFilterDate.GreaterThan);
+                filterDate.AddDate(0, EnumFilterDate.GREATER);
 
                 filterList.Add(filterDate);
             }
@@ -322,16 +321,16 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // differ: they are DateTime values with CreateParameters set, instead of
             // culture-formatted text.
             FilterList filterList = new FilterList();
-            filterList.FilterLogic = EnumFilterLogic.And;
+            filterList.FilterLogic = EnumFilterLogic.AND;
 
             FilterSimple<string> filterSimpleBsis = new FilterSimple<string>();
-            filterSimpleBsis.FilterLogic = EnumFilterLogic.And;
+            filterSimpleBsis.FilterLogic = EnumFilterLogic.AND;
             filterSimpleBsis.Prefix = prefixBsis;
             //bez daty
             if (this.checkEditWithoutDate.Checked)
             {
                 FilterSimple<string> filterSimpleVehicle = new FilterSimple<string>();
-                filterSimpleVehicle.FilterLogic = EnumFilterLogic.Or;
+                filterSimpleVehicle.FilterLogic = EnumFilterLogic.OR;
                 filterSimpleVehicle.Prefix = prefixVehicle;
                 filterSimpleVehicle.SetKeyName("overhaul_date");
                 filterSimpleVehicle.AddNull(false);
@@ -364,22 +363,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.Prefix = prefixVehicle;
                 filterDate.SetKeyName("overhaul_date");
                 // The editor's DateTime is passed unchanged as the parameter value.
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixVehicle;
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixChemical;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixLogistic;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixEquipment;
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
                 filterDate.Prefix = prefixCourse;
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate(finalDate, EnumFilterDate.LowerOrEqual, false);
+                filterDate.AddDate(finalDate, EnumFilterDate.LOWER_AND_EQUALS, false);
 
                 filterList.Add(filterDate);
             }
@@ -393,22 +392,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // The full business time is passed, time of day included. GetFilter keeps only the
                 // date part through ToShortDateString, so a value dated today but earlier in the
                 // day can compare differently between the two methods.
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixVehicle;
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixChemical;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixLogistic;
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixEquipment;
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
                 filterDate.Prefix = prefixCourse;
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LowerThan, false);
+                filterDate.AddDate(Framework.GetBusinessTime(), EnumFilterDate.LOWER, false);
 
                 filterList.Add(filterDate);
             }
@@ -422,7 +421,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterDate.SetObjectSeparator(string.Empty);
                     filterDate.Prefix = prefixState;
                     filterDate.SetKeyName("no_available");
-                    filterDate.AddDate(0, EnumFilterDate.GreaterOrEqual);
+                    filterDate.AddDate(0, EnumFilterDate.GREATER_AND_EQUALS);
 
                     filterList.Add(filterDate);
                 }
@@ -441,7 +440,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetObjectSeparator(string.Empty);
                 filterDate.Prefix = prefixState;
                 filterDate.SetKeyName("no_available");
-                filterDate.AddDate(0, EnumFilterDate.GreaterThan);
+                filterDate.AddDate(0, EnumFilterDate.GREATER);
 
                 filterList.Add(filterDate);
             }            
@@ -474,10 +473,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// </summary>
         public IFilterList GetFilter( string prefix ) {
             FilterList filterList = new FilterList();
-            filterList.FilterLogic = EnumFilterLogic.And;
+            filterList.FilterLogic = EnumFilterLogic.AND;
 
             FilterSimple<string> filterSimpleBsis = new FilterSimple<string>();
-            filterSimpleBsis.FilterLogic = EnumFilterLogic.And;
+            filterSimpleBsis.FilterLogic = EnumFilterLogic.AND;
             filterSimpleBsis.Prefix = "bsis.";
 
             // Records whose f_deleted is not 'N' are dropped in the join, and only withdrawals
@@ -511,7 +510,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             //bez daty
             if( this.checkEditWithoutDate.Checked ) {
                 FilterSimple<string> filterSimpleVehicle = new FilterSimple<string>();
-                filterSimpleVehicle.FilterLogic = EnumFilterLogic.Or;
+                filterSimpleVehicle.FilterLogic = EnumFilterLogic.OR;
                 filterSimpleVehicle.Prefix = "vehicle.";
                 filterSimpleVehicle.SetKeyName("overhaul_date");
                 filterSimpleVehicle.AddNull( false );
@@ -541,22 +540,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 FilterDate<string> filterDate = new FilterDate<string>();
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "chemical.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "logistic.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "equipment.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "course.";
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate.ToShortDateString(), EnumFilterDate.LOWER_AND_EQUALS, false );
 
                 filterList.Add( filterDate );
             }
@@ -565,22 +564,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 FilterDate<string> filterDate = new FilterDate<string>();
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( Framework.GetBusinessTime().ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime().ToShortDateString( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "chemical.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "logistic.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "equipment.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "course.";
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ).ToShortDateString( ), EnumFilterDate.LOWER, false );
 
                 filterList.Add( filterDate );
             }
@@ -592,7 +591,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterDate.SetObjectSeparator( string.Empty );
                     filterDate.Prefix = "state.";
                     filterDate.SetKeyName("no_available");
-                    filterDate.AddDate( 0, EnumFilterDate.GreaterOrEqual );
+                    filterDate.AddDate( 0, EnumFilterDate.GREATER_AND_EQUALS );
 
                     filterList.Add( filterDate );
                 }
@@ -609,7 +608,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetObjectSeparator( string.Empty );
                 filterDate.Prefix = "state.";
                 filterDate.SetKeyName("no_available");
-                filterDate.AddDate( 0, EnumFilterDate.GreaterThan );
+                filterDate.AddDate( 0, EnumFilterDate.GREATER );
 
                 filterList.Add( filterDate );
             }
@@ -626,10 +625,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// </summary>
         public IFilterList GetFilterWithParams( string prefix ) {
             FilterList filterList = new FilterList();
-            filterList.FilterLogic = EnumFilterLogic.And;
+            filterList.FilterLogic = EnumFilterLogic.AND;
 
             FilterSimple<string> filterSimpleBsis = new FilterSimple<string>();
-            filterSimpleBsis.FilterLogic = EnumFilterLogic.And;
+            filterSimpleBsis.FilterLogic = EnumFilterLogic.AND;
             filterSimpleBsis.Prefix = "bsis.";
 
             // This must stay identical to the query in GetFilter(string) so that both variants
@@ -659,7 +658,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             //bez daty
             if( this.checkEditWithoutDate.Checked ) {
                 FilterSimple<string> filterSimpleVehicle = new FilterSimple<string>();
-                filterSimpleVehicle.FilterLogic = EnumFilterLogic.Or;
+                filterSimpleVehicle.FilterLogic = EnumFilterLogic.OR;
                 filterSimpleVehicle.Prefix = "vehicle.";
                 filterSimpleVehicle.SetKeyName("overhaul_date");
                 filterSimpleVehicle.AddNull( false );
@@ -690,22 +689,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.CreateParameters = true;
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "chemical.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "logistic.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "equipment.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
                 filterDate.Prefix = "course.";
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate( finalDate, EnumFilterDate.LowerOrEqual, false );
+                filterDate.AddDate( finalDate, EnumFilterDate.LOWER_AND_EQUALS, false );
 
                 filterList.Add( filterDate );
             }
@@ -715,22 +714,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.CreateParameters = true;
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "vehicle.";
                 filterDate.SetKeyName("insurance_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "chemical.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "logistic.";
                 filterDate.SetKeyName("expiry_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "equipment.";
                 filterDate.SetKeyName("overhaul_date");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
                 filterDate.Prefix = "course.";
                 filterDate.SetKeyName("expiry");
-                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LowerThan, false );
+                filterDate.AddDate( Framework.GetBusinessTime( ), EnumFilterDate.LOWER, false );
 
                 filterList.Add( filterDate );
             }
@@ -742,7 +741,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterDate.SetObjectSeparator( string.Empty );
                     filterDate.Prefix = "state.";
                     filterDate.SetKeyName("no_available");
-                    filterDate.AddDate( 0, EnumFilterDate.GreaterOrEqual );
+                    filterDate.AddDate( 0, EnumFilterDate.GREATER_AND_EQUALS );
 
                     filterList.Add( filterDate );
                 }
@@ -759,7 +758,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 filterDate.SetObjectSeparator( string.Empty );
                 filterDate.Prefix = "state.";
                 filterDate.SetKeyName("no_available");
-                filterDate.AddDate( 0, EnumFilterDate.GreaterThan );
+                filterDate.AddDate( 0, EnumFilterDate.GREATER );
 
                 filterList.Add( filterDate );
             }
@@ -814,5 +813,20 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 this.checkEditExpired.Checked = true;
             }
         }
+
+        #region IFilterComponent
+
+        // As the other blocks without saved settings do.
+        public IFilterComponentSettings GetUpdatedSettings()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void RestoreComponent(IFilterComponentSettings settings)
+        {
+            throw new NotSupportedException();
+        }
+
+        #endregion
     }
 }

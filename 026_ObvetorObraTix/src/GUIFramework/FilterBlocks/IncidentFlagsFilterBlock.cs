@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Obvetor.ObraTix.GUIFramework.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks

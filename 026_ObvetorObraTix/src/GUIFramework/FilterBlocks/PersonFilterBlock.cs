@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Filters;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
@@ -367,7 +367,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterState.SetObjectSeparator(string.Empty);
                     filterState.Prefix = "state.";
                     filterState.SetKeyName("no_available");
-                    filterState.AddDate(0, EnumFilterDate.LEq);
+                    filterState.AddDate(0, EnumFilterDate.LOWER_AND_EQUALS);
                     fF.Add(filterState);
                 }
                 else
@@ -376,7 +376,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     filterState.SetObjectSeparator(string.Empty);
                     filterState.Prefix = "state.";
                     filterState.SetKeyName("no_available");
-                    filterState.AddDate(0, EnumFilterDate.DefNotNull);
+                    filterState.AddNotNullDate();
                     fF.Add(filterState);
                 }
             }
@@ -390,7 +390,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // Withdrawn gives not null; both give a value of at most 0; only Available gives
                 // null.
                 filterState.SetKeyName("no_available");
-                filterState.AddDate(0, EnumFilterDate.DefIsNull);
+                filterState.AddNullDate();
                 fF.Add(filterState);
             }
 

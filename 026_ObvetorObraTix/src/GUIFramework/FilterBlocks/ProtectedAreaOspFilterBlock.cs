@@ -15,7 +15,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             Municipality = 1
         }
 
-        private EnumFilterLogic filterLogic = EnumFilterLogic.And;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.AND;
 
         #region Metody
 

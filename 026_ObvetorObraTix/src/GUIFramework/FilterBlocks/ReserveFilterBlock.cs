@@ -74,7 +74,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
         #region Zmienne
 
-        private EnumFilterLogic filterLogic = EnumFilterLogic.And;
+        private EnumFilterLogic filterLogic = EnumFilterLogic.AND;
         private string keyName = "id";
         private string objectSeparator = string.Empty;
 

@@ -1,7 +1,5 @@
 using System;
 using Obvetor.ObraTix.Filters;
-using Obvetor.ObraTix.Settings;
-using Obvetor.ObraTix.GUIFramework.GUILogic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;

@@ -40,7 +40,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             this.InitializeComponent();
 
-            this.filterLogic = EnumFilterLogic.And;
+            this.filterLogic = EnumFilterLogic.AND;
 
             // Init needs the combo created by InitializeComponent.
             this.Init();
@@ -91,7 +91,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 f_phone.Prefix = smsPrefix;
                 // The number matches either the sender or the receiver column, so the two
                 // conditions are joined by OR.
-                f_phone.FilterLogic = EnumFilterLogic.Or;
+                f_phone.FilterLogic = EnumFilterLogic.OR;
                 f_phone.Add(this.textEditPhone.Text.Trim(), "sender_phone_no", "'", true);
                 f_phone.Add(this.textEditPhone.Text.Trim(), "receiver_phone_no", "'", true);
 
@@ -141,7 +141,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // filtr statusu wysyłania/odbioru
                 f_phone = new FilterSimple<string>();
                 f_phone.Prefix = smsPrefix;
-                f_phone.FilterLogic = EnumFilterLogic.Or;
+                f_phone.FilterLogic = EnumFilterLogic.OR;
 
                 // MIN over the remote rows of this message gives one status per SMS. remotePrefix
                 // must end with a dot, since its trimmed form is the subquery alias: "r." gives

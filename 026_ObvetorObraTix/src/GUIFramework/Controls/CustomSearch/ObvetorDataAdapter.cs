@@ -6,7 +6,6 @@ using System.ComponentModel;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Data.Filtering;
 
 using DevExpress.XtraEditors.ListControls;
