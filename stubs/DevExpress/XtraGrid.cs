@@ -23,7 +23,7 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid
 {
-    public class GridControl : UserControl
+    public partial class GridControl : UserControl
     {
         private BaseView mainView;
         private object dataSource;
@@ -151,7 +151,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool CanShowInCustomizationForm { get { return OptionsColumn.ShowInCustomizationForm; } }
     }
 
-    public class GridColumnCollection : IEnumerable<GridColumn>
+    public partial class GridColumnCollection : IEnumerable<GridColumn>
     {
         private readonly List<GridColumn> columns = new List<GridColumn>();
         private readonly ColumnView view;
@@ -193,7 +193,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public abstract void ExportToHtml(string filePath, HtmlExportOptions options);
     }
 
-    public class ColumnView : BaseView
+    public partial class ColumnView : BaseView
     {
         public ColumnView()
         {
@@ -351,7 +351,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceOddRow { get; set; }
     }
 
-    public class GridOptionsCustomization
+    public partial class GridOptionsCustomization
     {
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;

@@ -53,7 +53,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
-    public class GridViewAppearances
+    public partial class GridViewAppearances
     {
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraReports.UI;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 

@@ -3,7 +3,6 @@ using DevExpress.XtraReports.UI;
 using System.Drawing.Printing;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using System.Drawing;
-using DevExpress.XtraReports.Parameters;
 using Obvetor.ObraTix.Model.Entities;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.BSIS

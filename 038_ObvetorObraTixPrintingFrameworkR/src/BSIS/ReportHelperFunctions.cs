@@ -4,7 +4,6 @@ using System.Text;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.XtraReports.UI;
-using Obvetor.ObraTix.Model.Entities.BIMS;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.BSIS
 {

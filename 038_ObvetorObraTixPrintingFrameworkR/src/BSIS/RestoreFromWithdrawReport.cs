@@ -8,7 +8,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.BSIS
     /// <summary>
     /// Zestawienie meldunków o powrocie z wycofania w danym dniu.
     /// </summary>
-    public partial class RestoreFromWithdrawReport : Reports.ReportTemplate
+    public partial class RestoreFromWithdrawReport : ReportTemplate
     {
         /// <summary>
         /// Kept so GetDescription can build the page header after LoadData has run.

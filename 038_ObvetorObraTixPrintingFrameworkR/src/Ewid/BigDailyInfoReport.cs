@@ -2,7 +2,7 @@ using Obvetor.ObraTix.Model.Entities.EWID;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using LogWriter;
+using Obvetor.LogWriter;
 using System.Drawing.Imaging;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid

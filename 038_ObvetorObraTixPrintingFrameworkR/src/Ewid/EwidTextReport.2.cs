@@ -87,7 +87,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
         private string GetRodzZdarz(Meldunek meldunek)
         {
             string test = string.Empty;
-            if (meldunek.Rodzaj == MeldunekKind.Pozar)
+            if (meldunek.Rodzaj == MeldunekKind.Fire)
             {
                 test = "Pożar";
                 // A null size adds no size suffix. The switch also adds nothing for a size value
@@ -96,10 +96,10 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 {
                     switch (meldunek.PozWlk.GetValueOrDefault())
                     {
-                        case MeldunekFireSize.Mały: test += " - mały"; break;
-                        case MeldunekFireSize.Średnei: test += " - średni"; break;
-                        case MeldunekFireSize.Duży: test += " - duży"; break;
-                        case MeldunekFireSize.BardzoDuży:
+                        case MeldunekFireSize.Small: test += " - mały"; break;
+                        case MeldunekFireSize.Medium: test += " - średni"; break;
+                        case MeldunekFireSize.Big: test += " - duży"; break;
+                        case MeldunekFireSize.VeryBig:
                             test += " - bardzo duży"; break;
                     }
                 }
@@ -108,19 +108,19 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 if (meldunek.PozLas3) { test += "; Całkowity drzew"; }
                 if (meldunek.PozLas4) { test += "; Pojedyncze drzewo"; }
             }
-            else if (meldunek.Rodzaj == MeldunekKind.MiejscoweZagrozenie)
+            else if (meldunek.Rodzaj == MeldunekKind.MZ)
             {
                 test = "Miejscowe zagrożenie";
                 if (meldunek.MzWlk != null)
                 {
                     switch (meldunek.MzWlk.GetValueOrDefault())
                     {
-                        case MeldunekMZSize.Mała: test += " - małe"; break;
-                        case MeldunekMZSize.Lokalna: test += " - lokalne"; break;
-                        case MeldunekMZSize.Średnia: test += " - średnie"; break;
-                        case MeldunekMZSize.Duża:
+                        case MeldunekMZSize.Small: test += " - małe"; break;
+                        case MeldunekMZSize.Local: test += " - lokalne"; break;
+                        case MeldunekMZSize.Medium: test += " - średnie"; break;
+                        case MeldunekMZSize.Big:
                             test += " - duże"; break;
-                        case MeldunekMZSize.Gigantyczna:
+                        case MeldunekMZSize.Disaster:
                             test += " - gigantyczne lub klęska żywiołowa"; break;
                     }
                 }
@@ -142,16 +142,16 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 if (meldunek.MzRodz13) { test += "; Na obszarach wodnych"; }
                 if (meldunek.MzRodz14) { test += "; Medyczne"; }
             }
-            else if (meldunek.Rodzaj == MeldunekKind.AlarmFalszywy)
+            else if (meldunek.Rodzaj == MeldunekKind.AF)
             {
                 test = "Alarm fałszywy";
                 if (meldunek.Af!=null)
                 {
                     switch (meldunek.Af.GetValueOrDefault())
                     {
-                        case MeldunekAFKind.WDobrejWierze: test += " - w dobrej wierze"; break;
-                        case MeldunekAFKind.ZInstalacji: test += " - z instalacji wykrywania"; break;
-                        case MeldunekAFKind.Zlosliwe: test += " - złośliwe"; break;
+                        case MeldunekAFKind.GoodFaith: test += " - w dobrej wierze"; break;
+                        case MeldunekAFKind.AutomaticDetection: test += " - z instalacji wykrywania"; break;
+                        case MeldunekAFKind.Malicious: test += " - złośliwe"; break;
                     }
                 }
             }
@@ -232,7 +232,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
             // The SRD count is printed only for v16_06 data that has a value for it. The other
             // format string has no SRD slot, so every later placeholder index is one lower. Any
             // change to one list must keep its indices matched to its own arguments.
-            if (meldunek.SsSrd != null  && meldunek.DataVersion==MeldunekDataVersion.v16_06)
+            if (meldunek.SsSrd != null  && meldunek.DataVersion==MeldunekDataVersion.VERSION_2)
             {
                 iloscSprzetu.AppendFormat(" - Samochody specjalne: SD={0}; SH ={1}; SW={2}; SRD={3}; SRT={4}; SPGaz={5}; SRW={6}; SRChem={7}; SOn={8}; SDł={9}; SOp={10}; SRMed={11}; Inne={12}", meldunek.SsSd, meldunek.SsSh, meldunek.SsSw, meldunek.SsSrd, meldunek.SsSrt, meldunek.SsSpgaz, meldunek.SsSrw, meldunek.SsSrchem, meldunek.SsOn, meldunek.SsSdl, meldunek.SsSop, meldunek.SsSrmed, meldunek.SsIn);
             }

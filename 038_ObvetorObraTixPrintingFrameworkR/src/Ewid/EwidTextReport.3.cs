@@ -5,7 +5,6 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
   using DevExpress.XtraReports.UI;
   using DevExpress.XtraPrinting;
   using Obvetor.ObraTix.Model.Entities.EWID;
-  using Obvetor.ObraTix.Model.Entities.SWD;
 
   /// <summary>
   /// Klasa przekształcająca meldunek EWID w raport tekstowy

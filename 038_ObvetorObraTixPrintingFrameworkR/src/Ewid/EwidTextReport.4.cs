@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraReports.UI;
-using Obvetor.ObraTix.PrintingFramework.Variables;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
 {

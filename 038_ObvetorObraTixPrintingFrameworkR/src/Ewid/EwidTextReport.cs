@@ -60,10 +60,10 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 xrTableCellRodzZdarzEdit.Text = GetRodzZdarz(meldunek);
                 switch (meldunek.OperationType)
                 {
-                    case MeldunekOperationType.WithOperations:
+                    case MeldunekOperationType.Rescue:
                         xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Tak";
                         break;
-                    case MeldunekOperationType.WithoutOperations:
+                    case MeldunekOperationType.NotRescue:
                         xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Nie";
                         break;
                     default:
@@ -386,7 +386,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                     // compares lower than any value. Entries with the same date are then ordered
                     // by name.
                     var kdList = meldunek.KierDzList.Where(
-                        x => x.Flaga == MeldunekKierDzStatus.KierujacyDzialaniami)
+                        x => x.Flaga == MeldunekKierDzStatus.Management)
                         .OrderBy(x => x.Data)
                         .ThenBy(x => x.NazwiskoIImie).ToList();
                     // The table is resized to the filtered count. An existing list with no
@@ -418,7 +418,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                     // This uses the same filtering and ordering as the commanders table, but
                     // selects coordinators.
                     var kdList = meldunek.KierDzList.Where(
-                        x => x.Flaga == MeldunekKierDzStatus.Koordynator)
+                        x => x.Flaga == MeldunekKierDzStatus.MedicalCoordination)
                         .OrderBy(x => x.Data)
                         .ThenBy(x => x.NazwiskoIImie).ToList();
                     UpdateTable(xrTableKoordynacjaDzialan, kdList.Count);

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Obvetor.ObraTix.PrintingFramework.ReportParameters.Ewid;
 using Obvetor.ObraTix.Model.Entities.EWID;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects;
 using DevExpress.Data.Filtering;
@@ -117,7 +116,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
             case MeldunekMZSize.Local: tmp += " - lokalne"; break;
             case MeldunekMZSize.Medium: tmp += " - średnie"; break;
             case MeldunekMZSize.Big: tmp += " - duże"; break;
-            case MeldunekMZSize.VeryBig: tmp += " - gigantyczne lub klęska żywiołowa"; break;
+            case MeldunekMZSize.Disaster: tmp += " - gigantyczne lub klęska żywiołowa"; break;
           }
           // The local threat type flags follow the size suffix in a fixed order, each one after ";
           // ".
@@ -140,9 +139,9 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
           tmp = "Alarm fałszywy";
           switch (meldunek.Af)
           {
-            case MeldunekAFKind.Maliciuos: tmp += " - złośliwe"; break;
+            case MeldunekAFKind.Malicious: tmp += " - złośliwe"; break;
             case MeldunekAFKind.GoodFaith: tmp += " - w dobrej wierze"; break;
-            case MeldunekAFKind.InstalationTriggered: tmp += " - z instalacji wykrywania"; break;
+            case MeldunekAFKind.AutomaticDetection: tmp += " - z instalacji wykrywania"; break;
           }
           break;
       }

@@ -1,14 +1,10 @@
 using System;
 using System.Drawing.Printing;
-using Obvetor.ObraTix.Model.DAO;
 using Obvetor.ObraTix.Model.Entities.EWID;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
 using System.Windows.Forms;
-using Obvetor.ObraTix.Framework;
-using Obvetor.ObraTix.Framework.Session;
-using Obvetor.ObraTix.Model.Enums;
 using Obvetor.ObraTix.PrintingFramework.Reports;
 using Obvetor.ObraTix.PrintingFramework.Reports.Ewid;
 

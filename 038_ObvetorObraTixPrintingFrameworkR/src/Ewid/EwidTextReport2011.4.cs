@@ -1,6 +1,4 @@
 using System;
-using Obvetor.ObraTix.DataModel.BaseEntities;
-using Obvetor.ObraTix.DataModel.Containers;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
@@ -8,13 +6,7 @@ using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Views.Tile;
-using Obvetor.ObraTix.DataModel;
-using DevExpress.XtraGrid.Locations;
 using System.Data;
-using Obvetor.ObraTix.DataModel.Queries;
-using Obvetor.ObraTix.PrintingFramework.Common;
-using DevExpress.XtraRichEdit.API.Native;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
 {

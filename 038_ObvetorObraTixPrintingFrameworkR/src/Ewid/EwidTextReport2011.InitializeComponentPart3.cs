@@ -1,4 +1,3 @@
-using Obvetor.ObraTix.PrintingFramework.Reports.Base;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 

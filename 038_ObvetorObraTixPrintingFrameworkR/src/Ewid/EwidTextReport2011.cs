@@ -56,11 +56,11 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
 
                 switch (meldunek.OperationType)
                 {
-                    case MeldunekOperationType.Dzialania:
+                    case MeldunekOperationType.Rescue:
                         xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Tak";
                         break;
 
-                    case MeldunekOperationType.Brak:
+                    case MeldunekOperationType.NotRescue:
                         xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Nie";
                         break;
 
@@ -450,7 +450,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                     // the count used for resizing and for the loop.
                     var kierDz =
                         meldunek.KierDzList
-                        .Where(x => x.Flaga == MeldunekKierDzStatus.Kierujacy)
+                        .Where(x => x.Flaga == MeldunekKierDzStatus.Management)
                         .OrderBy(x => x.Data)
                         .ThenBy(x => x.NazwiskoIImie)
                         .ToList();
@@ -482,7 +482,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                     // read the same KierDzList.
                     var kierDz =
                         meldunek.KierDzList
-                        .Where(x => x.Flaga == MeldunekKierDzStatus.Koordynujacy)
+                        .Where(x => x.Flaga == MeldunekKierDzStatus.MedicalCoordination)
                         .OrderBy(x => x.Data)
                         .ThenBy(x => x.NazwiskoIImie)
                         .ToList();

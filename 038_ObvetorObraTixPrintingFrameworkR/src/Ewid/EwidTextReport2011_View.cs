@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Obvetor.ObraTix.DataModel;
 using DevExpress.XtraRichEdit;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid

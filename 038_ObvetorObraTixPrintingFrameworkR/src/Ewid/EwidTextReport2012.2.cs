@@ -7,8 +7,7 @@ using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Model.Entities;
 using Obvetor.ObraTix.Model.Entities.EWID;
 using System.Drawing.Printing;
-using PrintingFramework;
-using LogWriter;
+using Obvetor.LogWriter;
 using DevExpress.XtraPrinting;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
@@ -63,10 +62,10 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 // "Nie określono".
                 switch (meldunek.OperationType)
                 {
-                    case MeldunekOperationType.YES:
+                    case MeldunekOperationType.Rescue:
                         this.xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Tak";
                         break;
-                    case MeldunekOperationType.NO:
+                    case MeldunekOperationType.NotRescue:
                         this.xrTableCellZdarzenieRatownicze.Text = "DZIAŁANIA RATOWNICZE: Nie";
                         break;
                     default:
@@ -418,7 +417,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                     // then by name. Entries with no time sort first, because a null
                     // Nullable<DateTime> compares lower than any value. A non-null list with no
                     // matching entries also gives zero rows.
-                    List<MeldunekKierDz> kierDz = meldunek.KierDzList.Where(x => x.Flaga == MeldunekKierDzStatus.KIERUJĄCY_DZIAŁANIAMI).OrderBy(x => x.Data).ThenBy(x => x.NazwiskoIImie).ToList();
+                    List<MeldunekKierDz> kierDz = meldunek.KierDzList.Where(x => x.Flaga == MeldunekKierDzStatus.Management).OrderBy(x => x.Data).ThenBy(x => x.NazwiskoIImie).ToList();
                     this.UpdateTable(this.xrTableKierowalDzialaniami, kierDz.Count);
                     for (int i = 0; i < kierDz.Count; i++)
                     {
@@ -444,7 +443,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 {
                     // Same rules as the directing list, but it keeps only entries flagged as
                     // coordinating.
-                    List<MeldunekKierDz> kordDz = meldunek.KierDzList.Where(x => x.Flaga == MeldunekKierDzStatus.KOORDYNUJĄCY_DZIAŁANIAMI).OrderBy(x => x.Data).ThenBy(x => x.NazwiskoIImie).ToList();
+                    List<MeldunekKierDz> kordDz = meldunek.KierDzList.Where(x => x.Flaga == MeldunekKierDzStatus.MedicalCoordination).OrderBy(x => x.Data).ThenBy(x => x.NazwiskoIImie).ToList();
                     this.UpdateTable(this.xrTableKoordynacjaDzialan, kordDz.Count);
                     for (int i = 0; i < kordDz.Count; i++)
                     {

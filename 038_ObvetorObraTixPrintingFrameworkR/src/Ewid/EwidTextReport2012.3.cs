@@ -87,7 +87,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
         private string GetRodzZdarz(Meldunek meldunek)
         {
             string str = string.Empty;
-            if (meldunek.Rodzaj == MeldunekKind.Pozar)
+            if (meldunek.Rodzaj == MeldunekKind.Fire)
             {
                 str = "Pożar";
 
@@ -95,10 +95,10 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 {
                     switch ((MeldunekFireSize)meldunek.PozWlk)
                     {
-                        case MeldunekFireSize.Maly: str += " - mały"; break;
-                        case MeldunekFireSize.Sredni: str += " - średni"; break;
-                        case MeldunekFireSize.Duzy: str += " - duży"; break;
-                        case MeldunekFireSize.DuzeDuzy: str += " - bardzo duży"; break;
+                        case MeldunekFireSize.Small: str += " - mały"; break;
+                        case MeldunekFireSize.Medium: str += " - średni"; break;
+                        case MeldunekFireSize.Big: str += " - duży"; break;
+                        case MeldunekFireSize.VeryBig: str += " - bardzo duży"; break;
                     }
                 }
 
@@ -113,7 +113,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 if (meldunek.PozLas4)
                     str += "; Pojedyncze drzewo";
             }
-            else if (meldunek.Rodzaj == MeldunekKind.MiejscoweZagrozenie)
+            else if (meldunek.Rodzaj == MeldunekKind.MZ)
             {
                 str = "Miejscowe zagrożenie";
 
@@ -121,11 +121,11 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 {
                     switch ((MeldunekMZSize)meldunek.MzWlk)
                     {
-                        case MeldunekMZSize.Maly: str += " - małe"; break;
-                        case MeldunekMZSize.Lokalny: str += " - lokalne"; break;
-                        case MeldunekMZSize.Sredni: str += " - średnie"; break;
-                        case MeldunekMZSize.Duze: str += " - duże"; break;
-                        case MeldunekMZSize.Gigantyczne: str += " - gigantyczne lub klęska żywiołowa"; break;
+                        case MeldunekMZSize.Small: str += " - małe"; break;
+                        case MeldunekMZSize.Local: str += " - lokalne"; break;
+                        case MeldunekMZSize.Medium: str += " - średnie"; break;
+                        case MeldunekMZSize.Big: str += " - duże"; break;
+                        case MeldunekMZSize.Disaster: str += " - gigantyczne lub klęska żywiołowa"; break;
                     }
                 }
 
@@ -158,16 +158,16 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
                 if (meldunek.MzRodz14)
                     str += "; Medyczne";
             }
-            else if (meldunek.Rodzaj == MeldunekKind.AlarmFalszywy)
+            else if (meldunek.Rodzaj == MeldunekKind.AF)
             {
                 str = "Alarm fałszywy";
                 if (meldunek.Af != null)
                 {
                     switch ((MeldunekAFKind)meldunek.Af)
                     {
-                        case MeldunekAFKind.ZlosliweDzialanie: str += " - złośliwe"; break;
-                        case MeldunekAFKind.W_dobrejWierze: str += " - w dobrej wierze"; break;
-                        case MeldunekAFKind.Z_InstalacjiWykrywania: str += " - z instalacji wykrywania"; break;
+                        case MeldunekAFKind.Malicious: str += " - złośliwe"; break;
+                        case MeldunekAFKind.GoodFaith: str += " - w dobrej wierze"; break;
+                        case MeldunekAFKind.AutomaticDetection: str += " - z instalacji wykrywania"; break;
                     }
                 }
             }

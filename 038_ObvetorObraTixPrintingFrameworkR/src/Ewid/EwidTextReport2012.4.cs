@@ -3,7 +3,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
-using XtraReportPrintingLib.Reports;
 using Obvetor.ObraTix.Model.Entities.EWID;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid

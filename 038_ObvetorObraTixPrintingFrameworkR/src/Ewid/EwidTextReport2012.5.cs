@@ -1,12 +1,7 @@
 using DevExpress.XtraReports.UI;
-using Obvetor.ObraTix.PrintingFramework.Renderers;
-using DataModel;
-using GUISW.HandlingSchema;
 using System.Collections.Generic;
 using System.Drawing;
-using Obvetor.ObraTix.PrintingFramework.Utils.Ewid;
 using System.Windows.Forms;
-using Obvetor.ObraTix.GUIFramework.Utils;
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid {
     public partial class EwidTextReport2012 : ReportTemplate {
         /// <summary>

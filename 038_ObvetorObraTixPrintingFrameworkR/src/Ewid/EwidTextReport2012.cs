@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using LogWriter;
+using Obvetor.LogWriter;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
 {

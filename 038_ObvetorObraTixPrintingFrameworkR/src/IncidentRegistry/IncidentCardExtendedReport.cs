@@ -199,7 +199,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
                 // Only personnel whose unit has a service with the matching id, and whose unit
                 // type is not the excluded one, go to the first grid. Everything else, including a
                 // missing unit or service, goes to the second grid.
-                if (bsis.BsisType == BSISElementKind.Personnel &&
+                if (bsis.BsisType == BSISElementKind.People &&
                     bsis.Dispatch.BsisUserOU != null && bsis.Dispatch.BsisUserOU.TypeId != 1234100001L &&
                     bsis.Dispatch.BsisUserOU.OUService != null && bsis.Dispatch.BsisUserOU.OUService.Id == 594100001L)
                 {
@@ -270,7 +270,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
             if (bsis.Dispatch.Outcome == DispatchOutcome.Cancelled)
                 sb.AppendLine("- dyspozycja anulowana");
 
-            if (bsis.Dispatch.Outcome == DispatchOutcome.NotLeft)
+            if (bsis.Dispatch.Outcome == DispatchOutcome.BSISDidntLeave)
                 sb.AppendLine("- nie wyjechał");
 
             if (bsis.Dispatch.NoCall)

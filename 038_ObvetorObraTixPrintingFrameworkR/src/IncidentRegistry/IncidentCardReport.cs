@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Obvetor.ObraTix.Engine;
-using Obvetor.ObraTix.Engine.Connector;
 using Obvetor.ObraTix.Model.Entities.Incidents;
-using Obvetor.ObraTix.PrintingFramework.Data;
 using DevExpress.XtraReports.UI;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
@@ -175,7 +172,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
             {
                 // Only vehicle elements that have a dispatch record reach the card. Entries of
                 // other kinds, or without a Dispatch, are dropped from every list.
-                if (bsis.Dispatch != null && bsis.BsisType == BSISElementKind.Vehicle)
+                if (bsis.Dispatch != null && bsis.BsisType == BSISElementKind.Vehicles)
                 {
                     // NoCall is checked first, so a unit that arrived uncalled always goes to the
                     // right half of the combined grid, whatever its outcome.
@@ -183,7 +180,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
                     {
                         noCallList.Add(bsis);
                     }
-                    else if (bsis.Dispatch.Outcome == DispatchOutcome.doNoOperation)
+                    else if (bsis.Dispatch.Outcome == DispatchOutcome.BSISDidntLeave)
                     {
                         // This grid numbers its rows on its own, from 1, in the sorted order. The
                         // counter i is used only here.

@@ -13,7 +13,6 @@ using System.Drawing.Printing;
 using System.Data;
 using Obvetor.ObraTix.Model.Entities.OU;
 using System.ComponentModel;
-using Obvetor.ObraTix.Model.Entities.Units.General;
 using System.Linq;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 

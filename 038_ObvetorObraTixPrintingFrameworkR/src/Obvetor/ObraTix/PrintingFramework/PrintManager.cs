@@ -269,18 +269,18 @@ namespace Obvetor.ObraTix.PrintingFramework {
       ExportGridForm.ExportType exportType;
       switch (objectType) {
         case PrintedElementType.GridControl:
-          exportType = ExportGridForm.ExportType.GridControl;
+          exportType = ExportGridForm.ExportType.Grid;
           break;
         case PrintedElementType.TreeList:
           exportType = ExportGridForm.ExportType.TreeList;
           break;
         case PrintedElementType.BandedTreeList:
-          exportType = ExportGridForm.ExportType.BandedTreeList;
+          exportType = ExportGridForm.ExportType.Report;
           break;
         default:
           // Every kind not listed above, including chart, rich text and prepared report, maps to
-          // Chart for image export and to BandedTreeList otherwise.
-          exportType = image ? ExportGridForm.ExportType.Chart : ExportGridForm.ExportType.BandedTreeList;
+          // ReportImage for image export and to Report otherwise.
+          exportType = image ? ExportGridForm.ExportType.ReportImage : ExportGridForm.ExportType.Report;
           break;
       }
 
