@@ -277,7 +277,8 @@ namespace DevExpress.XtraReports.UI
         }
     }
 
-    /// <summary>A Windows Forms control placed on a report; its content is the control's text.</summary>
+    /// <summary>A Windows Forms control placed on a report; its content is a grid's rows (the visible
+    /// columns' display texts) or else the control's text.</summary>
     public class WinControlContainer : XRControl
     {
         public System.Windows.Forms.Control WinControl { get; set; }
@@ -285,7 +286,15 @@ namespace DevExpress.XtraReports.UI
 
         protected internal override void WriteContent(List<string> lines, string separator)
         {
-            if (Visible && WinControl != null && !string.IsNullOrEmpty(WinControl.Text)) lines.Add(WinControl.Text);
+            if (!Visible || WinControl == null) return;
+            DevExpress.XtraGrid.GridControl grid = WinControl as DevExpress.XtraGrid.GridControl;
+            DevExpress.XtraGrid.Views.Base.ColumnView view = grid == null ? null : grid.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
+            if (view != null)
+            {
+                for (int r = 0; r < view.RowCount; r++)
+                    lines.Add(string.Join(separator, view.VisibleColumns.Select(c => view.GetRowCellDisplayText(r, c))));
+            }
+            else if (!string.IsNullOrEmpty(WinControl.Text)) lines.Add(WinControl.Text);
         }
     }
 
@@ -382,9 +391,10 @@ namespace DevExpress.XtraReports.UI
 
         private static NotSupportedException NoRenderer() { return new NotSupportedException("The DevExpress stand-in has no report renderer: a report can be read or exported as text only."); }
 
-        public void ShowPreview() { throw NoRenderer(); }
-        public void ShowPreviewDialog() { throw NoRenderer(); }
-        public void ShowRibbonPreviewDialog() { throw NoRenderer(); }
+        /// <summary>The previews build the document and show no window (there is no renderer).</summary>
+        public void ShowPreview() { CreateDocument(); }
+        public void ShowPreviewDialog() { CreateDocument(); }
+        public void ShowRibbonPreviewDialog() { CreateDocument(); }
         public void Print() { throw NoRenderer(); }
         public void Print(string printerName) { throw NoRenderer(); }
     }
