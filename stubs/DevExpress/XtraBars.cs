@@ -28,7 +28,7 @@ namespace DevExpress.XtraBars
         public Keys Key { get; private set; }
     }
 
-    public class BarManager : Component
+    public partial class BarManager : Component
     {
         private readonly List<BarItem> items = new List<BarItem>();
 
@@ -154,7 +154,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
+    public partial class BarButtonItem : BarItem
     {
         private BarButtonStyle buttonStyle;
         private bool down;
@@ -467,7 +467,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class PopupMenu : PopupControl
+    public partial class PopupMenu : PopupControl
     {
         private readonly ContextMenuStrip menu = new ContextMenuStrip();
         private readonly BarItemLinkCollection itemLinks;

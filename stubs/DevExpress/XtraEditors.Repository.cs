@@ -57,7 +57,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName { get { return "TextEdit"; } }
     }
 
-    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public override string EditorTypeName { get { return "MemoEdit"; } }
     }

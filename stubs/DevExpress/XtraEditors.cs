@@ -29,7 +29,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public class GroupControl : GroupBox
+    public partial class GroupControl : GroupBox
     {
         private Image captionImage;
 
@@ -204,7 +204,7 @@ namespace DevExpress.XtraEditors
         protected virtual string GetDisplayText(object value) { return value == null ? string.Empty : value.ToString(); }
     }
 
-    public class MemoEdit : TextEdit
+    public partial class MemoEdit : TextEdit
     {
         public MemoEdit()
         {

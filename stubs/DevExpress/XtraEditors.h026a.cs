@@ -29,13 +29,13 @@ namespace DevExpress.XtraEditors
         Vertical
     }
 
-    public class PanelControl : Panel
+    public partial class PanelControl : Panel
     {
         public new BorderStyles BorderStyle { get; set; }
     }
 
     /// <summary>Shows an image (EditValue).</summary>
-    public class PictureEdit : PictureBox
+    public partial class PictureEdit : PictureBox
     {
         public object EditValue { get { return Image; } set { Image = value as Image; } }
         public DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit Properties { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
@@ -46,7 +46,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A numeric editor: Value is kept between the settings' MinValue and MaxValue (when they differ).</summary>
-    public class SpinEdit : BaseEdit
+    public partial class SpinEdit : BaseEdit
     {
         private readonly NumericUpDown upDown = new NumericUpDown { Dock = DockStyle.Fill, Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
         private bool showing;
@@ -424,7 +424,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName { get { return "MarqueeProgressBarControl"; } }
     }
 
-    public class RepositoryItemCheckEdit : RepositoryItem
+    public partial class RepositoryItemCheckEdit : RepositoryItem
     {
         private string caption;
 
@@ -435,7 +435,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>The settings of a spin editor: its range, step and whether it takes fractions.</summary>
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
         public override string EditorTypeName { get { return "SpinEdit"; } }
         public decimal MinValue { get; set; }
@@ -457,7 +457,7 @@ namespace DevExpress.XtraEditors.Mask
         Regular
     }
 
-    public class MaskProperties
+    public partial class MaskProperties
     {
         public string EditMask { get; set; }
         public MaskType MaskType { get; set; }
@@ -539,7 +539,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor whose drop-down is a popup container control (Properties.PopupControl).</summary>
-    public class PopupContainerEdit : ButtonEdit
+    public partial class PopupContainerEdit : ButtonEdit
     {
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         public new DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit Properties { get { return base.Properties as DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit; } }
@@ -549,7 +549,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
+    public partial class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
     {
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         public PopupContainerControl PopupControl { get; set; }

@@ -13,6 +13,12 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
+    public enum ScrollOrientation
+    {
+        HorizontalScroll,
+        VerticalScroll
+    }
+
     public delegate void XtraScrollEventHandler(object sender, XtraScrollEventArgs e);
 
     public class XtraScrollEventArgs : EventArgs
@@ -35,7 +41,7 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl()
         {
             AutoScroll = true;
-            base.Scroll += (s, e) => Scroll?.Invoke(this, new XtraScrollEventArgs(e.ScrollOrientation, e.OldValue, e.NewValue));
+            base.Scroll += (s, e) => Scroll?.Invoke(this, new XtraScrollEventArgs(e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.HorizontalScroll ? ScrollOrientation.HorizontalScroll : ScrollOrientation.VerticalScroll, e.OldValue, e.NewValue));
         }
 
         public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
@@ -515,8 +521,6 @@ namespace DevExpress.XtraEditors.Repository
             remove { ButtonClick -= value; }
         }
 
-        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
-        public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
         public string EditMask { get { return editMask; } set { editMask = value ?? string.Empty; OnPropertiesChanged(); } }
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public bool AutoHeight { get; set; } = true;

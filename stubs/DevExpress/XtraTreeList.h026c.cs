@@ -62,14 +62,14 @@ namespace DevExpress.XtraTreeList
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
     }
 
-    public class TreeListOptionsBehavior
+    public partial class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
         public bool AllowExpandOnDblClick { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
     }
 
-    public class TreeListOptionsSelection
+    public partial class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool MultiSelect { get; set; }

@@ -90,7 +90,7 @@ namespace DevExpress.XtraWizard
         public new void AddRange(IEnumerable<BaseWizardPage> pages) { foreach (BaseWizardPage p in pages) Add(p); }
     }
 
-    public class WizardControl : Control
+    public partial class WizardControl : Control
     {
         private readonly Label titleLabel = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold) };
         private readonly Label descriptionLabel = new Label { Dock = DockStyle.Top, Height = 32 };

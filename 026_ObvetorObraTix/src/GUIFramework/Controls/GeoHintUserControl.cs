@@ -570,7 +570,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
         {
             // Anchor for the lookup: the country itself, or the nearest municipality, district or
             // region. Null when no level is found.
-            if (adm.AdmLevel == ADMLevel.COUNTRY)
+            if (adm.AdmLevel == ADMLevel.Country)
             {
                 return adm;
             }
@@ -582,7 +582,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                 masterADM = adm.GetDistrict();
                 if( masterADM != null )
                     return masterADM;
-                if( adm.AdmLevel == ADMLevel.REGION )
+                if( adm.AdmLevel == ADMLevel.Region )
                     return (ADM)adm.Clone();
                 masterADM = adm.GetRegion();
                 if( masterADM != null )
@@ -599,9 +599,9 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             // Locality and subcity share one combo. BindChildToParent pairs controls by Name, so
             // the two combo names must stay distinct.
             this.admLookUp = new ADMLookUpManager(masterADM);
-            this.admLookUp.Add(ADMLevel.LOCALITY, this.comboBoxEditPopupLocality);
-            this.admLookUp.Add(ADMLevel.SUBCITY, this.comboBoxEditPopupLocality);
-            this.admLookUp.Add(ADMLevel.STREET, this.comboBoxEditPopupStreet);
+            this.admLookUp.Add(ADMLevel.City, this.comboBoxEditPopupLocality);
+            this.admLookUp.Add(ADMLevel.SubCity, this.comboBoxEditPopupLocality);
+            this.admLookUp.Add(ADMLevel.Street, this.comboBoxEditPopupStreet);
             this.admLookUp.BindChildToParent(this.comboBoxEditPopupStreet.Name, this.comboBoxEditPopupLocality.Name);
             this.admLookUp.InitializeControls(false);
             if (this.addresses.Count > 0 && this.addresses[this.activeIndex].ADMElement != null)
@@ -622,12 +622,12 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             ChooseADM frm = Framework.OpenWindowsManager.CreateForm<ChooseADM>(-1);
             List<ADMLevel> levels = new List<ADMLevel>();
             // Country is not among the selectable levels.
-            levels.Add(ADMLevel.REGION);
-            levels.Add(ADMLevel.DISTRICT);
-            levels.Add(ADMLevel.MUNICIPALITY);
-            levels.Add(ADMLevel.LOCALITY);
-            levels.Add(ADMLevel.SUBCITY);
-            levels.Add(ADMLevel.STREET);
+            levels.Add(ADMLevel.Region);
+            levels.Add(ADMLevel.District);
+            levels.Add(ADMLevel.Municipality);
+            levels.Add(ADMLevel.City);
+            levels.Add(ADMLevel.SubCity);
+            levels.Add(ADMLevel.Street);
             frm.EnableSelectADM(levels);
             this.Cursor = Cursors.Default;
 
@@ -733,7 +733,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                         // The comparison relies on ADMLevel values growing from country towards
                         // street. Locality text is restored only when the chosen ADM is coarser
                         // than a locality.
-                        if (frm.SelectedADM.AdmLevel < ADMLevel.LOCALITY)
+                        if (frm.SelectedADM.AdmLevel < ADMLevel.City)
                         {
                             this.comboBoxEditPopupLocality.Text = pop_local;
                             if (this.admLookUp != null)
@@ -741,7 +741,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                                 this.admLookUp.CheckVirtualADM(this.comboBoxEditPopupLocality);
                             }
                         }
-                        if (frm.SelectedADM.AdmLevel < ADMLevel.STREET)
+                        if (frm.SelectedADM.AdmLevel < ADMLevel.Street)
                         {
 
                             this.comboBoxEditPopupStreet.Text = pop_subCity;
@@ -761,10 +761,10 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                     if (admLookUp != null)
                     {
                         IDictionary<ADMLevel, string> levelNames = admLookUp.SelectedItemsNames;
-                        this.addresses[this.activeIndex].Delegature = levelNames[ADMLevel.DELEGATURE];
-                        this.addresses[this.activeIndex].Locality = levelNames[ADMLevel.LOCALITY];
-                        this.addresses[this.activeIndex].Subcity = levelNames[ADMLevel.SUBCITY];
-                        this.addresses[this.activeIndex].Street = levelNames[ADMLevel.STREET];
+                        this.addresses[this.activeIndex].Delegature = levelNames[ADMLevel.SubMunicipality];
+                        this.addresses[this.activeIndex].Locality = levelNames[ADMLevel.City];
+                        this.addresses[this.activeIndex].Subcity = levelNames[ADMLevel.SubCity];
+                        this.addresses[this.activeIndex].Street = levelNames[ADMLevel.Street];
 
                         this.addresses[this.activeIndex].KOGObjectName = pop_street;
                         this.addresses[this.activeIndex].BuildingNumber = pop_building;
@@ -774,7 +774,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                     //Sprawdzenie, czy się udało ustawić ADM
                     if (this.admLookUp == null
                         || (this.addresses.Count > 0 && this.addresses[this.activeIndex].ADMElement != null 
-                        && this.addresses[this.activeIndex].ADMElement.AdmLevel == ADMLevel.COUNTRY))
+                        && this.addresses[this.activeIndex].ADMElement.AdmLevel == ADMLevel.Country))
                     {
                         this.addresses[this.activeIndex].Delegature = string.Empty;
                         this.addresses[this.activeIndex].Locality = string.Empty;
@@ -968,12 +968,12 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             {
                 return locationPath;
             }
-            if (selectedADM.AdmLevel == ADMLevel.COUNTRY)
+            if (selectedADM.AdmLevel == ADMLevel.Country)
             {
                 return selectedADM.ToString();
             }
             ADM selectedADMPart = null;
-            if (selectedADM.AdmLevel == ADMLevel.REGION)
+            if (selectedADM.AdmLevel == ADMLevel.Region)
             {
                 locationPath += string.Format("{0} / ", selectedADM.ToString());
             }
@@ -985,7 +985,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                     locationPath += string.Format("{0} / ", selectedADMPart.ToString());
                 }
             }
-            if (selectedADM.AdmLevel == ADMLevel.DISTRICT)
+            if (selectedADM.AdmLevel == ADMLevel.District)
             {
                 locationPath += string.Format("{0} / ", selectedADM.ToStringWithPrefix());
             }
@@ -997,7 +997,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                     locationPath += string.Format("{0} / ", selectedADMPart.ToStringWithPrefix());
                 }
             }
-            if (selectedADM.AdmLevel == ADMLevel.MUNICIPALITY)
+            if (selectedADM.AdmLevel == ADMLevel.Municipality)
             {
                 locationPath += string.Format("{0} / ", selectedADM.ToStringWithPrefix());
             }
@@ -1022,10 +1022,10 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             KOGLookUpElement element = this.GetPopUpObjectValue();
             if (this.admLookUp != null)
             {
-                this.delegatureToSave = admLookUp.SelectedItemsNames[ADMLevel.DELEGATURE];
-                this.localityToSave = admLookUp.SelectedItemsNames[ADMLevel.LOCALITY];
-                this.subcityToSave = admLookUp.SelectedItemsNames[ADMLevel.SUBCITY];
-                this.streetToSave = admLookUp.SelectedItemsNames[ADMLevel.STREET];
+                this.delegatureToSave = admLookUp.SelectedItemsNames[ADMLevel.SubMunicipality];
+                this.localityToSave = admLookUp.SelectedItemsNames[ADMLevel.City];
+                this.subcityToSave = admLookUp.SelectedItemsNames[ADMLevel.SubCity];
+                this.streetToSave = admLookUp.SelectedItemsNames[ADMLevel.Street];
             }
             else
             {
@@ -1223,9 +1223,9 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             // the lookup.
             if (this.addresses.Count == 0 
                 || this.addresses[this.activeIndex].ADMElement == null 
-                || (this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.STREET 
-                && this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.SUBCITY
-                && this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.LOCALITY))
+                || (this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.Street 
+                && this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.SubCity
+                && this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.City))
             {
                 this.comboBoxEditPopupLocality.Text = this.addresses[this.activeIndex].FullLocality;
                 if (this.admLookUp != null)
@@ -1239,7 +1239,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
          
             if (this.addresses.Count == 0
                 || this.addresses[this.activeIndex].ADMElement == null
-                || this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.STREET)
+                || this.addresses[this.activeIndex].ADMElement.AdmLevel != ADMLevel.Street)
             {
                 this.comboBoxEditPopupStreet.Text = this.addresses[this.activeIndex].Street;
                 if (this.admLookUp != null)

@@ -12,7 +12,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.Utils;
 using System.Xml.Serialization;
 using System.IO;
-using Obvetor.XACCv3.Frames;
 using Obvetor.ObraTix.Filters.EwidStat;
 using Obvetor.ObraTix.Model.Entities.EWID;
 using System.Linq;
@@ -57,7 +56,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
             this.dateFilterElement = new EwidStatDateFilterElement();
             // The date element is a between condition with two values: slot 0 is the start and
             // slot 1 is the end.
-            this.dateFilterElement.Condition = EwidStatFilterElement.EwidStatFilterCondition.bw;
+            this.dateFilterElement.Condition = EwidStatFilterElement.EwidStatFilterCondition.Between;
             this.dateFilterElement.ValueList.Add( new EwidStatFilterElement.ValueNameEncapsulator( string.Empty, Framework.GetBusinessTime() ) );
             this.dateFilterElement.ValueList.Add( new EwidStatFilterElement.ValueNameEncapsulator( string.Empty, Framework.GetBusinessTime() ) );
             // If no parameter with this id is in the list, the date element stays without a

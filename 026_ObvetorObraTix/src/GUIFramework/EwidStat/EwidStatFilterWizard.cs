@@ -159,7 +159,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         {
             get
             {
-                return (int)FormTypeEnumeration.EwidStatFilterWizard;
+                return (int)ObvetorFormType.EwidStatFilterWizard;
             }
         }
 
@@ -604,7 +604,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     // Their change handlers then only update the Add button and Next, and do not
                     // rebuild ValueList from half-set editors.
                     this.loading = true;
-                    if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList)
+                    if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues)
                     {
                         // The InList tree is rebuilt from ValueList in its stored order.
                         this.obvetorTreeListContainsFilter.Nodes.Clear();
@@ -879,8 +879,8 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
             this.panelControlFilterComponents.Controls.Clear();
 
             // The value list panel and its splitter are shown only for InList.
-            this.panelControlContainsFilter.Visible = (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList);
-            this.splitterControlContainsFilter.Visible = (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList);
+            this.panelControlContainsFilter.Visible = (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues);
+            this.splitterControlContainsFilter.Visible = (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues);
 
             this.labelControlSelectedConditionFilter.Text = this.selectedFilterCondition.ToDescription();
             // Centres the condition label in the group. For example, width 472 and label width 80
@@ -940,7 +940,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                 case EwidStatParameterDataType.Enum:
                     ObvetorListBoxControl stvListBoxControl = new ObvetorListBoxControl();
 
-                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
+                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues))
                     {
                         // Multiple selection is enabled only for InList; other conditions take one
                         // value.
@@ -997,7 +997,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
 
                 case EwidStatParameterDataType.ADM:
                     ADMTreeList admTreeList = new ADMTreeList();
-                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
+                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues))
                     {
                         admTreeList.OptionsSelection.MultiSelect = true;
                     }
@@ -1011,7 +1011,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
 
                 case EwidStatParameterDataType.OU:
                     OUTreeList ouTreeList = new OUTreeList();
-                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
+                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues))
                     {
                         ouTreeList.OptionsSelection.MultiSelect = true;
                     }
@@ -1025,7 +1025,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
 
                 case EwidStatParameterDataType.Dictionary:
                     DictionaryValueTreeList dictionaryValueTreeList = new DictionaryValueTreeList();
-                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList))
+                    if ((this.selectedFilterCondition != null) && (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues))
                     {
                         dictionaryValueTreeList.OptionsSelection.MultiSelect = true;
                     }
@@ -1061,7 +1061,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
             where ComponentType2 : BaseEdit, new()
         {
             // Editors start 5 px lower for InList, otherwise at the top of the panel.
-            int locationY = (this.selectedFilterCondition.Value == EwidStatFilterElement.EwidStatFilterCondition.InList ? 5 : 0);
+            int locationY = (this.selectedFilterCondition.Value == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues ? 5 : 0);
             if (this.selectedFilterCondition.Value != EwidStatFilterElement.EwidStatFilterCondition.Between)
             {
                 // Without Between, one pair sits side by side at indexes 0 and 1.
@@ -1106,7 +1106,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         {
             // With Between, two full-width editors are stacked around the "a" label, and
             // editFilterList holds [from, to].
-            int locationY = (this.selectedFilterCondition.Value == EwidStatFilterElement.EwidStatFilterCondition.InList ? 5 : 0);
+            int locationY = (this.selectedFilterCondition.Value == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues ? 5 : 0);
             if (this.selectedFilterCondition.Value != EwidStatFilterElement.EwidStatFilterCondition.Between)
             {
                 this.CreateComponents<ComponentType>(false, false, locationY);
@@ -1184,7 +1184,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         {
             // For InList, a selection only enables Add; values enter the list through the Add
             // button.
-            if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList)
+            if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues)
             {
                 this.simpleButtonContainsAdd.Enabled = !(sender as IChoosingControl).IsSelectionEmpty;
             }
@@ -1255,7 +1255,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                 }
             }
 
-            if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.InList)
+            if (this.selectedFilterCondition == EwidStatFilterElement.EwidStatFilterCondition.ContainsValues)
             {
                 // For InList, a filled editor only enables Add. Other conditions store the value
                 // at once and set Next.

@@ -512,10 +512,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // unchecked. This also raises ValueChanged once.
                 ClearChecks();
 
-                TreeListNode node = GetNodeByOuData(Framework.Framework.LoggedUser.OU);
-                if (node != null && this.settings.OUNodesStates.ContainsKey(Framework.Framework.LoggedUser.OUId))
+                TreeListNode node = GetNodeByOuData(Framework.LoggedUser.OU);
+                if (node != null && this.settings.OUNodesStates.ContainsKey(Framework.LoggedUser.OUId))
                 {
-                    var nodeState = this.settings.OUNodesStates[Framework.Framework.LoggedUser.OUId];
+                    var nodeState = this.settings.OUNodesStates[Framework.LoggedUser.OUId];
                     // The logged user's unit is set first. Checked states map to Checked,
                     // UncheckedAll to Unchecked, and every other state to Indeterminate.
                     switch (nodeState)
@@ -537,7 +537,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 foreach (var item in this.settings.OUNodesStates)
                 {
                     // Saved ids whose unit is not in the current tree are skipped.
-                    TreeListNode n = ouTreeList1.FindNodeByTag(Framework.Framework.OUDictionaryFramework.GetOUById(item.Key));
+                    TreeListNode n = ouTreeList1.FindNodeByTag(Framework.OUDictionaryFramework.GetOUById(item.Key));
                     if (n != null)
                     {
                         // Stays Checked unless the state says otherwise. A node that is unchecked
@@ -1256,7 +1256,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             // Units found by name or number are kept only if their lowercased name contains the
             // text. A match on number alone is dropped.
-            var ous = DataFramework.Framework.DataFramework.OUDictionaryFramework.GetAllOUsByNameOrNumber(search, null, false).Where(ou =>
+            var ous = DataFramework.OUDictionaryFramework.GetAllOUsByNameOrNumber(search, null, false).Where(ou =>
                                     {
                                         return ou.Name.ToLower().Contains(search);
                                     }).ToList();

@@ -61,19 +61,19 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
                     // && binds tighter than ||, so showKG gates only type 614100001L and every
                     // other listed type always passes. This set is LoadPsp's set plus LoadOsp's
                     // set, plus 684100001L and 1234100001L.
-                    if (item.PSPOUType == 614100001L && showKG ||
-                        item.PSPOUType == 624100001L ||
-                        item.PSPOUType == 634100001L ||
-                        item.PSPOUType == 644100001L ||
-                        item.PSPOUType == 654100001L ||
-                        item.PSPOUType == 694100001L ||
-                        item.PSPOUType == 6764100001L ||
-                        item.PSPOUType == 704100001L ||
-                        item.PSPOUType == 6774100001L ||
-                        item.PSPOUType == 684100001L ||
-                        item.PSPOUType == 664100001L ||
-                        item.PSPOUType == 1234100001L ||
-                        item.PSPOUType == 674100001L
+                    if ((long)item.PSPOUType == 614100001L && showKG ||
+                        (long)item.PSPOUType == 624100001L ||
+                        (long)item.PSPOUType == 634100001L ||
+                        (long)item.PSPOUType == 644100001L ||
+                        (long)item.PSPOUType == 654100001L ||
+                        (long)item.PSPOUType == 694100001L ||
+                        (long)item.PSPOUType == 6764100001L ||
+                        (long)item.PSPOUType == 704100001L ||
+                        (long)item.PSPOUType == 6774100001L ||
+                        (long)item.PSPOUType == 684100001L ||
+                        (long)item.PSPOUType == 664100001L ||
+                        (long)item.PSPOUType == 1234100001L ||
+                        (long)item.PSPOUType == 674100001L
                         ) {
 
                         resultlist.Add(item);
@@ -89,13 +89,13 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // The same precedence applies here: showKG gates only 614100001L.
-                    if (item.PSPOUType == 614100001L && showKG ||
-                        item.PSPOUType == 624100001L ||
-                        item.PSPOUType == 634100001L ||
-                        item.PSPOUType == 644100001L ||
-                        item.PSPOUType == 654100001L ||
-                        item.PSPOUType == 664100001L ||
-                        item.PSPOUType == 674100001L
+                    if ((long)item.PSPOUType == 614100001L && showKG ||
+                        (long)item.PSPOUType == 624100001L ||
+                        (long)item.PSPOUType == 634100001L ||
+                        (long)item.PSPOUType == 644100001L ||
+                        (long)item.PSPOUType == 654100001L ||
+                        (long)item.PSPOUType == 664100001L ||
+                        (long)item.PSPOUType == 674100001L
                         ) {
 
                         resultlist.Add(item);
@@ -111,10 +111,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // These are the same four types that GetOUType keeps when showOnlyOsp is set.
-                    if (item.PSPOUType == 694100001L ||
-                        item.PSPOUType == 704100001L ||
-                        item.PSPOUType == 6764100001L ||
-                        item.PSPOUType == 6774100001L) {
+                    if ((long)item.PSPOUType == 694100001L ||
+                        (long)item.PSPOUType == 704100001L ||
+                        (long)item.PSPOUType == 6764100001L ||
+                        (long)item.PSPOUType == 6774100001L) {
 
                         resultlist.Add(item);
                     }
@@ -130,7 +130,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // Keeps every fire-service type except 614100001L, which needs showKG. Types
                     // of other services are always kept.
-                    if (item.PSPOUType != 614100001L || item.PSPOUType == 614100001L && showKG) {
+                    if (item.PSPOUType != 614100001L || (long)item.PSPOUType == 614100001L && showKG) {
                         resultlist.Add(item);
                     }
                 } else {
@@ -155,7 +155,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // When showOnlyOsp is false, every fire-service type passes this check.
-                    if (!showOnlyOsp || item.PSPOUType == 694100001L || item.PSPOUType == 704100001L || item.PSPOUType == 6764100001L || item.PSPOUType == 6774100001L) {
+                    if (!showOnlyOsp || (long)item.PSPOUType == 694100001L || (long)item.PSPOUType == 704100001L || (long)item.PSPOUType == 6764100001L || (long)item.PSPOUType == 6774100001L) {
                         // KG and KW are matched on Id here, while the Load methods match on
                         // PSPOUType.
                         if (showKG || item.Id != 614100001L) {
