@@ -47,7 +47,7 @@ namespace DevExpress.Utils
     {
     }
 
-    public class SuperToolTip
+    public partial class SuperToolTip
     {
     }
 

@@ -433,7 +433,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Base of the drop-downs: a ToolStripDropDown shown at a point, opened by a link (Activator).</summary>
-    public abstract class PopupControl : Component
+    public abstract partial class PopupControl : Component
     {
         public RibbonControl Ribbon { get; set; }
 

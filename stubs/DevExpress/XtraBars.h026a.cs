@@ -66,7 +66,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A toolbar: its links are shown in a ToolStrip.</summary>
-    public class Bar : Component
+    public partial class Bar : Component
     {
         private readonly ToolStrip toolStrip = new ToolStrip();
         private readonly List<BarItemLink> links = new List<BarItemLink>();
@@ -283,7 +283,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A drop-down window holding controls (opened by a drop-down button).</summary>
-    public class PopupControlContainer : Panel
+    public partial class PopupControlContainer : Panel
     {
         public BarManager Manager { get; set; }
 

@@ -402,7 +402,7 @@ namespace DevExpress.XtraEditors.Repository
         public int Columns { get; set; }
     }
 
-    public class RepositoryItemPictureEdit : RepositoryItem
+    public partial class RepositoryItemPictureEdit : RepositoryItem
     {
         public override string EditorTypeName { get { return "PictureEdit"; } }
         public DevExpress.XtraEditors.Controls.PictureSizeMode SizeMode { get; set; }
@@ -478,7 +478,18 @@ namespace DevExpress.XtraEditors.Controls
     {
         Standard,
         Radio,
-        UserDefined
+        UserDefined,
+        Default,
+        Radio01,
+        Radio02,
+        Radio03,
+        Radio04,
+        Radio05,
+        Radio06,
+        Radio07,
+        Radio08,
+        Radio09,
+        Radio10
     }
 
     public enum PictureSizeMode
@@ -534,7 +545,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel of controls shown as the drop-down of a popup container editor.</summary>
-    public class PopupContainerControl : Panel
+    public partial class PopupContainerControl : Panel
     {
     }
 

@@ -50,7 +50,7 @@ namespace DevExpress.XtraTreeList
         public TreeListColumn Column { get; set; }
     }
 
-    public class TreeListOptionsView
+    public partial class TreeListOptionsView
     {
         public bool ShowRoot { get; set; } = true;
         public bool ShowColumns { get; set; } = true;
@@ -88,7 +88,7 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>The appearances of a tree list's parts.</summary>
-    public class TreeListAppearanceCollection
+    public partial class TreeListAppearanceCollection
     {
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();

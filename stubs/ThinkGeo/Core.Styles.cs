@@ -22,7 +22,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     [Serializable]
-    public abstract class Style
+    public abstract partial class Style
     {
         protected Style() { IsActive = true; Name = string.Empty; }
 

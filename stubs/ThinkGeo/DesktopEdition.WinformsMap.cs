@@ -83,7 +83,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         }
     }
 
-    public class WinformsMap : UserControl
+    public partial class WinformsMap : UserControl
     {
         private RectangleShape currentExtent = new RectangleShape(-180, 90, 180, -90);
 

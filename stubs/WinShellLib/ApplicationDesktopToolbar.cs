@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace WinShellLib
 {
-    public class ApplicationDesktopToolbar : Form
+    public partial class ApplicationDesktopToolbar : Form
     {
         /// <summary>The screen edges (the shell's ABE_ numbers); None (ABE_FLOAT) is not docked.</summary>
         public enum AppBarEdges

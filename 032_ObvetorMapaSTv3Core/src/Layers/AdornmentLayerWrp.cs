@@ -166,6 +166,13 @@ namespace Obvetor.MapaSTv3.Core.Layers
             LayerCore.BackgroundMask = (AreaStyle)backgroundMask;
         }
 
+        /// <summary>Hands out the wrapped layer (the map's adornment overlay draws it).</summary>
+        public static implicit operator AdornmentLayer(AdornmentLayerWrp layer)
+        {
+            LayerWrp wrapper = layer;
+            return layer == null ? null : (AdornmentLayer)(Layer)wrapper;
+        }
+
         #endregion Methods
     }
 }

@@ -11,8 +11,6 @@ using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
 using Obvetor.MapaSTv3.Gui.Properties;
 using Obvetor.MapaSTv3.Core.Sources;
 using ThinkGeo.MapSuite.Core;
-using Obvetor.MapaSTv3.Core.Watchers;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.Geo.Gui.WinApi;
 

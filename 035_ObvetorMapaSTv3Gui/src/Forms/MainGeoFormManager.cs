@@ -8,7 +8,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.Utils.Serializing;
-using Obvetor.Devices.Gui.Forms;
 using System.IO;
 
 namespace Obvetor.MapaSTv3.Gui.Forms
@@ -202,7 +201,7 @@ namespace Obvetor.MapaSTv3.Gui.Forms
 		{
 			switch (mode)
 			{
-				case GuiMode.Complex:
+				case GuiMode.Advanced:
 					items.ForEach(item =>
 					{
 						item.Visibility = BarItemVisibility.Always;

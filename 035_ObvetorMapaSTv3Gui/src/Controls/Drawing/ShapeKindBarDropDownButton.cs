@@ -130,7 +130,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Drawing
                         graphics.DrawPolygon(linePen, points);
                         break;
 
-                    case ShapeKind.FreeHand:
+                    case ShapeKind.Freehand:
                         GraphicsPath path = new GraphicsPath();
 
                         // Traces a cloud-like outline from quarter-width arcs; at 28 px, rad = 7
@@ -358,7 +358,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Drawing
             }
             if (freehand)
             {
-                result.Add(ShapeKind.FreeHand);
+                result.Add(ShapeKind.Freehand);
             }
 
             return result;

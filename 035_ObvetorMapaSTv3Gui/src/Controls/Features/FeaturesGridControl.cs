@@ -1,5 +1,4 @@
 using Obvetor.Geo.Common.Collections;
-using Obvetor.Geo.Gui.Controls.Common;
 using Obvetor.Geo.Gui.Controls.Editors;
 using Obvetor.Geo.Gui.Controls.Grid;
 using Obvetor.Geo.Gui.Helpers;

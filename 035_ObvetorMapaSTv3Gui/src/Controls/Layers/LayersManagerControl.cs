@@ -12,8 +12,6 @@ using ObvetorGeoGui = Obvetor.Geo.Gui;
 using ObvetorGeoGuiHlprs = Obvetor.Geo.Gui.Helpers;
 using ObvetorGeoGuiCntrls = Obvetor.Geo.Gui.Controls;
 using ObvetorGeoGuiEdtrs = Obvetor.Geo.Gui.Controls.Editors;
-using ObvetorGeoGuiIntfr = Obvetor.Geo.Gui.Interfaces;
-using ObvetorGeoGuiLdrs = Obvetor.Geo.Gui.Controls.Panels.Loaders;
 using ObvetorGeoGuiTl = Obvetor.Geo.Gui.Controls.TreeList;
 using ObvetorMsts = Obvetor.MapaSTv3;
 using ObvetorMstsCore = Obvetor.MapaSTv3.Core;
@@ -24,23 +22,13 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using ThinkGeo.MapSuite.Core;
 using ObvetorMstsCoreDrw = Obvetor.MapaSTv3.Core.Drawing;
-using ObvetorMstsCoreLng = Obvetor.MapaSTv3.Core.Localizations.Language;
-using ObvetorMstsCoreLnk = Obvetor.MapaSTv3.Core.Links;
-using ObvetorMstsCorePrj = Obvetor.MapaSTv3.Core.Projects;
-using ObvetorMstsCoreRptsExp = Obvetor.MapaSTv3.Core.Reports.Export;
-using ObvetorMstsCoreSrcsSpts = Obvetor.MapaSTv3.Core.Sources.Supports;
-using ObvetorMstsCoreTlms = Obvetor.MapaSTv3.Core.Tools.Modules;
 using ObvetorMstsData = Obvetor.MapaSTv3.Data;
-using ObvetorMstsDtbs = Obvetor.MapaSTv3.Data.Database;
 using ObvetorMstsGui = Obvetor.MapaSTv3.Gui;
-using ObvetorMstsWtchrs = Obvetor.MapaSTv3.Data.Watchers;
 using ObvetorMstsGuiFrms = Obvetor.MapaSTv3.Gui.Forms;
 using ObvetorMstsGuiStng = Obvetor.MapaSTv3.Gui.Frames.Settings;
 using ObvetorMstsGuiStngCmn = Obvetor.MapaSTv3.Gui.Frames.Settings.Common;
 using ObvetorMstsGuiStngPgs = Obvetor.MapaSTv3.Gui.Frames.Settings.Pages;
 
-using ObvetorMstsGuiMgrsCtls = Obvetor.MapaSTv3.Gui.Managers.Controls;
-using ObvetorMstsGuiMgrsCtlsLyrs = Obvetor.MapaSTv3.Gui.Managers.Controls.Layers;
 using DevExpress.Utils.Design;
 using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Gui.Controls.Features;
@@ -107,7 +95,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
 
             // The field starts at the enum's default value. If that value is Normal, the setter's
             // equality check skips ApplyGuiMode, and the buttons keep their designer visibility.
-            GuiMode = GuiMode.Normal;
+            GuiMode = GuiMode.Advanced;
         }
 
         #endregion //Constructors
@@ -168,7 +156,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
         /// <summary>
         /// Tryb aplikacji
         /// </summary>
-        [DefaultValue(GuiMode.Normal)]
+        [DefaultValue(GuiMode.Advanced)]
         public GuiMode GuiMode
         {
             get { return guiMode; }
@@ -345,9 +333,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
 
         private void ApplyGuiMode()
         {
-            // Any mode other than Normal hides the editing buttons for remove and move. Settings
+            // Any mode other than Advanced hides the editing buttons for remove and move. Settings
             // visibility is decided per selection in TreeLayers_SelectionChanged.
-            BarItemVisibility btnVisibility = GuiMode == GuiMode.Normal ? BarItemVisibility.Always : BarItemVisibility.Never;
+            BarItemVisibility btnVisibility = GuiMode == GuiMode.Advanced ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             btnRemove.Visibility = btnVisibility;
             btnMoveUp.Visibility = btnVisibility;
@@ -720,10 +708,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
             btnCollapse.Enabled = selected;
             btnExpand.Enabled = selected;
 
-            // Outside Normal mode, Settings stays visible only when a selected Swd feature layer
+            // Outside Advanced mode, Settings stays visible only when a selected Swd feature layer
             // has a filter in Precise mode.
             bool settingsVisible =
-                guiMode == GuiMode.Normal ||
+                guiMode == GuiMode.Advanced ||
                 (
                     featureLayers != null &&
                     featureLayers.Any(item =>

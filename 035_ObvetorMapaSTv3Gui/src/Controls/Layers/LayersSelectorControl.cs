@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Obvetor.Geo.Gui.Controls.TreeList;
 using DevExpress.XtraTreeList;
-using Obvetor.MapaSTv3.Common;
 
 namespace Obvetor.MapaSTv3.Gui.Controls.Layers
 {

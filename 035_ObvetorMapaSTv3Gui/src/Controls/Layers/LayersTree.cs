@@ -152,7 +152,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
 			{
 				case LayersTreeDataSourceKind.OverlaysManager:
 					// Distinct is needed because ToDictionary throws on duplicate keys.
-					overlaysToLayers = overlaysManager.Overlays.Distinct().ToDictionary(item => item, item => item.Layers);
+					overlaysToLayers = overlaysManager.Overlays.Distinct().ToDictionary(item => item, item => (IEnumerable<LayerWrp>)item.Layers);
 					break;
 				case LayersTreeDataSourceKind.DataSource:
 					if (DataSource is IEnumerable)
@@ -163,7 +163,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
 						IEnumerable<LayerOverlayWrp> overlays = (DataSource as IEnumerable).OfType<LayerOverlayWrp>().Distinct();
 						if (overlays.Any())
 						{
-							overlaysToLayers = overlays.ToDictionary(item => item, item => item.Layers);
+							overlaysToLayers = overlays.ToDictionary(item => item, item => (IEnumerable<LayerWrp>)item.Layers);
 						}
 						else
 						{

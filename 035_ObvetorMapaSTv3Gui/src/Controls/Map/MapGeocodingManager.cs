@@ -4,13 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Obvetor.MapaSTv3.Core.Sources;
 using Obvetor.MapaSTv3.Core.Geocoding;
-using Obvetor.MapaSTv3.Core.Geocoding.GeocodingProvider;
+using static Obvetor.MapaSTv3.Core.Geocoding.GeocodingProvider;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.WMS.Common;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Geocode;
 using Obvetor.MapaSTv3.Core.Framework;
-using Obvetor.Geo.Common.Utils;
 
 namespace Obvetor.MapaSTv3.Gui.Controls.Map
 {

@@ -125,7 +125,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 				case MapInteractionActivity.RouteStopPointSet:
 
 					ShowMapMessage(GeoMessageKind.AppOperation, "Wskaż na mapie punkt przy pomocy myszy...");
-					mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.Point);
+					mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.LocationPointing);
 					break;
 
 				case MapInteractionActivity.WmsInfo:
@@ -183,7 +183,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 					if (TryGetSelectableLayers(ref selectableLayers))
 					{
 						ShowMapMessage(GeoMessageKind.AppOperation, "Wskaż obiekt na mapie, który ma stanowić obszar ograniczający...");
-						mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.Point);
+						mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.LocationPointing);
 						break;
 					}
 					else
@@ -223,7 +223,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 					if (mapViewer.OverlaysManager.GetVisibleLayers().Any(item => item is EditableFeatureLayerWrp))
 					{
 						ShowMapMessage(GeoMessageKind.AppOperation, "Wskaż obiekt na mapie, który ma podlegać edycji...");
-						mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.Point);
+						mapViewer.InteractionOverlay.StartInteraction(InteractionOverlayMode.LocationPointing);
 					}
 					else
 					{

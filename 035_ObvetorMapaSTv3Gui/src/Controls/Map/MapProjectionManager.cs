@@ -21,11 +21,11 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         public MapProjectionManager() {
             // The display shows decimal degrees, while the export below uses degrees, minutes and
             // seconds. Both put latitude first.
-            displayCoordsConverter.CoordinatesFormat = CoordinatesFormat.DecimalDegrees;
-            displayCoordsConverter.CoordinatesOrder = CoordinatesOrder.Latitude_Longitude;
+            displayCoordsConverter.CoordinatesFormat = CoordinatesFormat.DecimalDegree;
+            displayCoordsConverter.CoordinatesOrder = CoordinatesOrder.LatitudeFirst;
 
-            exportCoordsConverter.CoordinatesFormat = CoordinatesFormat.DegreeMinutesSeconds;
-            exportCoordsConverter.CoordinatesOrder = CoordinatesOrder.Latitude_Longitude;
+            exportCoordsConverter.CoordinatesFormat = CoordinatesFormat.DegreesMinutesSeconds;
+            exportCoordsConverter.CoordinatesOrder = CoordinatesOrder.LatitudeFirst;
         }
 
         public ShapeSridConverter ShapeConverter {

@@ -107,7 +107,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         /// </summary>
         public Dictionary<Feature, double> GetNearestFeatures(PointShape startPoint, IEnumerable<Feature> features, double distanceThresholdInMeters) {
             var featuresAndDistances = features
-                .Select(feature => new { feature = feature, distance = feature.GetShape().GetDistanceTo(startPoint, mapViewer.MapUnit, DistanceUnit.Meter) })
+                .Select(feature => new { feature = feature, distance = feature.GetShape().GetDistanceTo(startPoint, (GeographyUnit)mapViewer.MapUnit, DistanceUnit.Meter) })
                 .Where(a => a.distance <= distanceThresholdInMeters)
                 .Select(a => new { feature = a.feature, distance = a.distance })
                 .OrderBy(item => item.distance);

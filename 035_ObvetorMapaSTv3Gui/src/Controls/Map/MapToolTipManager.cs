@@ -107,7 +107,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 SearchMatch firstMatch = matches.FirstOrDefault();
                 // A single match from a layer with hint columns gets every hint column with its
                 // name. Otherwise each feature contributes one value, grouped by layer.
-                if (matches.Count == 1 && firstMatch.Layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.Hint].Any())
+                if (matches.Count == 1 && firstMatch.Layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.ToolTips].Any())
                 {
                     text.Append(this.GetFeatureColumnsValuesText(firstMatch, true));
                 }
@@ -183,7 +183,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         /// </summary>
         private string GetFeatureColumnsValuesText(SearchMatch match, bool allColumns)
         {
-            var columns = match.Layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.Hint];
+            var columns = match.Layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.ToolTips];
             string firstColumn = columns.FirstOrDefault();
             if (allColumns)
             {

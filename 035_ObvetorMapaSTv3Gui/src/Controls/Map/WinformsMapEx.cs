@@ -81,7 +81,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
             autoRefreshTimer = new System.Threading.Timer(AutoRefreshTimer_Callback, null, Timeout.Infinite, Timeout.Infinite);
             // Assigned after interactionOverlay exists, because the setter also writes to its
             // ShapeDimensionsDrawer.
-            MapUnit = GeographyUnitEx.Meters;
+            MapUnit = GeographyUnitEx.Meter;
         }
         
         #region Events
@@ -187,14 +187,14 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         }
 
         private GeographyUnitEx mapUnit;
-        [DefaultValue(GeographyUnitEx.Meters)]
+        [DefaultValue(GeographyUnitEx.Meter)]
         public GeographyUnitEx MapUnit
         {
             get { return mapUnit; }
             set
             {
                 mapUnit = value;
-                base.MapUnit = value;
+                base.MapUnit = (GeographyUnit)value;
                 // Keeps the dimension labels in the same unit as the map, so the unit has to be
                 // set through this property.
                 interactionOverlay.ShapeDimensionsDrawer.GeographyUnit = value;
@@ -214,7 +214,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         }
 
         private AreaUnitEx areaUnit;
-        [DefaultValue(AreaUnitEx.SquaredMeter)]
+        [DefaultValue(AreaUnitEx.SquareMeters)]
         public AreaUnitEx AreaUnit
         {
             get { return areaUnit; }
@@ -235,8 +235,8 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 
         public new MapResizeModeEx MapResizeMode
         {
-            get { return base.MapResizeMode; }
-            set { base.MapResizeMode = value; }
+            get { return (MapResizeModeEx)base.MapResizeMode; }
+            set { base.MapResizeMode = (MapResizeMode)value; }
         }
 
         private PopupMenuEx popupMenu;
@@ -248,11 +248,11 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         }
 
         /// <summary>
-        /// The field starts as Intersects while DefaultValue states DoesntMatter. The designer
-        /// therefore treats Intersects as a changed value and serializes it.
+        /// The field starts as Intersecting while DefaultValue states Within. The designer
+        /// therefore treats Intersecting as a changed value and serializes it.
         /// </summary>
-        private SpatialMode spatialMode = SpatialMode.Intersects;
-        [DefaultValue(SpatialMode.DoesntMatter)]
+        private SpatialMode spatialMode = SpatialMode.Intersecting;
+        [DefaultValue(SpatialMode.Within)]
         public SpatialMode SpatialMode
         {
             get { return spatialMode; }
@@ -288,10 +288,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
         #endregion
 
         #region Methods
-        public ZoomLevel GetCurrentZoomLevel()
+        public ThinkGeo.MapSuite.Core.ZoomLevel GetCurrentZoomLevel()
         {
             return this.ZoomLevelSet.GetZoomLevel(CurrentExtent,
-                Width, MapUnit);
+                Width, (GeographyUnit)MapUnit);
         }
 
         public void ZoomToNextZoomLevel()
@@ -382,7 +382,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
             PointShape point1 = GetMapPointFromClientPoint(new Point(0, 0));
             PointShape point2 = GetMapPointFromClientPoint(new Point(pixels, 0));
             if (point1 != null && point2 != null)
-                return point1.GetDistanceTo(point2, MapUnit, distanceUnit);
+                return point1.GetDistanceTo(point2, (GeographyUnit)MapUnit, (DistanceUnit)distanceUnit);
             else
                 return 0;
         }
@@ -587,7 +587,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
             MouseButtons mouseButton, int mouseWheelDelta)
         {
             var args = new InteractionArguments();
-            args.MapUnit = this.mapUnit;
+            args.MapUnit = (GeographyUnit)this.mapUnit;
             args.CurrentExtent = this.CurrentExtent;
             args.Scale = this.CurrentScale;
             args.MapWidth = this.Width;
@@ -630,12 +630,6 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                     // this.Overlays.
                     this.Overlays.Insert(args.Index, args.Items.First());
                     break;
-                case GeoListAction.RemoveAt:
-                    foreach (var item in args.Items)
-                    {
-                        this.Overlays.Remove(item);
-                    }
-                    break;
                 case GeoListAction.Remove:
                     foreach (var item in args.Items)
                     {
@@ -649,7 +643,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
             // of the list.
             if (args.Action.IsOneOf(GeoListAction.Add, GeoListAction.Insert))
             {
-                var internalOverlay = OverlaysManager.InternalOverlay as InternalOverlay;
+                Overlay internalOverlay = OverlaysManager.InternalOverlay;
                 if (this.Overlays.Contains(internalOverlay) && this.Overlays.IndexOf(internalOverlay) < this.Overlays.Count - 1)
                 {
                     this.Overlays.Remove(internalOverlay);

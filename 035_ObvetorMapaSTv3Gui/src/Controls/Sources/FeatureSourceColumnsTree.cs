@@ -73,7 +73,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
             SetNodesCheckState(item => columnsNames.Contains(item.Tag as string), Geo.Gui.Controls.TreeList.TreeListNodeCheckAction.Check);
 
             // Odznaczam pozostałe
-            SetNodesCheckState(item => !columnsNames.Contains(item.Tag as string), Geo.Gui.Controls.TreeList.TreeListNodeCheckAction.UnCheck);
+            SetNodesCheckState(item => !columnsNames.Contains(item.Tag as string), Geo.Gui.Controls.TreeList.TreeListNodeCheckAction.Uncheck);
         }
 
 

@@ -24,7 +24,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
         /// <summary>
         /// Rodzaj wyszukiwania OG
         /// </summary>
-        private SearchColumnsKind columnsKind = SearchColumnsKind.MainLayerColumns;
+        private SearchColumnsKind columnsKind = SearchColumnsKind.Main;
 
         #endregion
 
@@ -95,7 +95,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
             treeLayersColumns.CheckMainFeatureSourceColumns();
             // The kind is set after the bulk check, so this value stays even if the check fired
             // AfterCheckNode and set CustomLayerColumns.
-            columnsKind = SearchColumnsKind.MainLayerColumns;
+            columnsKind = SearchColumnsKind.Main;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
         {
             treeLayersColumns.CheckAllNodes();
             // The kind is set last for the same reason as the main-column button.
-            columnsKind = SearchColumnsKind.AllLayerColumns;
+            columnsKind = SearchColumnsKind.All;
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
             treeLayersColumns.InvertCheckNodes();
             // An inverted selection matches neither the main nor the all preset, so it counts as
             // custom.
-            columnsKind = SearchColumnsKind.CustomLayerColumns;
+            columnsKind = SearchColumnsKind.Specified;
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
         {
             treeLayersColumns.UnCheckAllNodes();
             // An empty selection is recorded as custom, not as a separate kind.
-            columnsKind = SearchColumnsKind.CustomLayerColumns;
+            columnsKind = SearchColumnsKind.Specified;
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Sources
         {
             // Any node checked by hand turns the selection custom, even if it ends up equal to a
             // preset.
-            columnsKind = SearchColumnsKind.CustomLayerColumns;
+            columnsKind = SearchColumnsKind.Specified;
 
             OnCheckChanged(EventArgs.Empty);
         }

@@ -174,7 +174,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                 // A level opens a group only when no group is open and its ApplyUntilZoomLevel
                 // reaches a later index; e.g. level 2 with an until-index of 5 makes levels 3 to 5
                 // its children.
-                if (lastParentNode == null && zoomLevel.ApplyUntilZoomLevel != ApplyUntilZoomLevelEx._None_ && zoomLevel.ApplyUntilZoomLevel.GetZoomLevelIndex() > i)
+                if (lastParentNode == null && zoomLevel.ApplyUntilZoomLevel != ApplyUntilZoomLevelEx.None && zoomLevel.ApplyUntilZoomLevel.GetZoomLevelIndex() > i)
                 {
                     maxIndex = zoomLevel.ApplyUntilZoomLevel.GetZoomLevelIndex();
 
@@ -252,7 +252,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
             // Only the first level keeps a range up to level 20 and the default point, line and
             // area styles; all the others lose their ranges and fall into its group on rebuild.
             ZoomLevelWrp firstZoomLevel = zoomLevelSet.CustomZoomLevels.First();
-            firstZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx._20_;
+            firstZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.Level20;
             firstZoomLevel.IsActive = true;
             firstZoomLevel.CustomStyles.Clear();
             firstZoomLevel.CustomStyles.Add(Core.Framework.CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.DefaultStyle.CloneDeep());
@@ -261,7 +261,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
 
             for (int i = 1; i < zoomLevelSet.CustomZoomLevels.Count; i++)
             {
-                zoomLevelSet.CustomZoomLevels[i].ApplyUntilZoomLevel = ApplyUntilZoomLevelEx._None_;
+                zoomLevelSet.CustomZoomLevels[i].ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.None;
             }
 
             RefreshDataSource();
@@ -383,7 +383,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                     if (dragParentNode != null)
                     {
                         dragParentZoomLevel = dragParentNode.Tag as ZoomLevelWrp;
-                        dragParentZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx._None_;
+                        dragParentZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.None;
                         // Jeśli ma jakieś poziomy dziedziczone to musi zostać ustawione dziedziczenie wynikające do ostatniego poziomu dziedziczonego
                         // Ale tylko w taki sposób, że dziedziczony jest następny poziom poza kolekcją poziomów przenoszonych.
                         // Jeden poziom przenoszony jest osobno, reszta jest dziedziczona równolegle.
@@ -441,7 +441,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                         }
                         else
                         {
-                            dragParentZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx._None_;
+                            dragParentZoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.None;
                         }
                     }
 
@@ -450,7 +450,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                     // The dragged level becomes the head of a group that reaches the end of the
                     // target's range.
                     dragZoomLevel.ApplyUntilZoomLevel = (ApplyUntilZoomLevelEx)nodes.IndexOf(lastTargetChildNode) + 1;
-                    (args.TargetNode.Tag as ZoomLevelWrp).ApplyUntilZoomLevel = ApplyUntilZoomLevelEx._None_;
+                    (args.TargetNode.Tag as ZoomLevelWrp).ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.None;
 
                     IEnumerable<StyleWrp> styleCollection = null;
                     // Styles come first from the target and otherwise from the old parent; when

@@ -8,7 +8,6 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Drawing.Styles
     using Obvetor.Geo.Common;
     using Obvetor.Geo.Gui.Controls.Editors;
     using Obvetor.Geo.Gui.Controls.TreeList;
-    using Obvetor.MapaSTv3.Core.Asset;
     using Obvetor.MapaSTv3.Core.Drawing.Styles;
     using Obvetor.MapaSTv3.Core.Framework;
     using DevExpress.Utils;

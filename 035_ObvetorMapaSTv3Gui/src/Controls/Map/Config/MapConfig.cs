@@ -12,7 +12,6 @@ using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Serialization;
 using Obvetor.Geo.Common.Threading;
 using Obvetor.MapaSTv3.Core;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.MapaSTv3.Core.Configuration;
 #endregion
 
@@ -22,7 +21,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config
     /// <summary>
     /// Represents a map configuration.
     /// </summary>
-    public class MapConfig : Config
+    public class MapConfig : Core.Configuration.Config
     {
         #region Variables
 

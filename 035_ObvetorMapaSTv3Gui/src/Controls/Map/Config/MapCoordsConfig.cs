@@ -22,13 +22,13 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config
 
         private string externalSrid = SridRepository.EPSG_4326.Id;
 
-        private CoordinatesFormat displayConversionFormat = CoordinatesFormat.Degree;
+        private CoordinatesFormat displayConversionFormat = CoordinatesFormat.DecimalDegree;
 
-        private CoordinatesOrder displayConversionOrder = CoordinatesOrder.XY;
+        private CoordinatesOrder displayConversionOrder = CoordinatesOrder.LongitudeFirst;
 
-        private CoordinatesFormat exportConversionFormat = CoordinatesFormat.DegreeMinute;
+        private CoordinatesFormat exportConversionFormat = CoordinatesFormat.DegreesMinutesSeconds;
 
-        private CoordinatesOrder exportConversionOrder = CoordinatesOrder.XY;
+        private CoordinatesOrder exportConversionOrder = CoordinatesOrder.LongitudeFirst;
 
         private bool useObvetorServer = true;
         #endregion

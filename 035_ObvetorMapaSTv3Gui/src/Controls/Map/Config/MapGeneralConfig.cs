@@ -20,9 +20,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config
 
         private DistanceUnitEx distanceUnit;
 
-        private AreaUnitEx areaUnit = AreaUnitEx.Ha;
+        private AreaUnitEx areaUnit = AreaUnitEx.Hectares;
 
-        private SpatialMode spatialMode = SpatialMode.Intersect;
+        private SpatialMode spatialMode = SpatialMode.Intersecting;
 
         private bool spatialModeNegation = false;
 

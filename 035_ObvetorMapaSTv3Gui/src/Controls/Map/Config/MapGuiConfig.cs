@@ -2,7 +2,6 @@ using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 using System;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
-using Obvetor.Geo.Common.CoreObjects.Infrastructure.Configuration.Sections;
 using System.Resources;
 
 namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
@@ -13,7 +12,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 		/// <summary>
 		/// Tryb GUI
 		/// </summary>
-		private GuiMode mode = GuiMode.Mode1;
+		private GuiMode mode = GuiMode.Simple;
 		/// <summary>
 		/// Flaga określająca, czy po uruchomieniu aplikacji ma się automatycznie otworzyć okno "Pełny ekran"
 		/// </summary>
@@ -98,7 +97,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 
 		/// <summary>
 		/// Flaga określająca, czy ma być odwrócona kolejność wyświetlania warstw w oknie "Punkty i warstwy".
-		/// Opcja nie jest używana w trybie GuiMode.Mode1.
+		/// Opcja nie jest używana w trybie GuiMode.Simple.
 		/// </summary>
 		public bool InvertLayersOrder {
 			get {

@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 		/// <summary>
 		/// Rodzaj informacji do pobrania.
 		/// </summary>
-		private InfoKind infoKind = InfoKind.AllInfo;
+		private InfoKind infoKind = InfoKind.Features;
 
 		/// <summary>
 		/// Liczba cyfr po przecinku dla liczb rzeczywistych w wartościach pól.

@@ -28,7 +28,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 		/// Takie rozwiązanie jest obniżeniem elastyczności, ale znajduje pragmatyczne uzasadnienie podczas drukowania, które
 		/// nie używa projekcji odsyłającej i odwrotnej do projekcji jak mapa.
 		/// </summary>
-		private AdornmentLocationEx location = AdornmentLocationEx.BottomLeft;
+		private AdornmentLocationEx location = AdornmentLocationEx.LowerLeft;
 
 		/// <summary>
 		/// Przesunięcie legendy w stosunku do podanej wartości <see cref="Location" />.

@@ -14,7 +14,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 		/// <summary>
 		/// Rodzaj pogrupowania przy zapisie tras do warstw.
 		/// </summary>
-		private RouteKind routeKind = RouteKind.OneClick;
+		private RouteKind routeKind = RouteKind.Shortest;
 
 		/// <summary>
 		/// Identyfikator stylu używanego do rysowania tras.

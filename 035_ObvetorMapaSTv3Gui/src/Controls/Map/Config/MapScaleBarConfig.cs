@@ -16,7 +16,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config
         private bool visible;
         private bool printable;
         private Obvetor.MapaSTv3.Core.UnitSystemEx unitFamily = Core.UnitSystemEx.Metric;
-        private CoreLayers.AdornmentLocationEx location = CoreLayers.AdornmentLocationEx.BottomLeft;
+        private CoreLayers.AdornmentLocationEx location = CoreLayers.AdornmentLocationEx.LowerLeft;
         private int xOffset;
         private int yOffset;
         /// <summary>

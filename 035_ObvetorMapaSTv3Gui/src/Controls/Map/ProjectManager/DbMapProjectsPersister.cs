@@ -32,7 +32,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             // projects included.
             var modifiedProjectsKinds = ProjectsManager
                    .GetProjects(true)
-                   .Where(item => item.PersistenceState != Core.Data.PersistenceState.Default)
+                   .Where(item => item.PersistenceState != Core.Data.PersistenceState.Normal)
                    .Select(item => item.ProjectKind);
 
             // The queries are lazy, so they are re-evaluated against the manager's current
@@ -48,7 +48,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 // reaches the store.
                 var projects = modifiedProjects.Where(item =>
                     item.ProjectKind == projectKind &&
-                    item.PersistenceState != Core.Data.PersistenceState.Removed);
+                    item.PersistenceState != Core.Data.PersistenceState.Deleted);
                 var settings = new XmlWriterSettings();
                 settings.Encoding = Encoding.Unicode;
                 settings.Indent = false;
@@ -94,7 +94,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                                 // changes are silently not saved.
                                 if (CoreFramework.LoggedUser.IsAdministratorOrServiceUser)
                                 {
-                                    CoreFramework.GlobalConfig.Persister.SaveParameter(Core.Configuration.Manager.GlobalParameterKind.MapProjects, xml, true);
+                                    CoreFramework.GlobalConfig.Persister.SaveParameter(Core.Configuration.Manager.GlobalParameterKind.ProjectsTemplates, xml, true);
                                 }
 
                                 break;
@@ -142,7 +142,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 //load project from global config
                 string xml = CoreFramework.GlobalConfig.Persister
-                     .LoadParameterOrDefault<string>(Core.Configuration.Manager.GlobalParameterKind.MapProjects, null, true);
+                     .LoadParameterOrDefault<string>(Core.Configuration.Manager.GlobalParameterKind.ProjectsTemplates, null, true);
 
                 xml = MapProjectUpdater.UpdateProject(xml);
 
@@ -234,7 +234,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 var project = new MapProject(Guid.Empty);
                 project.ReadXml(node);
                 project.XmlNode = node;
-                project.PersistenceState = Core.Data.PersistenceState.Default;
+                project.PersistenceState = Core.Data.PersistenceState.Normal;
                 ProjectsManager.AddProject(project);
             }
         }
@@ -253,7 +253,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 project.XmlNode = node;
                 project.UserId = user.Value;
                 project.UserName = user.Name;
-                project.PersistenceState = Core.Data.PersistenceState.Default;
+                project.PersistenceState = Core.Data.PersistenceState.Normal;
                 ProjectsManager.AddProject(project);
             }
         }

@@ -50,7 +50,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             this.name = name;
             this.description = description;
             this.projectKind = projectKind;
-            this.persistenceState = Core.Data.PersistenceState.Default;
+            this.persistenceState = Core.Data.PersistenceState.Normal;
         }
 
         #endregion

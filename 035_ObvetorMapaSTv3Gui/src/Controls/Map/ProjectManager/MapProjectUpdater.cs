@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Serialization;
 using Obvetor.MapaSTv3.Core.Configuration;
+using Global = Obvetor.MapaSTv3.Core.Configuration.Global;
 
 namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
 {
@@ -202,7 +203,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             foreach (XElement columnsVisibilityElement in GetXmlElements(rootElement, "[]mapProject.overlaysManager.[]overlay.layers.[]layer.infoColumnsNames"))
             {
                 var columnsNames = new List<string>();
-                columnsVisibilityElement.ReadXml(columnsNames, ",");
+                XmlSerializationHelper.ReadXml(columnsVisibilityElement, columnsNames, ",");
                 var newInfoColumnsNamesElement = new XElement("columnsVisibility");
                 foreach (var columnName in columnsNames)
                 {
@@ -229,7 +230,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 // same rule holds for the other id filters below.
                 long[] ouTypesIds = ouTypeFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newTypesIdsElement = new XElement("ouTypeIds");
-                newTypesIdsElement.WriteXml(ouTypesIds, ",");
+                XmlSerializationHelper.WriteXml(newTypesIdsElement, ouTypesIds, ",");
                 ouTypeFilterSettingsElement.ReplaceWith(newTypesIdsElement);
             }
             //dodanie filtra i struktury zapisu dla jednostek ewidencyjnych
@@ -239,7 +240,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 // A repeated id throws from ToDictionary.
                 var ouIds = ouFilterSettingsElement.Element("nodesStates").Elements("nodeState").ToDictionary(item => long.Parse(item.Element("id").Value), item => treeNodeStateMapping[item.Element("nodeState").Value]);
                 XElement newOuIdsElement = new XElement("ouIds");
-                newOuIdsElement.WriteXml(ouIds, itemKey => itemKey.ToString(), itemValue => itemValue.ToString(), ",");
+                XmlSerializationHelper.WriteXml(newOuIdsElement, ouIds, itemKey => itemKey.ToString(), itemValue => itemValue.ToString(), ",");
                 ouFilterSettingsElement.ReplaceWith(newOuIdsElement);
             }
             //dodanie filtra i struktury zapisu dla kategorii kogo
@@ -247,7 +248,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] flagIds = flagsFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newFlagIdsElement = new XElement("flagIds");
-                newFlagIdsElement.WriteXml(flagIds, ",");
+                XmlSerializationHelper.WriteXml(newFlagIdsElement, flagIds, ",");
                 flagsFilterSettingsElement.ReplaceWith(newFlagIdsElement);
             }
             //dodanie filtra i struktury zapisu dla kategorii sis
@@ -255,7 +256,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] ksisIds = ksisFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newKsisIdsElement = new XElement("ksisIds");
-                newKsisIdsElement.WriteXml(ksisIds, ",");
+                XmlSerializationHelper.WriteXml(newKsisIdsElement, ksisIds, ",");
                 ksisFilterSettingsElement.ReplaceWith(newKsisIdsElement);
             }
             //dodanie filtra i struktury zapisu dla klas zgłoszeń
@@ -263,7 +264,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] repKindIds = repKindFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newRepKindIdsElement = new XElement("repKindIds");
-                newRepKindIdsElement.WriteXml(repKindIds, ",");
+                XmlSerializationHelper.WriteXml(newRepKindIdsElement, repKindIds, ",");
                 repKindFilterSettingsElement.ReplaceWith(newRepKindIdsElement);
             }
             //dodanie filtra i struktury zapisu dla typów incydentów
@@ -271,7 +272,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] incTypeIds = incTypeFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newIncTypeIdsElement = new XElement("incTypeIds");
-                newIncTypeIdsElement.WriteXml(incTypeIds, ",");
+                XmlSerializationHelper.WriteXml(newIncTypeIdsElement, incTypeIds, ",");
                 incTypeFilterSettingsElement.ReplaceWith(newIncTypeIdsElement);
             }
             //dodanie filtra i struktury zapisu dla typów incydentów
@@ -279,7 +280,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] incSubtypeIds = incSubtypeFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newIncSubtypeIdsElement = new XElement("incSubtypeIds");
-                newIncSubtypeIdsElement.WriteXml(incSubtypeIds, ",");
+                XmlSerializationHelper.WriteXml(newIncSubtypeIdsElement, incSubtypeIds, ",");
                 incSubtypeFilterSettingsElement.ReplaceWith(newIncSubtypeIdsElement);
             }
             //dodanie filtra i struktury zapisu dla kategorii zagrożeń
@@ -287,7 +288,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             {
                 long[] incFlagIds = incFlagsFilterSettingsElement.Element("selectedValues").Elements("id").Select(item => long.Parse(item.Value)).ToArray();
                 XElement newIncFlagIdsElement = new XElement("incFlagIds");
-                newIncFlagIdsElement.WriteXml(incFlagIds, ",");
+                XmlSerializationHelper.WriteXml(newIncFlagIdsElement, incFlagIds, ",");
                 incFlagsFilterSettingsElement.ReplaceWith(newIncFlagIdsElement);
             }
         }
@@ -643,7 +644,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                         var tileSetIds = new List<int>();
                         if (tileSetIdsElement != null)
                         {
-                            tileSetIdsElement.ReadXml(tileSetIds);
+                            XmlSerializationHelper.ReadXml(tileSetIdsElement, tileSetIds, (string)null);
                         }
                         var tileSetConfigs = new List<MapaSTv3.Core.WMS.WmsTileSetConfig>();
                         foreach (var tileSetId in tileSetIds)
@@ -670,7 +671,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                             }
                         }
                         var newTileSetConfigsElement = new XElement("tileSetConfigs");
-                        newTileSetConfigsElement.WriteXml(tileSetConfigs.Cast<IXmlWritable>());
+                        XmlSerializationHelper.WriteXml(newTileSetConfigsElement, tileSetConfigs.Cast<IXmlWritable>());
                         layerElement.Add(newTileSetConfigsElement);
                     }
                 }

@@ -89,14 +89,14 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
         {
             // Any project that is not in the None state counts, so projects marked as deleted also
             // count as unsaved until a database save removes them.
-            get { return this.emptyProjectModified ? true : this.projects.Any(item => item.PersistenceState != PersistenceState.None); }
+            get { return this.emptyProjectModified ? true : this.projects.Any(item => item.PersistenceState != PersistenceState.Normal); }
         }
 
         public List<MapProject> GetProjects(bool includeDeleted)
         {
             // Deleted projects stay in the list, marked as deleted, until a database save removes
             // them. Pass true to see them as well.
-            return this.projects.Where(item => includeDeleted || item.PersistenceState != PersistenceState.MarkAsDeleted).ToList();
+            return this.projects.Where(item => includeDeleted || item.PersistenceState != PersistenceState.Deleted).ToList();
         }
 
         public MapProject GetProjectById(Guid id)
@@ -144,7 +144,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 this.mapViewer.Refresh();
                 // This must follow OnProjectLoaded, which resets the state to None. A new project
                 // therefore counts as unsaved until it is stored.
-                mapProject.PersistenceState = PersistenceState.Modify;
+                mapProject.PersistenceState = PersistenceState.Modified;
             }
             catch (Exception ex)
             {
@@ -220,7 +220,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
             foreach (MapProject mapProject in mapProjects)
             {
                 // sprawdzenie uperawnia do usunięcia szablonu projektu
-                if (mapProject.ProjectKind == MapProjectKind.PredefinedProject && !CoreFramework.LoggedUser.IsAdministratorOrServiceUser)
+                if (mapProject.ProjectKind == MapProjectKind.Template && !CoreFramework.LoggedUser.IsAdministratorOrServiceUser)
                 {
                     anyProjectPersonal = true;
                     continue;
@@ -236,7 +236,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 }
 
                 // oznaczenie projektu mapowego
-                mapProject.PersistenceState = PersistenceState.MarkAsDeleted;
+                mapProject.PersistenceState = PersistenceState.Deleted;
             }
 
             // w razie potrzeby komunikat
@@ -324,7 +324,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                     this.mapViewer.ShowMessage(GeoMessageKind.Information, "Utworzony został projekt: " + this.activeProject.Name);
                 }
                 // zapis do nowo utworzonego projektu w przypadku załadowanego szablonu
-                else if (this.activeProject.ProjectKind == MapProjectKind.PredefinedProject && !CoreFramework.LoggedUser.IsAdministratorOrServiceUser)
+                else if (this.activeProject.ProjectKind == MapProjectKind.Template && !CoreFramework.LoggedUser.IsAdministratorOrServiceUser)
                 {
                     // A non-admin cannot overwrite a template. The map is saved as a copy with
                     // "_nowy" added to the name, and the template stays as it was.
@@ -508,7 +508,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
 
             // zmiana stanu załadowanego projektu
             if (this.activeProject != null)
-                this.activeProject.PersistenceState = PersistenceState.None;
+                this.activeProject.PersistenceState = PersistenceState.Normal;
             this.emptyProjectModified = false;
         }
 
@@ -588,7 +588,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
         private void ProjectModified_Set(object sender, EventArgs e)
         {
             if (this.activeProject != null)
-                this.activeProject.PersistenceState = PersistenceState.Modify;
+                this.activeProject.PersistenceState = PersistenceState.Modified;
             else
                 this.emptyProjectModified = true;
         }
@@ -607,12 +607,12 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
         private void DbPersister_ProjectsSaved(object sender, EventArgs e)
         {
             // usunięcie usuniętych projektów z listy
-            this.projects.RemoveAll(item => item.PersistenceState == PersistenceState.MarkAsDeleted);
+            this.projects.RemoveAll(item => item.PersistenceState == PersistenceState.Deleted);
 
             foreach (var mapProject in this.projects)
             {
                 // ustawienie atrybutu projektu
-                mapProject.PersistenceState = PersistenceState.None;
+                mapProject.PersistenceState = PersistenceState.Normal;
             }
 
             this.emptyProjectModified = false;

@@ -1,0 +1,153 @@
+// Stand-in for DevExpress.XtraBars (DevExpress WinForms suite, not served): the designer members of
+// the bar manager, its bars and dock controls as 035's controls set them. A bar docked in a
+// standalone dock control shows its tool strip there; the persisted links become the bar's links.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+
+    /// <summary>An edge of the form where bars dock.</summary>
+    public class BarDockControl : Panel
+    {
+        public BarDockControl() { AutoSize = true; }
+    }
+
+    /// <summary>A dock control placed anywhere in a form; bars set to it show in it.</summary>
+    public class StandaloneBarDockControl : BarDockControl
+    {
+        public bool IsVertical { get; set; }
+    }
+
+    public class LinkPersistInfo
+    {
+        public LinkPersistInfo(BarItem item) : this(item, false) { }
+        public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
+
+        public BarItem Item { get; private set; }
+        public bool BeginGroup { get; set; }
+    }
+
+    /// <summary>The links of a bar or menu as the designer saved them: adding one adds the link.</summary>
+    public class LinksPersistInfo : Collection<LinkPersistInfo>
+    {
+        private readonly Func<BarItem, BarItemLink> addLink;
+
+        internal LinksPersistInfo(Func<BarItem, BarItemLink> addLink) { this.addLink = addLink; }
+
+        public void AddRange(LinkPersistInfo[] infos) { foreach (LinkPersistInfo info in infos) Add(info); }
+
+        protected override void InsertItem(int index, LinkPersistInfo item)
+        {
+            base.InsertItem(index, item);
+            BarItemLink link = addLink(item.Item);
+            if (item.BeginGroup) link.BeginGroup = true;
+        }
+    }
+
+    public class BarOptions
+    {
+        public bool DrawDragBorder { get; set; } = true;
+        public bool UseWholeRow { get; set; }
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool DrawBorder { get; set; } = true;
+        public bool DisableCustomization { get; set; }
+        public bool DisableClose { get; set; }
+        public bool MultiLine { get; set; }
+    }
+
+    public partial class Bar
+    {
+        private LinksPersistInfo linksPersistInfo;
+        private StandaloneBarDockControl standaloneBarDockControl;
+
+        public int DockCol { get; set; }
+        public int DockRow { get; set; }
+        public BarDockStyle DockStyle { get; set; }
+        public Point FloatLocation { get; set; }
+        public BarOptions OptionsBar { get; } = new BarOptions();
+
+        public LinksPersistInfo LinksPersistInfo
+        {
+            get { return linksPersistInfo ?? (linksPersistInfo = new LinksPersistInfo(AddItem)); }
+        }
+
+        public StandaloneBarDockControl StandaloneBarDockControl
+        {
+            get { return standaloneBarDockControl; }
+            set
+            {
+                standaloneBarDockControl = value;
+                if (value == null) return;
+                toolStrip.Dock = value.IsVertical ? System.Windows.Forms.DockStyle.Left : System.Windows.Forms.DockStyle.Top;
+                if (value.IsVertical) toolStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+                value.Controls.Add(toolStrip);
+            }
+        }
+
+        internal void SetManager(BarManager manager) { Manager = manager; }
+    }
+
+    public class Bars : Collection<Bar>
+    {
+        private readonly BarManager manager;
+
+        internal Bars(BarManager manager) { this.manager = manager; }
+
+        public void AddRange(Bar[] bars) { foreach (Bar bar in bars) Add(bar); }
+
+        protected override void InsertItem(int index, Bar item)
+        {
+            base.InsertItem(index, item);
+            item.SetManager(manager);
+        }
+    }
+
+    public partial class BarManager : ISupportInitialize
+    {
+        private Bars bars;
+
+        public BarManager() { }
+        public BarManager(IContainer container) { container?.Add(this); }
+
+        public Bars Bars { get { return bars ?? (bars = new Bars(this)); } }
+        public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
+        public Control Form { get; set; }
+        public int MaxItemId { get; set; }
+        public bool AllowCustomization { get; set; } = true;
+        public bool AllowMoveBarOnToolbar { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool AllowShowToolbarsPopup { get; set; } = true;
+        public object Images { get; set; }
+        public object LargeImages { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public static class BarManagerItemsExtensions
+    {
+        /// <summary>The designer's AddRange of the manager's items.</summary>
+        public static void AddRange(this IList<BarItem> items, BarItem[] range)
+        {
+            foreach (BarItem item in range) items.Add(item);
+        }
+    }
+
+    public partial class PopupMenu
+    {
+        private LinksPersistInfo linksPersistInfo;
+
+        public BarManager Manager { get; set; }
+
+        public LinksPersistInfo LinksPersistInfo
+        {
+            get { return linksPersistInfo ?? (linksPersistInfo = new LinksPersistInfo(ItemLinks.Add)); }
+        }
+    }
+}

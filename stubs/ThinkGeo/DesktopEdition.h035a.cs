@@ -1,0 +1,83 @@
+// Stand-in for ThinkGeo MapSuite Desktop Edition: the mouse interaction arguments that the map
+// control wrapper (035 WinformsMapEx) builds for its interaction overlay, and BaseShape read from
+// GeoJSON (035 MapRoutingManager), the map control zooming to a scale, a style drawn on a sample
+// shape (035 StylePreviewEdit). Members as called.
+using System;
+using ThinkGeo.MapSuite.Core;
+
+namespace ThinkGeo.MapSuite.DesktopEdition
+{
+    public enum MapMouseButton { None, Left, Right, Middle, XButton1, XButton2 }
+
+    public class InteractionArguments
+    {
+        public GeographyUnit MapUnit { get; set; }
+        public RectangleShape CurrentExtent { get; set; }
+        public double Scale { get; set; }
+        public int MapWidth { get; set; }
+        public int MapHeight { get; set; }
+        public ZoomLevelSet ZoomLevelSet { get; set; }
+        public ZoomLevelSnappingMode ZoomLevelSnapping { get; set; }
+        public double WorldX { get; set; }
+        public double WorldY { get; set; }
+        public MapMouseButton MouseButton { get; set; }
+        public int MouseWheelDelta { get; set; }
+    }
+}
+
+namespace ThinkGeo.MapSuite.Core
+{
+    public abstract partial class BaseShape
+    {
+        /// <summary>Reads a GeoJSON geometry (NetTopologySuite's GeoJSON reader).</summary>
+        public static BaseShape CreateShapeFromGeoJson(string geoJson)
+        {
+            return FromGeometry(new NetTopologySuite.IO.GeoJsonReader().Read<NetTopologySuite.Geometries.Geometry>(geoJson));
+        }
+    }
+}
+
+namespace ThinkGeo.MapSuite.DesktopEdition
+{
+    public partial class WinformsMap
+    {
+        /// <summary>Zooms around the extent's centre to a map scale (1:N).</summary>
+        public void ZoomToScale(double targetScale)
+        {
+            CurrentScale = targetScale;
+        }
+    }
+}
+
+namespace ThinkGeo.MapSuite.Core
+{
+    public abstract partial class Style
+    {
+        /// <summary>
+        /// Draws the style on a sample shape placed in a screen rectangle of the canvas: a line
+        /// across it for line styles, the rectangle itself for area styles, else a point (with a
+        /// label for text styles) in its centre.
+        /// </summary>
+        public void DrawSample(GeoCanvas canvas, DrawingRectangleF drawingExtent)
+        {
+            RectangleShape extent = canvas.CurrentWorldExtent;
+            Func<float, float, Vertex> toWorld = (x, y) => new Vertex(
+                extent.LowerLeftPoint.X + x / canvas.Width * extent.Width,
+                extent.UpperLeftPoint.Y - y / canvas.Height * extent.Height);
+            float left = drawingExtent.CenterX - drawingExtent.Width / 2, right = drawingExtent.CenterX + drawingExtent.Width / 2;
+            float top = drawingExtent.CenterY - drawingExtent.Height / 2, bottom = drawingExtent.CenterY + drawingExtent.Height / 2;
+            BaseShape shape;
+            if (this is LineStyle)
+                shape = new LineShape(new[] { toWorld(left, bottom), toWorld(right, top) });
+            else if (this is AreaStyle)
+                shape = new PolygonShape(new RingShape(new[] { toWorld(left, top), toWorld(right, top), toWorld(right, bottom), toWorld(left, bottom), toWorld(left, top) }));
+            else
+            {
+                Vertex center = toWorld(drawingExtent.CenterX, drawingExtent.CenterY);
+                shape = new PointShape(center.X, center.Y);
+            }
+            var labels = new System.Collections.ObjectModel.Collection<SimpleCandidate>();
+            Draw(new[] { new Feature(shape) }, canvas, labels, labels);
+        }
+    }
+}
