@@ -185,3 +185,68 @@ namespace DevExpress.XtraTreeList.Columns
         public int MinWidth { get; set; } = 20;
     }
 }
+
+namespace DevExpress.XtraBars
+{
+    public abstract partial class PopupControl
+    {
+        public void ShowPopup(System.Drawing.Point screenPoint) { ShowPopup(screenPoint, null); }
+    }
+
+    public partial class PopupControlContainer
+    {
+        public PopupControlContainer() { }
+        public PopupControlContainer(IContainer container) { if (container != null) container.Add(this); }
+
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Simple; }
+            set { base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class RadioGroupItem
+    {
+        public RadioGroupItem() : this(null, null) { }
+    }
+
+    public partial class ComboBoxItemCollection
+    {
+        public int IndexOf(object item) { return items.IndexOf(item); }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>The popup container an editor shows; OwnerEdit is the editor showing it.</summary>
+    public partial class PopupContainerControl
+    {
+        public PopupContainerEdit OwnerEdit { get; set; }
+
+        public DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit PopupContainerProperties
+        {
+            get { return OwnerEdit == null ? null : OwnerEdit.Properties; }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public class BaseSpinEditViewInfo : BaseEditViewInfo
+    {
+    }
+}
+
+namespace DevExpress.Accessibility
+{
+    public class PopupEditAccessible
+    {
+    }
+
+    public class BaseSpinEditAccessible
+    {
+    }
+}

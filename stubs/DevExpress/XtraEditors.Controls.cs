@@ -15,7 +15,13 @@ namespace DevExpress.XtraEditors.Controls
         Ellipsis,
         Glyph,
         Delete,
-        Down
+        Down,
+        DropDown,
+        Left,
+        Right,
+        Redo,
+        SpinLeft,
+        SpinRight
     }
 
     public enum HighlightStyle
@@ -172,7 +178,7 @@ namespace DevExpress.XtraEditors.Controls
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public class RadioGroupItem
+    public partial class RadioGroupItem
     {
         public RadioGroupItem(object value, string description)
         {

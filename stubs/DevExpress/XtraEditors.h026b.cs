@@ -152,17 +152,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
-
-    /// <summary>Lets a handler turn a value into another one as it enters or leaves an editor.</summary>
-    public class ConvertEditValueEventArgs : EventArgs
-    {
-        public ConvertEditValueEventArgs(object value) { Value = value; }
-
-        public object Value { get; set; }
-        public bool Handled { get; set; }
-    }
-
     /// <summary>The common part of the checked list boxes: items with a check state each.</summary>
     public class BaseCheckedListBoxControl : UserControl
     {
@@ -296,14 +285,6 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public enum TickStyle
-    {
-        None,
-        TopLeft,
-        BottomRight,
-        Both
-    }
-
     /// <summary>A track bar editor: EditValue is the thumb's position.</summary>
     public class TrackBarControl : BaseEdit
     {
@@ -338,7 +319,7 @@ namespace DevExpress.XtraEditors
             showing = true;
             trackBar.Minimum = p.Minimum;
             trackBar.Maximum = Math.Max(p.Minimum, p.Maximum);
-            trackBar.TickStyle = (System.Windows.Forms.TickStyle)(int)p.TickStyle;
+            trackBar.TickStyle = p.TickStyle;
             showing = false;
         }
 
@@ -366,6 +347,17 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
+    public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
+
+    /// <summary>Lets a handler turn a value into another one as it enters or leaves an editor.</summary>
+    public class ConvertEditValueEventArgs : EventArgs
+    {
+        public ConvertEditValueEventArgs(object value) { Value = value; }
+
+        public object Value { get; set; }
+        public bool Handled { get; set; }
+    }
+
     public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
     public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
 
@@ -395,6 +387,7 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem(object value) : this(value, null) { }
         public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
         public CheckedListBoxItem(object value, bool isChecked) : this(value, null) { checkState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
+        public CheckedListBoxItem(object value, CheckState state) : this(value, null) { checkState = state; }
         public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { checkState = state; }
 
         internal BaseCheckedListBoxControl Owner { get; set; }
@@ -538,12 +531,12 @@ namespace DevExpress.XtraEditors.Repository
     {
         private int minimum;
         private int maximum = 10;
-        private DevExpress.XtraEditors.TickStyle tickStyle = DevExpress.XtraEditors.TickStyle.BottomRight;
+        private TickStyle tickStyle = TickStyle.BottomRight;
 
         public override string EditorTypeName { get { return "TrackBarControl"; } }
         public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
-        public DevExpress.XtraEditors.TickStyle TickStyle { get { return tickStyle; } set { tickStyle = value; OnPropertiesChanged(); } }
+        public TickStyle TickStyle { get { return tickStyle; } set { tickStyle = value; OnPropertiesChanged(); } }
         public bool AllowFocused { get; set; } = true;
     }
 
