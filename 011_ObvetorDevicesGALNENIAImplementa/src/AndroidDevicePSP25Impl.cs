@@ -77,7 +77,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 // This kind value is also returned by the newer service device class, so Kind
                 // alone does not tell the two service versions apart.
-                return DeviceKind.AndroidIndicatorService25;
+                return DeviceKind.AndroidService;
             }
         }
         /// <summary>
@@ -152,8 +152,9 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         /// </summary>
         protected override DeviceAvailabilityState GetDeviceStateAfterConfiguration()
         {
-            // After configuration this device reports itself as connected without configuration.
-            return DeviceAvailabilityState.ConnectedWithoutConfig;
+            // After configuration this device reports itself as available (connected; the service
+            // needs no configuration of its own).
+            return DeviceAvailabilityState.Available;
         }
         /// <summary>
         /// On Delete the change is raised for this device alone, whatever withChildren the caller
@@ -249,7 +250,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 // This kind differs from the parent's, so the terminal and the service are told
                 // apart by Kind.
-                return DeviceKind.TerminalST25;
+                return DeviceKind.AndroidTerm;
             }
         }
         /// <summary>
@@ -267,16 +268,16 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         /// </summary>
         public override void LoadExtraConfig(System.Xml.XmlDocument publicXmlConfig, System.Xml.XmlDocument privateXmlConfig)
         {
-            // Only the GPS state and CAN bus capabilities receive the external id. Every other
+            // Only the GPS and navigate capabilities receive the external id. Every other
             // capability kind is left untouched.
             foreach (IDeviceCapability c in this.CapabilityList)
             {
                 switch (c.Kind)
                 {
-                    case DeviceCapabilityKind.GPSState:
+                    case DeviceCapabilityKind.GPS:
                         (c as AVLUGPS).DeviceExtId = this.ExtId;
                         break;
-                    case DeviceCapabilityKind.Canbus:
+                    case DeviceCapabilityKind.Navigate:
                         (c as AVLUNavigate).DeviceExtId = this.ExtId;
                         break;
                     default:

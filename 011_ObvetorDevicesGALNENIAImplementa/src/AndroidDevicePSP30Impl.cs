@@ -74,7 +74,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 // Returns the same kind as the older service device, so comparisons by Kind treat
                 // both versions alike.
-                return DeviceKind.AndroidIndicatorService25;
+                return DeviceKind.AndroidService;
             }
         }
         /// <summary>
@@ -151,7 +151,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         {
             ChildDevicesTemplates = new List<IDevice>();
             // The child is the newer terminal class, with this device as its parent.
-            ChildDevicesTemplates.Add(new AndroidTerminalDevicePSP30Impl(Manager, XACC, DbAccess,this));
+            ChildDevicesTemplates.Add(new AndroidTerminalDeviceGALNENIA30Impl(Manager, XACC, DbAccess,this));
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         /// </summary>
         protected override DeviceAvailabilityState GetDeviceStateAfterConfiguration()
         {
-            return DeviceAvailabilityState.ConnectedWithoutConfig;
+            return DeviceAvailabilityState.Available;
         }
         /// <summary>
         /// On Delete, children are never included in the notification, whatever the caller passed.

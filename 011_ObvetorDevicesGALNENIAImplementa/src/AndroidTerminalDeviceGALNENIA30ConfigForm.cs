@@ -1,6 +1,7 @@
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.GALNENIA.Facade.GUI;
 using Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals;
+using Obvetor.Devices.GALNENIA.Implementation.GUI.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Modal dialog that edits an Android terminal's general settings and one tab per capability.
     /// </summary>
@@ -154,7 +156,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                     case Devices.Enums.DeviceCapabilityKind.IOPort:
                         capabilityCtrl = new IOPortCapabilityConfig();
                         break;
-                    case Devices.Enums.DeviceCapabilityKind.Print:
+                    case Devices.Enums.DeviceCapabilityKind.Printer:
                         capabilityCtrl = new PrintCapabilityConfig();
                         break;
                     case Devices.Enums.DeviceCapabilityKind.Status:
@@ -198,7 +200,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 case Devices.Enums.DeviceCapabilityKind.GPS:
                     tabName = "GPS";
                     break;
-                case Devices.Enums.DeviceCapabilityKind.Print:
+                case Devices.Enums.DeviceCapabilityKind.Printer:
                     tabName = "Drukowanie";
                     break;
                 case Devices.Enums.DeviceCapabilityKind.Text:

@@ -22,7 +22,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
   [DeviceNeedsParent]
   public class AndroidTerminalDeviceGALNENIA30Impl : AbstractAVLUDevice
   {
-    public AndroidTerminalDeviceGALNENIA30Impl( IDeviceManager manager, IXACC xacc, IGenericDBAccess dbAccess, AndroidDeviceGALNENIA30Impl parentDevice )
+    public AndroidTerminalDeviceGALNENIA30Impl( IDeviceManager manager, IXACC xacc, IGenericDBAccess dbAccess, AndroidDevicePSP30Impl parentDevice )
     {
       this.InfoData = new DeviceInfoData( "Miderio", "Terminal-ST", "1.0" );
 
@@ -58,7 +58,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
     {
       get
       {
-        return DeviceKind.AVLU_TERMINAL;
+        return DeviceKind.AndroidTerm;
       }
     }
 
@@ -85,19 +85,19 @@ namespace Obvetor.Devices.GALNENIA.Implementation
       {
         switch ( cap.Kind )
         {
-          case DeviceCapabilityKind.OBVETOR_GPS_CAPABILITY:
+          case DeviceCapabilityKind.GPS:
             ( cap as AVLUGPS ).DeviceExtId = ExtId;
             break;
-          case DeviceCapabilityKind.OBVETOR_TEXT_CAPABILITY:
+          case DeviceCapabilityKind.Text:
             ( cap as AVLUText ).DeviceExtId = ExtId;
             break;
-          case DeviceCapabilityKind.OBVETOR_ATT_CHECK_CAPABILITY:
+          case DeviceCapabilityKind.IncidentCard:
             ( cap as AVLUIncidentCard ).DeviceExtId = this.ExtId;
             break;
-          case DeviceCapabilityKind.OBVETOR_NAVIGATE_CAPABILITY:
+          case DeviceCapabilityKind.Navigate:
             ( cap as AVLUNavigate ).DeviceExtId = ExtId;
             break;
-          case DeviceCapabilityKind.OBVETOR_CONTROL_CAPABILITY:
+          case DeviceCapabilityKind.IOPort:
             ( cap as AVLUIOPort ).DeviceExtId = ExtId;
             break;
         }
@@ -110,7 +110,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
     {
       // The clone shares this device's manager, XACC, database access and parent rather than
       // getting new ones. CloneDevice then copies the rest of the state.
-      AndroidTerminalDeviceGALNENIA30Impl clone = new AndroidTerminalDeviceGALNENIA30Impl( Manager, XACC, DbAccess, ( ParentDevice as AndroidDeviceGALNENIA30Impl ) );
+      AndroidTerminalDeviceGALNENIA30Impl clone = new AndroidTerminalDeviceGALNENIA30Impl( Manager, XACC, DbAccess, ( ParentDevice as AndroidDevicePSP30Impl ) );
       CloneDevice( clone );
       return clone;
     }

@@ -32,7 +32,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         public override bool IsLeaf { get { return false; } }
         public override bool IsVirtual { get { return false; } }
-        public override DeviceKind Kind { get { return DeviceKind.Physical; } }
+        public override DeviceKind Kind { get { return DeviceKind.ElteAvluService; } }
 
         public override bool MakeConfig(List<IDevice> otherDevices)
         {
@@ -76,7 +76,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         protected override DeviceAvailabilityState GetDeviceStateAfterConfiguration()
         {
             // After configuration the device always starts unavailable, whatever the dialog set.
-            return DeviceAvailabilityState.NotAvailable;
+            return DeviceAvailabilityState.Offline;
         }
 
         protected override void ReadCapabilitiesTemplates()

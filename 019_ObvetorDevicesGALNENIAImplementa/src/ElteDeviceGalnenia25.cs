@@ -20,7 +20,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 {
     [DeviceNeedsXACC]
     [DeviceNeedsDBAccess]
-    public class ElteDeviceGALNENIA25Impl : AbstractDeviceGALNENIA
+    public class ElteDeviceGALNENIA25Impl : AbstractDevicePSP
     {
         private IGenericDBAccess dbAccess;
 
@@ -39,7 +39,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         public override bool IsLeaf { get { return false; } }
         public override bool IsVirtual { get { return false; } }
-        public override DeviceKind Kind { get { return DeviceKind.Physical; } }
+        public override DeviceKind Kind { get { return DeviceKind.ElteService; } }
 
         public override bool MakeConfig(List<IDevice> otherDevices)
         {
@@ -97,7 +97,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
             // Passive: positions arrive as incoming frames in ProcessFrame rather than by polling,
             // and each incoming frame can override this mode.
-            AutoRefreshMode = DeviceAutoRefreshMode.Passive;
+            AutoRefreshMode = DeviceAutoRefreshMode.Other;
         }
 
         public override long RefreshRequest()
@@ -108,7 +108,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData frameData
                     = new XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData();
                 frameData.CommandNumber = 2;
-                frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.MonoLine;
+                frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;
                 // The capability's parent is always the terminal device created in
@@ -121,7 +121,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 // the same.
                 reqEventActionTypes.Add(83);
 
-                return (ParentDevice as AbstractDeviceGALNENIA).SendXaccFrame(frameData, reqEventActionTypes);
+                return (ParentDevice as AbstractDevicePSP).SendXaccFrame(frameData, reqEventActionTypes);
             }
             else return -1;
         }
@@ -153,7 +153,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData frameData
                     = new XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData();
                 frameData.CommandNumber = 7;
-                frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.MonoLine;
+                frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;
                 frameData.TermId = ((ParentDevice as ElteTerminalDeviceGALNENIA25Impl) as AbstractDevice).ExtId;
@@ -184,7 +184,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 List<int> reqEventActionTypes = new List<int>();
                 reqEventActionTypes.Add(83);
 
-                return (ParentDevice as AbstractDeviceGALNENIA).SendXaccFrame(frameData, reqEventActionTypes);
+                return (ParentDevice as AbstractDevicePSP).SendXaccFrame(frameData, reqEventActionTypes);
             }
             else return -1;
         }
@@ -220,7 +220,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
     [DeviceNeedsXACC]
     [DeviceNeedsDBAccess]
     [DeviceNeedsParent]
-    public class ElteTerminalDeviceGALNENIA25Impl : AbstractDeviceGALNENIA
+    public class ElteTerminalDeviceGALNENIA25Impl : AbstractDevicePSP
     {
         IGenericDBAccess dbAccess;
 
@@ -238,7 +238,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         public override bool IsLeaf { get { return true; } }
         public override bool IsVirtual { get { return false; } }
-        public override DeviceKind Kind { get { return DeviceKind.Leaf; } }
+        public override DeviceKind Kind { get { return DeviceKind.ElteTerm; } }
         
         public override bool MakeConfig(List<IDevice> otherDevices)
         {

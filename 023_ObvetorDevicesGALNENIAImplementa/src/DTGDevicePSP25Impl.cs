@@ -44,7 +44,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         public override DeviceKind Kind
         {
-            get { return DeviceKind.PHYSICAL; }
+            get { return DeviceKind.DTGService; }
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Abstract;
 using Obvetor.DBAccess.Facade;
 using System.Collections.Generic;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
@@ -19,7 +19,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         {
             ParentDevice = parentDevice;
             DbAccess = dbAccess;
-            AutoRefreshMode = DeviceAutoRefreshMode.LOW;
+            AutoRefreshMode = DeviceAutoRefreshMode.PeriodBased;
         }
 
         /// <summary>

@@ -5,14 +5,14 @@ using Obvetor.Devices.Enums;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Abstract;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
     /// <summary>
     /// Navigation capability that sends a target point to the driver's screen as an XML text frame.
     /// </summary>
-    public class DTGTerminalDeviceNavigatePSP25Impl : AbstractNavigatePSP
+    public class DTGTerminalDeviceNavigatePSP25Impl : AbstractNavigateGALNENIA
     {
         public DTGTerminalDeviceNavigatePSP25Impl(IDevice parentDevice)
         {

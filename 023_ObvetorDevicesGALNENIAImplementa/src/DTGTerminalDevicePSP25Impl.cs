@@ -8,11 +8,10 @@ using Obvetor.Devices.Enums;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Abstract;
-using Obvetor.Devices.Tools;
 using Obvetor.DBAccess.Facade;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
@@ -48,7 +47,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         public override DeviceKind Kind
         {
-            get { return DeviceKind.TERMINAL; }
+            get { return DeviceKind.DTGTerm; }
         }
 
         public override bool MakeConfig(List<IDevice> otherDevices)
@@ -137,7 +136,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                             , frameData.Speed               //Prędkość
                             , frameData.Altitude            //Wysokość
                             , (GpsValidity)((int)(frameData.Validity))  //Ważność
-                            , GpsAerialStatus.NOT_AVAILABLE  //Stan Anteny
+                            , GpsAerialStatus.Unknown  //Stan Anteny
                             , frameData.DeviceSpecificDataAsXML); //Dodatkowe, specyficzne cechy urządzenia
                         (gps as AbstractGPS).RefreshGpsData(gpsData);
                     }

@@ -5,17 +5,14 @@ using Obvetor.Devices.Enums;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Abstract;
-using Obvetor.Devices.GALNENIA.Enums;
-using Obvetor.Devices.GALNENIA.Facade;
 using Obvetor.Devices.GALNENIA.Implementation;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Enums;
 using Obvetor.XACCv3.Facade;
 using Obvetor.XACCv3.Frames;
-using XACC.Devices.PSP.ConstantsPSP25;
 using Obvetor.DBAccess.Facade;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
-using Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {

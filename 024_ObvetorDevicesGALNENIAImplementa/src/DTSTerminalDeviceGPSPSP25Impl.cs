@@ -5,10 +5,8 @@ using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Abstract;
 using Obvetor.XACCv3.Facade;
 using Obvetor.XACCv3.Frames;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
-using XACC.Devices.PSP.ConstantsPSP25;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 using Obvetor.DBAccess.Facade;
-using Obvetor.Devices.GALNENIA.Facade;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
@@ -24,7 +22,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             DbAccess = dbAccess;
             // Automatic refreshing starts enabled. Responses later overwrite it with the refresh
             // mode carried in each frame.
-            AutoRefreshMode = DeviceAutoRefreshMode.ENABLED;
+            AutoRefreshMode = DeviceAutoRefreshMode.PeriodBased;
         }
 
         public override long RefreshRequest()
@@ -36,7 +34,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 XTerminalDeviceFrame.XTerminalDeviceData gpsFrameData = new XTerminalDeviceFrame.XTerminalDeviceData();
 
                 gpsFrameData.CommandNumber = 2;
-                gpsFrameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.PSP25TerminalDTS;
+                gpsFrameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTS;
                 gpsFrameData.EntityId = LinkedEntity.Id;
                 gpsFrameData.EntityExtraId = LinkedEntity.ExtraId;
                 // The parent is assumed to be a DTSTerminalDevicePSP25Impl. With any other parent

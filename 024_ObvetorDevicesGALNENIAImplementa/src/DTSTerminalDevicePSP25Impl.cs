@@ -9,13 +9,11 @@ using Obvetor.XACCv3;
 using Obvetor.XACCv3.Enums;
 using Obvetor.XACCv3.Facade;
 using Obvetor.XACCv3.Frames;
-using XACC.Devices.PSP.ConstantsPSP25;
 using Obvetor.DBAccess.Facade;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 using System.Xml;
-using Obvetor.Utility;
-using Obvetor.Devices.GALNENIA.Enums;
 using Obvetor.Devices.Implementation;
+using Obvetor.Devices.Abstract;
 
 namespace Obvetor.Devices.GALNENIA.Implementation
 {
@@ -57,7 +55,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         {
             get
             {
-                return DeviceKind.DTSTerminal;
+                return DeviceKind.DTSTerm;
             }
         }
 
@@ -130,7 +128,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                         // se il terminale é quello puntato dal device..
                         // cerco la capability gps..
 
-                        foreach (var cap in CapabilityList.Where(c => c.Kind == DeviceCapabilityKind.GeoPositioning && c.LinkedEntity != null && c.LinkedEntity.Id == frameData.EntityId))
+                        foreach (var cap in CapabilityList.Where(c => c.Kind == DeviceCapabilityKind.GPS && c.LinkedEntity != null && c.LinkedEntity.Id == frameData.EntityId))
                         {
                             (cap as AbstractGPS).AutoRefreshMode = (DeviceAutoRefreshMode)frameData.RefreshMode;
 
@@ -145,8 +143,8 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                                 frameData.Accuracy == null ? (int?)null : frameData.Accuracy,
                                 frameData.Speed,
                                 frameData.Altitude,
-                                GpsValidity.UNDEFINED,
-                                GpsAerialStatus.AERIAL_NA,
+                                GpsValidity.Unknown,
+                                GpsAerialStatus.Unknown,
                                 frameData.DeviceSpecificDataAsXML);
 
                             (cap as AbstractGPS).RefreshGpsData(gpsData);

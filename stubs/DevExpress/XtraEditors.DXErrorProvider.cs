@@ -12,7 +12,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public abstract bool Validate(Control control, object value);
     }
 
-    public abstract class ValidationRule : ValidationRuleBase
+    public abstract partial class ValidationRule : ValidationRuleBase
     {
     }
 }

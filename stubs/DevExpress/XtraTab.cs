@@ -22,7 +22,7 @@ namespace DevExpress.XtraTab
             Controls.Add(headerStrip);
         }
 
-        public TabControl.TabPageCollection TabPages { get { return tabControl.TabPages; } }
+        public XtraTabPageCollection TabPages { get { return tabPages ?? (tabPages = new XtraTabPageCollection(tabControl.TabPages)); } }
         public CustomHeaderButtonCollection CustomHeaderButtons { get { return customHeaderButtons; } }
 
         public event CustomHeaderButtonEventHandler CustomHeaderButtonClick;

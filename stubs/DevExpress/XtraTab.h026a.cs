@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabPage : TabPage
+    public partial class XtraTabPage : TabPage
     {
         public bool PageVisible { get; set; } = true;
     }

@@ -9,6 +9,8 @@ namespace Obvetor.Devices.Enums
     {
         Unknown,
         AvaibilityState,
-        Config
+        Config,
+        DeviceAddedToList,
+        Delete
     }
 }

@@ -10,6 +10,7 @@ namespace Obvetor.Devices.Enums
         SisVehicle,
         OrganizationUnitAll,
         ManagementFunction,
-        CrewFunction
+        CrewFunction,
+        Unknown
     }
 }

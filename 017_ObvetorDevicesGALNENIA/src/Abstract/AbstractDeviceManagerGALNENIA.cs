@@ -18,7 +18,7 @@ using Obvetor.ObraTix.DictionaryFrameworks;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
 
 
 
@@ -283,31 +283,31 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 
                 switch (deviceCapabilityConfig.Kind)
                 {
-                    case DeviceCapabilityKind.Gps: 
+                    case DeviceCapabilityKind.GPS: 
                         
                         // When a device kind is not listed, TypeName is still appended but left
                         // empty.
                         switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
                         {
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTGTerminalGPS:
+                            case Obvetor.Devices.Enums.DeviceKind.DTGTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceGPSPSP25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTS300xTerminalGPS:
+                            case Obvetor.Devices.Enums.DeviceKind.DTS300xTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTS300xTerminalDeviceGPSPSP25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTSTerminalGPS:
+                            case Obvetor.Devices.Enums.DeviceKind.DTSTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTSTerminalDeviceGPSPSP25Impl"));
                                 break;
                             
-                            case Obvetor.Devices.Enums.DeviceKind.PSPEIGateway:
+                            case Obvetor.Devices.Enums.DeviceKind.ElteTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.ElteTerminalDeviceGPSPSP25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPAVLU:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPCOT:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPFMT100:
+                            case Obvetor.Devices.Enums.DeviceKind.ElteAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.DTGAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.AndroidTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.AVLU.AVLUGPS"));
                                 break;   
                         }
@@ -324,30 +324,27 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 
                         switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
                         {
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTGTerminalGPS:
+                            case Obvetor.Devices.Enums.DeviceKind.DTGTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceNavigateGALNENIA25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTS300xTerminalGPS:
+                            case Obvetor.Devices.Enums.DeviceKind.DTS300xTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTS300xTerminalDeviceNavigateGALNENIA25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPEIGateway:
+                            case Obvetor.Devices.Enums.DeviceKind.ElteTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.ElteTerminalDeviceNavigateGALNENIA25Impl"));
                                 break;
 
-                            case Obvetor.Devices.Enums.DeviceKind.PSPAVLU:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPCOT:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPFMT100:
+                            case Obvetor.Devices.Enums.DeviceKind.ElteAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.DTGAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.AndroidTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.AVLU.AVLUNavigate"));
                                 break;
 
                             // These kinds have a Navigate capability but no implementation type,
                             // so their TypeName stays empty on purpose.
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTS120Terminal:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTSTerminalGPS:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPDTT252Reboque:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPEICommunicator:
+                            case Obvetor.Devices.Enums.DeviceKind.DTSTerm:
                                 break;
                         }
 
@@ -363,9 +360,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                       
                         switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
                         {
-                            case Obvetor.Devices.Enums.DeviceKind.PSPAVLU:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPCOT:
-                            case Obvetor.Devices.Enums.DeviceKind.PSPFMT100:
+                            case Obvetor.Devices.Enums.DeviceKind.ElteAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.DTGAvluTerm:
+                            case Obvetor.Devices.Enums.DeviceKind.AndroidTerm:
                             xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.AVLU.AVLUIOPort"));
                                 break;
                         }
@@ -789,23 +786,23 @@ namespace Obvetor.Devices.GALNENIA.Abstract
         {
             switch (requestStatus)
             {
-                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Okay:
-                    return Obvetor.Devices.Enums.RequestStatusKind.Okay;
+                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Handled:
+                    return Obvetor.Devices.Enums.RequestStatusKind.Handled;
 
                 case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Pending:
                     return Obvetor.Devices.Enums.RequestStatusKind.Pending;
 
-                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Closed:
-                    return Obvetor.Devices.Enums.RequestStatusKind.Closed;
+                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Cancelled:
+                    return Obvetor.Devices.Enums.RequestStatusKind.Cancelled;
 
-                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Wait:
-                    return Obvetor.Devices.Enums.RequestStatusKind.Wait;
+                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.New:
+                    return Obvetor.Devices.Enums.RequestStatusKind.New;
 
-                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Error:
-                    return Obvetor.Devices.Enums.RequestStatusKind.Error;
+                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Send:
+                    return Obvetor.Devices.Enums.RequestStatusKind.Send;
 
-                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Denied:
-                    return Obvetor.Devices.Enums.RequestStatusKind.Denied;
+                case Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Timeout:
+                    return Obvetor.Devices.Enums.RequestStatusKind.Timeout;
 
                 // Status values that are not listed map to null, and the caller ignores them.
                 default:

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.XACCv3;
-using Obvetor.XACCv3.Frames.XFrame;
-using Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XTerminalDeviceFrame;
 using Obvetor.Devices.Abstract;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Enums;
-using Obvetor.Devices.GALNENIA.Facade;
 using Obvetor.ObraTix.DictionaryFrameworks;
 
 namespace Obvetor.Devices.GALNENIA.Abstract

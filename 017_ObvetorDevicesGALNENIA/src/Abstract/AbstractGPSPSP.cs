@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Threading;
 
-using CodeGems.Utils;
+using Obvetor.Geo.Common.Threading;
 
 using Obvetor.DBAccess.Implementation;
 using Obvetor.DBAccess.Facade;
@@ -15,6 +15,7 @@ using Obvetor.ObraTix.DictionaryFrameworks;
 
 namespace Obvetor.Devices.GALNENIA.Abstract
 {
+	using EventArgs = System.EventArgs;
 	/// <summary>
 	/// A GALNENIA specific implementation of the abstract GPS capability.
 	/// </summary>
@@ -41,7 +42,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 				// the same entity keeps the current data.
 				if ( value == null )
 					GpsData = null;
-				else if ( value.Kind == LinkedEntityKind.BsisUser || value.Kind == LinkedEntityKind.Unit || value.Kind == LinkedEntityKind.Vehicle )
+				else if ( value.Kind == LinkedEntityKind.SisPerson || value.Kind == LinkedEntityKind.OrganizationUnitAll || value.Kind == LinkedEntityKind.SisVehicle )
 				{
 					if ( base.LinkedEntity == null || base.LinkedEntity.Id != value.Id )
 						base.GpsData = GetCurrentGPSData( value.Id );
@@ -137,7 +138,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 							if ( geoPos.Speed != null )
 								speed = geoPos.Speed;
 							result = new GPSData( updateTime, timeStamp, course, latitude, longitude, locAccuracy, speed,
-								geoPos.Altitude, GpsValidity.Valid, GpsAerialStatus.Connected, string.Empty );
+								geoPos.Altitude, GpsValidity.Fix3D, GpsAerialStatus.OK, string.Empty );
 						}
 					}
 					return result;
@@ -219,21 +220,21 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 						if ( i < 25 )
 						{
 							startLatitude += 0.0002d;
-							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Valid,
-								GpsAerialStatus.Connected, string.Empty );
+							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Fix3D,
+								GpsAerialStatus.OK, string.Empty );
 						}
 						else if ( i < 50 )
 						{
 							startLongitude += 0.0002d;
-							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Valid,
-								GpsAerialStatus.Connected, string.Empty );
+							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Fix3D,
+								GpsAerialStatus.OK, string.Empty );
 						}
 						else if ( i < 75 )
 						{
 							startLatitude += 0.0002d;
 							startLongitude += 0.0002d;
-							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Valid,
-								GpsAerialStatus.Connected, string.Empty );
+							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, i + 1, i + 600, GpsValidity.Fix3D,
+								GpsAerialStatus.OK, string.Empty );
 						}
 						else
 						{
@@ -242,7 +243,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
 							// Speed is set to 0 on the last step so the simulated unit ends at
 							// rest.
 							gpsData = new GPSData( DateTime.Now, DateTime.Now.AddSeconds( -5 ), (Int16)( i + 90 ), startLatitude, startLongitude, 10, ( i == 99 ? 0 : i ), i + 600,
-								GpsValidity.Valid, GpsAerialStatus.Connected, string.Empty );
+								GpsValidity.Fix3D, GpsAerialStatus.OK, string.Empty );
 						}
 						if ( refreshGpsDataMethod != null )
 						{

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Globalization;
 using System.Xml;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.Devices.Abstract;
 using Obvetor.Devices.Facade;
 
@@ -84,17 +84,17 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                 // no previous data exists, the update is always reported.
                 switch (IOPort.DataType)
                 {
-                    case BSISParameterType.BOOLEAN:
+                    case BSISParameterType.Bool:
                         valueChanged = newIOPortData.Value == null ||
                             IOPortData.Value == null ||
                             (bool)newIOPortData.Value != (bool)IOPortData.Value;
                         break;
-                    case BSISParameterType.STRING:
+                    case BSISParameterType.String:
                         valueChanged = newIOPortData.Value == null ||
                             IOPortData.Value == null ||
                             (string)newIOPortData.Value != (string)IOPortData.Value;
                         break;
-                    case BSISParameterType.INTEGER:
+                    case BSISParameterType.UnsignedInteger:
                         // The threshold is compared strictly: with threshold 5, going from 10 to
                         // 15 is not reported, but 10 to 16 is.
                         if(ValueChangeTreshold is int)
@@ -110,9 +110,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                                 (int)newIOPortData.Value != (int)IOPortData.Value;
                         }
                         break;
-                    case BSISParameterType.DOUBLE:
-                    case BSISParameterType.DATETIME:
-                    case BSISParameterType.TIME:
+                    case BSISParameterType.Float2:
+                    case BSISParameterType.UnsignedFloat2:
+                    case BSISParameterType.UnsignedFloat4:
                         // A threshold parsed for the wrong type is not used; it falls back to
                         // exact comparison.
                         if (ValueChangeTreshold is double)
@@ -156,14 +156,14 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                 {
                     switch (IOPort.DataType)
                     {
-                        case BSISParameterType.BOOLEAN:
+                        case BSISParameterType.Bool:
                             // Only the exact strings "1" and "true" give true; anything else,
                             // including "True", gives false.
                             newIOPortData.Value = ("1".Equals(newIOPortData.Value) || "true".Equals(newIOPortData.Value));
                             break;
-                        case BSISParameterType.STRING:
+                        case BSISParameterType.String:
                             break;
-                        case BSISParameterType.INTEGER:
+                        case BSISParameterType.UnsignedInteger:
                             int intValue = 0;
                             // The value is cast to string, so a value that is already converted or
                             // not a string throws here. A parse failure leaves Value null, which
@@ -173,9 +173,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                             else
                                 newIOPortData.Value = null;
                             break;
-                        case BSISParameterType.DOUBLE:
-                        case BSISParameterType.DATETIME:
-                        case BSISParameterType.TIME:
+                        case BSISParameterType.Float2:
+                        case BSISParameterType.UnsignedFloat2:
+                        case BSISParameterType.UnsignedFloat4:
                             double doubleValue = 0;
                             // The invariant culture means "1.5" parses regardless of system
                             // locale. NumberStyles.Any also accepts thousands separators and
@@ -213,16 +213,16 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                 {
                     switch (IOPort.DataType)
                     {
-                        case BSISParameterType.INTEGER:
+                        case BSISParameterType.UnsignedInteger:
                             int intValue = 0;
                             if (int.TryParse(defValChild.InnerText, out intValue))
                                 ValueChangeTreshold = intValue;
                             else
                                 ValueChangeTreshold = null;
                             break;
-                        case BSISParameterType.DOUBLE:
-                        case BSISParameterType.DATETIME:
-                        case BSISParameterType.TIME:
+                        case BSISParameterType.Float2:
+                        case BSISParameterType.UnsignedFloat2:
+                        case BSISParameterType.UnsignedFloat4:
                             double doubleValue = 0;
                             // Parsed with the invariant culture, to match how FillExtraConfig
                             // writes the double.
@@ -259,7 +259,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                 XmlElement configValueChangeTreshold = configXML.CreateElement("ValueChangeTreshold");
                 switch (IOPort.DataType)
                 {
-                    case BSISParameterType.INTEGER:
+                    case BSISParameterType.UnsignedInteger:
                         if (ValueChangeTreshold is int)
                         {
                             // Written with the current culture; plain integers are not affected by
@@ -271,9 +271,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                             configValueChangeTreshold.AppendChild(configXML.CreateTextNode(string.Empty));
                         }
                         break;
-                    case BSISParameterType.DOUBLE:
-                    case BSISParameterType.DATETIME:
-                    case BSISParameterType.TIME:
+                    case BSISParameterType.Float2:
+                    case BSISParameterType.UnsignedFloat2:
+                    case BSISParameterType.UnsignedFloat4:
                         if (ValueChangeTreshold is double)
                         {
                             configValueChangeTreshold.AppendChild(configXML.CreateTextNode(((double)ValueChangeTreshold).ToString(CultureInfo.InvariantCulture)));

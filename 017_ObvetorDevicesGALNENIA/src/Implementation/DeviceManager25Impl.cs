@@ -7,7 +7,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
     /// <summary>
     /// Сервисный менеджер для устройств типа "PSP 25Impl". 
     /// </summary>
-    public class DeviceManager25Impl : AbstractDeviceManagerPSP
+    public class DeviceManager25Impl : AbstractDeviceManagerGALNENIA
     {
         /// <summary>
         /// Конструктор.

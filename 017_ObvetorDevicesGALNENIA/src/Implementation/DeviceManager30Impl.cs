@@ -15,7 +15,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
     /// <summary>
     /// Сервисный менеджер для устройств типа "PSP 30Impl". 
     /// </summary>
-    public class DeviceManager30Impl : AbstractDeviceManagerPSP
+    public class DeviceManager30Impl : AbstractDeviceManagerGALNENIA
     {
         /// <summary>
         /// Конструктор.
@@ -26,12 +26,12 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             ReadDevicesConfig();
             ReadRequests();
             // Live alarm-button tracking is subscribed only when the logged-in user and its OU
-            // exist, the OU type matches and the certificate holds a valid AlarmButtonsControl
+            // exist, the OU type matches and the certificate holds a valid AVLU_TERMINALS
             // module at business time; otherwise no frames reach ProcessAVLUFrame.
             if (((DictionaryFramework.LoggedUser != null) && (DictionaryFramework.LoggedUser.OU != null)) &&
                 (DictionaryFramework.LoggedUser.OU.TypeId == 624100001L) && 
                 (DictionaryFramework.CertUserData != null) &&
-                (DictionaryFramework.CertUserData.ContainsModCert(LicencedModule.AlarmButtonsControl, String.Empty, DictionaryFramework.GetBusinessTime())))
+                (DictionaryFramework.CertUserData.ContainsModCert(LicencedModule.AVLU_TERMINALS, String.Empty, DictionaryFramework.GetBusinessTime())))
             {
                 DictionaryFramework.XACC.AddSubscription(XCommandClass.DataQueryOptions, this.ProcessAVLUFrame);
             }
@@ -48,7 +48,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             if (((DictionaryFramework.LoggedUser != null) && (DictionaryFramework.LoggedUser.OU != null)) &&
                 (DictionaryFramework.LoggedUser.OU.TypeId == 624100001L) && 
                 (DictionaryFramework.CertUserData != null) &&
-                (DictionaryFramework.CertUserData.ContainsModCert(LicencedModule.AlarmButtonsControl, String.Empty, DictionaryFramework.GetBusinessTime())))
+                (DictionaryFramework.CertUserData.ContainsModCert(LicencedModule.AVLU_TERMINALS, String.Empty, DictionaryFramework.GetBusinessTime())))
             {
                 this.ReadSimpleDevicesConfig();
             }

@@ -1,7 +1,7 @@
 using System;
 using Obvetor.Devices.Enums;
 using Obvetor.Devices.Implementation;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
 namespace Obvetor.Devices.GALNENIA.Implementation

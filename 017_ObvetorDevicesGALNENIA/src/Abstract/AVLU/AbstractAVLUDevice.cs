@@ -15,12 +15,11 @@ using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Obvetor.Devices.GALNENIA.Implementation;
 using Obvetor.DBAccess.Facade;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Model.Entities.Devices;
-using Obvetor.ObraTix.Model.Enums;
 using Obvetor.XACCv3;
-using Obvetor.XACCv3.Frames.XAVLUFrame;
-using Obvetor.XACCv3.Frames.XFrame;
+using static Obvetor.XACCv3.Frames.XAVLUFrame;
+using static Obvetor.XACCv3.Frames.XFrame;
 using Obvetor.XACCv3.Frames.XSDFrame;
 using Obvetor.XACCv3.Frames;
 
@@ -100,12 +99,12 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                 if (client.DeviceIdList.Contains(Id.Value))
                 {
                     //przypadek stanów ClientStatus.Connected oraz ClientStatus.Ready
-                    if (client.Status == ClientStatus.Connected || client.Status == ClientStatus.Ready)
+                    if (client.Status == ClientStatus.OK || client.Status == ClientStatus.WARNING)
                     {
                         // Clearing a bit with XOR only unsets it when it is already set, so the
                         // flag test is required; XOR on an unset bit would set it instead.
-                        if ((RawAvaibilityState & DeviceAvailabilityState.TemporaryUnavailable) == DeviceAvailabilityState.TemporaryUnavailable)
-                            RawAvaibilityState = RawAvaibilityState ^ DeviceAvailabilityState.TemporaryUnavailable;
+                        if ((RawAvaibilityState & DeviceAvailabilityState.Offline) == DeviceAvailabilityState.Offline)
+                            RawAvaibilityState = RawAvaibilityState ^ DeviceAvailabilityState.Offline;
 
                         // The raw state drops the opposite flag first and then Available is added,
                         // so a device of a connected or ready client never carries both Available
@@ -120,7 +119,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                         if ((RawAvaibilityState & DeviceAvailabilityState.Available) == DeviceAvailabilityState.Available)
                             RawAvaibilityState = RawAvaibilityState ^ DeviceAvailabilityState.Available;
 
-                        AvaibilityState = AvaibilityState | DeviceAvailabilityState.TemporaryUnavailable;
+                        AvaibilityState = AvaibilityState | DeviceAvailabilityState.Offline;
                     }
                 }
             }
@@ -272,7 +271,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
         {
             // A freshly configured device starts temporarily unavailable until a client report of
             // Connected or Ready marks it Available.
-            return DeviceAvailabilityState.TemporaryUnavailable;
+            return DeviceAvailabilityState.Offline;
         }
 
         #endregion
@@ -293,7 +292,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                     foreach (AbstractGPS gpsCap in CapabilityList.Where(o => o.Kind == DeviceCapabilityKind.GPS))
                     {
                         //informacje na temat parametrów uruchomieniowych cykliczności wysyłania informacji GPS
-                        gpsCap.AutoRefreshMode = gpsData.RefreshMode.HasValue ? ConvertAutoRefreshMode(gpsData.RefreshMode.Value) : Obvetor.Devices.Enums.DeviceAutoRefreshMode.ByRequest;
+                        gpsCap.AutoRefreshMode = gpsData.RefreshMode.HasValue ? ConvertAutoRefreshMode(gpsData.RefreshMode.Value) : Obvetor.Devices.Enums.DeviceAutoRefreshMode.Unknown;
 
                         //sprawdzenie ważności informacji
                         if (ConvertGpsValidity(gpsData.Validity).HasValue)
@@ -393,19 +392,19 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                         long avluDataIOPortId = string.IsNullOrEmpty(ioport.Io_id) ? 0 : long.Parse(ioport.Io_id);
 
                         //wybranie elementu niosącego odpowiednie dane
-                        IDeviceCapability dev = CapabilityList.FirstOrDefault(o => o.Kind == DeviceCapabilityKind.Port && (o as AbstractIOPort).IOPortId.HasValue && (o as AbstractIOPort).IOPortId.Value == avluDataIOPortId);
+                        IDeviceCapability dev = CapabilityList.FirstOrDefault(o => o.Kind == DeviceCapabilityKind.IOPort && (o as AbstractIOPort).IOPortId.HasValue && (o as AbstractIOPort).IOPortId.Value == avluDataIOPortId);
 
                         if (dev != null)
                         {
                             IOPortDataPSP ioPortDataPSP = new IOPortDataPSP(dbAccess.GetBusinessTime(),  //czas zarejestrowania danych w bazie danych
                                                                             ioport.AquireTime,
-                                                                            IOPortModifyStatus.NotStored, //informacja o tym, iż dane nie mają odzwierciedlenia w żadnej wewnętrznej stukturze
+                                                                            IOPortModifyStatus.Unknown, //informacja o tym, iż dane nie mają odzwierciedlenia w żadnej wewnętrznej stukturze
                                                                             avluDataIOPortId,
                                                                             ioport.Value,
                                                                             ioportData.DevSpec != null && ioportData.DevSpec.Any != null ? ioportData.DevSpec.Any.InnerXml : string.Empty);
 
                             (dev as AbstractIOPort).RefreshIOPortData(ioPortDataPSP);
-                            (dev as AbstractIOPort).AutoRefreshMode = ioportData.RefreshMode.HasValue ? ConvertAutoRefreshMode(ioportData.RefreshMode.Value) : Obvetor.Devices.Enums.DeviceAutoRefreshMode.ByRequest;
+                            (dev as AbstractIOPort).AutoRefreshMode = ioportData.RefreshMode.HasValue ? ConvertAutoRefreshMode(ioportData.RefreshMode.Value) : Obvetor.Devices.Enums.DeviceAutoRefreshMode.Unknown;
                         }
                     }
                 }
@@ -422,16 +421,16 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
             {
                 case Obvetor.Devices.Enums.RequestStatusKind.Cancelled:
                     return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Cancelled;
-                case Obvetor.Devices.Enums.RequestStatusKind.Finished:
-                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Finished;
-                case Obvetor.Devices.Enums.RequestStatusKind.InProgress:
-                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.InProgress;
+                case Obvetor.Devices.Enums.RequestStatusKind.Handled:
+                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Handled;
+                case Obvetor.Devices.Enums.RequestStatusKind.Send:
+                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Send;
                 case Obvetor.Devices.Enums.RequestStatusKind.New:
                     return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.New;
                 case Obvetor.Devices.Enums.RequestStatusKind.Pending:
                     return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Pending;
-                case Obvetor.Devices.Enums.RequestStatusKind.TimedOut:
-                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.TimedOut;
+                case Obvetor.Devices.Enums.RequestStatusKind.Timeout:
+                    return Obvetor.AVLUniversal.DataModel.RequestModel.RequestStatusKind.Timeout;
                 default:
                     return null;
             }
@@ -441,47 +440,47 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
         {
             switch (validity)
             {
-                case GpsValidityEnum.InaccurateInAccuracyMode:
-                    return GpsValidity.InaccurateToAccuracyMode;
-                case GpsValidityEnum.InaccurateInBruteForceMode:
-                    return GpsValidity.InaccurateToBruteForceMode;
-                case GpsValidityEnum.InaccurateInSoftMode:
-                    return GpsValidity.InaccurateToSoftMode;
-                case GpsValidityEnum.NotValid:
-                    return GpsValidity.NotValid;
-                case GpsValidityEnum.Valid:
-                    return GpsValidity.Valid;
-                case GpsValidityEnum.ValidInAccuracyMode:
-                    return GpsValidity.ValidToAccuracyMode;
-                case GpsValidityEnum.ValidInSoftMode:
-                    return GpsValidity.ValidToSoftMode;
+                case GpsValidityEnum.Fix3D:
+                    return GpsValidity.Fix3D;
+                case GpsValidityEnum.Fix2D:
+                    return GpsValidity.Fix2D;
+                case GpsValidityEnum.PropagateMode:
+                    return GpsValidity.PropagateMode;
+                case GpsValidityEnum.PositionHold:
+                    return GpsValidity.PositionHold;
+                case GpsValidityEnum.AquiringSatellites:
+                    return GpsValidity.AquiringSatellites;
+                case GpsValidityEnum.BadGeometry:
+                    return GpsValidity.BadGeometry;
+                case GpsValidityEnum.Unknown:
+                    return GpsValidity.Unknown;
                 default:
                     return null;
             }
         }
 
         /// <summary>
-        /// Unlike the other converters this never returns null: any unknown mode falls back to
-        /// by-request.
+        /// Unlike the other converters this never returns null: any other mode falls back to
+        /// Unknown.
         /// </summary>
         private Obvetor.Devices.Enums.DeviceAutoRefreshMode ConvertAutoRefreshMode(Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode refreshMode)
         {
             switch (refreshMode)
             {
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Every2Minutes:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Every2Minutes;
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Every3Minutes:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Every3Minutes;
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Every4Minutes:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Every4Minutes;
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Every5Minutes:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Every5Minutes;
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Every6Minutes:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Every6Minutes;
-                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.SpecialOccurrence:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.SpecialOccurrence;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Disabled:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Disabled;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.PeriodBased:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.PeriodBased;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.DistanceBased:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.DistanceBased;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.PeriodDistanceBased:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.PeriodDistanceBased;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Other:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Other;
+                case Obvetor.AVLUniversal.XsdModel.Base.DeviceAutoRefreshMode.Unsuported:
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Unsuported;
                 default:
-                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.ByRequest;
+                    return Obvetor.Devices.Enums.DeviceAutoRefreshMode.Unknown;
             }
         }
 
@@ -489,14 +488,14 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
         {
             switch (aerialStatus)
             {
-                case GpsAerialStatusEnum.ExternalConnected:
-                    return GpsAerialStatus.ExternalConnected;
-                case GpsAerialStatusEnum.Internal:
-                    return GpsAerialStatus.Internal;
-                case GpsAerialStatusEnum.InternalConnected:
-                    return GpsAerialStatus.InternalConnected;
-                case GpsAerialStatusEnum.NotPresent:
-                    return GpsAerialStatus.NotPresent;
+                case GpsAerialStatusEnum.OK:
+                    return GpsAerialStatus.OK;
+                case GpsAerialStatusEnum.ShortCircuit:
+                    return GpsAerialStatus.ShortCircuit;
+                case GpsAerialStatusEnum.Disconnected:
+                    return GpsAerialStatus.Disconnected;
+                case GpsAerialStatusEnum.Unknown:
+                    return GpsAerialStatus.Unknown;
                 default:
                     return null;
             }
@@ -506,12 +505,12 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
         {
             switch (textPriority)
             {
-                case TextPriorityType.Highest:
-                    return TextPriority.Highest;
-                case TextPriorityType.High:
+                case TextPriorityType.HIGH:
                     return TextPriority.High;
-                case TextPriorityType.Normal:
-                    return TextPriority.Normal;
+                case TextPriorityType.MEDIUM:
+                    return TextPriority.Medium;
+                case TextPriorityType.LOW:
+                    return TextPriority.Low;
                 default:
                     return null;
             }
@@ -528,22 +527,22 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
 
             switch (statusEvent.Value)
             {
-                case StatusDataTypeStatusEvent.Aborted:
-                    return StatusValues.Aborted;
-                case StatusDataTypeStatusEvent.Dialing:
-                    return StatusValues.Dialing;
-                case StatusDataTypeStatusEvent.Disconnected:
-                    return StatusValues.Disconnected;
-                case StatusDataTypeStatusEvent.Error:
-                    return StatusValues.Error;
-                case StatusDataTypeStatusEvent.Idle:
-                    return StatusValues.Idle;
-                case StatusDataTypeStatusEvent.Ringing:
-                    return StatusValues.Ringing;
-                case StatusDataTypeStatusEvent.Talking:
-                    return StatusValues.Talking;
-                case StatusDataTypeStatusEvent.ToDo:
-                    return StatusValues.ToDo;
+                case StatusDataTypeStatusEvent.EVENT_20:
+                    return StatusValues.Event20;
+                case StatusDataTypeStatusEvent.EVENT_22:
+                    return StatusValues.Event22;
+                case StatusDataTypeStatusEvent.EVENT_25:
+                    return StatusValues.Event25;
+                case StatusDataTypeStatusEvent.EVENT_27:
+                    return StatusValues.Event27;
+                case StatusDataTypeStatusEvent.EVENT_30:
+                    return StatusValues.Event30;
+                case StatusDataTypeStatusEvent.EVENT_40:
+                    return StatusValues.Event40;
+                case StatusDataTypeStatusEvent.EVENT_50:
+                    return StatusValues.Event50;
+                case StatusDataTypeStatusEvent.EVENT_LOCALIZED:
+                    return StatusValues.EventLocalized;
                 default:
                     return null;
             }

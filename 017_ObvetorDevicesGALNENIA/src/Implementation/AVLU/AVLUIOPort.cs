@@ -10,7 +10,7 @@ using Obvetor.XACCv3.Frames;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 {
-    public class AVLUIOPort : AbstractIOPortGALNENIA
+    public class AVLUIOPort : AbstractIOPortPSP
     {
         private string deviceExtId;
 

@@ -2,7 +2,6 @@ using Obvetor.Devices.Enums;
 using Obvetor.Devices.Abstract;
 
 using Obvetor.Devices.GALNENIA.Abstract;
-using Obvetor.Devices.Implementation.AVLU;
 
 using Obvetor.AVLUniversal.XsdModel.Requests;
 using Obvetor.Devices.GALNENIA.Abstract.AVLU;
@@ -11,7 +10,6 @@ using Obvetor.XACCv3.Frames;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DictionaryFrameworks;
 using Obvetor.ObraTix.Model.Entities.OU;
-using DataModel;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 {
@@ -41,12 +39,12 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
         /// </summary>
         public override long SendIncidentCardDisplay(IIncidentCardData incidentCardData)
         {
-            return SendIncidentCard(incidentCardData, TextDestinationType.Display);
+            return SendIncidentCard(incidentCardData, TextDestinationType.DISPLAY);
         }
 
         public override long SendIncidentCardPrint(IIncidentCardData incidentCardData)
         {
-            return SendIncidentCard(incidentCardData, TextDestinationType.Printer);
+            return SendIncidentCard(incidentCardData, TextDestinationType.PRINTER);
         }
 
         public override object Clone()

@@ -58,10 +58,10 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 				requestTextData.Dev_swd_id = ParentDevice.Id.Value.ToString();
 				requestTextData.Dev_ext_id = deviceExtId;
 				requestTextData.RequestTime = printData.TextTime;
-				requestTextData.TextDestination = TextDestinationType.Button;
-				// A missing priority is sent as Normal, while an unknown priority value throws in
+				requestTextData.TextDestination = TextDestinationType.PRINTER;
+				// A missing priority is sent as Medium, while an unknown priority value throws in
 				// ConvertTextPriority.
-				requestTextData.TextPriority = printData.TextPriority.HasValue ? ConvertTextPriority(printData.TextPriority.Value) : TextPriorityType.Normal;
+				requestTextData.TextPriority = printData.TextPriority.HasValue ? ConvertTextPriority(printData.TextPriority.Value) : TextPriorityType.MEDIUM;
 				requestTextData.TextTitle = printData.TextTitle;
 				requestTextData.TextValue = printData.TextBody;
 
@@ -86,16 +86,16 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 		#region Additional methods
 
 		/// <summary>
-		/// Maps Low, Normal and High one to one. Any other value throws ArgumentException.
+		/// Maps Low, Medium and High one to one. Any other value throws ArgumentException.
 		/// </summary>
 		TextPriorityType ConvertTextPriority(TextPriority textPriority)
 		{
 			if (textPriority == TextPriority.Low)
-				return TextPriorityType.Low;
-			if (textPriority == TextPriority.Normal)
-				return TextPriorityType.Normal;
+				return TextPriorityType.LOW;
+			if (textPriority == TextPriority.Medium)
+				return TextPriorityType.MEDIUM;
 			if (textPriority == TextPriority.High)
-				return TextPriorityType.High;
+				return TextPriorityType.HIGH;
 
 			throw new ArgumentException("Błąd konwersji priorytetu komunikatu DevManager: " + textPriority, "textPriority");
 		}

@@ -58,8 +58,8 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 				requestTextData.Dev_swd_id = ParentDevice.Id.Value.ToString();
 				requestTextData.Dev_ext_id = deviceExtId;
 				requestTextData.RequestTime = textData.TextTime;
-				requestTextData.TextDestination = TextDestinationType.Display;
-				requestTextData.TextPriority = textData.TextPriority.HasValue ? ConvertTextPriority(textData.TextPriority.Value) : TextPriorityType.Normal;
+				requestTextData.TextDestination = TextDestinationType.DISPLAY;
+				requestTextData.TextPriority = textData.TextPriority.HasValue ? ConvertTextPriority(textData.TextPriority.Value) : TextPriorityType.MEDIUM;
 				requestTextData.TextTitle = textData.TextTitle;
 				requestTextData.TextValue = textData.TextBody;
 
@@ -84,16 +84,16 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 		#region Additional methods
 
 		/// <summary>
-		/// Maps Low, Normal and High one to one. Any other value throws ArgumentException.
+		/// Maps Low, Medium and High one to one. Any other value throws ArgumentException.
 		/// </summary>
 		TextPriorityType ConvertTextPriority(TextPriority textPriority)
 		{
 			if (textPriority == TextPriority.Low)
-				return TextPriorityType.Low;
-			if (textPriority == TextPriority.Normal)
-				return TextPriorityType.Normal;
+				return TextPriorityType.LOW;
+			if (textPriority == TextPriority.Medium)
+				return TextPriorityType.MEDIUM;
 			if (textPriority == TextPriority.High)
-				return TextPriorityType.High;
+				return TextPriorityType.HIGH;
 
 			throw new ArgumentException("Błąd konwersji priorytetu komunikatu DevManager: " + textPriority, "textPriority");
 		}

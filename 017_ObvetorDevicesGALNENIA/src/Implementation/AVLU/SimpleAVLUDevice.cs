@@ -44,10 +44,10 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 		bool isVirtual;
 
 		/// <summary>
-		/// Stays Terminal until configuration sets it. It drives the state returned by
+		/// Stays ElteAvluTerm until configuration sets it. It drives the state returned by
 		/// GetDeviceStateAfterConfiguration.
 		/// </summary>
-		DeviceKind kind = DeviceKind.Terminal;
+		DeviceKind kind = DeviceKind.ElteAvluTerm;
 		long dbVersion;
 
 		#endregion
@@ -105,11 +105,11 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 
 		/// <summary>
 		/// Config path driven by DeviceConfig objects. Only terminal kinds are accepted; any other
-		/// kind, or a null config, marks the device ConfigFailed.
+		/// kind, or a null config, marks the device Unconfigured.
 		/// </summary>
 		public void LoadConfig(DeviceConfig config, List<DeviceConfig> childrenDeviceConfig)
 		{
-			if (config != null && (config.Kind == DeviceKind.Terminal || config.Kind == DeviceKind.TerminalVehicleTablet || config.Kind == DeviceKind.TerminalVehicleAdvanced || config.Kind == DeviceKind.TerminalPDAService || config.Kind == DeviceKind.TerminalStation || config.Kind == DeviceKind.TerminalC2020 || config.Kind == DeviceKind.TerminalWAYNET || config.Kind == DeviceKind.TerminalMPK))
+			if (config != null && (config.Kind == DeviceKind.ElteAvluTerm || config.Kind == DeviceKind.DTGAvluTerm || config.Kind == DeviceKind.AndroidTerm))
 			{
 				Id = config.Id;
 				// A missing version is stored as 0.
@@ -148,7 +148,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 			}
 			else
 			{
-				AvaibilityState = DeviceAvailabilityState.ConfigFailed;
+				AvaibilityState = DeviceAvailabilityState.Unconfigured;
 			}
 
 			// Each child receives the full list and filters it by its own Id, so deeper
@@ -183,7 +183,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 			if (IsConfigured)
 				ConfigureCapabilities();
 
-			RaiseDeviceChanged(this, DeviceChangeKind.Config);
+			RaiseDeviceChanged(this, DeviceChangeKind.Config, true);
 		}
 
 		public override void LoadExtraConfig(XmlDocument publicXmlConfig, XmlDocument privateXmlConfig)
@@ -253,7 +253,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 			}
 			else
 			{
-				AvaibilityState = DeviceAvailabilityState.ConfigFailed;
+				AvaibilityState = DeviceAvailabilityState.Unconfigured;
 			}
 
 			//Child device config
@@ -297,15 +297,12 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 		#region Protected Abstract Members
 
 		/// <summary>
-		/// Only MPK and WAYNET terminals become Active after configuration. All other kinds start
-		/// NonActive.
+		/// Every kind starts Offline after configuration (the MPK and WAYNET kinds that started
+		/// Active are not among the device kinds).
 		/// </summary>
 		protected override DeviceAvailabilityState GetDeviceStateAfterConfiguration()
 		{
-			if (kind == DeviceKind.TerminalMPK || kind == DeviceKind.TerminalWAYNET)
-				return DeviceAvailabilityState.Active;
-
-			return DeviceAvailabilityState.NonActive;
+			return DeviceAvailabilityState.Offline;
 		}
 
 		protected override void ReadCapabilitiesTemplates()
@@ -347,7 +344,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 						(capability as AVLUGPS).DeviceExtId = ExtId;
 						break;
 
-					case DeviceCapabilityKind.SwitchedInput:
+					case DeviceCapabilityKind.IOPort:
 						(capability as AVLUIOPort).DeviceExtId = ExtId;
 						break;
 

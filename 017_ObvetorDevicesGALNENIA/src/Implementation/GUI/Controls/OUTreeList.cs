@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-using Obvetor.ObraTix.Model.Entities.BD;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.DictionaryFrameworks;
 

@@ -1,3 +1,4 @@
+using Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals;
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
 {
     partial class StatusCapabilityConfig
@@ -29,7 +30,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
         /// </summary>
         private void InitializeComponent()
         {
-            this.commonCapabilities = new Obvetor.Devices.GALNENIA.Implementation.GUI.Services.CommonCapabilityConfig();
+            this.commonCapabilities = new Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals.CommonCapabilityConfig();
             this.SuspendLayout();
             // 
             // commonCapabilities

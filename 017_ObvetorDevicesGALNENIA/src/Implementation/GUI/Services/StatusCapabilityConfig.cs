@@ -9,6 +9,7 @@ using Obvetor.Devices.Enums;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Implementacja interfefejsu przeznaczonego dla edycji parametrów operacji statusowej
     /// </summary>

@@ -8,6 +8,7 @@ using Obvetor.Devices.Enums;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Implementacja interfejsu ICapabilityConfig
     /// umożliwiającego konfigurację parametrów operacji
@@ -76,7 +77,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
         /// <summary>
         /// Pobranie referencji operacji będącej aktualnym tematem edycji
         /// </summary>
-        public Abstract.AbstractDeviceCapability DeviceCapability
+        public AbstractDeviceCapability DeviceCapability
         {
             get
             {
@@ -88,7 +89,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
         /// Załadowanie aktualnej operacji do edycji 
         /// </summary>
         /// <param name="capability">Operacja będąca aktualnym przedmiotem edycji</param>
-        public void LoadCapability(Abstract.AbstractDeviceCapability capability)
+        public void LoadCapability(AbstractDeviceCapability capability)
         {
             if (capability is AbstractText)
             {

@@ -9,6 +9,7 @@ using Obvetor.Devices.Abstract;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     public partial class CommonCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, ICapabilityConfig
 	{
         /// <summary>

@@ -9,16 +9,14 @@ using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Services.Facade.Devices;
 using Obvetor.ObraTix.DictionaryFrameworks;
-using Obvetor.ObraTix.DataFramework;
+using static Obvetor.ObraTix.DataFramework;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.Devices;
 using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
-using Obvetor.Devices.GALNENIA.Facade.Implementation;
 using Obvetor.Devices.GALNENIA.Facade.GUI;
 using Obvetor.Devices.Enums;
 using Obvetor.Devices.GALNENIA.Implementation.GUI.Validators;
-using Obvetor.Devices.GALNENIA.Implementation.GUI.CustomControls;
 using Obvetor.Devices.GALNENIA.Abstract.AVLU;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -27,6 +25,7 @@ using DevExpress.XtraEditors;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     public partial class DeviceTerminalConfig : DevExpress.XtraEditors.XtraUserControl, IDeviceTerminalConfig
     {
         #region Pola prywatne
@@ -402,8 +401,8 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
             {
                 TreeListNode node;
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                IEnumerable<LinkedEntity> vehicles = this.service.GetEntitiesToLink(LinkedEntityKind.Vehicle, ou.Id);
-                IEnumerable<LinkedEntity> users = this.service.GetEntitiesToLink(LinkedEntityKind.User, ou.Id);
+                IEnumerable<LinkedEntity> vehicles = this.service.GetEntitiesToLink(LinkedEntityKind.SisVehicle, ou.Id);
+                IEnumerable<LinkedEntity> users = this.service.GetEntitiesToLink(LinkedEntityKind.SisPerson, ou.Id);
 
                 if (this.otherDevices != null && this.otherDevices.Count > 0)
                 {
@@ -418,7 +417,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     {
                         this.treeListLinked.AppendNode(new object[] { v.Name, v.ExtraData }, node, v);
                     }
-                    if (selectedEntity != null && selectedEntity.Kind == LinkedEntityKind.Vehicle && !vehicles.Contains(selectedEntity))
+                    if (selectedEntity != null && selectedEntity.Kind == LinkedEntityKind.SisVehicle && !vehicles.Contains(selectedEntity))
                     {
                         this.treeListLinked.AppendNode(new object[] { selectedEntity.Name, selectedEntity.ExtraData }, node, selectedEntity);
                     }
@@ -433,7 +432,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     {
                         this.treeListLinked.AppendNode(new object[] { p.Name, p.ExtraData }, node, p);
                     }
-                    if (selectedEntity != null && selectedEntity.Kind == LinkedEntityKind.User && !users.Contains(selectedEntity))
+                    if (selectedEntity != null && selectedEntity.Kind == LinkedEntityKind.SisPerson && !users.Contains(selectedEntity))
                     {
                         this.treeListLinked.AppendNode(new object[] { selectedEntity.Name, selectedEntity.ExtraData }, node, selectedEntity);
                     }
@@ -500,7 +499,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
         {
             if(Client != null && !string.IsNullOrEmpty(textEditExtId.Text))
             {                
-                var devConfigGALNENIA = SystemParameters.GetParameterOrDefault<string>(SystemParameterKind.DeviceConfigurationGALNENIA, String.Empty);
+                var devConfigGALNENIA = SystemParameters.GetParameterOrDefault<string>(SystemParameterKind.avluExternalAddress, String.Empty);
                 string sysParamConfigGALNENIA = devConfigGALNENIA.Value;
                 var clearBytes = new UTF8Encoding(false).GetBytes(textEditExtId.Text + Environment.NewLine +
                     Client.Login + Environment.NewLine + Client.Key + Environment.NewLine +

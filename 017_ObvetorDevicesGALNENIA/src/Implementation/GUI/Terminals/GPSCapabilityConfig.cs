@@ -9,7 +9,8 @@ using Obvetor.Devices.Enums;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
-    public partial class GPSCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, IGPSCapabilityConfig
+    using EventArgs = System.EventArgs;
+    public partial class GPSCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, ICapabilityConfig
 	{
         /// <summary>
         /// This field is set only by LoadCapability. Until then DeviceCapability returns null, so

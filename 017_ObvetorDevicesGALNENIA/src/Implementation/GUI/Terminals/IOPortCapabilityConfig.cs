@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Obvetor.Devices.Abstract;
-using Obvetor.Devices.Exceptions;
-using Obvetor.Frames.GUIFrames.GUIForms;
-using Obvetor.Frames.GUIFrames.GUIForms.ValidationRules;
 using Obvetor.ObraTix.DictionaryFrameworks;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.Utils;
@@ -18,6 +15,7 @@ using Obvetor.Devices.GALNENIA.Facade.GUI;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Kontrolka konfiguracji capability typu wejście wyjście.
     /// </summary>
@@ -235,10 +233,10 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 
             switch (port.DataType)
             {
-                case BSISParameterType.Numeric:
-                case BSISParameterType.Currency:
-                case BSISParameterType.Float:
-                case BSISParameterType.PostCore:
+                case BSISParameterType.UnsignedInteger:
+                case BSISParameterType.Float2:
+                case BSISParameterType.UnsignedFloat2:
+                case BSISParameterType.UnsignedFloat4:
                     if (port.Measure == null)
                     {
                         labelControlMeasure.Visible = false;
@@ -251,16 +249,16 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     labelControlValueChangeTreshold.Visible = true;
                     spinEditTreshold.Enabled = true;
                     spinEditTreshold.Visible = true;
-                    // Numeric allows whole numbers only. Currency, Float and PostCore allow
+                    // UnsignedInteger allows whole numbers only. The float types allow
                     // fractions.
-                    spinEditTreshold.Properties.IsFloatValue = port.DataType != BSISParameterType.Numeric;
+                    spinEditTreshold.Properties.IsFloatValue = port.DataType != BSISParameterType.UnsignedInteger;
                     // Convert.ToDecimal(null) gives 0, so a capability with no threshold shows 0.
                     // The designer caps the spin edit at 99999.
                     spinEditTreshold.Value = Convert.ToDecimal(ioCapabilities.ValueChangeTreshold);
                     break;
-                // Girocord, PESEL and every unlisted type get no threshold.
-                case BSISParameterType.Girocord:
-                case BSISParameterType.PESEL:
+                // String, Catalog and every unlisted type get no threshold.
+                case BSISParameterType.String:
+                case BSISParameterType.Catalog:
                 default:
                     labelControlValueChangeTreshold.Visible = false;
                     labelControlMeasure.Visible = false;

@@ -10,6 +10,7 @@ using Obvetor.Devices.GALNENIA.Implementation.AVLU;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     public partial class IOPortsConfig : DevExpress.XtraEditors.XtraUserControl
     {
         /// <summary>

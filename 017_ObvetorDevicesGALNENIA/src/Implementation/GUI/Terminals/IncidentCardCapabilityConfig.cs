@@ -8,13 +8,14 @@ using Obvetor.Devices.Enums;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     public partial class IncidentCardCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, IIncidentCardCapabilityConfig
     {
         /// <summary>
         /// Stays null until LoadCapability succeeds; UpdateCapability and DeviceCapability depend
         /// on it being set first.
         /// </summary>
-        private AbstractIncidentCardPSP incidentCardCapability;
+        private AbstractIncidentCardGALNENIA incidentCardCapability;
 
         public IncidentCardCapabilityConfig()
         {
@@ -60,14 +61,14 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 		}
 
 		/// <summary>
-		/// Only AbstractIncidentCardPSP instances are accepted; any other capability, including
+		/// Only AbstractIncidentCardGALNENIA instances are accepted; any other capability, including
 		/// null, throws ArgumentException and leaves the previous capability in place.
 		/// </summary>
 		public void LoadCapability(AbstractDeviceCapability capability)
 		{
-			if (capability is AbstractIncidentCardPSP)
+			if (capability is AbstractIncidentCardGALNENIA)
 			{
-                this.incidentCardCapability = capability as AbstractIncidentCardPSP;
+                this.incidentCardCapability = capability as AbstractIncidentCardGALNENIA;
 
                 // Common name and description are loaded before the check boxes, so the shared
                 // panel shows the same capability that the flags come from.

@@ -8,20 +8,21 @@ using Obvetor.Devices.Abstract;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
-	public partial class NavigateCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, INavigateCapabilityConfig
+	using EventArgs = System.EventArgs;
+	public partial class NavigateCapabilityConfig : DevExpress.XtraEditors.XtraUserControl, ICapabilityConfig
 	{
 		/// <summary>
-		/// Stays null until LoadCapability accepts an AbstractNavigatePSP; UpdateCapability uses it
+		/// Stays null until LoadCapability accepts an AbstractNavigateGALNENIA; UpdateCapability uses it
 		/// without a null check.
 		/// </summary>
-		private AbstractNavigatePSP navigateCapability;
+		private AbstractNavigateGALNENIA navigateCapability;
 
 		public NavigateCapabilityConfig()
 		{
 			this.InitializeComponent();
 		}
 
-		#region INavigateCapabilityConfig Members
+		#region ICapabilityConfig Members
 
 		public bool IsGeocodingAvailable
 		{
@@ -53,14 +54,14 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 		}
 
 		/// <summary>
-		/// Any capability that is not an AbstractNavigatePSP, including null, throws
+		/// Any capability that is not an AbstractNavigateGALNENIA, including null, throws
 		/// ArgumentException and keeps the earlier capability loaded.
 		/// </summary>
 		public void LoadCapability(AbstractDeviceCapability capability)
 		{
-			if (capability is AbstractNavigatePSP)
+			if (capability is AbstractNavigateGALNENIA)
 			{
-				this.navigateCapability = capability as AbstractNavigatePSP;
+				this.navigateCapability = capability as AbstractNavigateGALNENIA;
 
 				this.commonCapabilities.LoadCapability(this.navigateCapability);
 			    this.checkEditGeocodingAvailable.Checked = this.navigateCapability.IsGeocodingAvailable;

@@ -13,6 +13,7 @@ using Obvetor.Devices.Facade;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Formularz dodawania nowego wejścia / wyjścia.
     /// </summary>
@@ -62,7 +63,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     // A new port starts with manual refresh off and takes its refresh mode from
                     // the dictionary. Only the read-only flag comes from the chosen entry.
                     port.IsManualRefreshAvailable = false;
-                    port.AutoRefreshMode = Enums.DeviceAutoRefreshMode.DictionaryPeriodicPooling;
+                    port.AutoRefreshMode = Enums.DeviceAutoRefreshMode.PeriodBased;
                     port.Name = dict.Name;
                     port.ParentDevice = parentDevice;
                     port.IsReadOnly = dict.IsReadOnly;
@@ -114,7 +115,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 
             // The items are the dictionary values themselves, and the text editor is disabled, so
             // EditValue is always one of these objects or empty. Port depends on this.
-            this.comboBoxPort.Properties.Items.AddRange(DictionaryFramework.GenericDictionaryFramework.GetValuesByDictionaryId<DeviceIODictionaryValue>(DictionaryConstants.DeviceIO));
+            this.comboBoxPort.Properties.Items.AddRange(DictionaryFramework.GenericDictionaryFramework.GetValuesByDictionaryId<DeviceIODictionaryValue>(DictionaryConstants.CAT_TERMINAL_IO));
 
         }
 

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Obvetor.Devices.Abstract;
-using Obvetor.Devices.Exceptions;
-using Obvetor.Frames.GUIFrames.GUIForms;
-using Obvetor.Frames.GUIFrames.GUIForms.ValidationRules;
 using Obvetor.ObraTix.DictionaryFrameworks;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.XtraEditors;
@@ -15,6 +12,7 @@ using Obvetor.Devices.GALNENIA.Facade.GUI;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Kontrolka konfiguracji capability typu drukowania.
     /// </summary>
@@ -71,7 +69,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
         {
             get
             {
-                return DeviceCapabilityKind.Print;
+                return DeviceCapabilityKind.Printer;
             }
         }
 

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 using WinShellLib;
-using DevExpress.XtraPrinting.BarCode;
 
 namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 {
+    using EventArgs = System.EventArgs;
     /// <summary>
     /// Implementacja formularza
     /// umożliwiającego wyświetlenie kodu QR wygenerowanego dla określonego
