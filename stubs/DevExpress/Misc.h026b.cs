@@ -250,3 +250,100 @@ namespace DevExpress.Accessibility
     {
     }
 }
+
+namespace DevExpress.XtraTreeList
+{
+    public partial class TreeList
+    {
+        private EventHandler selectionChanged;
+        private bool selectionHooked;
+
+        public int ColumnPanelRowHeight { get; set; } = -1;
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public object MenuManager { get; set; }
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem> RepositoryItems { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem>();
+        public int VisibleNodesCount { get { return VisibleNodes().Count; } }
+
+        /// <summary>Raised when the focused (and so the selected) node changes.</summary>
+        public event EventHandler SelectionChanged
+        {
+            add
+            {
+                if (!selectionHooked)
+                {
+                    FocusedNodeChanged += (s, e) => selectionChanged?.Invoke(this, EventArgs.Empty);
+                    selectionHooked = true;
+                }
+                selectionChanged += value;
+            }
+            remove { selectionChanged -= value; }
+        }
+
+        /// <summary>Removes a node (with its children) from the tree.</summary>
+        public void DeleteNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)
+        {
+            if (node == null)
+                return;
+            if (FocusedNode == node)
+                FocusedNode = null;
+            (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).RemoveNode(node);
+        }
+    }
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    public partial class TreeListNode
+    {
+        public bool Focused { get { return TreeList != null && TreeList.FocusedNode == this; } }
+    }
+
+    public partial class TreeListNodes
+    {
+        /// <summary>The tree the nodes belong to.</summary>
+        public TreeList TreeList { get { return owner != null ? owner.TreeList : (nodes.Count > 0 ? nodes[0].TreeList : null); } }
+
+        internal void RemoveNode(TreeListNode node) { nodes.Remove(node); }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public partial class LabelControl
+    {
+        public string ToolTip { get; set; }
+    }
+
+    public partial class BaseEdit
+    {
+        /// <summary>Lets a handler change how the value is shown.</summary>
+        public event DevExpress.XtraEditors.Controls.ConvertEditValueEventHandler FormatEditValue;
+
+        protected object FormatForDisplay(object value)
+        {
+            if (FormatEditValue == null)
+                return value;
+            DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs args = new DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs(value);
+            FormatEditValue(this, args);
+            return args.Value;
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class EditorButtonCollection
+    {
+        public void Clear() { buttons.Clear(); owner.OnPropertiesChanged(); }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemComboBox
+    {
+        public event EventHandler SelectedValueChanged;
+
+        internal void RaiseSelectedValueChanged() { SelectedValueChanged?.Invoke(OwnerEdit, EventArgs.Empty); }
+    }
+}

@@ -16,7 +16,8 @@ namespace DevExpress.XtraEditors.Registrator
         ComboBoxEdit,
         ImageComboBoxEdit,
         LookUpEdit,
-        ColorEdit
+        ColorEdit,
+        TimeEdit
     }
 
     [AttributeUsage(AttributeTargets.Class)]

@@ -401,7 +401,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     var selectedNode = GetSelectedNode(obvetorTreeListValues);
                     var id = (long?)selectedNode.GetValue("Id");
                     // Abstract dictionaries only group others, so picking one reports no value.
-                    if (id != null && Framework.GenericDictionaryFramework.GetDictionaryById(id.Value).DictionaryKind != DictionaryKinds.AbstractDictionary)
+                    if (id != null && Framework.GenericDictionaryFramework.GetDictionaryById(id.Value).DictionaryKind != DictionaryKinds.Group)
                         ChangeSelectedValue(DataValue.Catalog, (long?)selectedNode.GetValue("Id"));
                     else
                         ChangeSelectedValue(null, null);

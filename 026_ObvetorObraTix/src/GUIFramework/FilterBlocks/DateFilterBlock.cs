@@ -559,7 +559,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                             {
                                 // Only the hour, minute and second of the parameter are used. When
                                 // the parameter is absent, 08:00 is used.
-                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                 DateTime now = Framework.GetBusinessTime();
 
                                 if (param == null)
@@ -655,7 +655,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                             }
                         case DateRange.Shift: 
                             {
-                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                 DateTime now = Framework.GetBusinessTime();
 
                                 if (param == null)
@@ -767,7 +767,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 // This is the same computation as Previous/Shift. The combo
                                 // handlers switch Last+Shift to Previous, so this case is mainly
                                 // reached through code paths that bypass those handlers.
-                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                 DateTime now = Framework.GetBusinessTime();
 
                                 if (param == null)
@@ -1318,7 +1318,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 }
                             case DateRange.Shift:
                                 {
-                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                     DateTime now = Framework.GetBusinessTime();
                                     if (param == null)
                                         dateTimeFrom = new DateTime(now.Year, now.Month, now.Day, 8, 0, 0);
@@ -1399,7 +1399,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 }
                             case DateRange.Shift:
                                 {
-                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                     DateTime now = Framework.GetBusinessTime();
 
                                     if (param == null)
@@ -1485,7 +1485,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 }
                             case DateRange.Shift:
                                 {
-                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ShiftStart);
+                                    SystemParameter<DateTime> param = Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
                                     DateTime now = Framework.GetBusinessTime();
 
                                     if (param == null)

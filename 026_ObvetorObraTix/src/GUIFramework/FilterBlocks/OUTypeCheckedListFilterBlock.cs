@@ -130,7 +130,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // Keeps every fire-service type except 614100001L, which needs showKG. Types
                     // of other services are always kept.
-                    if (item.PSPOUType != 614100001L || (long)item.PSPOUType == 614100001L && showKG) {
+                    if ((long)item.PSPOUType != 614100001L || (long)item.PSPOUType == 614100001L && showKG) {
                         resultlist.Add(item);
                     }
                 } else {

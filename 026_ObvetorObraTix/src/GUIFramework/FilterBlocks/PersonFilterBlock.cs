@@ -8,6 +8,7 @@ using Obvetor.ObraTix.Filters;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.BSIS;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {
@@ -315,17 +316,17 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
             if (checkEditCountry.Checked)
             {
-                filterSpecialistLevel.Add((long)EnumSpecialityLevel.KRAJOWY, "speciality_level", string.Empty, false);
+                filterSpecialistLevel.Add((long)SpecialityLevelKind.Country, "speciality_level", string.Empty, false);
             }
 
             if (checkEditDistrict.Checked)
             {
-                filterSpecialistLevel.Add((long)EnumSpecialityLevel.POWIATOWY, "speciality_level", string.Empty, false);
+                filterSpecialistLevel.Add((long)SpecialityLevelKind.District, "speciality_level", string.Empty, false);
             }
 
             if (checkEditRegion.Checked)
             {
-                filterSpecialistLevel.Add((long)EnumSpecialityLevel.WOJEWODZKI, "speciality_level", string.Empty, false);
+                filterSpecialistLevel.Add((long)SpecialityLevelKind.Voivodeship, "speciality_level", string.Empty, false);
             }
 
             FilterList fF = new FilterList();

@@ -151,7 +151,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
                 // For Sent, a message with no remote rows also matches, because MIN over no rows
                 // is NULL. The OR set above joins both phrases.
-                if (Convert.ToByte(this.boundComboBoxStatus.EditValue) == (byte)SMSStatus.Sent)
+                if (Convert.ToByte(this.boundComboBoxStatus.EditValue) == (byte)SMSStatus.SentToReceiver)
                 {
                     f_phone.AddPhrase(string.Format("(SELECT MIN({0}status) FROM swd_sms_remote_msg {1} WHERE {0}sms_msg_id = {2}id) IS NULL", remotePrefix, remotePrefix.TrimEnd('.'), smsPrefix, Convert.ToByte(this.boundComboBoxStatus.EditValue)));
                 }

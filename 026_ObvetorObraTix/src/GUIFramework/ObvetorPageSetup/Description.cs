@@ -145,7 +145,7 @@ namespace Obvetor.ObraTix.GUIFramework.ObvetorPageSetup
             addr.AppendLine(Framework.LoggedUser.OU.Name);
             if (Framework.LoggedUser.OU.Address != null)
             {
-                Contact cont = Framework.LoggedUser.OU.Address.ContactObject.FindMainContact(ContactType.Address, ContactSubType.WorkAddress);
+                Contact cont = Framework.LoggedUser.OU.Address.ContactObject.FindMainContact(ContactType.Address, ContactSubType.AddressInstitution);
                 if (cont != null)
                 {
                     addr.AppendLine(cont.StreetWithNumbers);
@@ -172,7 +172,7 @@ namespace Obvetor.ObraTix.GUIFramework.ObvetorPageSetup
             StringBuilder citydate = new StringBuilder();
             if (Framework.LoggedUser.OU.Address != null)
             {
-                Contact cont = Framework.LoggedUser.OU.Address.ContactObject.FindMainContact(ContactType.Address, ContactSubType.WorkAddress);
+                Contact cont = Framework.LoggedUser.OU.Address.ContactObject.FindMainContact(ContactType.Address, ContactSubType.AddressInstitution);
                 if (cont != null)
                 {
                     citydate.Append(cont.Locality);

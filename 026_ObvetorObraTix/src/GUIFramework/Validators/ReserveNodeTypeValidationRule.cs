@@ -60,7 +60,7 @@ namespace Obvetor.ObraTix.GUIFramework.Validators
         public override bool Validate(Control control, object value)
         {
             // This check runs before the siblings check, so it applies even when Siblings is null.
-            if (parent == null && kind == ReserveKind.SpecialistGroup)
+            if (parent == null && kind == ReserveKind.GS)
             {
                 this.ErrorText = "Grupa specjalistyczna nie może być wpięta bezpośrednio w strukturę odwodów!";
                 return false;
@@ -80,7 +80,7 @@ namespace Obvetor.ObraTix.GUIFramework.Validators
                 }
                 
                 if ( (kind == ReserveKind.WOO 
-                   || kind == ReserveKind.OTHER))
+                   || kind == ReserveKind.Other))
                 {
                     if(ouType != OrganizationUnitTypes.KW)
                     {
@@ -89,7 +89,7 @@ namespace Obvetor.ObraTix.GUIFramework.Validators
                     }
                 }
 
-                if(kind == ReserveKind.SpecialistGroup && ouType != OrganizationUnitTypes.KW)
+                if(kind == ReserveKind.GS && ouType != OrganizationUnitTypes.KW)
                 {
                     this.ErrorText = "Tylko jednostki KW mogą tworzyć grupy specjalistyczne!";
                     return false;
@@ -102,8 +102,8 @@ namespace Obvetor.ObraTix.GUIFramework.Validators
                     {
                         // Specialist groups may share a parent node only with other specialist
                         // groups, in both directions.
-                        if ((kind == ReserveKind.SpecialistGroup && s.ReserveType != ReserveKind.SpecialistGroup)
-                            || (kind != ReserveKind.SpecialistGroup && s.ReserveType == ReserveKind.SpecialistGroup))
+                        if ((kind == ReserveKind.GS && s.ReserveType != ReserveKind.GS)
+                            || (kind != ReserveKind.GS && s.ReserveType == ReserveKind.GS))
                         {
                             this.ErrorText = "Grupy specjalistyczne nie mogą występować z innymi elementami w ramach jednego węzła!";
                             return false;
