@@ -69,6 +69,8 @@ namespace DevExpress.Utils
     /// <summary>The title and text items of a super tool tip, as the designer adds them.</summary>
     public partial class SuperToolTip
     {
+        public DefaultBoolean AllowHtmlText { get; set; }
+
         public System.Collections.Generic.List<BaseToolTipItem> Items { get; } = new System.Collections.Generic.List<BaseToolTipItem>();
 
         public override string ToString()
@@ -77,9 +79,16 @@ namespace DevExpress.Utils
         }
     }
 
+    public partial class AppearanceObject
+    {
+        public System.Drawing.Image Image { get; set; }
+    }
+
     public class BaseToolTipItem
     {
         public string Text { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public System.Drawing.Image Image { get; set; }
     }
 
     public class ToolTipTitleItem : BaseToolTipItem

@@ -32,7 +32,7 @@ namespace DevExpress.XtraBars
     {
         private readonly List<BarItem> items = new List<BarItem>();
 
-        public IList<BarItem> Items { get { return items; } }
+        public List<BarItem> Items { get { return items; } }
     }
 
     public class ItemClickEventArgs : EventArgs

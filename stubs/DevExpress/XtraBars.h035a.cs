@@ -125,18 +125,18 @@ namespace DevExpress.XtraBars
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public object Images { get; set; }
         public object LargeImages { get; set; }
+        public Bar MainMenu { get; set; }
+        public List<DevExpress.XtraEditors.Repository.RepositoryItem> RepositoryItems { get; } = new List<DevExpress.XtraEditors.Repository.RepositoryItem>();
 
         public void BeginInit() { }
         public void EndInit() { }
     }
 
-    public static class BarManagerItemsExtensions
+    public partial class BarItem
     {
-        /// <summary>The designer's AddRange of the manager's items.</summary>
-        public static void AddRange(this IList<BarItem> items, BarItem[] range)
-        {
-            foreach (BarItem item in range) items.Add(item);
-        }
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
     }
 
     public partial class PopupMenu

@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A link label: a click opens its text (a URL or a file) unless OpenLink handles it.</summary>
-    public class HyperLinkEdit : LinkLabel
+    public partial class HyperLinkEdit : LinkLabel
     {
         public event OpenLinkEventHandler OpenLink;
 

@@ -12,6 +12,23 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors
 {
+    public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
+
+    public partial class LabelControl
+    {
+        private DevExpress.Utils.SuperToolTip superTip;
+
+        public LineLocation LineLocation { get; set; }
+        public bool LineVisible { get; set; }
+
+        /// <summary>A super tool tip, shown as the label's plain tool tip text.</summary>
+        public DevExpress.Utils.SuperToolTip SuperTip
+        {
+            get { return superTip; }
+            set { superTip = value; new ToolTip().SetToolTip(this, value == null ? null : value.ToString()); }
+        }
+    }
+
     public partial class SimpleButton
     {
         private DevExpress.Utils.SuperToolTip superTip;

@@ -21,7 +21,7 @@ namespace DevExpress.Data
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public class OptionsColumnFilter
+    public partial class OptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;

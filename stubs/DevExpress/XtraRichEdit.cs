@@ -90,7 +90,7 @@ namespace DevExpress.XtraRichEdit
         public AppearanceObject Text { get; } = new AppearanceObject();
     }
 
-    public class SimpleView
+    public partial class SimpleView
     {
         public Padding Padding { get; set; }
     }
@@ -118,7 +118,7 @@ namespace DevExpress.XtraRichEdit
         public bool Handled { get; set; }
     }
 
-    public class RichEditControl : UserControl
+    public partial class RichEditControl : UserControl
     {
         private static readonly Regex anchor = new Regex("<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex lineBreak = new Regex("<br\\s*/?>|</p>|</div>|</tr>", RegexOptions.IgnoreCase);

@@ -53,6 +53,8 @@ namespace DevExpress.XtraTreeList
         public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
 
         public event NodeEventHandler AfterFocusNode;
+        /// <summary>Raised when an in-place editor closes (the stand-in hosts none).</summary>
+        public event EventHandler HiddenEditor;
         public event CancelEventHandler ShowingEditor;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
 

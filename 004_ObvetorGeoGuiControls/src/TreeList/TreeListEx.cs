@@ -19,7 +19,7 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
     /// RefreshDataSourceCore and keeps the node states chosen in NodesStateSaveOptions, matched
     /// by the nodes' unique ids.
     /// </summary>
-    public class TreeListEx : DevExpress.XtraTreeList.TreeList
+    public partial class TreeListEx : DevExpress.XtraTreeList.TreeList
     {
         public TreeListEx()
         {
@@ -68,6 +68,23 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
             column.ColumnEdit = columnEdit;
             column.VisibleIndex = visibleIndex;
             return column;
+        }
+
+        public TreeListColumn AddColumn(string caption, int visibleIndex, bool allowEdit, RepositoryItem editor, int minWidth, int width, bool fixedWidth)
+        {
+            TreeListColumn column = AddColumn(caption, visibleIndex, allowEdit, editor);
+            column.MinWidth = minWidth;
+            column.Width = width;
+            column.OptionsColumn.FixedWidth = fixedWidth;
+            return column;
+        }
+
+        /// <summary>The node itself or its nearest ancestor whose tag is a T; null when none is.</summary>
+        public TreeListNode GetNodeByTagType<T>(TreeListNode node)
+        {
+            for (TreeListNode current = node; current != null; current = current.ParentNode)
+                if (current.Tag is T) return current;
+            return null;
         }
 
         public new TreeListNode AppendNode(object nodeData, TreeListNode parentNode = null, object tag = null)

@@ -326,7 +326,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
             this.barManager.Items.AddRange(items);
             // Top inserts before the built-in items; any other location appends after them,
             // keeping the given order.
-            int index = location == BarItemLinkLocation.Top ? 0 : this.menuFeatures.LinksPersistInfo.Count;
+            int index = location == BarItemLinkLocation.Begin ? 0 : this.menuFeatures.LinksPersistInfo.Count;
             foreach (var info in linksInfo) {
                 this.menuFeatures.LinksPersistInfo.Insert(index++, info);
             }

@@ -252,7 +252,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features
                 opener.OpenLayers(distinctfeatureLayers.Cast<LayerWrp>());
 
                 layersToFeaturesDictionary = distinctfeatureLayers
-                    .ToDictionary(item => item, item => item.FeatureSource.GetAllFeatures());
+                    .ToDictionary(item => item, item => (IEnumerable<Feature>)item.FeatureSource.GetAllFeatures());
             }
             else if (sourceItems is IEnumerable<FeatureLayerWrp>)
             {
@@ -260,7 +260,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features
                 opener.OpenLayers(distinctfeatureLayers.Cast<LayerWrp>());
 
                 layersToFeaturesDictionary = distinctfeatureLayers
-                    .ToDictionary(item => item, item => item.FeatureSource.GetAllFeatures());
+                    .ToDictionary(item => item, item => (IEnumerable<Feature>)item.FeatureSource.GetAllFeatures());
 
                 // The overlay map is rebuilt by grouping on each layer's Overlay, so only overlays
                 // that own at least one of the given layers appear.

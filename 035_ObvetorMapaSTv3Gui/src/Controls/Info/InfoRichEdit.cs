@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraRichEdit.Localization;
 
 using Obvetor.MapaSTv3.Core.Info;
 using Obvetor.MapaSTv3.Core.Info.Formatter;
