@@ -36,7 +36,7 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     /// <summary>The ribbon: holds the bar items shown in it.</summary>
-    public class RibbonControl : Control
+    public partial class RibbonControl : Control
     {
         private readonly RibbonBarItems items;
 

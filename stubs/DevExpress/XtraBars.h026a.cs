@@ -223,7 +223,7 @@ namespace DevExpress.XtraBars.Docking
     }
 
     /// <summary>A dock panel: a plain panel docked in the form (Float: not docked).</summary>
-    public class DockPanel : Panel
+    public partial class DockPanel : Panel
     {
         private DockingStyle dockStyle = DockingStyle.Left;
 
@@ -251,7 +251,7 @@ namespace DevExpress.XtraBars.Docking
     {
     }
 
-    public class DockManager : Component
+    public partial class DockManager : Component
     {
         public DockManager() { }
         public DockManager(IContainer container) { if (container != null) container.Add(this); }
