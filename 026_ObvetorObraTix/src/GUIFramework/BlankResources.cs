@@ -99,6 +99,11 @@ namespace Obvetor.ObraTix.GUIFramework
             resourceSource = t;
         }
 
+        public override object GetObject(string name)
+        {
+            return GetObject(name, null);
+        }
+
         public override object GetObject(string name, CultureInfo culture)
         {
             Type propertyType = PropertyType(name);
