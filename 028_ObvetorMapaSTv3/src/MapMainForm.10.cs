@@ -13,11 +13,9 @@ namespace Obvetor.MapaSTv3
     using Obvetor.Geo.Common.Geocode;
     using Obvetor.Geo.Common.Threading;
     using Obvetor.Geo.Gui.Controls.Editors;
-    using Obvetor.Geo.Gui.Controls.Common;
     using Obvetor.Geo.Gui.Dialogs;
     using Obvetor.Geo.Gui.WinApi;
     using Obvetor.MapaSTv3.Core;
-    using Obvetor.MapaSTv3.Core.Common;
     using Obvetor.MapaSTv3.Core.Configuration.Global;
     using Obvetor.MapaSTv3.Core.Drawing.Styles;
     using Obvetor.MapaSTv3.Core.Drawing.ZoomLevel;
@@ -32,15 +30,13 @@ namespace Obvetor.MapaSTv3
     using Obvetor.MapaSTv3.Gui.Controls.Layers;
     using Obvetor.MapaSTv3.Gui.Controls.Map;
     using Obvetor.MapaSTv3.Gui.Forms;
-    using Obvetor.MapaSTv3.Gui.Frames.Extent;
     using Obvetor.MapaSTv3.Gui.Frames.Layers;
-    using Obvetor.MapaSTv3.Gui.Frames.Profiles;
     using Obvetor.MapaSTv3.Gui.Frames.Settings;
     using Obvetor.MapaSTv3.Gui.Framework;
     using Obvetor.ObraTix;
-    using Obvetor.ObraTix.Framework;
+    using static Obvetor.ObraTix.Framework;
 
-    public partial class MapMainForm : GUIFramework.MainForm, IMainGeoForm, IBackgroundOperationSupporter
+    public partial class MapMainForm : ObraTix.GUIFramework.MainForm, IMainGeoForm, IBackgroundOperationSupporter
     {
         #region Layers
 
@@ -134,20 +130,20 @@ namespace Obvetor.MapaSTv3
 
             if (e.Item == btnOuLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspOuFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Jednostki";
             }
             else if (e.Item == btnKogLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspKogFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaKogFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Katalog obiektów";
             }
             else if (e.Item == btnSisLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Siły i środki";
 
-                DriveDirectionPointStyleWrp driveStyle = CoreFramework.StylesFactory.GetDriveDirectionStyle(PspSisFeature.Instance.Course.ColumnName, PspSisFeature.Instance.Speed.ColumnName, true, false);
+                DriveDirectionPointStyleWrp driveStyle = CoreFramework.StylesFactory.GetDriveDirectionStyle(GalneniaSisFeature.Instance.Course.ColumnName, GalneniaSisFeature.Instance.Speed.ColumnName, true, false);
                 var zoomLevel = swdLayer.ZoomLevelSet.CustomZoomLevels.First();
                 // Every style except text styles is dropped from the first custom zoom level, so
                 // labels stay while the default symbol is replaced by the drive direction style,
@@ -157,7 +153,7 @@ namespace Obvetor.MapaSTv3
             }
             else if (e.Item == btnOtherSisLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspOtherSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOtherSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Siły i środki spoza powiatu";
                 // This layer reloads its features every 60 * 1000 ms, i.e. once a minute; the
                 // other layers set up here do not turn auto-reload on.
@@ -166,19 +162,19 @@ namespace Obvetor.MapaSTv3
 
                 // Same as the layer above except for the last flag passed to the drive direction
                 // style.
-                DriveDirectionPointStyleWrp driveStyle = CoreFramework.StylesFactory.GetDriveDirectionStyle(PspSisFeature.Instance.Course.ColumnName, PspSisFeature.Instance.Speed.ColumnName, true, true);
+                DriveDirectionPointStyleWrp driveStyle = CoreFramework.StylesFactory.GetDriveDirectionStyle(GalneniaSisFeature.Instance.Course.ColumnName, GalneniaSisFeature.Instance.Speed.ColumnName, true, true);
                 var zoomLevel = swdLayer.ZoomLevelSet.CustomZoomLevels.First();
                 zoomLevel.CustomStyles.RemoveAll(item => !(item is TextStyleWrp));
                 zoomLevel.CustomStyles.Insert(0, driveStyle);
             }
             else if (e.Item == btnRepLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspRepFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Meldunki Ewid";
             }
             else if (e.Item == btnIncLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspIncFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
                 swdLayer.Name = "Wyjazdy";
 
                 // The accuracy-based pin styling is applied only under the OleDb provider;

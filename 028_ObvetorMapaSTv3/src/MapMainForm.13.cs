@@ -15,14 +15,13 @@ namespace Obvetor.MapaSTv3 {
     using Obvetor.MapaSTv3.Core.Shapes;
     using Obvetor.MapaSTv3.Core.Sources;
     using Obvetor.MapaSTv3.Core.WMS;
-    using Obvetor.MapaSTv3.Gui.Controls.Layers.LayersTree;
     using Obvetor.MapaSTv3.Gui.Controls.Map;
     using Obvetor.MapaSTv3.Gui.Forms;
     using Obvetor.MapaSTv3.Gui.Frames.Data;
     using Obvetor.Geo.Common;
     using Obvetor.Geo.Common.Threading;
     using Obvetor.Geo.Gui.Controls.Grid;
-    using Obvetor.ObraTix.DataFramework;
+    using static Obvetor.ObraTix.DataFramework;
     using Obvetor.ObraTix.GUIFramework;
     using Obvetor.ObraTix.Model.Entities.OU;
     using DevExpress.XtraBars;

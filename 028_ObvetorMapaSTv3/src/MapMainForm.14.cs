@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Obvetor.Geo.Common;
-using Obvetor.Geo.Common.Network;
 using Obvetor.Geo.Common.Threading;
 using Obvetor.Geo.Mlp;
 using Obvetor.Geo.Gui.Dialogs;
@@ -30,10 +29,7 @@ using Obvetor.Geo.Common.Projection;
 using Obvetor.MapaSTv3.Core.Projection;
 using Obvetor.MapaSTv3.Core.Geocoding;
 using System.Globalization;
-using Obvetor.MapaSTv3.CommunicationService.Inc;
-using Obvetor.MapaSTv3.Core.Exporters;
 using Obvetor.MapaSTv3.Core.Framework;
-using Obvetor.Geo.Gui.Utils;
 using Obvetor.MapaSTv3.Core.Mlp;
 using Obvetor.MapaSTv3.Core.Mlp.Converters;
 
@@ -67,11 +63,11 @@ namespace Obvetor.MapaSTv3
             Type layerType = null;
             switch (layerKind)
             {
-                case SwdAppFeatureLayerKind.FireUnits: layerType = typeof(PspOuFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.Devices: layerType = typeof(PspSisFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.GasDetectiveServices: layerType = typeof(PspRepFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.Events: layerType = typeof(PspIncFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.EventsWithCompositions: layerType = typeof(PspIncCprFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.FireUnits: layerType = typeof(GalneniaOuFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Devices: layerType = typeof(GalneniaSisFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.GasDetectiveServices: layerType = typeof(GalneniaRepFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Events: layerType = typeof(GalneniaIncFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.EventsWithCompositions: layerType = typeof(GalneniaIncCprFeatureLayerWrp); break;
                 default: throw new NotSupportedException(String.Concat("Brak wsparcia dla warstwy typu: ", layerKind.ToString()));
             }
 

@@ -5,27 +5,17 @@ using System.Windows.Forms;
 using Obvetor.MapaSTv3.CommunicationService;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
-using Obvetor.MapaSTv3.Core.Logging;
 using Obvetor.MapaSTv3.Core.Overlays;
-using Obvetor.MapaSTv3.Core.Projections;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
 using Obvetor.MapaSTv3.Gui.Forms;
-using Obvetor.ObraTix.Core;
 using Obvetor.ObraTix.GUIFramework;
 using DevExpress.XtraBars;
-using Obvetor.MapaSTv3.Gui.Extenders;
 using Obvetor.MapaSTv3.Core.Sources;
 using Obvetor.Geo.Common.Threading;
-using Obvetor.Geo.Common.Msg;
 using Obvetor.MapaSTv3.Core;
-using Obvetor.MapaSTv3.GuiFramework.Helpers;
-using Obvetor.MapaSTv3.Core.Storage;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
-using Obvetor.MapaSTv3.Gui.Map;
-using Obvetor.MapaSTv3.Core.Wrappers;
 using Obvetor.MapaSTv3.Gui.Framework;
-using Obvetor.MapaSTv3.Core.Managers;
 
 namespace Obvetor.MapaSTv3 {
   public partial class MapMainForm : MainForm, IMainGeoForm, IBackgroundOperationSupporter 
@@ -41,23 +31,23 @@ namespace Obvetor.MapaSTv3 {
       if (!string.IsNullOrEmpty(layerName)) {
         switch (swdFeatureLayerKind) {
           case SwdAppFeatureLayerKind.SwdOu: {
-              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is PspOuFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
+              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaOuFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
           case SwdAppFeatureLayerKind.SwdSis: {
-              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is PspSisFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
+              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaSisFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
           case SwdAppFeatureLayerKind.SwdRep: {
-              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is PspRepFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
+              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaRepFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
           case SwdAppFeatureLayerKind.SwdInc: {
-              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is PspIncFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
+              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaIncFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
           case SwdAppFeatureLayerKind.SwdIncCpr: {
-              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is PspIncCprFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
+              swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaIncCprFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
         }
@@ -68,27 +58,27 @@ namespace Obvetor.MapaSTv3 {
       if (swdFeatureLayer == null) {
         switch (swdFeatureLayerKind) {
           case SwdAppFeatureLayerKind.SwdOu: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspOuFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
               swdFeatureLayer.Name = "SWD Jednostki";
               break;
             }
           case SwdAppFeatureLayerKind.SwdSis: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspSisFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
               swdFeatureLayer.Name = "SWD SiS";
               break;
             }
           case SwdAppFeatureLayerKind.SwdRep: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspRepFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
               swdFeatureLayer.Name = "SWD Meldunki Ewid";
               break;
             }
           case SwdAppFeatureLayerKind.SwdInc: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspIncFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
               swdFeatureLayer.Name = "SWD Wyjazdy";
               break;
             }
           case SwdAppFeatureLayerKind.SwdIncCpr: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<PspIncCprFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncCprFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
               swdFeatureLayer.Name = "SWD Wyjazdy CPR";
               break;
             }

@@ -49,14 +49,14 @@ namespace Obvetor.MapaSTv3
                 CoreFramework.Logger = Framework.Logger;
                 CoreFramework.DeviceManager = Framework.DeviceManager;
                 
-                CoreFramework.LoggedUser = new PspMapUser(Framework.LoggedUser.UserId, Framework.LoggedUser.OUId, Framework.LoggedUser.UserName,
+                CoreFramework.LoggedUser = new GalneniaMapUser(Framework.LoggedUser.UserId, Framework.LoggedUser.OUId, Framework.LoggedUser.UserName,
                                                        Framework.LoggedUser.OU.Name, Framework.LoggedUser.Login, Framework.LoggedUser.Password,
                                                        Framework.LoggedUser.IsServiceUser, Framework.LoggedUser.AlreadyLogined,
                                                        Framework.LoggedUser.UserSessionHash);
 
 				WmsClient.MaxTileDownloadCount = Obvetor.MapaSTv3.Properties.Settings.Default.TILES_DWN_COUNT;
 				
-                GuiFramework.FormFactory = new PspGeoFormFactory();
+                GuiFramework.FormFactory = new GalneniaGeoFormFactory();
 
                 Framework.FactoryProvider.GetDBAccess().Timeout = Obvetor.MapaSTv3.Properties.Settings.Default.DBACCESS_TIMEOUT;
 
@@ -67,8 +67,8 @@ namespace Obvetor.MapaSTv3
                 // gives default values that remain in effect when a later Load is skipped or
                 // cancelled.
                 CoreFramework.GlobalConfig.LoadPredefinedConfig();
-                CoreFramework.GlobalConfig.Persister = new PspGlobalParameterPersister();
-                CoreFramework.UserConfig.Persister = new PspUserParameterPersister();
+                CoreFramework.GlobalConfig.Persister = new GalneniaGlobalParameterPersister();
+                CoreFramework.UserConfig.Persister = new GalneniaUserParameterPersister();
 
                 // With interactive loading, answering Yes cancels the load and keeps the
                 // predefined global values. Without interactive loading, the load always runs.
@@ -193,13 +193,13 @@ namespace Obvetor.MapaSTv3
 
                 this.ctrlGpsFeatures.Grid.Name = "gridGpsFeatures";
                 // The GPS grid reuses the SIS feature column set.
-                this.ctrlGpsFeatures.InitialColumns.AddRange(PspSisFeature.Instance.GetGridColumns());
+                this.ctrlGpsFeatures.InitialColumns.AddRange(GalneniaSisFeature.Instance.GetGridColumns());
 
                 this.ctrlGpsFeatures.AppendPopupMenuItems(this.menuGpsFeaturesAuxItems.ItemLinks.Cast<BarItemLink>().ToList(), BarItemLinkLocation.BeforeSeparator);
                 this.ctrlGpsFeatures.Grid.PopupMenuShowing += CtrlGpsFeatures_Grid_PopupMenuShowing;
 
                 this.ctrlSisFeatures.Grid.Name = "gridSisFeatures";
-                this.ctrlSisFeatures.InitialColumns.AddRange(PspSisFeature.Instance.GetGridColumns());
+                this.ctrlSisFeatures.InitialColumns.AddRange(GalneniaSisFeature.Instance.GetGridColumns());
                 // The SIS grid adds a column for the distance to the incident.
                 this.ctrlSisFeatures.InitialColumns.Add(FeaturesGridColumnsRepository.SisToIncDistance);
 

@@ -15,23 +15,15 @@ namespace Obvetor.MapaSTv3
     using Obvetor.Geo.Common;
     using Obvetor.Geo.Gui.Dialogs;
     using Obvetor.MapaSTv3.CommunicationService;
-    using Obvetor.MapaSTv3.CommunicationService.Common;
-    using Obvetor.MapaSTv3.Common;
-    using Obvetor.MapaSTv3.Core.Cables;
     using Obvetor.MapaSTv3.Core.Configuration;
     using Obvetor.MapaSTv3.Core.Configuration.Global;
     using Obvetor.MapaSTv3.Core.Data;
     using Obvetor.MapaSTv3.Core.Drawing;
     using Obvetor.MapaSTv3.Core.Drawing.Styles;
-    using Obvetor.MapaSTv3.Core.ExternalAccess.Parsers;
     using Obvetor.MapaSTv3.Core.Framework;
-    using Obvetor.MapaSTv3.Core.GIS.Layers;
-    using Obvetor.MapaSTv3.Core.Gsm;
     using Obvetor.MapaSTv3.Core.Layers;
     using Obvetor.MapaSTv3.Core.Overlays;
     using Obvetor.MapaSTv3.Core.Projection;
-    using Obvetor.MapaSTv3.Core.Sis;
-    using Obvetor.MapaSTv3.Core.Ux;
     using Obvetor.MapaSTv3.Core.WMS;
     using Obvetor.MapaSTv3.Gui.Controls.Drawing;
     using Obvetor.MapaSTv3.Gui.Controls.Features;
@@ -40,17 +32,12 @@ namespace Obvetor.MapaSTv3
     using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
     using Obvetor.MapaSTv3.Gui.Controls.Map.ExtentManager;
     using Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager;
-    using Obvetor.MapaSTv3.Gui.Controls.Styles;
-    using Obvetor.MapaSTv3.Gui.Controls.Themes;
-    using Obvetor.MapaSTv3.Gui.Dialogs;
     using Obvetor.MapaSTv3.Gui.Forms;
     using Obvetor.MapaSTv3.Gui.Framework;
-    using Obvetor.MapaSTv3.Properties;
     using Obvetor.ObraTix.Model.Entities.OU;
     using Obvetor.XACCv3;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Docking;
-    using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 
     public partial class MapMainForm : ObraTix.GUIFramework.MainForm, Gui.Forms.IMainGeoForm, Geo.Common.Threading.IBackgroundOperationSupporter
     {

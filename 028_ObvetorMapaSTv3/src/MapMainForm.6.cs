@@ -13,7 +13,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraCharts;
 
-using Obvetor.Geo.Common.Forms;
 using Obvetor.Geo.Common.Threading;
 
 using Obvetor.ObraTix.GUIFramework;
@@ -22,20 +21,16 @@ using Obvetor.MapaSTv3.Gui;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Controls;
 using Obvetor.MapaSTv3.Gui.Framework;
-using Obvetor.MapaSTv3.Core.Geometries;
 using Obvetor.MapaSTv3.Core.Selection;
 using Obvetor.MapaSTv3.Core.Search;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Selection.Events;
-using Obvetor.MapaSTv3.Gui.Framework.GuiFramework;
+using static Obvetor.MapaSTv3.Gui.Framework.GuiFramework;
 using Obvetor.MapaSTv3.Gui.Controls.Features;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Gui.Controls.Info;
 using Obvetor.MapaSTv3.Core.Info;
-using Obvetor.MapaSTv3.Core.MapLayers;
 using Obvetor.MapaSTv3.Core.Shapes;
-using Obvetor.MapaSTv3.Common;
-using Obvetor.MapaSTv3.Gui.Controls.Nodes;
 
 namespace Obvetor.MapaSTv3
 {

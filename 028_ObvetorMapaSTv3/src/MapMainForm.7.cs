@@ -26,7 +26,7 @@ using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Framework;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.GUIFramework;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
@@ -344,7 +344,7 @@ namespace Obvetor.MapaSTv3
         {
             var searchMatch      = e.Argument as SearchMatch;
             var service = ServicesFactory.GetMapsService();
-            List<PspSisFeature> result = service.GetSisFeaturesByOuId(searchMatch.Feature.Id);
+            List<GalneniaSisFeature> result = service.GetSisFeaturesByOuId(searchMatch.Feature.Id);
             // Each service item is turned into a feature with no layer attached.
             var resultList       = result.Select(item => new FeatureInfo(item.ToFeature(),null)).ToList();
             e.Result = resultList;
@@ -388,7 +388,7 @@ namespace Obvetor.MapaSTv3
         {
             var searchMatch      = e.Argument as SearchMatch;
             var service = ServicesFactory.GetMapsService();
-            List<PspSisFeature> result = service.GetSisFeaturesByIncId(searchMatch.Feature.Id);
+            List<GalneniaSisFeature> result = service.GetSisFeaturesByIncId(searchMatch.Feature.Id);
             var resultList       = result.Select(item => new FeatureInfo(item.ToFeature(),null)).ToList();
             e.Result = resultList;
         }

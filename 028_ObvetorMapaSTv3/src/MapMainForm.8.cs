@@ -21,8 +21,7 @@ using Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Framework;
 using Obvetor.MapaSTv3.Gui.Frames.Layers;
-using Obvetor.MapaSTv3.Gui.Frames.MapProject;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using DevExpress.XtraBars;
 using ThinkGeo.MapSuite.Core;
 
@@ -33,8 +32,8 @@ namespace Obvetor.MapaSTv3
 		private void BtnIncNearestSis_DropDownMenuItemClick(object sender, ItemClickEventArgs e)
 		{
 			SearchMatch sm = e.Item.Tag as SearchMatch;
-			var mapLayers = mapViewer.OverlaysManager.GetVisibleLayers().OfType<PspSisFeatureLayerWrp>();
-			PspSisFeatureLayerWrp pspGpsLayer = null;
+			var mapLayers = mapViewer.OverlaysManager.GetVisibleLayers().OfType<GalneniaSisFeatureLayerWrp>();
+			GalneniaSisFeatureLayerWrp pspGpsLayer = null;
 			if (!mapLayers.Any())
 			{
 				mapViewer.ShowMessage(GeoMessageKind.Information, "Nie znaleziono widocznych warstw GPS");
@@ -51,13 +50,13 @@ namespace Obvetor.MapaSTv3
 				{
 					return;
 				}
-				pspGpsLayer = layerSelectionForm.Frame.GetCheckedLayers().First() as PspSisFeatureLayerWrp;
+				pspGpsLayer = layerSelectionForm.Frame.GetCheckedLayers().First() as GalneniaSisFeatureLayerWrp;
 			}
 			else
 			{
 				pspGpsLayer = mapLayers.First();
 			}
-			var searchData = new ResultThreadData<PointShape, PspSisFeatureLayerWrp, Dictionary<Feature, double>>();
+			var searchData = new ResultThreadData<PointShape, GalneniaSisFeatureLayerWrp, Dictionary<Feature, double>>();
 			// Only the centre of the chosen match is used, so areas and lines are searched from
 			// their centre point.
 			searchData.Param1 = sm.Feature.GetShape().GetCenterPoint();
@@ -73,7 +72,7 @@ namespace Obvetor.MapaSTv3
 		/// </summary>
 		private void GetIncNearestSisFeatures_DoWork(Object sender, DoWorkEventArgs e)
 		{
-			var searchData = e.Argument as ResultThreadData<PointShape, PspSisFeatureLayerWrp, Dictionary<Feature, double>>;
+			var searchData = e.Argument as ResultThreadData<PointShape, GalneniaSisFeatureLayerWrp, Dictionary<Feature, double>>;
 			e.Result = searchData;
 			double searchRadius = GuiFramework.MapConfigEntry.MapConfig.Swd.NearestFeatureSearchRadiusInMeters;
 			searchData.Result = mapViewer.RoutingManager.GetNearestFeatures(searchData.Param1,
@@ -86,7 +85,7 @@ namespace Obvetor.MapaSTv3
 		/// </summary>
 		public void GetIncNearestSisFeatures_WorkCompleted(Object sender, RunWorkerCompletedEventArgs e)
 		{
-			var searchData = e.Result as ResultThreadData<PointShape, PspSisFeatureLayerWrp, Dictionary<Feature, double>>;
+			var searchData = e.Result as ResultThreadData<PointShape, GalneniaSisFeatureLayerWrp, Dictionary<Feature, double>>;
 			var searchResults = searchData.Result;
 			double searchRadius = GuiFramework.MapConfigEntry.MapConfig.Swd.NearestFeatureSearchRadiusInMeters;
 			if (searchResults.Any())

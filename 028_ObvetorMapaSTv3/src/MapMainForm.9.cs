@@ -29,7 +29,7 @@ using Obvetor.MapaSTv3.Gui.Framework;
 using Obvetor.MapaSTv3.Gui.Frames.About;
 using Obvetor.MapaSTv3.Gui.Frames.Data;
 using Obvetor.MapaSTv3.Gui.Frames.Settings;
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.GUIFramework;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;

@@ -19,47 +19,23 @@ using Obvetor.MapaSTv3.Core.Configuration.Manager;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
 using Obvetor.MapaSTv3.Gui.Framework;
-using Obvetor.MapaSTv3.Gui.Info;
 using Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager;
-using Obvetor.MapaSTv3.Gui.Layers;
-using Obvetor.MapaSTv3.Gui.Search;
-using Obvetor.MapaSTv3.Gui.Geocode;
-using Obvetor.MapaSTv3.Gui.Forest;
-using Obvetor.MapaSTv3.Gui.Chainage;
-using Obvetor.MapaSTv3.Gui.POI;
-using Obvetor.MapaSTv3.Gui.Route;
-using Obvetor.MapaSTv3.Gui.Map;
-using Obvetor.MapaSTv3.Gui.Chart;
 
-using Obvetor.MapaSTv3.Gui.Edit;
 
-using Obvetor.MapaSTv3.Gui.Controls.POIs;
-using Obvetor.MapaSTv3.Gui.Controls.Distance;
 
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Search;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Core.Selection.Events;
 using Obvetor.MapaSTv3.Core.WMS.Common;
-using Obvetor.MapaSTv3.Core.DataModel;
 
-using Obvetor.ObraTix.Framework;
+using static Obvetor.ObraTix.Framework;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using Obvetor.Geo.Gui.Framework;
 using Obvetor.Geo.Gui.Dialogs;
 using Obvetor.MapaSTv3.Gui.Forms;
-using Obvetor.Geo.Gui.Grid;
 using Obvetor.MapaSTv3.Core.Routing;
-using Obvetor.MapaSTv3.Core.POIs;
-using Obvetor.MapaSTv3.Core.LayersFactory;
 using Obvetor.MapaSTv3.Core.WMS;
-using Obvetor.MapaSTv3.Gui.ExportImport;
-using Obvetor.MapaSTv3.Gui.Utils;
-using Obvetor.MapaSTv3.Gui.Controls.Gps;
-using Obvetor.MapaSTv3.Gui.Map.Routes;
-using Obvetor.MapaSTv3.Gui.Edit.POIs;
-using Obvetor.MapaSTv3.CommunicationService.PSP;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraCharts;
 
@@ -127,7 +103,7 @@ namespace Obvetor.MapaSTv3
         {
             // The persister has to be set before IsPersisted and Load are used, because they
             // depend on where settings are stored.
-            GuiFramework.MapConfigEntry.Persister = new PspUserParameterPersister();
+            GuiFramework.MapConfigEntry.Persister = new GalneniaUserParameterPersister();
             // The handler is subscribed before loading so that loaded settings reach it. When
             // nothing is stored, it is called directly with every section, so defaults are still
             // applied.

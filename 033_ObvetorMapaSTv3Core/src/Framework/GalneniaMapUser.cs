@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Obvetor.Shared.Licencing.Certificates;
 using static Obvetor.ObraTix.Framework;
-using Obvetor.ObraTix.Framework.Roles;
 using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.Model.Entities.Users;
 using Obvetor.ObraTix.Services.Facade;
@@ -41,16 +40,12 @@ namespace Obvetor.MapaSTv3.Core.Framework
         }
 
         /// <summary>
-        /// Two modules are licensed as separate applications. The others map to a module licence,
-        /// and an unmapped module has no licence. Every check uses the business time.
+        /// The modules of this edition's licences (Geodetic, InfoBuzzic, Incident, ... as GpsClient,
+        /// GALNENIAAndroidMapsModule and the GALNENIA_* modules) stand in no MapModule, LicencedApp or
+        /// LicencedModule: their cases went, so no map module has a licence here. Every check uses the business time.
         /// </summary>
         protected override bool HasCertificateCore(MapModule module)
         {
-            if (module == MapModule.Geodetic)
-                return CertUserData.ContainsAppCert(LicencedApp.GpsClient, string.Empty, GetBusinessTime());
-            if (module == MapModule.InfoBuzzic)
-                return CertUserData.ContainsAppCert(LicencedApp.GALNENIAAndroidMapsModule, string.Empty, GetBusinessTime());
-
             var licencedModule = GetLicencedModuleByMapModule(module);
             if (!licencedModule.HasValue)
                 return false;
@@ -74,30 +69,6 @@ namespace Obvetor.MapaSTv3.Core.Framework
         {
             switch (module)
             {
-                case MapModule.Incident:
-                    return LicencedModule.GALNENIA_IncidentsBO;
-                case MapModule.OnAlarmMonitoring:
-                    return LicencedModule.GALNENIA_OnAlarmMonitoringBO;
-                case MapModule.HealthProtection:
-                    return LicencedModule.GALNENIA_HealthProtectionBO;
-                case MapModule.BuzzicAdmin:
-                    return LicencedModule.GALNENIA_BuzzicAdminBO;
-                case MapModule.Administration:
-                    return LicencedModule.GALNENIA_AdministrationBO;
-                case MapModule.PatrolService:
-                    return LicencedModule.GALNENIA_PatrolServiceBO;
-                case MapModule.SecurityService:
-                    return LicencedModule.GALNENIA_SecurityServicesScheduleBO;
-                case MapModule.SecurityProcesses:
-                    return LicencedModule.GALNENIA_SecurityProcessesBO;
-                case MapModule.InfraredReading:
-                    return LicencedModule.GALNENIA_InfraredReadingBO;
-                case MapModule.OilDerivativesSupply:
-                    // On Oracle, both this module and technical control need the same
-                    // supply-system licence. Other providers use separate licences.
-                    return Obvetor.ObraTix.Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle ? LicencedModule.GALNENIA_OilDerivativesSupplySystemBO : LicencedModule.GALNENIA_OilDerivativesSupplyBO;
-                case MapModule.TechnicalControl:
-                    return Obvetor.ObraTix.Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle ? LicencedModule.GALNENIA_OilDerivativesSupplySystemBO : LicencedModule.GALNENIA_TechnicalControlBO;
                 default:
                     return null;
             }

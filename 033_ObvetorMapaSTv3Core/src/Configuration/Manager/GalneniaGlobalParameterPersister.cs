@@ -21,29 +21,25 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Manager
         }
 
         /// <summary>
-        /// Maps each supported global kind to its system parameter. Some kinds map to parameters
-        /// with older suffixed names.
+        /// Maps each supported global kind to its map system parameter (the kinds of GlobalParameterKind
+        /// that the map core stores; the other edition's kinds, AddressSearchDataConfig, MapLayers, ..., stand in no enum).
         /// </summary>
         private SystemParameterKind GetSystemParameterKindByGlobalParameterKind(GlobalParameterKind parameterKind)
         {
             switch (parameterKind)
             {
-                case GlobalParameterKind.AddressSearchDataConfig:
-                    return SystemParameterKind.AddressSearchDataConfig;
-                case GlobalParameterKind.LayerPositionConfiguration:
-                    return SystemParameterKind.LayersPositioningConfig_OLD2;
-                case GlobalParameterKind.MapColorPalette:
-                    return SystemParameterKind.MapColorsPalette;
-                case GlobalParameterKind.MapDisplaySettings:
-                    return SystemParameterKind.MapDisplaySettings;
-                case GlobalParameterKind.MapLayers:
-                    return SystemParameterKind.MapLayers_OLD4;
-                case GlobalParameterKind.MapSettings:
-                    return SystemParameterKind.MapSettings;
-                case GlobalParameterKind.MapLayersByModule:
-                    return SystemParameterKind.MapLayersByModule;
-                case GlobalParameterKind.PersonalDisplaySettings:
-                    return SystemParameterKind.PersonalMapDisplaySettings;
+                case GlobalParameterKind.WorkspaceDirectory:
+                    return SystemParameterKind.mapWorkspaceDirectories;
+                case GlobalParameterKind.StylesConfiguration:
+                    return SystemParameterKind.mapStylesConfiguration;
+                case GlobalParameterKind.UrlsConfiguration:
+                    return SystemParameterKind.mapWmsUrlsConfiguration;
+                case GlobalParameterKind.DbConnectionsConfiguration:
+                    return SystemParameterKind.mapDbConnectionsConfiguration;
+                case GlobalParameterKind.FeatureLayerCategories:
+                    return SystemParameterKind.mapFeatureLayerCategories;
+                case GlobalParameterKind.ProjectsTemplates:
+                    return SystemParameterKind.mapPredefinedProjects;
                 default:
                     // Any kind not listed, including one added later, fails both saving and
                     // loading.
