@@ -402,10 +402,13 @@ namespace Obvetor.Devices.GALNENIA.Abstract
         /// <param name="typeNameContains">texto que deve conter o typename.</param>
         protected void ReadAvaibleDevices(string dllPath, string typeNameContains)
         {
-            // The template list is rebuilt from scratch on each call. A missing folder therefore
-            // leaves it empty instead of keeping the old templates.
+            // The template list is rebuilt from scratch on each call, so the old templates are
+            // never kept.
             TemplateList = new List<IDevice>();
 
+            // The device drivers are built into this program's own assembly; driver DLLs in the
+            // folder are read as well.
+            List<Assembly> assemblies = new List<Assembly> { typeof(AbstractDeviceManagerGALNENIA).Assembly };
             if (Directory.Exists(dllPath))
             {
                 string[] files = Directory.GetFiles(dllPath);
@@ -418,55 +421,61 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                         // skipped without logging.
                         try
                         {
-                            Assembly assembly = Assembly.LoadFile(file);
+                            assemblies.Add(Assembly.LoadFile(file));
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+            }
 
-                            Type[] types = assembly.GetTypes();
+            foreach (Assembly assembly in assemblies)
+            {
+                try
+                {
+                    Type[] types = assembly.GetTypes();
 
-                            foreach (Type type in types)
+                    foreach (Type type in types)
+                    {
+                        try
+                        {
+                            if (type.IsClass && type.GetInterface(typeof(IDevice).FullName) != null)
                             {
-                                try
+                                object[] customAttributes = type.GetCustomAttributes(false);
+                                List<object> constructorArguments = new List<object>();
+
+                                // Constructor arguments follow a fixed order: the manager,
+                                // then XACC, then DB access, then a null parent, each
+                                // added only if its attribute is present. Each device type
+                                // must have a constructor with exactly that signature. If
+                                // not, creation throws, and the empty catch below skips
+                                // the type.
+                                constructorArguments.Add(this);
+                                if (customAttributes.Any(o => o is DeviceNeedsXACC))
                                 {
-                                    if (type.IsClass && type.GetInterface(typeof(IDevice).FullName) != null)
-                                    {
-                                        object[] customAttributes = type.GetCustomAttributes(false);
-                                        List<object> constructorArguments = new List<object>();
-
-                                        // Constructor arguments follow a fixed order: the manager,
-                                        // then XACC, then DB access, then a null parent, each
-                                        // added only if its attribute is present. Each device type
-                                        // must have a constructor with exactly that signature. If
-                                        // not, creation throws, and the empty catch below skips
-                                        // the type.
-                                        constructorArguments.Add(this);
-                                        if (customAttributes.Any(o => o is DeviceNeedsXACC))
-                                        {
-                                            constructorArguments.Add(DictionaryFramework.XACC);
-                                        }
-
-                                        if (customAttributes.Any(o => o is DeviceNeedsDBAccess))
-                                        {
-                                            constructorArguments.Add(DictionaryFramework.FactoryProvider.GetDBAccess());
-                                        }
-
-                                        if (customAttributes.Any(o => o is DeviceNeedsParent))
-                                        {
-                                            constructorArguments.Add(null);
-                                        }
-
-                                        IDevice device = Activator.CreateInstance(type, constructorArguments.ToArray()) as IDevice;
-                                        
-                                        // A template is kept only if it is a root device whose
-                                        // short type name contains typeNameContains. For example,
-                                        // "GALNENIA" keeps only types with that text in their
-                                        // name.
-                                        if (device != null && !device.IsLeaf && device.GetType().Name.Contains(typeNameContains))
-                                        {
-                                            TemplateList.Add(device);
-                                        }
-                                    }
+                                    constructorArguments.Add(DictionaryFramework.XACC);
                                 }
-                                catch
+
+                                if (customAttributes.Any(o => o is DeviceNeedsDBAccess))
                                 {
+                                    constructorArguments.Add(DictionaryFramework.FactoryProvider.GetDBAccess());
+                                }
+
+                                if (customAttributes.Any(o => o is DeviceNeedsParent))
+                                {
+                                    constructorArguments.Add(null);
+                                }
+
+                                IDevice device = Activator.CreateInstance(type, constructorArguments.ToArray()) as IDevice;
+                                
+                                // A template is kept only if it is a root device whose
+                                // short type name contains typeNameContains. For example,
+                                // "GALNENIA" keeps only types with that text in their
+                                // name.
+                                if (device != null && !device.IsLeaf && device.GetType().Name.Contains(typeNameContains))
+                                {
+                                    TemplateList.Add(device);
                                 }
                             }
                         }
@@ -474,6 +483,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                         {
                         }
                     }
+                }
+                catch
+                {
                 }
             }
         }
