@@ -1,7 +1,8 @@
 // Stand-in for ThinkGeo MapSuite Desktop Edition: the mouse interaction arguments that the map
 // control wrapper (035 WinformsMapEx) builds for its interaction overlay, and BaseShape read from
 // GeoJSON (035 MapRoutingManager), the map control zooming to a scale, a style drawn on a sample
-// shape (035 StylePreviewEdit). Members as called.
+// shape (035 StylePreviewEdit), the edit overlay of the map control (035 MapInteractionManager).
+// Members as called.
 using System;
 using ThinkGeo.MapSuite.Core;
 
@@ -39,8 +40,35 @@ namespace ThinkGeo.MapSuite.Core
 
 namespace ThinkGeo.MapSuite.DesktopEdition
 {
+    /// <summary>
+    /// The overlay of the shapes being edited: their control points (vertices) are worked out
+    /// from the shapes on request; it draws the shapes plainly.
+    /// </summary>
+    public class EditInteractiveOverlay : Overlay
+    {
+        public InMemoryFeatureLayer EditShapesLayer { get; private set; } = new InMemoryFeatureLayer();
+        public System.Collections.ObjectModel.Collection<Feature> ControlPoints { get; } = new System.Collections.ObjectModel.Collection<Feature>();
+
+        public void CalculateAllControlPoints()
+        {
+            ControlPoints.Clear();
+            foreach (Feature feature in EditShapesLayer.InternalFeatures)
+                foreach (var coordinate in feature.GetShape().ToGeometry().Coordinates)
+                    ControlPoints.Add(new Feature(new PointShape(coordinate.X, coordinate.Y)));
+        }
+
+        protected override void DrawCore(GeoCanvas canvas)
+        {
+            var labels = new System.Collections.ObjectModel.Collection<SimpleCandidate>();
+            if (!EditShapesLayer.IsOpen) EditShapesLayer.Open();
+            EditShapesLayer.Draw(canvas, labels);
+        }
+    }
+
     public partial class WinformsMap
     {
+        public EditInteractiveOverlay EditOverlay { get; set; } = new EditInteractiveOverlay();
+
         /// <summary>Zooms around the extent's centre to a map scale (1:N).</summary>
         public void ZoomToScale(double targetScale)
         {

@@ -162,7 +162,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 				case MapInteractionActivity.DistanceMeasure:
 
 					ShowMapMessage(GeoMessageKind.AppOperation, "Wskazuj kolejne punkty na mapie przy pomocy myszy...");
-					mapViewer.InteractionOverlay.StartInteraction(ShapeKind.ContinuousLine);
+					mapViewer.InteractionOverlay.StartInteraction(ShapeKind.Line);
 					break;
 
 				case MapInteractionActivity.FeaturesBoundByDrawingArea:
@@ -656,7 +656,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
 		{
 			// A route is searched only for users holding this module's certificate, and only once
 			// both route end points are set.
-			if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapaSt))
+			if (CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
 			{
 				var offsetPoints = mapViewer.OverlaysManager.InternalOverlay.RoutingLayer.GetRoutePoints();
 				if (offsetPoints.HasEdgePoints)
