@@ -1,0 +1,111 @@
+// Stand-in for DevExpress.XtraBars.Ribbon and .Docking (DevExpress WinForms suite, not served), the parts
+// that 028's main window calls: the ribbon's quick access toolbar (its links, where it stands, its layout
+// saved to and restored from a stream as the names of the items it shows), the page-changing and
+// customization-menu events (not raised), the status bar, the application menu, static bar items and dock panel
+// containers. Nothing is drawn beyond plain WinForms controls.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.Utils.Serializing;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public enum RibbonQuickAccessToolbarLocation
+    {
+        Default,
+        Above,
+        Below,
+        Hidden
+    }
+
+    public partial class RibbonControl
+    {
+        private RibbonQuickAccessToolbar toolbar;
+
+        public RibbonQuickAccessToolbar Toolbar { get { return toolbar ?? (toolbar = new RibbonQuickAccessToolbar(this)); } }
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+
+        /// <summary>A user's page change and right click on an item (the stand-in draws no pages or menus, so neither is raised).</summary>
+        public event RibbonPageChangingEventHandler SelectedPageChanging;
+        public event RibbonCustomizationMenuEventHandler ShowCustomizationMenu;
+    }
+
+    /// <summary>The quick access toolbar: links to ribbon items; its layout is the names of their items.</summary>
+    public class RibbonQuickAccessToolbar : ISupportXtraSerializer
+    {
+        private readonly RibbonControl ribbon;
+
+        internal RibbonQuickAccessToolbar(RibbonControl ribbon) { this.ribbon = ribbon; }
+
+        public Collection<BarItemLink> ItemLinks { get; } = new Collection<BarItemLink>();
+
+        public void SaveLayoutToStream(Stream stream)
+        {
+            var layout = new XElement("toolbar", ItemLinks.Select(link => new XElement("item", link.Item.Name ?? string.Empty)));
+            var writer = new StreamWriter(stream);
+            writer.Write(layout.ToString());
+            writer.Flush();
+        }
+
+        public void RestoreLayoutFromStream(Stream stream)
+        {
+            XElement layout = XElement.Parse(new StreamReader(stream).ReadToEnd());
+            ItemLinks.Clear();
+            foreach (XElement element in layout.Elements("item"))
+            {
+                BarItem item = ribbon.Items.FirstOrDefault(candidate => candidate.Name == element.Value);
+                if (item != null) ItemLinks.Add(item.CreateLink());
+            }
+        }
+    }
+
+    public class RibbonPageChangingEventArgs : CancelEventArgs
+    {
+        public RibbonPageChangingEventArgs(RibbonPage page) { Page = page; }
+
+        public RibbonPage Page { get; private set; }
+    }
+
+    public delegate void RibbonPageChangingEventHandler(object sender, RibbonPageChangingEventArgs e);
+
+    public class RibbonCustomizationMenuEventArgs : EventArgs
+    {
+        public RibbonCustomizationMenuEventArgs(BarItemLink link) { Link = link; }
+
+        public BarItemLink Link { get; private set; }
+        public bool ShowCustomizationMenu { get; set; } = true;
+    }
+
+    public delegate void RibbonCustomizationMenuEventHandler(object sender, RibbonCustomizationMenuEventArgs e);
+
+    /// <summary>The status bar under the ribbon: a strip of bar item links.</summary>
+    public class RibbonStatusBar : Control
+    {
+        public RibbonStatusBar() { Dock = DockStyle.Bottom; Height = 24; }
+    }
+
+    /// <summary>The ribbon's application menu: a popup menu.</summary>
+    public class ApplicationMenu : PopupMenu
+    {
+    }
+}
+
+namespace DevExpress.XtraBars
+{
+    /// <summary>A bar item that shows its caption only.</summary>
+    public class BarStaticItem : BarItem
+    {
+    }
+}
+
+namespace DevExpress.XtraBars.Docking
+{
+    /// <summary>The client area of a dock panel, holding its controls.</summary>
+    public class ControlContainer : Panel
+    {
+    }
+}
