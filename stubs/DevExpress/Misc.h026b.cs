@@ -144,9 +144,12 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
     }
 
-    public partial class PopupMenu
+    public partial class PopupMenu : ISupportInitialize
     {
         public string Name { get; set; }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
     }
 
     public partial class BarManager
@@ -286,7 +289,7 @@ namespace DevExpress.XtraTreeList
                 return;
             if (FocusedNode == node)
                 FocusedNode = null;
-            (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).RemoveNode(node);
+            (node.ParentNode != null ? node.ParentNode.Nodes : Nodes).Remove(node);
         }
     }
 }
@@ -302,8 +305,6 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         /// <summary>The tree the nodes belong to.</summary>
         public TreeList TreeList { get { return owner != null ? owner.TreeList : (nodes.Count > 0 ? nodes[0].TreeList : null); } }
-
-        internal void RemoveNode(TreeListNode node) { nodes.Remove(node); }
     }
 }
 

@@ -153,8 +153,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>The common part of the checked list boxes: items with a check state each.</summary>
-    public class BaseCheckedListBoxControl : UserControl
+    public class BaseCheckedListBoxControl : UserControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         private readonly CheckedListBox listBox = new CheckedListBox();
         private readonly CheckedListBoxItemCollection items;
         private object dataSource;
@@ -527,7 +530,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName { get { return "TimeEdit"; } }
     }
 
-    public class RepositoryItemTrackBar : RepositoryItem
+    public partial class RepositoryItemTrackBar : RepositoryItem
     {
         private int minimum;
         private int maximum = 10;

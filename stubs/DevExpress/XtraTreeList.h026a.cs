@@ -229,10 +229,15 @@ namespace DevExpress.XtraTreeList.Nodes
 {
     public partial class TreeListNode
     {
-        /// <summary>The node's value of a column (a TreeListColumn, or a field name): read from its data (Tag).</summary>
+        /// <summary>The node's value of a column (a TreeListColumn, or a field name): the value set on the
+        /// node, else read from its bound record, else from its data (Tag).</summary>
         public object GetValue(object column)
         {
+            TreeListColumn resolved = ResolveColumn(column);
+            object cell;
+            if (resolved != null && cellValues.TryGetValue(resolved, out cell)) return cell;
             string field = column is TreeListColumn c ? c.FieldName : column as string;
+            if (DataRecord != null) return TreeList.ReadField(DataRecord, field);
             if (Tag == null || string.IsNullOrEmpty(field)) return null;
             if (Tag is System.Data.DataRowView drv) return drv.Row.Table.Columns.Contains(field) ? drv[field] : null;
             if (Tag is System.Data.DataRow dr) return dr.Table.Columns.Contains(field) ? dr[field] : null;

@@ -82,8 +82,11 @@ namespace AxWMPLib
     public delegate void _WMPOCXEvents_OpenStateChangeEventHandler(object sender, _WMPOCXEvents_OpenStateChangeEvent e);
 
     /// <summary>The hosted player control: opening a URL of an existing file makes the medium open.</summary>
-    public class AxWindowsMediaPlayer : Control
+    public class AxWindowsMediaPlayer : Control, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private string url = string.Empty;
 
         public AxWindowsMediaPlayer()

@@ -12,7 +12,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeoHintUserControl));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(GeoHintUserControl));
             DevExpress.Utils.SerializableAppearanceObject buttonEdit1_Appearance = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject buttonEdit2_Appearance = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject buttonEdit3_Appearance = new DevExpress.Utils.SerializableAppearanceObject();

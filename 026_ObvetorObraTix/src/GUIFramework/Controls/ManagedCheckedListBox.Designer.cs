@@ -17,7 +17,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
 
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ManagedCheckedListBox));
+      System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(ManagedCheckedListBox));
       this.checkedListBoxControl = new DevExpress.XtraEditors.CheckedListBoxControl();
       this.simpleButtonSelectAll = new DevExpress.XtraEditors.SimpleButton();
       this.simpleButtonDeselectAll = new DevExpress.XtraEditors.SimpleButton();

@@ -28,7 +28,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObvetorMediaPlayer));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(ObvetorMediaPlayer));
             this.trackBarControlPosition = new DevExpress.XtraEditors.TrackBarControl();
             this.labelControlProgress = new DevExpress.XtraEditors.LabelControl();
             this.zoomTrackBarControlVolume = new DevExpress.XtraEditors.ZoomTrackBarControl();

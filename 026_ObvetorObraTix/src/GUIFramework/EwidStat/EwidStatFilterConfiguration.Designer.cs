@@ -29,7 +29,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EwidStatFilterConfiguration));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(EwidStatFilterConfiguration));
             this.panelControlMain = new DevExpress.XtraEditors.PanelControl();
             this.timeEditTimeTo = new DevExpress.XtraEditors.TimeEdit();
             this.timeEditTimeFrom = new DevExpress.XtraEditors.TimeEdit();

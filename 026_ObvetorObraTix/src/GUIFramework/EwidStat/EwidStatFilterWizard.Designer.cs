@@ -16,7 +16,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EwidStatFilterWizard));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(EwidStatFilterWizard));
             this.wizardControlMain = new DevExpress.XtraWizard.WizardControl();
             this.wizardPageOperator = new DevExpress.XtraWizard.WizardPage();
             this.groupControlLogicType = new DevExpress.XtraEditors.GroupControl();

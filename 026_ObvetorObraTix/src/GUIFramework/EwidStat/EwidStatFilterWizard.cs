@@ -1038,7 +1038,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                         if ((this.selectedParameter.BoundDictionaryId == 1023100001) || (this.selectedParameter.BoundDictionaryId == 1033100001) || (this.selectedParameter.BoundDictionaryId == 1043100001) || (this.selectedParameter.BoundDictionaryId == 1123100001))
                         {
                             statusePozycjiFiltered = new List<long>();
-                            foreach (MeldunekDictionaryValue dv in Framework.GenericDictionaryFramework.GetValuesByDictionaryId<MeldunekDictionaryValue>((long)this.selectedParameter.BoundDictionaryId).Where(dv => !dv.IsVersionSupported(MeldunekDataVersion.Version2012_00_00)))
+                            foreach (MeldunekDictionaryValue dv in Framework.GenericDictionaryFramework.GetValuesByDictionaryId<MeldunekDictionaryValue>((long)this.selectedParameter.BoundDictionaryId).Where(dv => !dv.IsVersionSupported(MeldunekDataVersion.VERSION_2)))
                             {
                                 statusePozycjiFiltered.Add(dv.Id);
                             }

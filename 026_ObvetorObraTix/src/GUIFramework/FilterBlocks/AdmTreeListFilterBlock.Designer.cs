@@ -29,7 +29,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AdmTreeListFilterBlock));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(AdmTreeListFilterBlock));
             this.admTreeList1 = new Obvetor.ObraTix.Dictionaries.ADMTreeList(this.components);
             this.panelControlSearch = new DevExpress.XtraEditors.PanelControl();
             this.simpleButtonNext = new DevExpress.XtraEditors.SimpleButton();

@@ -1506,7 +1506,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CatalogueSiSFilterBlock));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(CatalogueSiSFilterBlock));
             this.xtraTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPageCatSis = new DevExpress.XtraTab.XtraTabPage();
             this.checkedListSiSCatalogue = new Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock(this.components);

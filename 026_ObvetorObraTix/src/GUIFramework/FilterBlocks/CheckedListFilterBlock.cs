@@ -1144,7 +1144,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CheckedListFilterBlock));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(CheckedListFilterBlock));
             this.panelControlTreeListButtons = new DevExpress.XtraEditors.PanelControl();
             this.simpleButtonSelectAll = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButtonDeselectAll = new DevExpress.XtraEditors.SimpleButton();

@@ -17,7 +17,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OUTreeListFilterBlock));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(OUTreeListFilterBlock));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.simpleButtonSelectAll = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButtonDeselectAll = new DevExpress.XtraEditors.SimpleButton();

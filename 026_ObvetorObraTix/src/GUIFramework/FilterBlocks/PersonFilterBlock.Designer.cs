@@ -29,7 +29,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PersonFilterBlock));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(PersonFilterBlock));
             this.xtraTabPerson = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPageMain = new DevExpress.XtraTab.XtraTabPage();
             this.textEditMagazine = new DevExpress.XtraEditors.TextEdit();

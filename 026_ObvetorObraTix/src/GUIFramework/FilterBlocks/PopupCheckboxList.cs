@@ -150,7 +150,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PopupCheckboxList));
+            System.ComponentModel.ComponentResourceManager resources = new BlankComponentResourceManager(typeof(PopupCheckboxList));
             this.checkedListBoxControl = new DevExpress.XtraEditors.CheckedListBoxControl();
             this.simpleButtonOk = new DevExpress.XtraEditors.SimpleButton();
             this.simpleButtonCancel = new DevExpress.XtraEditors.SimpleButton();
