@@ -260,7 +260,14 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
 
         PikietazDrogi = 33210100001,
 
-        PrzyczynaPozaruLasuWgUE = 52010100001
+        PrzyczynaPozaruLasuWgUE = 52010100001,
+
+        /// <summary>
+        /// The time parameters that the EWID filter wizard (026) edits as times; no parameter of this
+        /// database carries them, so they follow on.
+        /// </summary>
+        MeldunekCzasZKartki3_00_00,
+        MeldunekCzasZTachografu3_00_00
     }
 
     /// <summary>
