@@ -300,7 +300,7 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraEditors
 {
     /// <summary>A button with a drop-down control (a popup menu or a popup container).</summary>
-    public class DropDownButton : SimpleButton
+    public partial class DropDownButton : SimpleButton
     {
         public object DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; }

@@ -24,13 +24,6 @@ namespace DevExpress.XtraEditors.Controls
         SpinRight
     }
 
-    public enum HighlightStyle
-    {
-        Default,
-        Standard,
-        Skinned
-    }
-
     public class ChangingEventArgs : EventArgs
     {
         public ChangingEventArgs(object oldValue, object newValue)

@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public partial class SimpleButton : Button
+    public partial class SimpleButton : BaseButton
     {
     }
 

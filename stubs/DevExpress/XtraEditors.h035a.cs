@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public int DropDownRows { get; set; } = 7;
         public bool Sorted { get; set; }
-        public DevExpress.XtraEditors.Controls.HighlightStyle HighlightedItemStyle { get; set; }
+        public DevExpress.XtraEditors.HighlightStyle HighlightedItemStyle { get; set; }
 
         /// <summary>Asked before an in-place drop-down opens (the tree list stand-in hosts none).</summary>
         public event System.ComponentModel.CancelEventHandler QueryPopUp;

@@ -368,7 +368,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
     }
 
-    public class GridOptionsMenu
+    public partial class GridOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;

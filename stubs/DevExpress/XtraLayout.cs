@@ -152,7 +152,7 @@ namespace DevExpress.XtraLayout
     {
     }
 
-    public class SimpleLabelItem : BaseLayoutItem
+    public partial class SimpleLabelItem : BaseLayoutItem
     {
     }
 
@@ -180,7 +180,7 @@ namespace DevExpress.XtraLayout
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public class LayoutControlGroup : BaseLayoutItem
+    public partial class LayoutControlGroup : BaseLayoutItem
     {
         public LayoutControlGroup() { Items = new LayoutGroupItemCollection(this); }
 
@@ -195,7 +195,7 @@ namespace DevExpress.XtraLayout
         }
     }
 
-    public class TabbedControlGroup : BaseLayoutItem
+    public partial class TabbedControlGroup : BaseLayoutItem
     {
         public TabbedControlGroup() { TabPages = new LayoutGroupItemCollection(null); }
 

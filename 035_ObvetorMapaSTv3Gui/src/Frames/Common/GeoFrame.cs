@@ -5,8 +5,6 @@ using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Helpers;
 using Obvetor.Geo.Common.Threading;
 using Obvetor.Geo.Gui.Helpers;
-using Obvetor.MapaSTv3.Common;
-using Obvetor.MapaSTv3.Common.Forms;
 using Obvetor.MapaSTv3.Core;
 using Obvetor.MapaSTv3.Gui.Forms;
 using DevExpress.Skins;

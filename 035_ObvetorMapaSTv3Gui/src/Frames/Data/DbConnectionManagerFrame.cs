@@ -13,7 +13,6 @@ using Obvetor.Geo.Gui.Helpers;
 using Obvetor.MapaSTv3.Core.Data;
 using Obvetor.MapaSTv3.Data;
 using Obvetor.MapaSTv3.Data.SqlClient;
-using Obvetor.MapaSTv3.Gui.Controls.Editors.XtraGrid;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 using Obvetor.MapaSTv3.Gui.Framework;

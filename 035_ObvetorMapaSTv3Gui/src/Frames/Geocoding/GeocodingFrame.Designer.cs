@@ -1,3 +1,5 @@
+using DevExpress.XtraBars;
+
 namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
 {
     partial class GeocodingFrame

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obvetor.Geo.Gui.Controls;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
-using Obvetor.MapaSTv3.Gui.Frames.Identification;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 using Obvetor.MapaSTv3.Core.Layers;
@@ -195,7 +194,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
         {
             // Ok with nothing selected runs the search instead of confirming. Enter-style
             // confirmation thus works as "find" first and "accept" second.
-            if (action == GeoFrameAction.ActionOk)
+            if (action == GeoFrameAction.Accept)
             {
                 if (selectedRow == null)
                 {

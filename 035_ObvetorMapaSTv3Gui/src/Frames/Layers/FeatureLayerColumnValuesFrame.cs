@@ -22,7 +22,6 @@ using Obvetor.Geo.Gui.Dialogs;
 using Obvetor.Geo.Gui.Validation;
 
 using Obvetor.Geo.Gui;
-using Obvetor.Geo.Gui.ComponentModel;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 

@@ -168,7 +168,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Search
         {
             // In selection mode, Ok closes the frame only once a row is selected. Until then Ok
             // runs the search, and outside selection mode Ok always just searches.
-            if (action == GeoFrameAction.Ok)
+            if (action == GeoFrameAction.Accept)
             {
                 if (!selectionMode)
                 {
@@ -260,7 +260,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Search
             SearchCondition searchCondition = (SearchCondition)Convert.ToInt64(cmbSearchCondition.EditValue);
             // When the attributes group is collapsed, the column selection is ignored and every
             // column is searched. The checked column names are still passed along.
-            SearchColumnsKind searchColumnsKind = (grpColumns.Expanded) ? ctrlColumnsTree.ColumnsKind : SearchColumnsKind.AllColumns;
+            SearchColumnsKind searchColumnsKind = (grpColumns.Expanded) ? ctrlColumnsTree.ColumnsKind : SearchColumnsKind.All;
             List<string> columnsNames = ctrlColumnsTree.FeatureSourceColumnsTree.GetCheckedFeatureSourceColumns().ToList();
 
             // The frame is expected to have its MapViewer assigned before any search runs, because

@@ -11,6 +11,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Drawing.Styles
     using Obvetor.MapaSTv3.Core.Drawing.Styles;
     using Obvetor.MapaSTv3.Core.Framework;
     using DevExpress.Utils;
+    using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraTreeList;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Obvetor.Geo.Gui;
-using Obvetor.Geo.Gui.UCActions;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Common
 {

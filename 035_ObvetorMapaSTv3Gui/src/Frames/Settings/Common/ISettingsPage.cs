@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Obvetor.Geo.Common.Collections;
-using Obvetor.Geo.Gui.Utils;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 
 namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Common

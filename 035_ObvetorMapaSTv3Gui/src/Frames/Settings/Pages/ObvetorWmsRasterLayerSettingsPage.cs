@@ -146,7 +146,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
 
             IEnumerable<WmsTileSetConfig> checkedSetConfigs = checkedSets.Where(item => item.Enabled).Select(item => new WmsTileSetConfig(item.CRS, item.Format, item.Layers));
 
-            if (wmsRasterLayer.RasterSource.WmsClient.WebMapService != null && Global.UrlsGlobalConfigEntry.ObvetorWmsConfig.Id == wmsRasterLayer.RasterSource.WmsClient.WebMapService.UrlConfig.Id)
+            if (wmsRasterLayer.RasterSource.WmsClient.WebMapService != null && Core.Configuration.Global.UrlsGlobalConfigEntry.ObvetorWmsConfig.Id == wmsRasterLayer.RasterSource.WmsClient.WebMapService.UrlConfig.Id)
             {
                 // MapaSt na koniec.
                 foreach (var checkedSetConfig in checkedSetConfigs)

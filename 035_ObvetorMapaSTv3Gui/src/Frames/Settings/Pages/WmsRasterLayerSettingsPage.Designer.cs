@@ -319,7 +319,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
             // gcolTileSetCrs
             // 
             this.gcolTileSetCrs.Caption = "Układ odniesienia";
-            this.gcolTileSetCrs.FieldName = "Crs";
+            this.gcolTileSetCrs.FieldName = "CRS";
             this.gcolTileSetCrs.Name = "gcolTileSetCrs";
             this.gcolTileSetCrs.OptionsColumn.AllowEdit = false;
             this.gcolTileSetCrs.Visible = true;

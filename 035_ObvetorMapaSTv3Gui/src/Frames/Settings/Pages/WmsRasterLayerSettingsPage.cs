@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Obvetor.Geo.Gui.Dialogs;
-using Obvetor.Geo.Gui.Utils;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.WMS;
 using Obvetor.MapaSTv3.Gui.Frames.WMS;
