@@ -99,7 +99,7 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>The selected nodes of a tree list; a node's Selected flag reads and changes it.</summary>
-    public class TreeListMultiSelection : IEnumerable<TreeListNode>
+    public partial class TreeListMultiSelection : IEnumerable<TreeListNode>
     {
         private readonly List<TreeListNode> nodes = new List<TreeListNode>();
 

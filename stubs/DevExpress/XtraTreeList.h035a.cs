@@ -48,6 +48,25 @@ namespace DevExpress.XtraTreeList
 
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
 
+    public enum DragNodesMode { None, Single, Multiple }
+    public enum DropNodesMode { Default, Standard, Advanced }
+
+    public class TreeListOptionsDragAndDrop
+    {
+        public DragNodesMode DragNodesMode { get; set; }
+        public DropNodesMode DropNodesMode { get; set; }
+    }
+
+    public partial class TreeListMultiSelection
+    {
+        /// <summary>Makes the node the only selected one.</summary>
+        public void Set(TreeListNode node)
+        {
+            Clear();
+            Add(node);
+        }
+    }
+
     public partial class TreeList
     {
         public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
@@ -59,6 +78,8 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
 
         public object StateImageList { get; set; }
+
+        public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
 
         public TreeListColumn FocusedColumn { get; set; }
 

@@ -36,6 +36,7 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
         public event CancelTreeListNodeEventHandler NodeCheckChanging;
         public new event TreeListNodeEventHandler NodeCheckChanged;
         public event EventHandler DataSourceRefreshed;
+        public new event TreeListPopupShowingEventHandler PopupMenuShowing;
         public event MovingTreeListNodeEventHandler NodeMoving;
         public event CancelTreeListNodeEventHandler NodeRemoving;
         public event DragTreeListNodeEventHandler NodeDragging;
@@ -251,8 +252,25 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (e.Button == MouseButtons.Right && PopupMenu != null)
-                PopupMenu.ShowPopup(PointToScreen(e.Location), this);
+            if (e.Button != MouseButtons.Right || PopupMenu == null)
+                return;
+            // The owner names the menu items that make no sense for the node under the mouse.
+            var args = new TreeListPopupShowingEventArgs(CalcHitInfo(e.Location));
+            PopupMenuShowing?.Invoke(this, args);
+            foreach (BarItemLink link in PopupMenu.ItemLinks)
+                link.Item.Visibility = args.BarItemsToHide.Contains(link.Item) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            PopupMenu.ShowPopup(PointToScreen(e.Location), this);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            // A node dragged with the left button is handed to the drag and drop of the control.
+            if (e.Button != MouseButtons.Left || OptionsDragAndDrop.DragNodesMode == DragNodesMode.None)
+                return;
+            TreeListNode node = CalcHitInfo(e.Location).Node;
+            if (node != null)
+                DoDragDrop(node, DragDropEffects.Move);
         }
 
         protected override void OnDragOver(DragEventArgs e)

@@ -647,7 +647,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                     });
 
                 if (mapViewer != null)
-                    mapViewer.Refresh(selectedFeatureLayers.Select(item => item.Overlay).Distinct());
+                    mapViewer.Refresh(selectedFeatureLayers.Select(item => item.Overlay).Distinct(), false);
             }
             else if (e.Item == chckPrintable)
             {
@@ -718,7 +718,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                         item is SwdFeatureLayerWrp &&
                         (item as SwdFeatureLayerWrp).FeatureSource != null &&
                         (item as SwdFeatureLayerWrp).FeatureSource.Filter != null &&
-                        (item as SwdFeatureLayerWrp).FeatureSource.Filter.Mode == ObvetorMstsCore.Sources.Filters.SwdFilterMode.Precise));
+                        (item as SwdFeatureLayerWrp).FeatureSource.Filter.Mode == ObvetorMstsCore.Sources.Filters.SwdFilterMode.Identifiers));
 
             btnSettings.Visibility = (settingsVisible) ? BarItemVisibility.Always : BarItemVisibility.Never;
 
