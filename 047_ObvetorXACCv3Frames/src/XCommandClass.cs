@@ -26,6 +26,9 @@ namespace Obvetor.XACCv3.Frames
         RecordWrapperFrameData = CcAVLU,
         AvlMessage = CcAVLU,
         DataQueryOptions = CcAVLU,
+        // The Android terminals subscribe to AVLU frames under these names.
+        VirtualComPortData = CcAVLU,
+        XCC_DEVICE_LINK = CcAVLU,
 
         CcTerminalDevice = 5,
         XTerminalDeviceFrame = CcTerminalDevice,
@@ -65,8 +68,6 @@ namespace Obvetor.XACCv3.Frames
         XOrganizationUnitFrameData = ORGANIZATION_UNIT,
         CfdOrganizationUnit = ORGANIZATION_UNIT,
 
-        VirtualComPortData = 21,
-        XCC_DEVICE_LINK = 22,
         KOG = 23
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Obvetor.AVLUniversal.DataModel.ClientAvaibilityModel;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.Devices.Abstract;
 using Obvetor.Devices.Enums;
@@ -134,6 +135,50 @@ namespace Obvetor.Tests.Devices
             Assert.Equal(1, frame.RequestNumber);
             // The target travels in the terminal's message as degrees, minutes and seconds.
             Assert.Contains("<id_elte>E-1</id_elte><wiadomosc>&lt;NAVIG=21,00,44;52,13,46;Punkt: ", frame.ScreenText);
+        }
+
+        [Fact]
+        public void AvluGpsFrame_ReachesTheTerminalOnceItsClientIsConnected()
+        {
+            XACC deviceXacc = Connect("swd");
+            XACC host = Connect("avlu");
+            AndroidDevicePSP30Impl service = new AndroidDevicePSP30Impl(null, deviceXacc, new ObvetorDBAccess(ObvetorDBProviderKind.Firebird25, "DataSource=localhost"));
+            string gps = "<Capabilities><Capability><TypeName>" + typeof(Obvetor.Devices.GALNENIA.Implementation.AVLU.AVLUGPS).FullName +
+                "</TypeName><Id>7</Id><Name>gps</Name><Description/><IsAdHoc>N</IsAdHoc></Capability></Capabilities>";
+            string terminal = Config(typeof(AndroidTerminalDeviceGALNENIA30Impl).FullName, 2, 1, "T-1", gps);
+            service.LoadConfig(Config(typeof(AndroidDevicePSP30Impl).FullName, 1, null, "S", ""), "<DeviceConfiguration/>",
+                new List<string> { terminal }, new List<string> { "<DeviceConfiguration/>" });
+            AndroidTerminalDeviceGALNENIA30Impl device = (AndroidTerminalDeviceGALNENIA30Impl)service.ChildDevices.Single();
+            AbstractGPS gpsCapability = (AbstractGPS)device.CapabilityList.Single();
+            Sync(deviceXacc);
+
+            Obvetor.AVLUniversal.XsdModel.Gps.AVLUData data = new Obvetor.AVLUniversal.XsdModel.Gps.AVLUData
+            {
+                Validity = Obvetor.AVLUniversal.XsdModel.Gps.GpsValidityEnum.Fix3D, Aerial = Obvetor.AVLUniversal.XsdModel.Gps.GpsAerialStatusEnum.OK,
+                Latitude = 50.25m, Longitude = 19.5m, GpsTime = new DateTime(2026, 1, 2, 3, 4, 5), Speed = "40"
+            };
+            XAVLUFrame.XAVLUData frame = new XAVLUFrame.XAVLUData
+            {
+                CommandNumber = 1, DeviceId = 2, DataNamespace = "http://schemas.example/xsd/swd/avlu/devices/GPSData.xsd",
+                XmlData = XMLSerializationUtility.SerializeObject(data)
+            };
+            // The terminal starts offline: its position is taken only once its client is connected.
+            host.Send(frame);
+            Sync(host);
+            Sync(deviceXacc);
+            Assert.Null(gpsCapability.GpsData);
+
+            device.ProcessClientAvaibility(new AvaibleClient { Status = Obvetor.AVLUniversal.XsdModel.Base.ClientStatus.OK, DeviceIdList = new List<long> { 2 } });
+            Assert.True(device.IsAvailable);
+            host.Send(frame);
+
+            for (int i = 0; i < 100 && gpsCapability.GpsData == null; i++)
+                Thread.Sleep(100);
+            Assert.NotNull(gpsCapability.GpsData);
+            Assert.Equal(50.25, gpsCapability.GpsData.Latitude);
+            Assert.Equal(GpsValidity.Fix3D, gpsCapability.GpsData.Validity);
+            Assert.Equal(GpsAerialStatus.OK, gpsCapability.GpsData.AerialStatus);
+            Assert.Equal(DeviceAutoRefreshMode.Unknown, gpsCapability.AutoRefreshMode);
         }
     }
 }
