@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using Obvetor.ObraTix.GUIFramework.FilterBlocks;
+using Xunit;
+
+namespace Obvetor.Tests.Filters
+{
+    public class FilterBlockSettingsTests
+    {
+        public class Row
+        {
+            public long Id { get; set; }
+            public string Name { get; set; }
+        }
+
+        static CheckedListFilterBlock Block()
+        {
+            CheckedListFilterBlock block = new CheckedListFilterBlock();
+            block.IdName = "STATUS_ID";
+            block.LoadData(new List<Row> { new Row { Id = 10, Name = "a" }, new Row { Id = 20, Name = "b" }, new Row { Id = 30, Name = "c" } }, "Id", "Name", false);
+            return block;
+        }
+
+        [Fact]
+        public void CheckedList_SettingsSavedAsXmlRestoreTheCheckedValuesAndTheirFilter()
+        {
+            CheckedListFilterBlock block = Block();
+            block.FindNodeByKeyID(20L).Checked = true;
+            block.FindNodeByKeyID(30L).Checked = true;
+
+            // Saved as the custom state objects save it: XML of the settings class.
+            XmlSerializer xml = new XmlSerializer(typeof(CheckedListFilterBlock.CheckedListFilterBlockSettings));
+            StringWriter saved = new StringWriter();
+            xml.Serialize(saved, block.GetUpdatedSettings());
+
+            CheckedListFilterBlock restored = Block();
+            restored.RestoreComponent((CheckedListFilterBlock.CheckedListFilterBlockSettings)xml.Deserialize(new StringReader(saved.ToString())));
+
+            Assert.False(restored.FindNodeByKeyID(10L).Checked);
+            Assert.True(restored.FindNodeByKeyID(20L).Checked);
+            Assert.True(restored.FindNodeByKeyID(30L).Checked);
+            Assert.True(restored.IsFilterActive);
+            string where = restored.GetFilter("s.").WhereCluase;
+            Assert.Contains("s.STATUS_ID", where);
+            Assert.Contains("20", where);
+            Assert.DoesNotContain("10", where);
+        }
+    }
+}
