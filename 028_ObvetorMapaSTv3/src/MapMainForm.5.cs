@@ -42,14 +42,12 @@ using DevExpress.XtraEditors;
 using ThinkGeo.MapSuite.Core;
 using GeoRectangle = System.Drawing.Rectangle;
 using ThinkGeo.MapSuite.DesktopEdition;
-using UserLayersGroup = Obvetor.MapaSTv3.Core.UserLayersGroup;
 using Obvetor.MapaSTv3.Gui.Controls;
 using DevExpress.XtraGrid.Columns;
 using Obvetor.XACCv3.Frames.XLayerChanged;
 using Obvetor.XACCv3.Frames.XSkipProcessing;
 using Obvetor.Geo.Gui.Forms;
 using DevExpress.XtraBars.Ribbon.Gallery;
-using ElementType = Obvetor.MapaSTv3.Common.PSP.Data.ElementType;
 
 namespace Obvetor.MapaSTv3
 {
