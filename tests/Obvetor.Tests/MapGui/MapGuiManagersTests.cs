@@ -5,11 +5,14 @@ using System.Xml.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Gui.Controls;
+using Obvetor.MapaSTv3.Core;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Overlays;
+using Obvetor.MapaSTv3.Core.Overlays.Base;
 using Obvetor.MapaSTv3.Gui.Controls.Layers;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using ThinkGeo.MapSuite.Core;
+using ThinkGeo.MapSuite.DesktopEdition;
 using Xunit;
 
 namespace Obvetor.Tests.MapGui
@@ -82,6 +85,34 @@ namespace Obvetor.Tests.MapGui
             tree.RemoveNodes(overlayNode.Nodes.Where(node => node.Tag == rivers).ToList());
             Assert.Equal(new LayerWrp[] { roads }, overlay.Layers.ToArray());
             Assert.DoesNotContain(rivers, map.OverlaysManager.GetVisibleLayers());
+        }
+
+        [Fact]
+        public void InteractionManager_SwitchesTheOverlayBetweenModesAndStopsAfterAFinishedShape()
+        {
+            var manager = new MapInteractionManager(map);
+            int started = 0, stopped = 0;
+            manager.InteractionStarted += (s, e) => started++;
+            manager.InteractionStopped += (s, e) => stopped++;
+
+            manager.StartInteraction(MapInteractionActivity.CoordsCopy, ShapeKind.Point, false);
+            Assert.Equal(InteractionOverlayMode.LocationPointing, map.InteractionOverlay.Mode);
+
+            manager.StartInteraction(MapInteractionActivity.DistanceMeasure, ShapeKind.Line, false);
+            Assert.Equal(MapInteractionActivity.DistanceMeasure, manager.Activity);
+            Assert.Equal(InteractionOverlayMode.ShapeDrawing, map.InteractionOverlay.Mode);
+            Assert.Equal(TrackMode.Line, map.TrackOverlay.TrackMode);
+            Assert.Equal(2, started);
+
+            // Two clicked vertices and a right click finish the measured line; not being in
+            // continuous mode, the manager then stops the interaction.
+            map.InteractionOverlay.MouseClick(new InteractionArguments { WorldX = 2010000, WorldY = 550000, MouseButton = MapMouseButton.Left });
+            map.InteractionOverlay.MouseClick(new InteractionArguments { WorldX = 2020000, WorldY = 560000, MouseButton = MapMouseButton.Left });
+            map.InteractionOverlay.MouseClick(new InteractionArguments { WorldX = 2020000, WorldY = 560000, MouseButton = MapMouseButton.Right });
+
+            Assert.Equal(InteractionOverlayMode.None, map.InteractionOverlay.Mode);
+            Assert.Equal(TrackMode.None, map.TrackOverlay.TrackMode);
+            Assert.Equal(1, stopped);
         }
     }
 }
