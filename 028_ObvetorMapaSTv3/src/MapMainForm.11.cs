@@ -46,6 +46,9 @@ namespace Obvetor.MapaSTv3
 {
     public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, IMainGeoForm, IBackgroundOperationSupporter
     {
+        /// <summary>The map settings, as this file's using of GuiFramework.MapConfigEntry read them.</summary>
+        private Gui.Controls.Map.Config.MapConfig MapConfig => MapConfigEntry.MapConfig;
+
         /// <summary>
         /// Odświeża informacje na zakładce z informacjami dla punktu wskazanego przez użytkownika oraz uaktualnia sumaryczną informację
         /// </summary>
