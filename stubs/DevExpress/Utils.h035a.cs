@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.Utils (DevExpress WinForms suite, not served): the tool tip controller
-// (shown through a System.Windows.Forms.ToolTip), the layout serializer interface and the image
-// collection type converter, as 035 calls them.
+// (shown through a System.Windows.Forms.ToolTip), super tool tips' title and text items (shown as
+// plain text), an appearance's image, the layout serializer interface and the image collection type
+// converter, as 035 calls them.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,7 +1,9 @@
 // Stand-in for DevExpress.XtraTreeList (DevExpress WinForms suite, not served): node reordering
-// within its parent, the after-check notification, the state image list and the check box
-// drawing hook, as 004's TreeListEx and 035's trees call them. The stand-in paints no check
-// boxes, so the drawing hook is raised by no painter.
+// within its parent, node cell values by index, previous/next visible node, filter visibility,
+// the after-check/after-focus notifications, the state image list, drag-and-drop options, view
+// options and the check box drawing and in-place editor hooks, as 004's TreeListEx and 035's trees
+// call them. The stand-in paints no check boxes and hosts no in-place editors, so those hooks are
+// raised only when asked through GetNodeCellEdit/CanShowEditor.
 using System;
 using System.ComponentModel;
 using DevExpress.Utils.Drawing;
