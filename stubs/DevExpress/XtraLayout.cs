@@ -57,7 +57,7 @@ namespace DevExpress.XtraLayout
         UseGroupOptions
     }
 
-    public abstract class BaseLayoutItem : Component
+    public abstract partial class BaseLayoutItem : Component
     {
         private LayoutVisibility visibility = LayoutVisibility.Always;
 

@@ -101,3 +101,13 @@ namespace DevExpress.XtraLayout
         }
     }
 }
+
+namespace DevExpress.XtraLayout
+{
+    /// <summary>Layout items take the designer's BeginInit/EndInit (nothing to defer).</summary>
+    public abstract partial class BaseLayoutItem : System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
