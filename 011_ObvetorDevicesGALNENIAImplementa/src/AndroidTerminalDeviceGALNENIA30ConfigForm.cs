@@ -297,7 +297,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
 
         void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AndroidTerminalDeviceGALNENIA30ConfigForm));
+            System.ComponentModel.ComponentResourceManager resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(AndroidTerminalDeviceGALNENIA30ConfigForm));
             this.xtraTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPageMain = new DevExpress.XtraTab.XtraTabPage();
             this.deviceCfg = new Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals.DeviceTerminalConfig();

@@ -37,7 +37,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// <summary>The manifest resource, or a blank icon when the assembly has none of that name.</summary>
         public static Stream IconStream(Assembly assembly, string name)
         {
-            Stream stream = assembly.GetManifestResourceStream(name);
+            Stream stream = string.IsNullOrEmpty(name) ? null : assembly.GetManifestResourceStream(name);
             if (stream != null)
             {
                 return stream;

@@ -24,7 +24,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DeviceTerminalConfig));
+            System.ComponentModel.ComponentResourceManager resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(DeviceTerminalConfig));
             this.labelControlName = new DevExpress.XtraEditors.LabelControl();
             this.textEditName = new DevExpress.XtraEditors.TextEdit();
             this.checkEditEnabled = new DevExpress.XtraEditors.CheckEdit();

@@ -131,7 +131,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(NewIOPortForm));
+            ComponentResourceManager resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(NewIOPortForm));
             this.labelControlPort = new LabelControl();
             this.comboBoxPort = new ComboBoxEdit();
             this.simpleButtonAdd = new SimpleButton();
