@@ -97,7 +97,7 @@ namespace DevExpress.XtraBars.Ribbon
 namespace DevExpress.XtraBars
 {
     /// <summary>A bar item that shows its caption only.</summary>
-    public class BarStaticItem : BarItem
+    public partial class BarStaticItem : BarItem
     {
     }
 }

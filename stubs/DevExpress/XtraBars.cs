@@ -260,7 +260,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>An item with an editor made from its repository item (Edit); EditValue follows the editor.</summary>
-    public class BarEditItem : BarItem
+    public partial class BarEditItem : BarItem
     {
         private RepositoryItem edit;
         private object editValue;

@@ -101,7 +101,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A sub-menu: its links are shown in the drop-down of its menu item.</summary>
-    public class BarSubItem : BarItem
+    public partial class BarSubItem : BarItem
     {
         private readonly ToolStripDropDownMenu dropDown = new ToolStripDropDownMenu();
         private readonly List<BarItemLink> links = new List<BarItemLink>();

@@ -151,3 +151,36 @@ namespace DevExpress.XtraBars
         }
     }
 }
+
+namespace DevExpress.XtraBars
+{
+    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarStaticItemSize { None, Content, Spring }
+
+    public partial class BarEditItem
+    {
+        public BarItemPaintStyle PaintStyle { get; set; }
+        public int Width { get; set; }
+    }
+
+    public partial class BarSubItem
+    {
+        private LinksPersistInfo linksPersistInfo;
+
+        public BarItemPaintStyle PaintStyle { get; set; }
+
+        public LinksPersistInfo LinksPersistInfo
+        {
+            get { return linksPersistInfo ?? (linksPersistInfo = new LinksPersistInfo(AddItem)); }
+        }
+    }
+
+    public partial class BarStaticItem
+    {
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+        public DevExpress.XtraBars.Ribbon.StateAppearances ItemAppearance { get; } = new DevExpress.XtraBars.Ribbon.StateAppearances();
+        public System.Drawing.StringAlignment TextAlignment { get; set; }
+        public BarStaticItemSize AutoSize { get; set; }
+        public int Width { get; set; }
+    }
+}

@@ -74,6 +74,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             EndGrouping?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>Drops the columns' sort orders.</summary>
+        public void ClearSorting()
+        {
+            foreach (GridColumn column in Columns) column.SortOrder = DevExpress.Data.ColumnSortOrder.None;
+        }
+
+        /// <summary>Drops the columns' filters (the stand-in grid filters by none).</summary>
+        public void ClearColumnsFilter()
+        {
+            ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
 
@@ -186,4 +198,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.XtraEditors
 {
     public enum WaitAnimationOptions { Default, Indicator, Panel }
+}
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>The export forms without options: text and CSV are written, the others are refused as with options.</summary>
+    public partial class GridControl
+    {
+        public void ExportToText(string filePath) { ExportToText(filePath, new DevExpress.XtraPrinting.TextExportOptions()); }
+        public void ExportToCsv(string filePath) { ExportToText(filePath, new DevExpress.XtraPrinting.TextExportOptions(",")); }
+        public void ExportToXls(string filePath) { ExportToXls(filePath, null); }
+        public void ExportToXlsx(string filePath) { ExportToXlsx(filePath, null); }
+    }
 }

@@ -59,6 +59,11 @@ namespace DevExpress.XtraTreeList
         public DropNodesMode DropNodesMode { get; set; }
     }
 
+    public partial class TreeListOptionsBehavior
+    {
+        public bool EnableFiltering { get; set; }
+    }
+
     public partial class TreeListMultiSelection
     {
         /// <summary>Makes the node the only selected one.</summary>

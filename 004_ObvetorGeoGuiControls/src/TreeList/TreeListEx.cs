@@ -157,6 +157,12 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
             DataSourceRefreshed?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>The nodes of the whole tree that satisfy the predicate.</summary>
+        public List<TreeListNode> GetNodes(Func<TreeListNode, bool> predicate)
+        {
+            return AllNodes().Where(predicate).ToList();
+        }
+
         /// <summary>The node and its descendants that satisfy the predicate.</summary>
         public List<TreeListNode> GetNodes(TreeListNode node, Func<TreeListNode, bool> predicate)
         {

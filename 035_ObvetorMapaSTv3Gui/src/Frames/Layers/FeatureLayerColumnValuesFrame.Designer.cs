@@ -65,9 +65,9 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
             this.treeFeatures.FeaturesGroupingEnabled = false;
             this.treeFeatures.Location = new System.Drawing.Point(0, 0);
             this.treeFeatures.Name = "treeFeatures";
-            this.treeFeatures.NodeCheckModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.ExecuteAtEnd;
-            this.treeFeatures.NodeMoveModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.ExecuteAtEnd;
-            this.treeFeatures.NodeRemoveModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.ExecuteAtEnd;
+            this.treeFeatures.NodeCheckModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.AutoPostponed;
+            this.treeFeatures.NodeMoveModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.AutoPostponed;
+            this.treeFeatures.NodeRemoveModificationBuffer.CommitMode = Obvetor.Geo.Gui.Controls.ModificationsBufferCommitMode.AutoPostponed;
             this.treeFeatures.NodesStateSaveOptions.SaveNodesCheckState = true;
             this.treeFeatures.NodesStateSaveOptions.SaveNodesExpandState = true;
             this.treeFeatures.NodesStateSaveOptions.SaveNodesSelection = true;
