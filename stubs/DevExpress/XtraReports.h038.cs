@@ -195,12 +195,16 @@ namespace DevExpress.XtraReports.UI
 
         protected internal override IEnumerable<XRControl> Children { get { return Cells.Cast<XRControl>(); } }
 
-        /// <summary>A row is one line: its visible cells' texts joined by the separator.</summary>
+        /// <summary>A row is one line: its visible cells' texts joined by the separator; the controls
+        /// placed in its cells (a nested table, ...) follow.</summary>
         protected internal override void WriteContent(List<string> lines, string separator)
         {
             if (!Visible) return;
-            List<string> texts = Cells.Where(c => c.Visible).Select(c => c.Text ?? string.Empty).ToList();
+            List<XRTableCell> cells = Cells.Where(c => c.Visible).ToList();
+            List<string> texts = cells.Select(c => c.Text ?? string.Empty).ToList();
             if (texts.Any(t => t.Length > 0)) lines.Add(string.Join(separator, texts));
+            foreach (XRTableCell cell in cells)
+                foreach (XRControl c in cell.Children) c.WriteContent(lines, separator);
         }
     }
 
