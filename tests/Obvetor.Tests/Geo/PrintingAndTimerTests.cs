@@ -30,6 +30,22 @@ namespace Obvetor.Tests.Geo
         [Fact]
         public void TimerSafe_TicksWhileEnabledAndNotWhileSuspended()
         {
+            // No synchronization context: a form made earlier on this test thread leaves one whose
+            // posts nobody pumps, and the ticks would wait in it.
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                TicksWhileEnabledAndNotWhileSuspended();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        private static void TicksWhileEnabledAndNotWhileSuspended()
+        {
             using (var timer = new TimerSafe("test", 10))
             using (var ticked = new AutoResetEvent(false))
             {
