@@ -25,6 +25,7 @@ namespace Obvetor.XACCv3.Frames
 
         public static T DeserializeObject<T>(string xml)
         {
+            if (string.IsNullOrEmpty(xml)) return default(T); // nothing saved yet (the callers then keep their defaults)
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             using (StringReader reader = new StringReader(xml))
             {

@@ -215,6 +215,8 @@ namespace Obvetor.ObraTix.GUIFramework
                     case 'ł':
                         tab[i] = 'l';
                         break;
+                    case 'Ś': tab[i] = 'S'; break;
+                    case 'ś': tab[i] = 's'; break;
                     case 'Ź':
                         tab[i] = 'Z';
                         break;
