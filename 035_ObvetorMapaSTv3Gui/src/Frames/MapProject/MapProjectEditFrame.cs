@@ -1,0 +1,177 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Obvetor.Geo.Gui.Validation;
+using Obvetor.MapaSTv3.Gui.Frames.Common;
+
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
+
+namespace Obvetor.MapaSTv3.Gui.Frames.MapProject
+{
+    /// <summary>
+    /// Edits the name and description of a map project. A new frame shows the default name and
+    /// description of a new project; the name must not be blank.
+    /// </summary>
+    public class MapProjectEditFrame : GeoFrame
+    {
+        #region Fields
+
+        private IContainer components;
+        private LayoutControl layoutControl;
+        private LayoutControlGroup layoutControlGroup1;
+        private TextEdit txtName;
+        private MemoEdit txtDescription;
+        private LayoutControlItem layoutControlItem1;
+        private LayoutControlItem layoutControlItem2;
+
+        #endregion
+
+        #region Constructor
+
+        public MapProjectEditFrame()
+        {
+            InitializeComponent();
+
+            ParentFormStartPosition = FormStartPosition.CenterParent;
+
+            txtName.Text = GuiStatements.PROJECT_NAME;
+            txtDescription.Text = GuiStatements.PROJECT_DESCRIPTION;
+
+            ValidationProvider.SetValidationRule(txtName, new ConditionValidationRuleEx()
+            {
+                ConditionOperator = ConditionOperatorEx.IsNotBlank,
+                ErrorText = "Proszę wpisać nazwę projektu"
+            });
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string ProjectName
+        {
+            get { return txtName.Text; }
+            set { txtName.Text = value; }
+        }
+
+        public string ProjectDescription
+        {
+            get { return txtDescription.Text; }
+            set { txtDescription.Text = value; }
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.layoutControl = new LayoutControl();
+            this.txtName = new TextEdit();
+            this.txtDescription = new MemoEdit();
+            this.layoutControlGroup1 = new LayoutControlGroup();
+            this.layoutControlItem1 = new LayoutControlItem();
+            this.layoutControlItem2 = new LayoutControlItem();
+            ((ISupportInitialize)(this.pnlContainer)).BeginInit();
+            this.pnlContainer.SuspendLayout();
+            ((ISupportInitialize)(this.layoutControl)).BeginInit();
+            this.layoutControl.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlContainer
+            // 
+            this.pnlContainer.Controls.Add(this.layoutControl);
+            this.pnlContainer.Size = new Size(300, 110);
+            // 
+            // layoutControl
+            // 
+            this.layoutControl.AllowCustomization = false;
+            this.layoutControl.Controls.Add(this.txtName);
+            this.layoutControl.Controls.Add(this.txtDescription);
+            this.layoutControl.Dock = DockStyle.Fill;
+            this.layoutControl.Location = new Point(0, 0);
+            this.layoutControl.Name = "layoutControl";
+            this.layoutControl.Root = this.layoutControlGroup1;
+            this.layoutControl.Size = new Size(300, 110);
+            this.layoutControl.TabIndex = 0;
+            // 
+            // txtName
+            // 
+            this.txtName.Location = new Point(66, 6);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new Size(228, 20);
+            this.txtName.StyleController = this.layoutControl;
+            this.txtName.TabIndex = 1;
+            // 
+            // txtDescription
+            // 
+            this.txtDescription.Location = new Point(66, 30);
+            this.txtDescription.Name = "txtDescription";
+            this.txtDescription.Size = new Size(228, 74);
+            this.txtDescription.StyleController = this.layoutControl;
+            this.txtDescription.TabIndex = 2;
+            // 
+            // layoutControlGroup1
+            // 
+            this.layoutControlGroup1.EnableIndentsWithoutBorders = DefaultBoolean.True;
+            this.layoutControlGroup1.GroupBordersVisible = false;
+            this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[] {
+            this.layoutControlItem1,
+            this.layoutControlItem2});
+            this.layoutControlGroup1.Location = new Point(0, 0);
+            this.layoutControlGroup1.Name = "Root";
+            this.layoutControlGroup1.Padding = new DevExpress.XtraLayout.Utils.Padding(4, 4, 4, 4);
+            this.layoutControlGroup1.Size = new Size(300, 110);
+            this.layoutControlGroup1.TextVisible = false;
+            // 
+            // layoutControlItem1
+            // 
+            this.layoutControlItem1.Control = this.txtName;
+            this.layoutControlItem1.Location = new Point(0, 0);
+            this.layoutControlItem1.Name = "layoutControlItem1";
+            this.layoutControlItem1.Size = new Size(292, 24);
+            this.layoutControlItem1.Text = "Nazwa";
+            this.layoutControlItem1.TextSize = new Size(56, 13);
+            // 
+            // layoutControlItem2
+            // 
+            this.layoutControlItem2.Control = this.txtDescription;
+            this.layoutControlItem2.Location = new Point(0, 24);
+            this.layoutControlItem2.Name = "layoutControlItem2";
+            this.layoutControlItem2.Size = new Size(292, 78);
+            this.layoutControlItem2.Text = "Opis";
+            this.layoutControlItem2.TextSize = new Size(56, 13);
+            // 
+            // MapProjectEditFrame
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BtnCancelSettings.TabIndex = 100;
+            this.BtnCancelSettings.Text = "Anuluj";
+            this.BtnOkSettings.TabIndex = 99;
+            this.BtnOkSettings.Text = "Ok";
+            this.Caption = "Edycja opisu projektu";
+            this.Name = "MapProjectEditFrame";
+            this.Size = new Size(300, 150);
+            ((ISupportInitialize)(this.pnlContainer)).EndInit();
+            this.pnlContainer.ResumeLayout(false);
+            ((ISupportInitialize)(this.layoutControl)).EndInit();
+            this.layoutControl.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
