@@ -4,22 +4,15 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Obvetor.Geo.Common;
-using Obvetor.Geo.Gui.Utils;
-using Obvetor.DBAccess.Corelib.Managers;
 using Obvetor.DBAccess.Implementation;
 using static Obvetor.ObraTix.Framework;
 using Obvetor.XACCv3;
 using Obvetor.XACCv3.Frames;
-using Obvetor.XACCv3.Frames.XSystemFrame;
+using static Obvetor.XACCv3.Frames.XSystemFrame;
 
 using Obvetor.MapaSTv3.Gui;
 using Obvetor.MapaSTv3.Gui.Properties;
-using Obvetor.MapaSTv3.Gui.Sources;
 using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
-using Obvetor.MapaSTv3.Gui.Controls.Map.Infos;
-using Obvetor.MapaSTv3.Gui.Drawing;
-using Obvetor.MapaSTv3.Gui.Drawing.Styles;
-using Obvetor.MapaSTv3.Gui.Drawing.Styles.Configuration;
 using Obvetor.MapaSTv3.Gui.Frames.About;
 using Obvetor.MapaSTv3.Gui.Frames.Settings;
 using Obvetor.MapaSTv3.Gui.Frames.Web;
@@ -40,19 +33,12 @@ using Obvetor.MapaSTv3.Gui.Frames.Settings.Manager;
 using Obvetor.MapaSTv3.Gui.Frames.Settings.Pages;
 
 using Obvetor.MapaSTv3.Core;
-using Obvetor.MapaSTv3.Core.Configuration.Map.Settings;
 using Obvetor.MapaSTv3.Core.Framework;
-using Obvetor.MapaSTv3.Core.Composer;
-using Obvetor.MapaSTv3.Core.Composer.Layers;
-using Obvetor.MapaSTv3.Core.Localization.Layers;
 using Obvetor.MapaSTv3.Core.Sources;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
 using Obvetor.MapaSTv3.Core.Layers;
-using Obvetor.MapaSTv3.Core.Projects;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
-using Obvetor.MapaSTv3.Core.Licensing;
-using Obvetor.MapaSTv3.Common;
 using Obvetor.XACCv3.Utils.Serialization;
 
 namespace Obvetor.MapaSTv3.Gui.Forms
@@ -180,9 +166,9 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             base.InitializeLayerSettingsForm(settingsForm, layer, guiMode);
 
             SwdFeatureLayerWrp swdLayer = layer as SwdFeatureLayerWrp;
-            // The SWD pages are added only for layers whose filter runs in Permission mode. Other
+            // The SWD pages are added only for layers whose filter runs in Filter mode. Other
             // layers keep just the base pages.
-            if (swdLayer != null && swdLayer.FeatureSource.Filter.Mode == SwdFilterMode.Permission)
+            if (swdLayer != null && swdLayer.FeatureSource.Filter.Mode == SwdFilterMode.Filter)
             {
                 SettingsPageGroup swdGroup = new SettingsPageGroup() { Caption = "SWD", Glyph = Resources.Firetruck_32 };
                 settingsForm.Frame.PagesManager.Groups.Add(swdGroup);
@@ -227,8 +213,8 @@ namespace Obvetor.MapaSTv3.Gui.Forms
         {
             base.InitializeMapSettingsForm(settingsForm, mapConfig, guiMode);
 
-            // In Standalone mode there is no SWD group. The map gets only the base settings pages.
-            if (guiMode != GuiMode.Standalone)
+            // In Mini mode there is no SWD group. The map gets only the base settings pages.
+            if (guiMode != GuiMode.Mini)
             {
                 SettingsPageGroup swdGroup = new SettingsPageGroup() { Caption = "SWD", Glyph = Resources.Firetruck_32 };
                 settingsForm.Frame.PagesManager.Groups.Add(swdGroup);
@@ -258,10 +244,10 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             {
                 aboutForm.Frame.TabUsersVisible = true;
 
-                XACC.AddSubscription(XCommandClass.CommandSystem, XACC_ProcessSystemFrame);
+                ObraTix.Framework.XACC.AddSubscription(XCommandClass.CommandSystem, XACC_ProcessSystemFrame);
                 // The subscription is added before the request is sent, so the user-list reply
                 // cannot arrive before a handler is in place.
-                XACC.SendUserListAsk();
+                ObraTix.Framework.XACC.SendUserListAsk();
             }
         }
 
@@ -297,12 +283,12 @@ namespace Obvetor.MapaSTv3.Gui.Forms
 
             switch (args.DetailsKind)
             {
-                case AppDetailsKind.General:
+                case AppDetailsKind.Parameters:
                     // The list is cleared first so that a repeated reload replaces the rows
                     // instead of adding them again.
                     frame.Parameters.Clear();
                     frame.Parameters.Add(new ParameterGridRow("Wersja", Application.ProductVersion));
-                    frame.Parameters.Add(new ParameterGridRow("XACS", XACC.RemoteAddress + ":" + XACC.RemotePort));
+                    frame.Parameters.Add(new ParameterGridRow("XACS", ObraTix.Framework.XACC.RemoteAddress + ":" + ObraTix.Framework.XACC.RemotePort));
                     frame.Parameters.Add(new ParameterGridRow("IDProd", DBProd.ToString()));
 
                     DateTime systemDate = GetBusinessTime();
@@ -340,7 +326,7 @@ namespace Obvetor.MapaSTv3.Gui.Forms
 
             // This is removed even when no subscription was added, which is the case for
             // non-Oracle providers.
-            XACC.RemoveSubscription(XCommandClass.CommandSystem, XACC_ProcessSystemFrame);
+            ObraTix.Framework.XACC.RemoveSubscription(XCommandClass.CommandSystem, XACC_ProcessSystemFrame);
         }
 
         private void XACC_ProcessSystemFrame(Object sender, FrameDataEventArgs eventArgs)

@@ -20,5 +20,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.About
         public string IPAddress { get; set; }
 
         public string Application { get; set; }
+
+        public string ApplicationVersion { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
 {
-    partial class PspGeocodingFrame
+    partial class GalneniaGeocodingFrame
     {
         private System.ComponentModel.IContainer components = null;
 

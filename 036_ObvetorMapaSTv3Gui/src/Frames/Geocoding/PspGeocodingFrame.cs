@@ -10,7 +10,6 @@ using Obvetor.Geo.Common.Geocode;
 using Obvetor.ObraTix.LookUpManager;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using static Obvetor.ObraTix.Framework;
-using static Obvetor.ObraTix.DataFramework;
 using Obvetor.Geo.Gui.Dialogs;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
@@ -19,7 +18,7 @@ using DevExpress.XtraBars;
 
 namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
 {
-    public partial class PspGeocodingFrame : GeoToolFrame
+    public partial class GalneniaGeocodingFrame : GeoToolFrame
     {
         MapGeocodingManager geocodingManager;
         HighlightLayerWrp highlightLayer;
@@ -31,12 +30,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
 
         #region Constructors
 
-        public PspGeocodingFrame()
+        public GalneniaGeocodingFrame()
         {
             InitializeComponent();
 
-            // The search button from the auxiliary menu is shown on the frame's right-hand bar.
-            AppendLinks(GeoToolFrameLinkContainer.Right, auxMenuBarItems.LinksPersistInfo.Cast<LinkPersistInfo>());
+            // The search button from the auxiliary menu is shown on the frame's menu bar.
+            AppendLinks(GeoToolFrameLinkContainer.MenuBar, auxMenuBarItems.LinksPersistInfo.Cast<LinkPersistInfo>());
 
             // The grid is bound to this list object itself, so changes must go through rows
             // followed by RefreshDataSource.
@@ -49,13 +48,13 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
             //inicjalizacja obiektu ADMLookUp;
             this.admLookUp = new ADMLookUpManager(LoggedUser.OU.ADMElement.GetCountry());
 
-            // Village and City both map to the locality combo, so either level can fill it.
-            this.admLookUp.Add(ADMLevel.Voivodeship, cmbAdministrativeArea);
-            this.admLookUp.Add(ADMLevel.Subregion, cmbSubadministrativeArea);
-            this.admLookUp.Add(ADMLevel.Commune, cmbMunicipality);
-            this.admLookUp.Add(ADMLevel.Village, cmbLocality);
+            // SubMunicipality (a village) and City both map to the locality combo, so either level can fill it.
+            this.admLookUp.Add(ADMLevel.Region, cmbAdministrativeArea);
+            this.admLookUp.Add(ADMLevel.District, cmbSubadministrativeArea);
+            this.admLookUp.Add(ADMLevel.Municipality, cmbMunicipality);
+            this.admLookUp.Add(ADMLevel.SubMunicipality, cmbLocality);
             this.admLookUp.Add(ADMLevel.City, cmbLocality);
-            this.admLookUp.Add(ADMLevel.Road, cmbRoad);
+            this.admLookUp.Add(ADMLevel.Street, cmbRoad);
 
             // Each combo is bound to the one above it, from region down to road.
             this.admLookUp.BindChildToParent(this.cmbSubadministrativeArea.Name, this.cmbAdministrativeArea.Name);
@@ -269,7 +268,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
         {
             switch (action)
             {
-                case GeoFrameAction.PlainDataAction:
+                case GeoFrameAction.Accept:
                     // Enter sends the query only while nothing is selected and focus is in the
                     // road or number field. In every other case the base action runs.
                     if (selectedRow == null && (cmbRoad.ContainsFocus || txtBuildingNumber.ContainsFocus))
@@ -316,13 +315,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
             
             var levels = this.admLookUp.SelectedItemsNames;
 
-            address.AdministrativeAreaName = levels[ADMLevel.Voivodeship];
-            address.SubadministrativeAreaName = levels[ADMLevel.Subregion];
-            address.MunicipalityName = levels[ADMLevel.Commune];
-            // Only the Village level is read for the locality, although City is registered on the
-            // same combo.
-            address.LocalityName = levels[ADMLevel.Village];
-            address.RoadName = levels[ADMLevel.Road];
+            address.AdministrativeAreaName = levels[ADMLevel.Region];
+            address.SubadministrativeAreaName = levels[ADMLevel.District];
+            address.MunicipalityName = levels[ADMLevel.Municipality];
+            // The locality is read from City, which the look-up fills for a town and a village alike.
+            address.LocalityName = levels[ADMLevel.City];
+            address.RoadName = levels[ADMLevel.Street];
             address.BuildingNumber = txtBuildingNumber.Text;
 
             // A road with a single word has no type prefix to remove and is sent to the geocoder
@@ -335,7 +333,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
                 //Wyodrębnianie rodzaju drogi ze słownika lub bezpośrednio na podstawie wprowadzonego przez użytkownika tekstu
                 ADM roadType = this.admLookUp.LowestSelectedADMId == null ? null : Obvetor.ObraTix.Framework.ADMDictionaryFramework.GetADM(this.admLookUp.LowestSelectedADMId.Value);
 
-                if (roadType != null && roadType.AdmLevel == ADMLevel.Road && roadType.AdmSubTypeName != null)
+                if (roadType != null && roadType.AdmLevel == ADMLevel.Street && roadType.AdmSubTypeName != null)
                 {
                     parts[0] = parts[0].ToLower().Replace(roadType.AdmSubTypeName.Name.ToLower(), string.Empty).Trim();
                 }

@@ -283,7 +283,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
             // typeFilter
             // 
             typeFilter.ChangeBackgroundAfterCheckNode = false;
-            typeFilter.FilterLogic = EnumFilterLogic.Or;
+            typeFilter.FilterLogic = EnumFilterLogic.OR;
             typeFilter.IdName = "incident_type";
             typeFilter.IsBsisFilter = false;
             typeFilter.IsThreeStateCheck = false;
@@ -332,7 +332,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
             // subtypeFilter
             // 
             subtypeFilter.ChangeBackgroundAfterCheckNode = false;
-            subtypeFilter.FilterLogic = EnumFilterLogic.Or;
+            subtypeFilter.FilterLogic = EnumFilterLogic.OR;
             subtypeFilter.IdName = "incident_subtype";
             subtypeFilter.IsBsisFilter = false;
             subtypeFilter.IsThreeStateCheck = false;
@@ -348,7 +348,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
             // flagFilter
             // 
             flagFilter.ChangeBackgroundAfterCheckNode = false;
-            flagFilter.FilterLogic = EnumFilterLogic.Or;
+            flagFilter.FilterLogic = EnumFilterLogic.OR;
             flagFilter.IdName = "flag_id";
             flagFilter.IsBsisFilter = false;
             flagFilter.IsThreeStateCheck = false;

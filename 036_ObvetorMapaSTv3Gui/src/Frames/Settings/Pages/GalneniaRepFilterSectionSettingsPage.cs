@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
-using Obvetor.ObraTix.DataSets;
-using Obvetor.ObraTix.DataSets.EWIDDataSetTableAdapters;
 using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Filters;
 using Obvetor.ObraTix.GUIFramework.FilterBlocks;
@@ -13,7 +11,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
-using GeoPhoto.Common.Gui.Settings.Pages;
 
 namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
 {
@@ -112,7 +109,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
 			// kindFilter
 			//
 			kindFilter.ChangeBackgroundAfterCheckNode = false;
-			kindFilter.FilterLogic = EnumFilterLogic.Or;
+			kindFilter.FilterLogic = EnumFilterLogic.OR;
 			kindFilter.IdName = "rodzaj";
 			kindFilter.IsBsisFilter = false;
 			kindFilter.IsThreeStateCheck = true;
