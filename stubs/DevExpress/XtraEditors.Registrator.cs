@@ -107,7 +107,7 @@ namespace DevExpress.XtraEditors.Drawing
 
 namespace DevExpress.XtraEditors.ViewInfo
 {
-    public class BaseEditViewInfo
+    public partial class BaseEditViewInfo
     {
     }
 

@@ -51,7 +51,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
-    public class RowCellCustomDrawEventArgs : EventArgs
+    public partial class RowCellCustomDrawEventArgs : EventArgs
     {
         public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, int rowHandle, GridColumn column, object cellValue)
         {

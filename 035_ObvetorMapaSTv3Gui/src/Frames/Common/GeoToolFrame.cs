@@ -82,6 +82,15 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Common
 			return this.links.TryGetValue(container, out containerLinks) ? containerLinks.AsReadOnly() : Enumerable.Empty<LinkPersistInfo>();
 		}
 
+		/// <summary>
+		/// Enables or disables the items of the links appended to the container.
+		/// </summary>
+		public void SetLinksEnabled(GeoToolFrameLinkContainer container, bool enabled)
+		{
+			foreach (LinkPersistInfo info in this.GetLinks(container))
+				info.Item.Enabled = enabled;
+		}
+
 		public void AppendLinks(GeoToolFrameLinkContainer container, IEnumerable<LinkPersistInfo> linkInfos)
 		{
 			List<LinkPersistInfo> containerLinks;

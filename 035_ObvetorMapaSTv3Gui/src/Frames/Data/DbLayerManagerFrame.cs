@@ -13,7 +13,6 @@ using Obvetor.MapaSTv3.Core.Configuration.Global;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Overlays;
-using Obvetor.MapaSTv3.Core.Utils.Linq;
 using Obvetor.MapaSTv3.Data;
 using Obvetor.MapaSTv3.Data.Manager;
 using Obvetor.MapaSTv3.Data.Services;
@@ -35,8 +34,8 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         /// </summary>
         private LayerOverlayManager overlayManager;
         /// <summary>
-        /// Reload reads this field, and AddElement builds its spatial services from it. The
-        /// assignment is not in this code, so it is expected to follow the connection picker.
+        /// Reload reads this field, and AddElement builds its spatial services from it. It follows
+        /// the connection picker.
         /// </summary>
         private IDbConnectionConfig dbConnectionConfig;
 
@@ -119,6 +118,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
 
             var f = GuiFramework.FormFactory.GetForm<LayerSelectionFrame>();
             f.Frame.LayersMultiCheck = true;
+            f.Frame.Layers = layers;
 
             if (f.ShowDialog() == DialogResult.OK)
             {
@@ -307,6 +307,13 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         {
             // Saving is also blocked by invalid table names found during the last grid paint.
             return base.ValidateControls() && !hasErrors;
+        }
+
+        private void CmbDbConnection_EditValueChanged(object sender, System.EventArgs e)
+        {
+            // The picked connection's layers are loaded into the grid.
+            dbConnectionConfig = cmbDbConnection.EditValue as IDbConnectionConfig;
+            ReloadDbLayerManagerEntries();
         }
 
         private void RepoVisible_EditValueChanged(object sender, System.EventArgs e)
