@@ -80,9 +80,9 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             // Apply is only offered for a layer that belongs to an overlay.
             settingsForm.Frame.ApplyEnabled = layer.Overlay != null;
 
-            // Pages are added only in full-version mode, so other modes get a layer form with no
+            // Pages are added only in the advanced mode, so other modes get a layer form with no
             // pages.
-            if (layer is FeatureLayerWrp && guiMode == GuiMode.FullVersion)
+            if (layer is FeatureLayerWrp && guiMode == GuiMode.Advanced)
             {
                 FeatureLayerWrp fl = layer as FeatureLayerWrp;
                 // The do-while(false) runs exactly once and only scopes the local variables;
@@ -124,7 +124,7 @@ namespace Obvetor.MapaSTv3.Gui.Forms
 
                 } while(false);
             }
-            if (layer is RasterLayerWrp && guiMode == GuiMode.FullVersion)
+            if (layer is RasterLayerWrp && guiMode == GuiMode.Advanced)
             {
                 RasterLayerWrp rl = layer as RasterLayerWrp;
                 do
@@ -146,10 +146,10 @@ namespace Obvetor.MapaSTv3.Gui.Forms
                         // The dedicated server page wins when its certificate is present and the
                         // layer's URL config matches the global one; otherwise the generic WMS
                         // page needs its own certificate, and with neither nothing extra is added.
-                        if (CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWmsRasterLayer) &&
+                        if (CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms) &&
                             wrl.RasterSource.WmsClient.WebMapService.UrlConfig.Id == UrlsGlobalConfigEntry.ObvetorWmsConfig.Id)
                             grp.Pages.Add(new ObvetorWmsRasterLayerSettingsPage(wrl) { Caption = "Serwer Miderio", Glyph = Resources.ObvetorLogo_16 });
-                        else if (CoreFramework.LoggedUser.HasCertificate(MapModule.WmsRasterLayer))
+                        else if (CoreFramework.LoggedUser.HasCertificate(MapModule.Wms))
                             grp.Pages.Add(new WmsRasterLayerSettingsPage(wrl) { Caption = "WMS" });
                     }
  
@@ -190,15 +190,14 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             settingsForm.Frame.PagesManager.Groups.Add(grp);
 
             grp.Pages.Add(new MapGeneralSettingsPage(mapConfig) { Caption = "Podstawowe", Glyph = Resources.Settings_16 });
-            // Proxy mode shows just the basic and proxy pages in "Ogólne" and has no "Wygląd"
+            // Mini mode shows just the basic and proxy pages in "Ogólne" and has no "Wygląd"
             // group; the GUI group below is added in every mode.
-            if (guiMode != GuiMode.Proxy)
+            if (guiMode != GuiMode.Mini)
             {
                 grp.Pages.Add(new MapCoordinatesSettingsPage(mapConfig) { Caption = "Współrzędne", Glyph = Resources.Target_16 });
                 grp.Pages.Add(new MapToolTipsSettingsPage(mapConfig) { Caption = "Podpowiedzi", Glyph = Resources.Balloon_16 });
-                // Either routing module is enough for the route page.
-                if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapRouting) || 
-                    CoreFramework.LoggedUser.HasCertificate(MapModule.LocalMapRouting))
+                // The routing module gives the route page.
+                if (CoreFramework.LoggedUser.HasCertificate(MapModule.Routing))
                     grp.Pages.Add(new MapRoutingSettingsPage(mapConfig) { Caption = "Trasa", Glyph = Resources.Route_16 });
                 grp.Pages.Add(new MapProxySettingsPage(CoreFramework.UserConfig.ProxyEntry.Config) { Caption = "Proxy", Glyph = Resources.GlobeConnected_16 });
                 // The advanced page appears only if left Ctrl is held while the form is built.
