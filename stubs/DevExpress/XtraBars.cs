@@ -192,6 +192,7 @@ namespace DevExpress.XtraBars
                 if (down == value)
                     return;
                 down = value;
+                ReleaseGroup();
                 OnItemChanged();
                 DownChanged?.Invoke(this, new ItemClickEventArgs(this, null));
             }
@@ -245,6 +246,7 @@ namespace DevExpress.XtraBars
         protected internal override void UpdateToolStripItem(ToolStripItem item)
         {
             base.UpdateToolStripItem(item);
+            item.Tag = this;
             if (item is ToolStripButton)
                 ((ToolStripButton)item).Checked = down;
             else if (item is ToolStripMenuItem)

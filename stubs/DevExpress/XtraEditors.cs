@@ -153,6 +153,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged()
         {
             EditValueChanged?.Invoke(this, EventArgs.Empty);
+            Properties.RaiseEditValueChanged(this);
         }
 
         /// <summary>Passes the inner control's keys and focus on, as the editor's own.</summary>

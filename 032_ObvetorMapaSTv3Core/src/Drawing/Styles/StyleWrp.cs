@@ -35,7 +35,11 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		public Guid Id
 		{
 			get { return id; }
+			set { id = value; }
 		}
+
+		/// <summary>When the style was made; an edited copy takes its original's.</summary>
+		public DateTime CreationDate { get; set; } = DateTime.Now;
 
 		public string Name
 		{
@@ -91,6 +95,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 			var copy = (StyleWrp)Activator.CreateInstance(GetType(), id, styleCore.CloneDeep());
 			copy.isVisible = isVisible;
 			copy.IsModifiable = IsModifiable;
+			copy.CreationDate = CreationDate;
 			copy.sampleImage = sampleImage;
 			return copy;
 		}

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using Obvetor.MapaSTv3.Gui.Controls.Common;
 
 namespace Obvetor.MapaSTv3.Gui.Frames.Common
 {
@@ -106,6 +107,42 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Common
 
 				if (bar != null)
 					bar.LinksPersistInfo.Add(info);
+			}
+
+			this.UpdateBarsVisibility();
+		}
+
+		/// <summary>
+		/// Appends the links, or puts them, in their order, before the container's links (Begin).
+		/// </summary>
+		public void AppendLinks(GeoToolFrameLinkContainer container, IEnumerable<LinkPersistInfo> linkInfos, BarItemLinkLocation location)
+		{
+			if (location != BarItemLinkLocation.Begin)
+			{
+				this.AppendLinks(container, linkInfos);
+				return;
+			}
+
+			List<LinkPersistInfo> containerLinks;
+			if (! this.links.TryGetValue(container, out containerLinks))
+				this.links[container] = containerLinks = new List<LinkPersistInfo>();
+
+			Bar bar;
+			this.bars.TryGetValue(container, out bar);
+
+			int index = 0;
+			foreach (LinkPersistInfo info in linkInfos.ToList())
+			{
+				containerLinks.Insert(index, info);
+
+				if (bar != null)
+				{
+					bar.LinksPersistInfo.Insert(index, info);
+					ToolStripItem stripItem = bar.ItemLinks.Last().ToolStripItem;
+					bar.ToolStrip.Items.Remove(stripItem);
+					bar.ToolStrip.Items.Insert(index, stripItem);
+				}
+				index++;
 			}
 
 			this.UpdateBarsVisibility();

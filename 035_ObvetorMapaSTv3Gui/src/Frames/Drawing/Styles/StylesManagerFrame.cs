@@ -97,7 +97,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
                 (GridControl.DataSource as PredefinedGeoList<StyleWrp>).Add(style);
                 GridControl.RefreshDataSource();
 
-                AddStyleToModified(new StyleModification(style, StyleModificationKind.Added));
+                AddStyleToModified(new StyleModification(style, StyleModificationKind.Add));
 
                 return true;
             }
@@ -160,7 +160,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
 
                 GridControl.RefreshDataSource();
 
-                AddStyleToModified(new StyleModification(editedStyle, StyleModificationKind.Edited));
+                AddStyleToModified(new StyleModification(editedStyle, StyleModificationKind.Edit));
 
                 return true;
             }
@@ -182,7 +182,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
                 // A Removed entry is recorded even when base.RemoveElement returns false.
                 bool wasRemoved = base.RemoveElement();
 
-                AddStyleToModified(new StyleModification(style, StyleModificationKind.Removed));
+                AddStyleToModified(new StyleModification(style, StyleModificationKind.Delete));
 
                 return wasRemoved;
             }
@@ -241,13 +241,13 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
                     new LambdaEqualityComparer<StyleWrp>((itemA, itemB) => itemA.GetType() == itemB.GetType() && itemA.Id == itemB.Id));
 
                 //te style z usunietych popcy z modyfikacji
-                stylesModifications.RemoveAll(item => item.ModificationKind == StyleModificationKind.Removed);
+                stylesModifications.RemoveAll(item => item.ModificationKind == StyleModificationKind.Delete);
 
                 //a pozotos dwie rzeczy, dodanie i modyfikacja, czynność ta sama
-                AddStyleToModified(readUserStyles.Select(item => new StyleModification(item, StyleModificationKind.Edited)));
+                AddStyleToModified(readUserStyles.Select(item => new StyleModification(item, StyleModificationKind.Edit)));
                 // Removed entries go in after the Edited ones, so a style no longer in the file
                 // ends as Removed even if it was marked earlier.
-                AddStyleToModified(removedStyles.Select(item => new StyleModification(item, StyleModificationKind.Removed)));
+                AddStyleToModified(removedStyles.Select(item => new StyleModification(item, StyleModificationKind.Delete)));
 
                 ReloadStylesGrid();
 
@@ -344,13 +344,13 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
                 new LambdaEqualityComparer<StyleWrp>((itemA, itemB) => itemA.GetType() == itemB.GetType() && itemA.Id == itemB.Id));
 
             //te style z usunietych popcy z modyfikacji
-            stylesModifications.RemoveAll(item => item.ModificationKind == StyleModificationKind.Removed);
+            stylesModifications.RemoveAll(item => item.ModificationKind == StyleModificationKind.Delete);
 
             //a pozotos dwie rzeczy, dodanie i modyfikacja, czynność ta sama
-            AddStyleToModified(userStylesRefreshed.Select(item => new StyleModification(item, StyleModificationKind.Edited)));
+            AddStyleToModified(userStylesRefreshed.Select(item => new StyleModification(item, StyleModificationKind.Edit)));
             // The same reconciliation as the XML import: stale Removed entries are dropped, every
             // loaded user style becomes Edited, and styles missing after Load become Removed.
-            AddStyleToModified(removedStyles.Select(item => new StyleModification(item, StyleModificationKind.Removed)));            
+            AddStyleToModified(removedStyles.Select(item => new StyleModification(item, StyleModificationKind.Delete)));            
         }
 
         private void RepoVisible_EditValueChanged(object sender, EventArgs e)
