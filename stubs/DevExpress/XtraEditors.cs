@@ -379,6 +379,8 @@ namespace DevExpress.XtraEditors
             showing = true;
             if (value == null)
                 comboBox.SelectedIndex = -1;
+            else if (string.IsNullOrEmpty(comboBox.ValueMember))
+                comboBox.SelectedItem = value;
             else
                 comboBox.SelectedValue = value;
             showing = false;
