@@ -30,6 +30,7 @@ namespace Obvetor.MapaSTv3
     using Obvetor.MapaSTv3.Gui.Controls.Layers;
     using Obvetor.MapaSTv3.Gui.Controls.Map;
     using Obvetor.MapaSTv3.Gui.Forms;
+    using Obvetor.MapaSTv3.Gui.Frames.Extent;
     using Obvetor.MapaSTv3.Gui.Frames.Layers;
     using Obvetor.MapaSTv3.Gui.Frames.Settings;
     using Obvetor.MapaSTv3.Gui.Framework;
@@ -83,7 +84,7 @@ namespace Obvetor.MapaSTv3
 
                 // Settings dialogs are never shown in map-only mode, whatever the configuration
                 // says.
-                showSettingsForm &= guiManager.Mode != GuiMode.MapOnly;
+                showSettingsForm &= guiManager.Mode != GuiMode.Mini;
 
                 if (showSettingsForm)
                 {
@@ -130,17 +131,17 @@ namespace Obvetor.MapaSTv3
 
             if (e.Item == btnOuLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Jednostki";
             }
             else if (e.Item == btnKogLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaKogFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaKogFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Katalog obiektów";
             }
             else if (e.Item == btnSisLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Siły i środki";
 
                 DriveDirectionPointStyleWrp driveStyle = CoreFramework.StylesFactory.GetDriveDirectionStyle(GalneniaSisFeature.Instance.Course.ColumnName, GalneniaSisFeature.Instance.Speed.ColumnName, true, false);
@@ -153,7 +154,7 @@ namespace Obvetor.MapaSTv3
             }
             else if (e.Item == btnOtherSisLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOtherSisFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOtherSisFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Siły i środki spoza powiatu";
                 // This layer reloads its features every 60 * 1000 ms, i.e. once a minute; the
                 // other layers set up here do not turn auto-reload on.
@@ -169,17 +170,17 @@ namespace Obvetor.MapaSTv3
             }
             else if (e.Item == btnRepLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Meldunki Ewid";
             }
             else if (e.Item == btnIncLayerAdd)
             {
-                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.WithoutExtendedParams).Layer;
+                swdLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.Filter).Layer;
                 swdLayer.Name = "Wyjazdy";
 
                 // The accuracy-based pin styling is applied only under the OleDb provider;
                 // otherwise the layer keeps its default styles.
-                if (FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.OleDb)
+                if (FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Unknown)
                 {
                     var zoomLevel = swdLayer.ZoomLevelSet.CustomZoomLevels.First();
                     // Removes the default pin symbol so that only the value style added below
@@ -200,7 +201,7 @@ namespace Obvetor.MapaSTv3
                         // This relies on the declared order of LocationAccuracy: every value up to
                         // and including ConvertedFromWGS84 gets an orange pin, every later value a
                         // green one.
-                        if (accuracy <= LocationAccuracy.ConvertedFromWGS84)
+                        if (accuracy <= LocationAccuracy.Street)
                             item.CustomStyles.Add(CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.ImagePinOrange.CloneDeep() as PointStyleWrp);
                         else
                             item.CustomStyles.Add(CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.ImagePinGreen.CloneDeep() as PointStyleWrp);
@@ -356,7 +357,7 @@ namespace Obvetor.MapaSTv3
                 }
                 else if (e.Item == btnInfoDistance)
                 {
-                    mapInteractionManager.StartInteraction(MapInteractionActivity.MeasureDistance, ShapeKind.None, false);
+                    mapInteractionManager.StartInteraction(MapInteractionActivity.DistanceMeasure, ShapeKind.None, false);
                 }
 
                 return;
@@ -387,48 +388,48 @@ namespace Obvetor.MapaSTv3
             // interaction is stopped.
             if (btnCoordsCopy.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.CopyCoords, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.CoordsCopy, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnRouteStartPoint.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.SetRouteFrom, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.RouteStartPointSet, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnRouteStopPoint.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.SetRouteTo, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.RouteStopPointSet, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnInfoDistance.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.MeasureDistance, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.DistanceMeasure, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnSelection.Down)
             {
                 // Selection, insert and delete take their shape kind from the dropdown button that
                 // raised the event.
                 ShapeKindBarDropDownButton menuButton = e.Item as ShapeKindBarDropDownButton;
-                mapInteractionManager.StartInteraction(MapInteractionActivity.FeatureSelect, menuButton.SelectedEnum.Value, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.FeaturesBoundByDrawingArea, menuButton.SelectedEnum.Value, usePolygonalDraw);
             }
             else if (btnSelectionFeatureArea.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.FeatureSelectFromArea, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.FeaturesBoundByFeatureArea, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnEditAdd.Down)
             {
                 ShapeKindBarDropDownButton menuButton = e.Item as ShapeKindBarDropDownButton;
-                mapInteractionManager.StartInteraction(MapInteractionActivity.FeatureInsert, menuButton.SelectedEnum.Value, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.FeaturesEditAdd, menuButton.SelectedEnum.Value, usePolygonalDraw);
             }
             else if (btnEditRemove.Down)
             {
                 ShapeKindBarDropDownButton menuButton = e.Item as ShapeKindBarDropDownButton;
-                mapInteractionManager.StartInteraction(MapInteractionActivity.FeatureDelete, menuButton.SelectedEnum.Value, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.FeaturesEditRemove, menuButton.SelectedEnum.Value, usePolygonalDraw);
             }
             else if (btnEditFeatureShape.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.FeatureShapeEdit, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.FeaturesEditModify, ShapeKind.None, usePolygonalDraw);
             }
             else if (btnInfoFeaturesWms.Down)
             {
-                mapInteractionManager.StartInteraction(MapInteractionActivity.LayersInfo, ShapeKind.None, usePolygonalDraw);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.WmsInfo, ShapeKind.None, usePolygonalDraw);
             }
             else
             {

@@ -65,10 +65,10 @@ namespace Obvetor.MapaSTv3
                 if (infoResult.Features.Any())
                 {
                     //usuwa wszystkie stare sekcje 
-                    ctrlInfo.InformationsEdit.InfoContent.Sections.RemoveAll(item => item.InfoKind == InfoKind.TerytorialUnit);
+                    ctrlInfo.InformationsEdit.InfoContent.Sections.RemoveAll(item => item.InfoKind == InfoKind.Features);
 
                     // Kreujemy nową sekcję "Podsumowanie LBL' dla oryginalnych nazw dziedzin
-                    InfoSection section = new InfoSection(InfoKind.TerytorialUnit, Guid.NewGuid(), "Podsumowanie LBL");
+                    InfoSection section = new InfoSection(InfoKind.Features, Guid.NewGuid(), "Podsumowanie LBL");
                     foreach (WmsFeature f in infoResult.Features)
                     {
                         // One item is built per returned feature, using that feature's column
@@ -83,9 +83,9 @@ namespace Obvetor.MapaSTv3
                     ctrlInfo.InformationsEdit.InfoContent.Sections.Add(section);
                     // Setting InfoKind to TerytorialUnit shows the new section; when it already
                     // has that value, the contents are refreshed explicitly instead.
-                    if (ctrlInfo.InfoKind != InfoKind.TerytorialUnit)
+                    if (ctrlInfo.InfoKind != InfoKind.Features)
                     {
-                        ctrlInfo.InfoKind = InfoKind.TerytorialUnit;
+                        ctrlInfo.InfoKind = InfoKind.Features;
                     }
                     else
                     {
@@ -257,7 +257,7 @@ namespace Obvetor.MapaSTv3
                         if (coordsForm.Frame.Radius.HasValue)
                         {
                             // Tworzymy okrąg wskazany przez użytkownika - bufor się nie liczy
-                            var buffer = point.Buffer(coordsForm.Frame.Radius.Value, mapViewer.MapUnit, DistanceUnit.Meter);
+                            var buffer = point.Buffer(coordsForm.Frame.Radius.Value, (GeographyUnit)mapViewer.MapUnit, DistanceUnit.Meter);
                             mapViewer.OverlaysManager.InternalOverlay.HighlightLayer.Highlight(new BaseShape[] { buffer, point }, false);
                         }
                         else
@@ -283,7 +283,7 @@ namespace Obvetor.MapaSTv3
             RefreshLayersManager();
             // Only visible feature layers whose filter is not ShowStaticLayer reload their
             // features; static layers keep what they already hold.
-            IEnumerable<SwdFeatureLayerWrp> layers = mapViewer.OverlaysManager.GetVisibleLayers().OfType<SwdFeatureLayerWrp>().Where(item => item.FeatureSource.Filter.Mode != SwdFilterMode.ShowStaticLayer);
+            IEnumerable<SwdFeatureLayerWrp> layers = mapViewer.OverlaysManager.GetVisibleLayers().OfType<SwdFeatureLayerWrp>().Where(item => item.FeatureSource.Filter.Mode != SwdFilterMode.Identifiers);
             foreach (SwdFeatureLayerWrp layer in layers)
             {
                 layer.FeatureSource.ReloadFeatures();
@@ -363,7 +363,7 @@ namespace Obvetor.MapaSTv3
         private void BtnMapClear_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             mapViewer.ClearMap();
-            if (guiManager.Mode == GuiMode.Edit)
+            if (guiManager.Mode == GuiMode.Advanced)
             {
                 List<LayerWrp> shapesList = new List<LayerWrp>();
                 foreach (LayerWrp layer in mapViewer.OverlaysManager.GetVisibleLayers())
@@ -388,7 +388,7 @@ namespace Obvetor.MapaSTv3
             }
             else
             {
-                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Add);
+                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Found);
             }
         }
 
@@ -515,7 +515,7 @@ namespace Obvetor.MapaSTv3
         /// </summary>
         private void BtnGeocodingAdvanced_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            IGeoForm<PspGeocodingFrame> geocodingForm = FormFactory.GetForm<PspGeocodingFrame>();
+            IGeoForm<GalneniaGeocodingFrame> geocodingForm = FormFactory.GetForm<GalneniaGeocodingFrame>();
             geocodingForm.Frame.GeocodingManager = mapViewer.GeocodingManager;
             geocodingForm.Frame.HighlightLayer = mapViewer.OverlaysManager.InternalOverlay.HighlightLayer;
             geocodingForm.Frame.InputFieldsVisible = true;

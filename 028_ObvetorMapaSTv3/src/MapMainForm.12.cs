@@ -17,6 +17,8 @@ using Obvetor.MapaSTv3.Gui.Framework;
 using Obvetor.MapaSTv3.Gui.Frames.Analysis;
 using Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles;
 using Obvetor.MapaSTv3.Gui.Frames.Layers;
+using Obvetor.MapaSTv3.Gui.Frames.Printing;
+using Obvetor.MapaSTv3.Gui.Frames.Web;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Data;
 

@@ -66,7 +66,7 @@ namespace Obvetor.MapaSTv3 {
         }
 
         private void BtnObvetorWmsLayerChange_Click(object sender, EventArgs e) {
-            var wmsLayers = mapViewer.OverlaysManager.GetLayers<WmsRasterLayerWrp>(l => l.IsVisible && l.Overlay != null && l.Overlay.IsVisible && l.RasterSource != null && l.RasterSource.WmsClient != null && l.RasterSource.WmsClient.WebMapService != null && l.RasterSource.WmsClient.WebMapService.UrlConfig != null && l.RasterSource.WmsClient.WebMapService.UrlConfig.Id == Global.UrlsGlobalConfigEntry.ObvetorWmsConfig.Id);
+            var wmsLayers = mapViewer.OverlaysManager.GetLayers<WmsRasterLayerWrp>(l => l.IsVisible && l.Overlay != null && l.Overlay.IsVisible && l.RasterSource != null && l.RasterSource.WmsClient != null && l.RasterSource.WmsClient.WebMapService != null && l.RasterSource.WmsClient.WebMapService.UrlConfig != null && l.RasterSource.WmsClient.WebMapService.UrlConfig.Id == Core.Configuration.Global.UrlsGlobalConfigEntry.ObvetorWmsConfig.Id);
             // The tile set name to toggle comes from the Tag string of the clicked control;
             // without a visible Obvetor WMS layer or a string Tag the click does nothing.
             if (wmsLayers.Count() > 0 && sender is Control && ((Control)sender).Tag != null && ((Control)sender).Tag is string) {
@@ -142,7 +142,7 @@ namespace Obvetor.MapaSTv3 {
         }
 
         private void CtrlLayersManager_ActionExecuting(object sender, LayersTreeManagerActionExecuteEventArgs e) {
-            if (e.Action == LayersTreeManagerAction.Remove) {
+            if (e.Action == LayersTree.LayersTreeManagerAction.Delete) {
                 List<OverlayWrp> overlaysToRedraw = new List<OverlayWrp>();
                 foreach (LayerWrp layer in e.AffectedLayers) {
                     // Visible layers are hidden before removal so the overlay is redrawn without
@@ -176,7 +176,7 @@ namespace Obvetor.MapaSTv3 {
         private void CtrlLayersManager_ActionExecuted(object sender, LayersTreeManagerActionExecuteEventArgs e) {
             // Removal is already handled in ActionExecuting, before the layers are gone; every
             // other action is handled here once it has finished.
-            if (e.Action != LayersTreeManagerAction.Remove) {
+            if (e.Action != LayersTree.LayersTreeManagerAction.Delete) {
                 IEnumerable<FeatureLayerWrp> dataLayers = e.AllAffectedLayers.OfType<FeatureLayerWrp>();
                 RefreshFeaturesManager(dataLayers);
                 RefreshGpsGrid(dataLayers.OfType<SisFeatureLayerWrp>());
@@ -186,7 +186,7 @@ namespace Obvetor.MapaSTv3 {
         }
 
         private void CtrlLayersManager_FlagChanged(object sender, LayersManagerFlagChangedEventArgs e) {
-            if (e.Flag == LayersManagerControl.LayersManagerFlag.IsLinkedToFeaturesManager) {
+            if (e.Flag == LayersManagerControl.LayersManagerFlag.ShowInFeaturesManager) {
                 // Only turning the link on enables feature search; turning it off leaves the
                 // setting unchanged.
                 if (e.State) {
@@ -217,7 +217,7 @@ namespace Obvetor.MapaSTv3 {
                         e.BarItemsToDisable.Add(this.btnGpsFeatureNavigateTo);
                     }
                     // gps refresh time interval change
-                    if (sisCapabilities.Gps == null || sisCapabilities.Gps.Count == 0 || sisCapabilities.Gps[0].ParentDevice == null || sisCapabilities.Gps[0].ParentDevice.Kind != Obvetor.Devices.Enums.DeviceKind.BtGpsModem) {
+                    if (sisCapabilities.Gps == null || sisCapabilities.Gps.Count == 0 || sisCapabilities.Gps[0].ParentDevice == null || sisCapabilities.Gps[0].ParentDevice.Kind != Obvetor.Devices.Enums.DeviceKind.DTSTerm) {
                         // Changing the refresh interval is offered only when the first GPS
                         // capability belongs to a Bluetooth GPS modem.
                         e.BarItemsToDisable.Add(this.menuGpsFeatureRefreshInterval);
@@ -250,7 +250,7 @@ namespace Obvetor.MapaSTv3 {
             if (focusedFeatureInfo != null) {
                 SisFeatureSourceWrp source = focusedFeatureInfo.FeatureLayer.FeatureSource as SisFeatureSourceWrp;
                 SisFeatureCapabilities sisCapabilities = source.GetSisCapabilities(focusedFeatureInfo.Feature.Id);
-                mapInteractionManager.StartInteraction(MapInteractionActivity.PointOrCircle, ShapeKind.Undefined, sisCapabilities.Navigate, false);
+                mapInteractionManager.StartInteraction(MapInteractionActivity.Navigate, ShapeKind.None, sisCapabilities.Navigate, false);
             }
         }
 
@@ -304,7 +304,7 @@ namespace Obvetor.MapaSTv3 {
                 return;
             }
             DateTimeRange resultDateTimeRange = new DateTimeRange();
-            var timeToHarmonize = SystemParameters.GetParameter<DateTime>(SystemParameterKind.HarmonyzeShiftsStart);
+            var timeToHarmonize = ObraTix.Framework.SystemParameters.GetParameter<DateTime>(SystemParameterKind.ouShiftStartTime);
             DateTime currentDateTime = Framework.GetBusinessTime();
             // Shift start is today's date at the configured harmonization time, or 08:00 when no
             // parameter is set; the switch below then moves it onto the shift that contains the

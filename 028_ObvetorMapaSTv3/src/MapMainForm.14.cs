@@ -63,11 +63,11 @@ namespace Obvetor.MapaSTv3
             Type layerType = null;
             switch (layerKind)
             {
-                case SwdAppFeatureLayerKind.FireUnits: layerType = typeof(GalneniaOuFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.Devices: layerType = typeof(GalneniaSisFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.GasDetectiveServices: layerType = typeof(GalneniaRepFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.Events: layerType = typeof(GalneniaIncFeatureLayerWrp); break;
-                case SwdAppFeatureLayerKind.EventsWithCompositions: layerType = typeof(GalneniaIncCprFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Ou: layerType = typeof(GalneniaOuFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Bsis: layerType = typeof(GalneniaSisFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Reports: layerType = typeof(GalneniaRepFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.Incidents: layerType = typeof(GalneniaIncFeatureLayerWrp); break;
+                case SwdAppFeatureLayerKind.CprIncidents: layerType = typeof(GalneniaIncCprFeatureLayerWrp); break;
                 default: throw new NotSupportedException(String.Concat("Brak wsparcia dla warstwy typu: ", layerKind.ToString()));
             }
 
@@ -75,7 +75,7 @@ namespace Obvetor.MapaSTv3
             // Its filter must also be in SelectedByIds mode, which excludes layers showing
             // features by any other filter mode.
             var layerNames = mapViewer.OverlaysManager.GetLayers<SwdFeatureLayerWrp>()
-                .Where(layer => layer.GetType() == layerType && layer.FeatureSource.Filter.Mode == SwdFilterMode.SelectedByIds)
+                .Where(layer => layer.GetType() == layerType && layer.FeatureSource.Filter.Mode == SwdFilterMode.Identifiers)
                 .Select(layer => layer.Name);
             
             // When nothing matches, the caller gets null rather than an empty list. This is the
@@ -218,7 +218,7 @@ namespace Obvetor.MapaSTv3
             }
 
             // Dostępność warstwy
-            SwdFeatureLayerWrp layer = GetSwdFeatureLayer(SwdAppFeatureLayerKind.Events, (String)layerName);
+            SwdFeatureLayerWrp layer = GetSwdFeatureLayer(SwdAppFeatureLayerKind.Incidents, (String)layerName);
 
             // Przygotuj identyfikator zdarzenia
             Int64 longId = Int64.Parse(stringId);
@@ -343,7 +343,7 @@ namespace Obvetor.MapaSTv3
 
             // Wyszukaj geokodowany obiekt
             String info;
-            List<GeocoderMatch> geocodingResults = mapViewer.GeocodingManager.FindMilestone(ChainageKind.Road, (String)road, (Double)km, true, out info);
+            List<GeocoderMatch> geocodingResults = mapViewer.GeocodingManager.FindMilestone(ChainageKind.Highway, (String)road, (Double)km, true, out info);
             if (geocodingResults != null)
             {
                 // A message from the search is shown even when no match has a feature. "No
@@ -382,7 +382,7 @@ namespace Obvetor.MapaSTv3
             // request is actually handled.
             if (this.WindowState == FormWindowState.Minimized)
             {
-                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.SpaShape, id, description, terytAddress);
+                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.SPA, id, description, terytAddress);
                 return;
             }
             try
@@ -425,7 +425,7 @@ namespace Obvetor.MapaSTv3
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
-                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.WktShape, id, description, wkt);
+                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.WKT, id, description, wkt);
                 return;
             }
 
@@ -461,7 +461,7 @@ namespace Obvetor.MapaSTv3
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
-                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.WkbShape, id, description, wkb);
+                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.WKB, id, description, wkb);
                 return;
             }
             try
@@ -499,7 +499,7 @@ namespace Obvetor.MapaSTv3
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
-                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.GeoJsonShape, id, description, geoJson);
+                pendingMapShowObject = new PendingMapShowObject(PendingMapShowObjectKinds.GeoJSON, id, description, geoJson);
                 return;
             }
 

@@ -30,23 +30,23 @@ namespace Obvetor.MapaSTv3 {
       SwdFeatureLayerWrp swdFeatureLayer = null;
       if (!string.IsNullOrEmpty(layerName)) {
         switch (swdFeatureLayerKind) {
-          case SwdAppFeatureLayerKind.SwdOu: {
+          case SwdAppFeatureLayerKind.Ou: {
               swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaOuFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
-          case SwdAppFeatureLayerKind.SwdSis: {
+          case SwdAppFeatureLayerKind.Bsis: {
               swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaSisFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
-          case SwdAppFeatureLayerKind.SwdRep: {
+          case SwdAppFeatureLayerKind.Reports: {
               swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaRepFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
-          case SwdAppFeatureLayerKind.SwdInc: {
+          case SwdAppFeatureLayerKind.Incidents: {
               swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaIncFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
-          case SwdAppFeatureLayerKind.SwdIncCpr: {
+          case SwdAppFeatureLayerKind.CprIncidents: {
               swdFeatureLayer = mapViewer.OverlaysManager.GetLayers().FirstOrDefault(item => item is GalneniaIncCprFeatureLayerWrp && item.Name == layerName) as SwdFeatureLayerWrp;
               break;
             }
@@ -57,28 +57,28 @@ namespace Obvetor.MapaSTv3 {
       // apply only to such a layer.
       if (swdFeatureLayer == null) {
         switch (swdFeatureLayerKind) {
-          case SwdAppFeatureLayerKind.SwdOu: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+          case SwdAppFeatureLayerKind.Ou: {
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaOuFeatureLayerWrp>(SwdFilterMode.Identifiers).Layer;
               swdFeatureLayer.Name = "SWD Jednostki";
               break;
             }
-          case SwdAppFeatureLayerKind.SwdSis: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+          case SwdAppFeatureLayerKind.Bsis: {
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaSisFeatureLayerWrp>(SwdFilterMode.Identifiers).Layer;
               swdFeatureLayer.Name = "SWD SiS";
               break;
             }
-          case SwdAppFeatureLayerKind.SwdRep: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+          case SwdAppFeatureLayerKind.Reports: {
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaRepFeatureLayerWrp>(SwdFilterMode.Identifiers).Layer;
               swdFeatureLayer.Name = "SWD Meldunki Ewid";
               break;
             }
-          case SwdAppFeatureLayerKind.SwdInc: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+          case SwdAppFeatureLayerKind.Incidents: {
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncFeatureLayerWrp>(SwdFilterMode.Identifiers).Layer;
               swdFeatureLayer.Name = "SWD Wyjazdy";
               break;
             }
-          case SwdAppFeatureLayerKind.SwdIncCpr: {
-              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncCprFeatureLayerWrp>(SwdFilterMode.SWD).Layer;
+          case SwdAppFeatureLayerKind.CprIncidents: {
+              swdFeatureLayer = CoreFramework.LayersFactory.GetSwdFeatureLayer<GalneniaIncCprFeatureLayerWrp>(SwdFilterMode.Identifiers).Layer;
               swdFeatureLayer.Name = "SWD Wyjazdy CPR";
               break;
             }
@@ -104,8 +104,8 @@ namespace Obvetor.MapaSTv3 {
         //sekcja filtrująca sis-y wg uprawnień
         var filterSection = swdFeatureLayer.FeatureSource.Filter.FilterSections.FirstOrDefault(item => item is SisFilterSection) as SisFilterSection;
         if (filterSection != null) {
-          filterSection.ChildSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.MapaSTviewerPSP_PokazanieSISUczniowskich);
-          filterSection.OtherSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.MapaSTviewerPSP_PokazanieSISInnych);
+          filterSection.ChildSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.AvluChildUnits);
+          filterSection.OtherSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.AvluOtherUnits);
         }
         //włącz/wyłącz wyświetlanie nieaktualnych SIS
         var swdFeatureSource = swdFeatureLayer.FeatureSource as SisFeatureSourceWrp;

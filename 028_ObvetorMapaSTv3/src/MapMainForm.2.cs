@@ -93,7 +93,7 @@ namespace Obvetor.MapaSTv3
                 {
                     CoreFramework.LayersFactory.SwdLayerMaxObjectsCount = Obvetor.MapaSTv3.Properties.Settings.Default.MAX_ROWS_COUNT;
                 }
-                else if (Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.OracleClient)
+                else if (Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle)
                 {
                     CoreFramework.LayersFactory.SwdLayerMaxObjectsCount = SWD_LAYER_MAX_OBJECTS_COUNT_ORA;
                 }
@@ -195,7 +195,7 @@ namespace Obvetor.MapaSTv3
                 // The GPS grid reuses the SIS feature column set.
                 this.ctrlGpsFeatures.InitialColumns.AddRange(GalneniaSisFeature.Instance.GetGridColumns());
 
-                this.ctrlGpsFeatures.AppendPopupMenuItems(this.menuGpsFeaturesAuxItems.ItemLinks.Cast<BarItemLink>().ToList(), BarItemLinkLocation.BeforeSeparator);
+                this.ctrlGpsFeatures.AppendPopupMenuItems(this.menuGpsFeaturesAuxItems.ItemLinks.Cast<BarItemLink>().ToList(), BarItemLinkLocation.Begin);
                 this.ctrlGpsFeatures.Grid.PopupMenuShowing += CtrlGpsFeatures_Grid_PopupMenuShowing;
 
                 this.ctrlSisFeatures.Grid.Name = "gridSisFeatures";
@@ -276,7 +276,7 @@ namespace Obvetor.MapaSTv3
             // Templates are shown only with the incident map certificate or in GPS mode. During
             // the first build guiManager may still be null, and the null-conditional comparison
             // then yields false.
-            if (CoreFramework.LoggedUser.HasCertificate(MapModule.IncidentMap) || (guiManager?.Mode == GuiMode.Gps))
+            if (CoreFramework.LoggedUser.HasCertificate(MapModule.LayersTemplates) || (guiManager?.Mode == GuiMode.Mini))
             {
                 // Templates are grouped by category name, producing one ribbon group per distinct
                 // category in the order it is first met.

@@ -11,6 +11,7 @@ namespace Obvetor.MapaSTv3
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using Obvetor.MapaSTv3.Properties;
     using ThinkGeo.MapSuite.Core;
     using Obvetor.Geo.Common;
     using Obvetor.Geo.Gui.Dialogs;
@@ -43,7 +44,7 @@ namespace Obvetor.MapaSTv3
     {
         private void ReportMessage(GeoMessageKind messageKind, string message)
         {
-            if (GeoMessageKind.Info == messageKind)
+            if (GeoMessageKind.Information == messageKind)
             {
                 CoreFramework.Logger.Info(message);
             }
@@ -71,7 +72,7 @@ namespace Obvetor.MapaSTv3
             if (this.Initializing)
                 return;
 
-            if (this.mapViewer.ProjectsManager.IsAnyModified && (this.guiManager.Mode == GuiMode.FullStc))
+            if (this.mapViewer.ProjectsManager.IsAnyModified && (this.guiManager.Mode == GuiMode.Advanced))
             {
                 bool acceptChanges = false;
                 if (showQuestion)
@@ -79,7 +80,7 @@ namespace Obvetor.MapaSTv3
                     string question = null;
                     // The question names the active project only when that project itself has
                     // unsaved changes. Otherwise it refers to the whole project collection.
-                    if (this.mapViewer.ProjectsManager.ActiveProject != null && this.mapViewer.ProjectsManager.ActiveProject.PersistenceState != PersistenceState.None)
+                    if (this.mapViewer.ProjectsManager.ActiveProject != null && this.mapViewer.ProjectsManager.ActiveProject.PersistenceState != PersistenceState.Normal)
                     {
                         string projectName = this.mapViewer.ProjectsManager.ActiveProject != null ? this.mapViewer.ProjectsManager.ActiveProject.NameWithUserName : "[brak projektu]";
                         question = string.Format("Projekt '{0}' został zmodyfikowany, czy zapisać zmiany?", projectName);
@@ -105,7 +106,7 @@ namespace Obvetor.MapaSTv3
                 }
             }
 
-            if (this.guiManager != null && (this.guiManager.Mode != GuiMode.MiniModeAreasSurvey))
+            if (this.guiManager != null && (this.guiManager.Mode != GuiMode.Mini))
             {
                 GuiFramework.MapConfigEntry.MapConfig.General.ActiveProjectId = (this.mapViewer.ProjectsManager.ActiveProject != null) ? this.mapViewer.ProjectsManager.ActiveProject.Id : Guid.Empty;
             }
@@ -158,7 +159,7 @@ namespace Obvetor.MapaSTv3
                 title = title + " - " + this.mapViewer.ProjectsManager.ActiveProject.NameWithUserName;
 
                 // An asterisk marks an active project with unsaved changes.
-                if (this.mapViewer.ProjectsManager.ActiveProject.PersistenceState != Core.Data.PersistenceState.None)
+                if (this.mapViewer.ProjectsManager.ActiveProject.PersistenceState != Core.Data.PersistenceState.Normal)
                 {
                     title += "*";
                 }
@@ -203,7 +204,7 @@ namespace Obvetor.MapaSTv3
                 var zoomLevel = currFeatureLayer.ZoomLevelSet.GetZoomLevelForDrawing(
                     this.mapViewer.CurrentExtent,
                     this.mapViewer.Width,
-                    this.mapViewer.MapUnit);
+                    (GeographyUnit)this.mapViewer.MapUnit);
                 if (zoomLevel != null)
                 {
                     // Uses the last point, line or area style at the zoom level drawn for the
@@ -362,7 +363,7 @@ namespace Obvetor.MapaSTv3
                 // Layers are opened before ShowFeatures so that their features can be read.
                 visibleLayers.ForEach(item => item.Open());
 
-                this.ctrlFeaturesManager.ShowFeatures(Gui.Controls.Features.FeaturesManagerControl.FeaturesMode.LayersFeatures, visibleLayers);
+                this.ctrlFeaturesManager.ShowFeatures(Gui.Controls.Features.FeaturesManagerControl.FeaturesMode.Global, visibleLayers);
             }
         }
 
@@ -445,7 +446,7 @@ namespace Obvetor.MapaSTv3
             try
             {
                 // --->> Jeżeli nie jesteśmy w trybie na minimanga
-                if (this.guiManager.Mode != GuiMode.MiniModeAreasSurvey)
+                if (this.guiManager.Mode != GuiMode.Mini)
                 {
                     // When loading is interactive, the user can skip project loading by answering
                     // Yes to the cancel question. The map then opens empty.
@@ -462,7 +463,7 @@ namespace Obvetor.MapaSTv3
                             // Falls back to the first Universal project when the saved active
                             // project id is no longer in the collection. If there is none, no
                             // project is loaded.
-                            var projects = this.mapViewer.ProjectsManager.GetProjects(false).Where(p => p.ProjectKind == MapProjectKind.Universal);
+                            var projects = this.mapViewer.ProjectsManager.GetProjects(false).Where(p => p.ProjectKind == MapProjectKind.Template);
                             if (projects.Any())
                             {
                                 activeProjectId = projects.First().Id;
@@ -488,7 +489,7 @@ namespace Obvetor.MapaSTv3
                                 coords = new GeoPoint(19.48055555, 52.06916666);
                             }
 
-                            this.mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { coords.ToPointShape() }, Obvetor.Geo.Common.Projection.SridRepository.EPSG_4326, ExtentFollowMode.FullExtent, ExtentFollowKind.ExtentOffset);
+                            this.mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { coords.ToPointShape() }, Obvetor.Geo.Common.Projection.SridRepository.EPSG_4326, ExtentFollowMode.Always, ExtentFollowKind.CenterAndFit);
                         }
                     }
                 }
@@ -519,10 +520,10 @@ namespace Obvetor.MapaSTv3
                 this.mapViewer.Refresh();
             }
 
-            if (this.guiManager.Mode == GuiMode.MiniModeAreasSurvey)
+            if (this.guiManager.Mode == GuiMode.Mini)
             {
                 this.CheckMiniModeDockPanels();
-                if (!CoreFramework.LoggedUser.HasCertificate(MapModule.AreasSurvey))
+                if (!CoreFramework.LoggedUser.HasCertificate(MapModule.MapMiniMode))
                 {
                     this.LoadMiniModeLayers(false);
                 }
@@ -530,15 +531,15 @@ namespace Obvetor.MapaSTv3
                 IWebMapService obvetorWmsConfig = CoreFramework.WebServiceFactory.GetWebMapService(Obvetor.MapaSTv3.Core.Configuration.Global.UrlsGlobalConfigEntry.ObvetorWmsConfig);
                 CoreFramework.LayersFactory.LoadWmsRasterLayers(new IWebMapService[] { obvetorWmsConfig }, this.LayerLoadCompletedInMiniModeCallback);
             }
-            else if (!CoreFramework.LoggedUser.HasCertificate(MapModule.StcSituation))
+            else if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
             {
                 ////W tym wypadku na 100% nie ma certyfikatu od mapy, więc d...zemu służyłby wybór trybu, skoro możemy mieć tylko mini?
                 GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion = true;
-                GuiFramework.MapConfigEntry.MapConfig.Gui.Mode = GuiMode.MiniModeAreasSurvey;
+                GuiFramework.MapConfigEntry.MapConfig.Gui.Mode = GuiMode.Mini;
 
                 GuiFramework.MapConfigEntry.Save();
             }
-            else if (CoreFramework.LoggedUser.HasCertificate(MapModule.CablesService) && !GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion)
+            else if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapMiniMode) && !GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion)
             {
                 // Marked as asked before the question is shown, so the question appears only once
                 // whatever the answer.
@@ -547,19 +548,19 @@ namespace Obvetor.MapaSTv3
                                   "Czy uruchomić ten tryb pracy?";
                 if (GeoMessageBox.ShowQuestion(question) == DialogResult.Yes)
                 {
-                    GuiFramework.MapConfigEntry.MapConfig.Gui.Mode = GuiMode.MiniModeAreasSurvey;
+                    GuiFramework.MapConfigEntry.MapConfig.Gui.Mode = GuiMode.Mini;
                 }
 
                 GuiFramework.MapConfigEntry.Save();
             }
 
-            version = ObraTix.Framework.SystemParameters.GetParameter<string>(SystemParameterKind.MapaStAppVersion);
+            version = ObraTix.Framework.SystemParameters.GetParameter<string>(SystemParameterKind.lastRunningMapVersion);
             // A missing stored version, or a running version later than the stored one, counts as
             // an update. The stored value is written before the page is opened, so the page opens
             // once per version.
             if (version == null || this.IsVersionGreater(version.Value, Application.ProductVersion))
             {
-                ObraTix.Framework.SystemParameters.SetParameter(SystemParameterKind.MapaStAppVersion, Application.ProductVersion);
+                ObraTix.Framework.SystemParameters.SetParameter(SystemParameterKind.lastRunningMapVersion, Application.ProductVersion);
                 try
                 {
                     Process.Start("http://mapa.example");
@@ -597,19 +598,19 @@ namespace Obvetor.MapaSTv3
                 {
                     switch (po.Kind)
                     {
-                        case PendingMapShowObjectKinds.GeocodeShape:
+                        case PendingMapShowObjectKinds.SPA:
                             this.Wcf_GeocodeSpa(po.Id, po.Description, po.Argument);
                             break;
 
-                        case PendingMapShowObjectKinds.WktShape:
+                        case PendingMapShowObjectKinds.WKT:
                             this.Wcf_ShowWktShape(po.Id, po.Description, po.Argument);
                             break;
 
-                        case PendingMapShowObjectKinds.WkbShape:
+                        case PendingMapShowObjectKinds.WKB:
                             this.Wcf_ShowWkbShape(po.Id, po.Description, po.Argument);
                             break;
 
-                        case PendingMapShowObjectKinds.GeoJsonShape:
+                        case PendingMapShowObjectKinds.GeoJSON:
                             this.Wcf_ShowGeoJsonShape(po.Id, po.Description, po.Argument);
                             break;
                     }

@@ -50,7 +50,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
             {
                 // The dialog accepts only a non-blank value, so an OK result always carries text.
                 ConditionValidationRuleEx validationRule = new ConditionValidationRuleEx();
-                    validationRule.ConditionOperator = ConditionOperatorEx.NonBlank;
+                    validationRule.ConditionOperator = ConditionOperatorEx.IsNotBlank;
                     validationRule.ErrorText = "Proszę wpisać wartość";
 
                 Obvetor.Geo.Gui.Dialogs.TextDialogResult dialogResult = TextDialog.Show(
@@ -166,7 +166,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                         this.edtSearchCondition.EditValue);
 
                     List<SearchMatch> searchMatches = this.mapViewer.FeaturesSearchManager.FindFeatures(
-                        searchValue, searchCondition, false,SearchColumnsKind.LabelsOnly, null, false);
+                        searchValue, searchCondition, false,SearchColumnsKind.Main, null, false);
 
                     // A null match list shows nothing; only an empty list reports no results.
                     if (searchMatches != null)
@@ -284,7 +284,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
 
             private void FindChainage()
             {
-                ChainageKind chainageKind = ChainageKind.Chainage;
+                ChainageKind chainageKind = ChainageKind.Highway;
 
                 // The kind is read only when the editor holds a 64-bit integer; otherwise the
                 // default chainage kind is kept.
@@ -443,7 +443,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
 
                     state.SearchCondition = (this.edtSearchCondition.EditValue != null) ?
                         (SearchCondition)Convert.ToInt64(this.edtSearchCondition.EditValue) :
-                        SearchCondition.Any;
+                        SearchCondition.Contains;
 
                     state.InfoZoomFactor = this.ctrlInfo.ZoomFactor;
 
@@ -591,8 +591,8 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                             // Child and other-unit SIS visibility follow the logged user's
                             // certificates, and are set only for sources that are not yet
                             // initialized.
-                            sisFilterSection.ChildSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.SisObcyWgPoziomu);
-                            sisFilterSection.OtherSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.SisObcyPoGranicach);
+                            sisFilterSection.ChildSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.AvluChildUnits);
+                            sisFilterSection.OtherSisEnabled = CoreFramework.LoggedUser.HasCertificate(MapModule.AvluOtherUnits);
                         }
 
                         if (swdFeatureLayer.FeatureSource is SisFeatureSourceWrp)
@@ -625,7 +625,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
 
                 // Dispatch frames are handled only with the spatial database provider; for any
                 // other provider the frame is ignored.
-                if (FactoryProvider.DBProviderKind == ObvetorDBProviderKind.Spatial)
+                if (FactoryProvider.DBProviderKind == ObvetorDBProviderKind.MSSQL)
                 {
                     var xDispatchData = (XDispatchFrame.XDispatchData)args.FrameData;
                     switch (xDispatchData.CommandNumber)
@@ -652,7 +652,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                                     if (dispatchIdList.Any())
                                     {
                                         // filtrowane - przeładowujemy tylko przeciecie z ewentualnym filtrem
-                                        if (layer.FeatureSource.Filter.Mode == SwdFilterMode.InclusiveIds)
+                                        if (layer.FeatureSource.Filter.Mode == SwdFilterMode.Identifiers)
                                         {
                                             layer.FeatureSource.ReloadFeatures(
                                                 dispatchIdList.Intersect(layer.FeatureSource.Filter.Ids));

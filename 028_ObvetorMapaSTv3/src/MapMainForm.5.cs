@@ -29,6 +29,9 @@ using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.MapaSTv3.Gui.Controls.Features;
 using Obvetor.MapaSTv3.Gui.Controls.Layers;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
+using Obvetor.MapaSTv3.Gui.Controls.Map.ExtentManager;
+using static Obvetor.XACCv3.Frames.XBSISFrame;
+using static Obvetor.XACCv3.Frames.XIncidentFrame;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Framework;
 using static Obvetor.MapaSTv3.Gui.Framework.GuiFramework;
@@ -114,7 +117,7 @@ namespace Obvetor.MapaSTv3
                             // changed ids are intersected with that filter so a reload cannot
                             // bring in records outside it. For example, a change to record 7 on a
                             // layer filtered to ids {3, 5} reloads nothing.
-                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.AndIDs)
+                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.Identifiers)
                             {
                                 layer.FeatureSource.ReloadFeatures(modifiedIds.Intersect(layer.FeatureSource.Filter.Ids));
                             }
@@ -178,7 +181,7 @@ namespace Obvetor.MapaSTv3
                     {
                         if (modifiedIds.Any())
                         {
-                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.AndIDs)
+                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.Identifiers)
                             {
                                 layer.FeatureSource.ReloadFeatures(modifiedIds.Intersect(layer.FeatureSource.Filter.Ids));
                             }
@@ -196,7 +199,7 @@ namespace Obvetor.MapaSTv3
             }
             //Jeżeli jest to access, a komenda ma numer 5, zmiana zdarzenia ma wpływ 
             //na informacje BSIS powiązane ze zdarzeniem
-            if (FactoryProvider.DBProviderKind == DBAccess.Implementation.ObvetorDBProviderKind.ACCESS && data.CommandNumber == 5)
+            if (FactoryProvider.DBProviderKind == DBAccess.Implementation.ObvetorDBProviderKind.Unknown && data.CommandNumber == 5)
             {
                 var bsisLayers = mapViewer.OverlaysManager.GetLayers<SisFeatureLayerWrp>(item =>
                 {
@@ -213,7 +216,7 @@ namespace Obvetor.MapaSTv3
                     {
                         if (bsisModifiedIds.Any())
                         {
-                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.AndIDs)
+                            if (layer.FeatureSource.Filter.Mode == SwdFilterMode.Identifiers)
                             {
                                 layer.FeatureSource.ReloadFeatures(bsisModifiedIds.Intersect(layer.FeatureSource.Filter.Ids));
                             }
@@ -355,8 +358,8 @@ namespace Obvetor.MapaSTv3
             {
                 // Both the SIS and incident lists are emptied, because a cleared map has no
                 // features left to show in them.
-                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Sis);
-                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Inc);
+                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Global);
+                ctrlFeaturesManager.ClearFeatures(FeaturesManagerControl.FeaturesMode.Found);
             }
             if (ctrlGpsFeatures != null)
             {
@@ -432,10 +435,10 @@ namespace Obvetor.MapaSTv3
                     // Each rule can only set check to true and never back to false, so the rules
                     // act as an OR. A WMS layer whose WmsClient is null matches neither WMS rule
                     // and is kept.
-                    check = (itemLayerWrp is WmsRasterLayerWrp && (itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient != null && (((itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient.WebMapService.UrlConfig.Id != UrlsGlobalConfigEntry.ObvetorWmsConfig.Id && !CoreFramework.LoggedUser.HasCertificate(MapModule.WmsLayer)))) ? true : check;
-                    check = (itemLayerWrp is WmsRasterLayerWrp && (itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient != null && (((itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient.WebMapService.UrlConfig.Id == UrlsGlobalConfigEntry.ObvetorWmsConfig.Id && !CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWmsLayer)))) ? true : check;
-                    check = ((itemLayerWrp is DbFeatureLayerWrp || itemLayerWrp is DbRasterLayerWrp) && !CoreFramework.LoggedUser.HasCertificate(MapModule.DbLayer)) ? true : check;
-                    check = (itemLayerWrp is TsLogFeatureLayerWrp && !CoreFramework.LoggedUser.HasCertificate(MapModule.TsLogLayer)) ? true : check;
+                    check = (itemLayerWrp is WmsRasterLayerWrp && (itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient != null && (((itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient.WebMapService.UrlConfig.Id != UrlsGlobalConfigEntry.ObvetorWmsConfig.Id && !CoreFramework.LoggedUser.HasCertificate(MapModule.Wms)))) ? true : check;
+                    check = (itemLayerWrp is WmsRasterLayerWrp && (itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient != null && (((itemLayerWrp as WmsRasterLayerWrp).RasterSource.WmsClient.WebMapService.UrlConfig.Id == UrlsGlobalConfigEntry.ObvetorWmsConfig.Id && !CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms)))) ? true : check;
+                    check = ((itemLayerWrp is DbFeatureLayerWrp || itemLayerWrp is DbRasterLayerWrp) && !CoreFramework.LoggedUser.HasCertificate(MapModule.SqlServer)) ? true : check;
+                    check = (itemLayerWrp is TsLogFeatureLayerWrp && !CoreFramework.LoggedUser.HasCertificate(MapModule.GpsHistory)) ? true : check;
                     check = (itemLayerWrp is GalneniaOtherSisFeatureLayerWrp && !CoreFramework.LoggedUser.HasCertificate(MapModule.PspOtherSis)) ? true : check;
 
                     if (check)
@@ -504,7 +507,7 @@ namespace Obvetor.MapaSTv3
 
                 // The view zooms to the new route only once, using EPSG:2180 as the route's
                 // coordinate system. After that the user can move the map freely.
-                mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { result.Route }, SridRepository.EPSG_2180, ExtentManager.ExtentFollowMode.Route, ExtentManager.ExtentFollowKind.Once);
+                mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { result.Route }, SridRepository.EPSG_2180, ExtentFollowMode.Always, ExtentFollowKind.CenterAndFit);
                 mapViewer.Refresh(mapViewer.OverlaysManager.InternalOverlay, true);
             }
             else
@@ -539,7 +542,7 @@ namespace Obvetor.MapaSTv3
                           "w czasie " + result.Minutes + "min." + (result.PspIsochrone ? Environment.NewLine + "zgodny z KSRG" : string.Empty);
                 mapViewer.OverlaysManager.InternalOverlay.ServiceAreaLayer.ServiceAreaDescription = ServiceAreaDescription;
 
-                mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { result.ServiceArea }, SridRepository.EPSG_2180, ExtentManager.ExtentFollowMode.Route, ExtentManager.ExtentFollowKind.Once);
+                mapViewer.ExtentManager.ZoomToShapes(new BaseShape[] { result.ServiceArea }, SridRepository.EPSG_2180, ExtentFollowMode.Always, ExtentFollowKind.CenterAndFit);
                 mapViewer.Refresh(mapViewer.OverlaysManager.InternalOverlay, true);
             }
             else

@@ -41,7 +41,7 @@ namespace Obvetor.MapaSTv3
 			var infoSections = ctrlInfo.InformationsEdit.InfoContent.Sections;
 			// Only FEATURE sections are replaced, so any WMS sections stay in the panel next to
 			// the new results.
-			infoSections.RemoveAll(item => (item.InfoKind == InfoKind.FEATURE));
+			infoSections.RemoveAll(item => (item.InfoKind == InfoKind.Features));
 				var features = args.FoundFeatures;
 				var selectedFeatureLayerFeatures = from searchMatch in features
 												   group searchMatch by searchMatch.Layer into g
@@ -52,10 +52,10 @@ namespace Obvetor.MapaSTv3
 				List<InfoSection> newInfoSections = new List<InfoSection>();
 				foreach(var layerFeatures in selectedFeatureLayerFeatures)
 				{
-						InfoSection infoSection = new InfoSection(InfoKind.FEATURE, 
+						InfoSection infoSection = new InfoSection(InfoKind.Features, 
 							layerFeatures.Layer.Id, layerFeatures.Layer.Name);
-						ColumnsAppearance columnsNamesAppearance = MapConfigEntry.MapConfig.Info.ColumnsNamesAppearance;
-						ColumnsAppearance columnsValuesAppearance = MapConfigEntry.MapConfig.Info.ColumnsValuesAppearance;
+						InfoAppearance columnsNamesAppearance = MapConfigEntry.MapConfig.Info.ColumnsNamesAppearance;
+						InfoAppearance columnsValuesAppearance = MapConfigEntry.MapConfig.Info.ColumnsValuesAppearance;
 						// A layer colour other than Transparent overrides the font colour. The
 						// shared appearances are deep-cloned first, so the config object used by
 						// other layers stays unchanged.
@@ -70,7 +70,7 @@ namespace Obvetor.MapaSTv3
 						}
 						IEnumerable<InfoSectionItem> infoItems = 
 							layerFeatures.Features.Select(featureWrp =>
-								new InfoSectionItem((featureWrp as FeatureWrp).WrappedFeature.ColumnsValues, 
+								new InfoSectionItem(featureWrp.ColumnValues, 
 									columnsNamesAppearance, columnsValuesAppearance));
 						infoSection.Items.AddRange(infoItems);
 						newInfoSections.Add(infoSection);
@@ -83,8 +83,8 @@ namespace Obvetor.MapaSTv3
 			ctrlInfo.InformationsEdit.InfoContent.Sections.AddRange(newInfoSections);
 			// Switching the kind shows these sections. When the kind is already FEATURE it does
 			// not change, so the contents are refreshed explicitly.
-			if (ctrlInfo.InfoKind != InfoKind.FEATURE)
-				ctrlInfo.InfoKind = InfoKind.FEATURE;
+			if (ctrlInfo.InfoKind != InfoKind.Features)
+				ctrlInfo.InfoKind = InfoKind.Features;
 			else
 				ctrlInfo.InformationsEdit.RefreshContents();
 		}
@@ -174,7 +174,7 @@ namespace Obvetor.MapaSTv3
 			Obvetor.Geo.Common.ReadOnlyValueListEventArgs<SearchMatch> e)
 		{
 			var features = e.Items.Select(item => new FeatureInfo(item.Feature, item.Layer));
-			ctrlFeaturesManager.ShowFeatures(FeaturesManagerControl.FeaturesMode.SELECTED, features);
+			ctrlFeaturesManager.ShowFeatures(FeaturesManagerControl.FeaturesMode.Found, features);
 		}
 
 		void MapInteractionManager_WmsInfoInteractionEnded(object sender, 
@@ -183,12 +183,12 @@ namespace Obvetor.MapaSTv3
 		{
 			var infoSections = ctrlInfo.InformationsEdit.InfoContent.Sections;
 			// Only WMS sections are replaced, so feature sections from a click search remain.
-			infoSections.RemoveAll(item => (item.InfoKind == InfoKind.WMS_FEATURE));
+			infoSections.RemoveAll(item => (item.InfoKind == InfoKind.WmsFeatures));
 				var wmsFeatureInfos = e.Value;
 				List<InfoSection> infoSections2 = new List<InfoSection>();
 				foreach (var keyValuePair in wmsFeatureInfos)
 				{
-					InfoSection infoSection = new InfoSection(InfoKind.WMS_FEATURE, 
+					InfoSection infoSection = new InfoSection(InfoKind.WmsFeatures, 
 						keyValuePair.Key.Id, keyValuePair.Key.Name);
 					foreach (var feature in keyValuePair.Value.Features)
 					{
@@ -205,8 +205,8 @@ namespace Obvetor.MapaSTv3
 				MapConfigEntry.MapConfig.Info.SectionNameAppearance;
 			ctrlInfo.InformationsEdit.InfoContent.Sections.AddRange(infoSections2);
 			// Same show-or-refresh rule as for FEATURE sections.
-			if (ctrlInfo.InfoKind != InfoKind.WMS_FEATURE)
-				ctrlInfo.InfoKind = InfoKind.WMS_FEATURE;
+			if (ctrlInfo.InfoKind != InfoKind.WmsFeatures)
+				ctrlInfo.InfoKind = InfoKind.WmsFeatures;
 			else
 				ctrlInfo.InformationsEdit.RefreshContents();
 		}

@@ -76,7 +76,7 @@ namespace Obvetor.MapaSTv3
                 MapInfoConfig cnf = GuiFramework.MapConfigEntry.MapConfig.Info; {         
                 // StaticText is never passed to the info control; it is shown as DynamicText and
                 // every other kind is used as configured.
-                ctrlInfo.InfoKind = cnf.InfoKind == InfoKind.StaticText ? InfoKind.DynamicText : cnf.InfoKind;
+                ctrlInfo.InfoKind = cnf.InfoKind == InfoKind.EmptyFeatures ? InfoKind.Features : cnf.InfoKind;
                 ctrlInfo.InformationsEdit.InfoFormatter.DecimalDigitsCount = cnf.ValuesDecimalDigits;
                 // The background colour is applied only when the view exists and a colour name is
                 // set, so an empty name keeps the current colour.
@@ -150,7 +150,7 @@ namespace Obvetor.MapaSTv3
                 mapViewer.GeocodingManager.Providers.Clear();
                 // The remote provider needs both the certificate and the server setting; failing
                 // either falls back to the local feature provider and hides the address button.
-                if (CoreFramework.LoggedUser.HasCertificate(MapModule.MiderioLogo) &&
+                if (CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms) &&
                     GuiFramework.MapConfigEntry.MapConfig.Coords.UseObvetorServer)
                 {
                     mapViewer.GeocodingManager.Providers.Add(new MiderioGeocodingProvider("http://geocoding.example",
@@ -208,19 +208,19 @@ namespace Obvetor.MapaSTv3
                 // FullScreen needs the full-screen certificate and otherwise falls back to
                 // Extendeed. Any other mode needs the extended certificate, with Default mapped to
                 // Extendeed; without it the user is forced to FullScreen.
-                if (cnf.Mode == GuiMode.FullScreen)
+                if (cnf.Mode == GuiMode.Simple)
                 {
-                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapFullScreen))
-                        guiManager.Mode = GuiMode.FullScreen;
+                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
+                        guiManager.Mode = GuiMode.Simple;
                     else
-                        guiManager.Mode = GuiMode.Extendeed;
+                        guiManager.Mode = GuiMode.Advanced;
                 }
                 else
                 {
-                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapExtended))
-                        guiManager.Mode = cnf.Mode == GuiMode.Default ? GuiMode.Extendeed : cnf.Mode;
+                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
+                        guiManager.Mode = cnf.Mode == default(GuiMode) ? GuiMode.Advanced : cnf.Mode;
                     else
-                        guiManager.Mode = GuiMode.FullScreen;
+                        guiManager.Mode = GuiMode.Simple;
                 }
 
                 guiManager.FullScreenEnabled = cnf.FullScreenEnabled;
@@ -232,7 +232,7 @@ namespace Obvetor.MapaSTv3
                 
                 // The address button is set here as well as in Coords, because either section
                 // alone may be modified.
-                btnShowAddress.Visibility = CoreFramework.LoggedUser.HasCertificate(MapModule.MiderioLogo) && GuiFramework.MapConfigEntry.MapConfig.Coords.UseObvetorServer
+                btnShowAddress.Visibility = CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms) && GuiFramework.MapConfigEntry.MapConfig.Coords.UseObvetorServer
                     ? BarItemVisibility.Always
                     : BarItemVisibility.Never;
 

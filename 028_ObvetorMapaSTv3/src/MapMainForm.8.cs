@@ -21,6 +21,7 @@ using Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Framework;
 using Obvetor.MapaSTv3.Gui.Frames.Layers;
+using Obvetor.MapaSTv3.Gui.Frames.MapProject;
 using static Obvetor.ObraTix.Framework;
 using DevExpress.XtraBars;
 using ThinkGeo.MapSuite.Core;
@@ -109,7 +110,7 @@ namespace Obvetor.MapaSTv3
 				var routeLine = ls.GetFeature();
 				// The search circle is highlighted in both branches so the user sees the area
 				// searched even when nothing was found.
-				var clickNearestFeature = searchData.Param1.Buffer(searchRadius, mapViewer.MapUnit, DistanceUnit.Meter).GetFeature();
+				var clickNearestFeature = searchData.Param1.Buffer(searchRadius, (GeographyUnit)mapViewer.MapUnit, DistanceUnit.Meter).GetFeature();
 				mapViewer.OverlaysManager.InternalOverlay.HighlightLayer.Highlight(
 					new[] { clickNearestFeature, routeLine, nearestFeature }, true);
 				guiManager.ShowDockPanel(this.dockPnlSis, true);
@@ -117,7 +118,7 @@ namespace Obvetor.MapaSTv3
 			else
 			{
 				ctrlSisFeatures.DataSource = null;
-				Feature clickNearestFeature = searchData.Param1.Buffer(searchRadius, mapViewer.MapUnit, DistanceUnit.Meter).GetFeature();
+				Feature clickNearestFeature = searchData.Param1.Buffer(searchRadius, (GeographyUnit)mapViewer.MapUnit, DistanceUnit.Meter).GetFeature();
 				mapViewer.OverlaysManager.InternalOverlay.HighlightLayer.Highlight(new[] { clickNearestFeature }, true);
 			}
 
@@ -149,18 +150,18 @@ namespace Obvetor.MapaSTv3
 			// ignored features of this layer.
 			if (featureSource.FeatureLayer != null && featureSource.FeatureLayer.Overlay != null)
 			{
-				if(featureSource.Filter.Mode == SwdFilterMode.InverseMatch)
+				if(featureSource.Filter.Mode == SwdFilterMode.Identifiers)
 				{
-					if(featureSource.Filter.GeneralSection.NoticesKind == NoticesKind.OnlyIgnoredLines)
+					if(featureSource.Filter.GeneralSection.NoticesKind == NoticesKind.ShowInInformationWindow)
 					{
 						var columnName = featureSource.DisplayColumn;
 						// The old section for this layer is removed first; without this each
 						// reload would add another copy.
 						ctrlInfo.InformationsEdit.InfoContent.Sections.RemoveAll(item =>
-							item.InfoKind == InfoKind.InactiveAttachedLayer
+							item.InfoKind == InfoKind.EmptyFeatures
 							&& item.Id == featureSource.FeatureLayer.Id
 						);
-						var section = new InfoSection(InfoKind.InactiveAttachedLayer, featureSource.FeatureLayer.Id, featureSource.FeatureLayer.Name);
+						var section = new InfoSection(InfoKind.EmptyFeatures, featureSource.FeatureLayer.Id, featureSource.FeatureLayer.Name);
 						foreach (var f in featureSource.GetIgnoredFeatures())
 						{
 							var value = f.ToFeature().ColumnValues[columnName];
@@ -188,7 +189,7 @@ namespace Obvetor.MapaSTv3
 			}
 			// Items that matched the filter are highlighted only in match mode and only if any
 			// were returned.
-			if(featureSource.Filter.Mode == SwdFilterMode.Match && e.Items != null && e.Items.Any())
+			if(featureSource.Filter.Mode == SwdFilterMode.Identifiers && e.Items != null && e.Items.Any())
 			{
 				mapViewer.OverlaysManager.InternalOverlay.HighlightLayer.Highlight(e.Items, true);
 			}
@@ -210,7 +211,7 @@ namespace Obvetor.MapaSTv3
 					this.RefreshGpsGrid(new[] { (featureSource as SisFeatureSourceWrp).FeatureLayer as SisFeatureLayerWrp });
 					// When the followed feature arrives in an update, it is stored again and the
 					// map re-centres on its new position. Features without an id are skipped.
-					if(featureToFollow != null && e.Items != null && e.ModificationKind == FeatureSourceModificationKind.Updated &&
+					if(featureToFollow != null && e.Items != null && e.ModificationKind == FeatureSourceModificationKind.Update &&
 						e.Items.Any(item => item.Id != null && item.Id.Equals(featureToFollow.Id)))
 					{
 						// refeshnięty element, za którym śledzona wcześniej - aktualizacja
@@ -315,7 +316,7 @@ namespace Obvetor.MapaSTv3
 			{
 				mapViewer.ProjectsManager.CreateProject(Guid.NewGuid(),
 					newProjectForm.Frame.ProjectName, newProjectForm.Frame.ProjectDescription,
-					MapProjectKind.Visualization);
+					MapProjectKind.UserProject);
 			}
 		}
 
@@ -327,7 +328,7 @@ namespace Obvetor.MapaSTv3
 		private void MenuProjects_GetItemData(Object sender, EventArgs e)
 		{
 			var item = sender as BarSubItem;
-			var kind = item == menuProjects ? MapProjectKind.Visualization : MapProjectKind.Feature;
+			var kind = item == menuProjects ? MapProjectKind.UserProject : MapProjectKind.Template;
 			item.BeginUpdate();
 			item.ItemLinks.Clear();
 			foreach (var mapProject in mapViewer.ProjectsManager.GetProjects(false))

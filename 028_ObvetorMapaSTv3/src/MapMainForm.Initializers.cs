@@ -272,18 +272,18 @@ namespace Obvetor.MapaSTv3
 
             // Geocoding stays visible if the user holds either of the two licences. It is hidden
             // only when both are missing.
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.ReverseGeocoding) && !CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Geocoding) && !CoreFramework.LoggedUser.HasCertificate(MapModule.ObvetorWms))
                 guiManager.HiddenItems.AddRange(rbnGrpGeocoding.ItemLinks.Cast<BarItemLink>().Select(item => item.Item));
 
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.RouteDiobyTrasy))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Routing))
                 guiManager.HiddenItems.AddRange(rbnGrpRoute.ItemLinks.Cast<BarItemLink>().Select(item => item.Item));
 
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.FindRoute))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.ServiceArea))
                 guiManager.HiddenItems.AddRange(rbnGrpServiceArea.ItemLinks.Cast<BarItemLink>().Select(item => item.Item));
 
             // Route points and the route menu serve both routing features, so they are hidden only
             // when neither routing licence is present.
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.RouteDiobyTrasy) && !CoreFramework.LoggedUser.HasCertificate(MapModule.FindRoute))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Routing) && !CoreFramework.LoggedUser.HasCertificate(MapModule.ServiceArea))
             {
                 guiManager.HiddenItems.AddRange(rbnGrpRoutePoints.ItemLinks.Cast<BarItemLink>().Select(item => item.Item));
                 guiManager.HiddenItems.Add(menuRoute);
@@ -297,7 +297,7 @@ namespace Obvetor.MapaSTv3
             guiManager.HiddenItems.Add(btnGpsRoutes);
 
             // Warstwy WMS
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.MapWmsPrivateAccess))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Wms))
             {
                 guiManager.HiddenItems.AddRange(new BarItem[]{
                     menuWmsLayerAdd,
@@ -325,20 +325,20 @@ namespace Obvetor.MapaSTv3
             }
 
             // Otwarte dane Sis
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Download_WMS_OD) || FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle)
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.AvluOtherUnits) || FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle)
             {
                 guiManager.HiddenItems.AddRange(new BarItem[]{
                     btnOtherSisLayerAdd
                 });
             };
 
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.SpatialDataBaseAccess))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.SqlServer))
             {
                 guiManager.HiddenItems.Add(menuDbLayerAdd);
                 guiManager.HiddenItems.AddRange(rbnGrpAdminSqlServer.ItemLinks.Cast<BarItemLink>().Select(item => item.Item));
             }
 
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.EditLayers))
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Editing))
             {
                 // Every item on every group of the edit ribbon page is collected, not just one
                 // group.
@@ -350,7 +350,7 @@ namespace Obvetor.MapaSTv3
 
             // The template management pages are hidden by licence only outside mini mode. Mode is
             // read at this point, so a later mode change does not re-evaluate this rule.
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.LayersTemplatesManagment) && guiManager.Mode != GuiMode.Mini)
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.LayersTemplates) && guiManager.Mode != GuiMode.Mini)
             {
                 guiManager.HiddenItems.AddRange(rbnPgPredefinedLayers
                     .Groups.Cast<RibbonPageGroup>()
@@ -446,7 +446,7 @@ namespace Obvetor.MapaSTv3
                         }
                         else
                         {
-                            var projects = mapViewer.ProjectsManager.GetProjects(false).Where(p => p.ProjectKind == MapProjectKind.System);
+                            var projects = mapViewer.ProjectsManager.GetProjects(false).Where(p => p.ProjectKind == MapProjectKind.Template);
                             if (projects.Any())
                             {
                                 activeProjectId = projects.First().Id;

@@ -47,7 +47,7 @@ namespace DevExpress.Skins
         public string SkinName { get; private set; }
     }
 
-    public class SkinManager
+    public partial class SkinManager
     {
         private static readonly SkinManager defaultManager = new SkinManager();
         private readonly List<SkinContainer> skins = new List<SkinContainer> { new SkinContainer("DevExpress Style") };

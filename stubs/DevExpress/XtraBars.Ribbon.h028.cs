@@ -2,7 +2,7 @@
 // that 028's main window calls: the ribbon's quick access toolbar (its links, where it stands, its layout
 // saved to and restored from a stream as the names of the items it shows), the page-changing and
 // customization-menu events (not raised), the status bar, the application menu, static bar items and dock panel
-// containers. Nothing is drawn beyond plain WinForms controls.
+// containers, the item styles. Nothing is drawn beyond plain WinForms controls.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -28,6 +28,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonQuickAccessToolbar Toolbar { get { return toolbar ?? (toolbar = new RibbonQuickAccessToolbar(this)); } }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+        /// <summary>The menu of the application button.</summary>
+        public PopupControl ApplicationButtonDropDownControl { get; set; }
 
         /// <summary>A user's page change and right click on an item (the stand-in draws no pages or menus, so neither is raised).</summary>
         public event RibbonPageChangingEventHandler SelectedPageChanging;
@@ -85,12 +88,35 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>The status bar under the ribbon: a strip of bar item links.</summary>
     public class RibbonStatusBar : Control
     {
-        public RibbonStatusBar() { Dock = DockStyle.Bottom; Height = 24; }
+        private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+
+        public RibbonStatusBar()
+        {
+            Dock = DockStyle.Bottom;
+            Height = 24;
+            Controls.Add(strip);
+            ItemLinks = new BarItemLinkCollection(strip) { Owner = this };
+        }
+
+        public BarItemLinkCollection ItemLinks { get; private set; }
     }
 
     /// <summary>The ribbon's application menu: a popup menu.</summary>
     public class ApplicationMenu : PopupMenu
     {
+        public ApplicationMenu() { }
+        public ApplicationMenu(IContainer container) : base(container) { }
+    }
+
+    /// <summary>How a ribbon item's links may be shown (flags).</summary>
+    [Flags]
+    public enum RibbonItemStyles
+    {
+        Default = 0,
+        Large = 1,
+        SmallWithText = 2,
+        SmallWithoutText = 4,
+        All = 7
     }
 }
 

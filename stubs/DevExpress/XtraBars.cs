@@ -406,7 +406,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>The links of a menu or bar, each shown in its ToolStrip.</summary>
-    public class BarItemLinkCollection : IEnumerable
+    public partial class BarItemLinkCollection : IEnumerable
     {
         private readonly List<BarItemLink> links = new List<BarItemLink>();
         private readonly ToolStrip toolStrip;
@@ -420,6 +420,7 @@ namespace DevExpress.XtraBars
         {
             BarItemLink link = item.CreateLink();
             link.Attach(toolStrip);
+            link.LinkedObject = Owner;
             links.Add(link);
             return link;
         }
@@ -476,7 +477,7 @@ namespace DevExpress.XtraBars
 
         public PopupMenu()
         {
-            itemLinks = new BarItemLinkCollection(menu);
+            itemLinks = new BarItemLinkCollection(menu) { Owner = this };
         }
 
         public PopupMenu(IContainer container) : this()

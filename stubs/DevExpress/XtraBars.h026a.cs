@@ -109,12 +109,13 @@ namespace DevExpress.XtraBars
         public BarSubItem() { }
         public BarSubItem(BarManager manager, string caption) : base(manager, caption) { }
 
-        public IList<BarItemLink> ItemLinks { get { return links.AsReadOnly(); } }
+        public BarSubItemLinkCollection ItemLinks { get { return new BarSubItemLinkCollection(this, links); } }
 
         public BarItemLink AddItem(BarItem item)
         {
             BarItemLink link = item.CreateLink();
             link.Attach(dropDown);
+            link.LinkedObject = this;
             links.Add(link);
             return link;
         }
@@ -126,6 +127,7 @@ namespace DevExpress.XtraBars
             if (index > 0 && beforeLink.BeginGroup && dropDown.Items[index - 1] is ToolStripSeparator) index--;
             BarItemLink link = item.CreateLink();
             if (index < 0) link.Attach(dropDown); else link.AttachAt(dropDown, index);
+            link.LinkedObject = this;
             int listIndex = beforeLink == null ? -1 : links.IndexOf(beforeLink);
             if (listIndex < 0) links.Add(link); else links.Insert(listIndex, link);
             return link;
@@ -142,6 +144,7 @@ namespace DevExpress.XtraBars
         {
             ToolStripMenuItem item = new ToolStripMenuItem();
             item.DropDown = dropDown;
+            item.DropDownOpening += (sender, args) => OnSubMenuOpening();
             return item;
         }
     }

@@ -9,7 +9,7 @@ using DevExpress.XtraCharts.Native;
 
 namespace DevExpress.XtraCharts
 {
-    public class Series
+    public partial class Series
     {
         public Series() { }
         public Series(string name) { Name = name; }

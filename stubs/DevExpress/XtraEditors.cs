@@ -18,7 +18,8 @@ namespace DevExpress.XtraEditors
         Default,
         MiddleCenter,
         MiddleLeft,
-        MiddleRight
+        MiddleRight,
+        TopCenter
     }
 
     public partial class XtraForm : Form

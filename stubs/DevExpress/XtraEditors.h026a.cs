@@ -419,7 +419,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName { get { return "ProgressBarControl"; } }
     }
 
-    public class RepositoryItemMarqueeProgressBar : RepositoryItem
+    public partial class RepositoryItemMarqueeProgressBar : RepositoryItem
     {
         public override string EditorTypeName { get { return "MarqueeProgressBarControl"; } }
     }

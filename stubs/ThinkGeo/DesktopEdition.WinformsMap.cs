@@ -165,8 +165,11 @@ namespace ThinkGeo.MapSuite.DesktopEdition
                 TrackOverlay?.Draw(canvas);
                 AdornmentOverlay.Draw(canvas);
                 canvas.EndDrawing();
+                e.Graphics.CompositingQuality = CompositingQuality;
+                e.Graphics.SmoothingMode = SmoothingMode;
                 e.Graphics.DrawImageUnscaled(bitmap, 0, 0);
             }
+            OnOverlaysDrawn(new OverlaysDrawnWinformsMapEventArgs(Overlays));
         }
     }
 }

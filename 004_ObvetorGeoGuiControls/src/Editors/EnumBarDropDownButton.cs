@@ -29,6 +29,14 @@ namespace Obvetor.Geo.Gui.Controls.Editors
             get { return itemsVisibility; }
         }
 
+        /// <summary>The chosen value (the edit value), null when none is chosen.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public TEnum? SelectedEnum
+        {
+            get { return EditValue as TEnum?; }
+            set { EditValue = value; }
+        }
+
         protected virtual EnumBarDropDownButtonItems<TEnum> CreateItemsVisibility()
         {
             return new EnumBarDropDownButtonItems<TEnum>();

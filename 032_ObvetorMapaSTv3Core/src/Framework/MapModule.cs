@@ -48,6 +48,8 @@ namespace Obvetor.MapaSTv3.Core.Framework
         MapMiniMode = 12,
 
         [EnumItem("Integracja HEMS")]
-        HEMS = 13
+        HEMS = 13,
+        [EnumItem("Inne SiS PSP")]
+        PspOtherSis = 14
     }
 }

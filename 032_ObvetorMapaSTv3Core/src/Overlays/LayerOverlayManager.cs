@@ -99,6 +99,11 @@ namespace Obvetor.MapaSTv3.Core.Overlays
 			return this.GetLayers<LayerWrp>(null, layerPredicate);
 		}
 
+		public IEnumerable<LayerT> GetLayers<LayerT>() where LayerT : LayerWrp
+		{
+			return this.GetLayers<LayerT>((Func<LayerOverlayWrp, bool>)null, null);
+		}
+
 		public IEnumerable<LayerT> GetLayers<LayerT>(Func<LayerT, bool> layerPredicate) where LayerT : LayerWrp
 		{
 			return this.GetLayers<LayerT>(null, layerPredicate);

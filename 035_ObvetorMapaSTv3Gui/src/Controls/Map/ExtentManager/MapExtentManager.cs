@@ -212,7 +212,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ExtentManager
 			this.ZoomToShapes(shapes, shapeSrid, extentFollowMode, extentFollowKind, maxZoomLevel);
 		}
 
-		public void ZoomToShapes(IEnumerable<BaseShape> shapes, Srid shapeSrid, ExtentFollowMode followMode, ExtentFollowKind followKind, int? maxZoomLevel)
+		public void ZoomToShapes(IEnumerable<BaseShape> shapes, Srid shapeSrid, ExtentFollowMode followMode, ExtentFollowKind followKind, int? maxZoomLevel = null)
 		{
 			if (followMode == ExtentFollowMode.Never)
 			{
