@@ -235,7 +235,7 @@ namespace Obvetor.MapaSTv3
             this.controlContainer3 = new DevExpress.XtraBars.Docking.ControlContainer();
             this.chartControlAltitude = new DevExpress.XtraCharts.ChartControl();
             this.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.rbnMain)).BeginInit();
+            this.rbnMain.BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dockManager)).BeginInit();
             this.rbnMain.Name = "rbnMain";
             this.rbnPgMap.Name = "rbnPgMap";
@@ -1191,7 +1191,7 @@ namespace Obvetor.MapaSTv3
             this.mapViewer.OverlaysDrawn += this.MapViewer_OverlaysDrawn;
             this.menuRouteKind.Popup += this.MenuRouteKind_Popup;
             ((System.ComponentModel.ISupportInitialize)(this.dockManager)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rbnMain)).EndInit();
+            this.rbnMain.EndInit();
             this.ClientSize = new System.Drawing.Size(1024, 768);
             this.Name = "MapMainForm";
             this.Text = "Mapa";

@@ -18,7 +18,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FeatureLayerColumnValuesFrame));
+            System.ComponentModel.ComponentResourceManager resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(FeatureLayerColumnValuesFrame));
             this.treeFeatures = new Obvetor.MapaSTv3.Gui.Controls.Features.FeaturesTree(this.components);
             this.menuFeatures = new Obvetor.Geo.Gui.Controls.Editors.PopupMenuEx(this.components);
             this.btnFeatureHighlight = new DevExpress.XtraBars.BarButtonItem();

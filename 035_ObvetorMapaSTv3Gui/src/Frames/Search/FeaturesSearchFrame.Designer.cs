@@ -16,7 +16,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Search
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FeaturesSearchFrame));
+            System.ComponentModel.ComponentResourceManager resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(FeaturesSearchFrame));
             this.layoutControl = new DevExpress.XtraLayout.LayoutControl();
             this.gridMatchDetails = new DevExpress.XtraGrid.GridControl();
             this.gridViewMatchDetails = new DevExpress.XtraGrid.Views.Grid.GridView();
