@@ -90,10 +90,10 @@ namespace Obvetor.MapaSTv3.Core.Analysis
                     if(valuesSum[i].HasValue)
                     {
                         string columnValue = feature.ColumnValues[columnsNames[i]];
-                        if(ValidationHelper.ValidateNumber(columnValue))
+                        if(ValidationHelper.ValidateNumber(columnValue) || (string.IsNullOrEmpty(columnValue) & isEmtyReplacement))
                         {
-                            // An empty value is replaced only when a replacement is given.
-                            // Otherwise it is filtered to a number like any other value.
+                            // An empty value is replaced only when a replacement is given (without
+                            // one it fails the column); a number is filtered to its digits.
                             string valueStr = (string.IsNullOrEmpty(columnValue) & isEmtyReplacement)
                                                    ? emptyValueReplacement
                                                    : ValidationHelper.FilterToNumber(columnValue);

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+using Obvetor.Geo.Common;
+using Obvetor.Geo.Gui.Dialogs;
+using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Gui.Controls.Layers;
+using Obvetor.MapaSTv3.Gui.Controls.Map;
+using Obvetor.MapaSTv3.Gui.Frames.Common;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+using ThinkGeo.MapSuite.Core;
+
+namespace Obvetor.MapaSTv3.Gui.Frames.Analysis
+{
+    /// <summary>
+    /// Analiza wymiarów: liczba obiektów wybranej warstwy wektorowej, łączna powierzchnia i obwód
+    /// jej obszarów oraz łączna długość jej linii, w metrach (mierzone w jednostce mapy).
+    /// </summary>
+    public class DimensionsAnalysisFrame : GeoToolFrame
+    {
+        #region Fields
+
+        private WinformsMapEx mapViewer;
+
+        private IContainer components;
+        private LayoutControl layoutControl;
+        private LayoutControlGroup layoutControlGroup1;
+        private LayersCombo cmbLayer;
+        private SimpleButton btnCalculate;
+        private GridControl gridResults;
+        private GridView viewResults;
+        private GridColumn colName;
+        private GridColumn colValue;
+
+        #endregion
+
+        #region Constructor
+
+        public DimensionsAnalysisFrame()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Properties
+
+        public WinformsMapEx MapViewer
+        {
+            get { return mapViewer; }
+            set
+            {
+                if (mapViewer != value)
+                {
+                    mapViewer = value;
+                    if (mapViewer != null)
+                    {
+                        cmbLayer.Properties.DataSource = mapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().ToList();
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Public methods
+
+        /// <summary>
+        /// Mierzy wszystkie obiekty wybranej warstwy i pokazuje wyniki w siatce.
+        /// </summary>
+        public void Calculate()
+        {
+            FeatureLayerWrp layer = cmbLayer.EditValue as FeatureLayerWrp;
+            if (layer == null || mapViewer == null)
+            {
+                GeoMessageBox.ShowInformation("Proszę wybrać warstwę.");
+                return;
+            }
+
+            var shapes = layer.FeatureSource.GetAllFeatures().Select(item => item.GetShape()).Where(item => item != null).ToList();
+            if (!shapes.Any())
+            {
+                GeoMessageBox.ShowInformation(GuiStatements.MAP_SELECTION_NO_FEATURES);
+                return;
+            }
+
+            var unit = (GeographyUnit)mapViewer.MapUnit;
+            var areas = shapes.OfType<AreaBaseShape>().ToList();
+            var lines = shapes.OfType<LineBaseShape>().ToList();
+
+            gridResults.DataSource = new List<NamedValue<string>>
+            {
+                new NamedValue<string>("Liczba obiektów", shapes.Count.ToString()),
+                new NamedValue<string>("Liczba obszarów", areas.Count.ToString()),
+                new NamedValue<string>("Powierzchnia obszarów [m2]", Format(areas.Sum(item => item.GetArea(unit, AreaUnit.SquareMeters)))),
+                new NamedValue<string>("Obwód obszarów [m]", Format(areas.Sum(item => item.GetPerimeter(unit, DistanceUnit.Meter)))),
+                new NamedValue<string>("Liczba linii", lines.Count.ToString()),
+                new NamedValue<string>("Długość linii [m]", Format(lines.Sum(item => item.GetLength(unit, DistanceUnit.Meter)))),
+                new NamedValue<string>("Liczba punktów", shapes.Count(item => item is PointBaseShape).ToString())
+            };
+        }
+
+        #endregion
+
+        #region Protected methods
+
+        protected override void RestoreDefaultSize()
+        {
+            this.Size = new Size(360, 300);
+        }
+
+        #endregion
+
+        #region Private methods
+
+        private static string Format(double value)
+        {
+            return Math.Round(value, 2).ToString(CultureInfo.CurrentCulture);
+        }
+
+        private void CmbLayer_EditValueChanged(object sender, EventArgs e)
+        {
+            gridResults.DataSource = null;
+        }
+
+        private void BtnCalculate_Click(object sender, EventArgs e)
+        {
+            Calculate();
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private LayoutControlItem CreateLayoutItem(Control control, string text, int top, int height)
+        {
+            var item = new LayoutControlItem();
+            item.Control = control;
+            item.Location = new Point(0, top);
+            item.Name = "itm" + control.Name;
+            item.Size = new Size(352, height);
+            item.Text = text;
+            item.TextSize = new Size(110, 13);
+            control.Location = new Point(121, 6 + top);
+            control.Size = new Size(225, height - 4);
+            return item;
+        }
+
+        private void InitializeComponent()
+        {
+            this.layoutControl = new LayoutControl();
+            this.layoutControlGroup1 = new LayoutControlGroup();
+            this.cmbLayer = new LayersCombo();
+            this.btnCalculate = new SimpleButton();
+            this.gridResults = new GridControl();
+            this.viewResults = new GridView();
+            this.colName = new GridColumn();
+            this.colValue = new GridColumn();
+            ((ISupportInitialize)(this.pnlContainer)).BeginInit();
+            this.pnlContainer.SuspendLayout();
+            ((ISupportInitialize)(this.layoutControl)).BeginInit();
+            this.layoutControl.SuspendLayout();
+            ((ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
+            ((ISupportInitialize)(this.gridResults)).BeginInit();
+            ((ISupportInitialize)(this.viewResults)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pnlContainer
+            // 
+            this.pnlContainer.Controls.Add(this.gridResults);
+            this.pnlContainer.Controls.Add(this.layoutControl);
+            this.pnlContainer.Size = new Size(360, 270);
+            // 
+            // editors
+            // 
+            this.cmbLayer.Name = "cmbLayer";
+            this.cmbLayer.Properties.NullText = "[wybierz warstwę]";
+            this.cmbLayer.EditValueChanged += new EventHandler(this.CmbLayer_EditValueChanged);
+            this.btnCalculate.Name = "btnCalculate";
+            this.btnCalculate.Text = "Oblicz";
+            this.btnCalculate.Click += new EventHandler(this.BtnCalculate_Click);
+            // 
+            // layoutControl
+            // 
+            this.layoutControl.AllowCustomization = false;
+            this.layoutControl.Controls.Add(this.cmbLayer);
+            this.layoutControl.Controls.Add(this.btnCalculate);
+            this.layoutControl.Dock = DockStyle.Top;
+            this.layoutControl.Name = "layoutControl";
+            this.layoutControl.Root = this.layoutControlGroup1;
+            this.layoutControl.Size = new Size(360, 60);
+            this.layoutControl.TabIndex = 0;
+            // 
+            // layoutControlGroup1
+            // 
+            this.layoutControlGroup1.GroupBordersVisible = false;
+            this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[] {
+            this.CreateLayoutItem(this.cmbLayer, "Warstwa", 0, 24),
+            this.CreateLayoutItem(this.btnCalculate, " ", 24, 26)});
+            this.layoutControlGroup1.Name = "Root";
+            this.layoutControlGroup1.Size = new Size(360, 60);
+            this.layoutControlGroup1.TextVisible = false;
+            // 
+            // gridResults
+            // 
+            this.gridResults.Dock = DockStyle.Fill;
+            this.gridResults.MainView = this.viewResults;
+            this.gridResults.Name = "gridResults";
+            this.gridResults.TabIndex = 1;
+            this.gridResults.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.viewResults});
+            // 
+            // viewResults
+            // 
+            this.viewResults.Columns.AddRange(new GridColumn[] {
+            this.colName,
+            this.colValue});
+            this.viewResults.GridControl = this.gridResults;
+            this.viewResults.Name = "viewResults";
+            this.viewResults.OptionsBehavior.Editable = false;
+            this.viewResults.OptionsView.ShowGroupPanel = false;
+            this.viewResults.OptionsView.ShowIndicator = false;
+            // 
+            // colName
+            // 
+            this.colName.Caption = "Wymiar";
+            this.colName.FieldName = "Name";
+            this.colName.Name = "colName";
+            this.colName.Visible = true;
+            this.colName.VisibleIndex = 0;
+            // 
+            // colValue
+            // 
+            this.colValue.Caption = "Wartość";
+            this.colValue.FieldName = "Value";
+            this.colValue.Name = "colValue";
+            this.colValue.Visible = true;
+            this.colValue.VisibleIndex = 1;
+            // 
+            // DimensionsAnalysisFrame
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ButtonsPanelSettings.Visible = false;
+            this.Caption = "Analiza wymiarów";
+            this.Name = "DimensionsAnalysisFrame";
+            this.Size = new Size(360, 300);
+            ((ISupportInitialize)(this.pnlContainer)).EndInit();
+            this.pnlContainer.ResumeLayout(false);
+            ((ISupportInitialize)(this.layoutControl)).EndInit();
+            this.layoutControl.ResumeLayout(false);
+            ((ISupportInitialize)(this.layoutControlGroup1)).EndInit();
+            ((ISupportInitialize)(this.gridResults)).EndInit();
+            ((ISupportInitialize)(this.viewResults)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
