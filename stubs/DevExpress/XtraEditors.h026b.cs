@@ -289,7 +289,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A track bar editor: EditValue is the thumb's position.</summary>
-    public class TrackBarControl : BaseEdit
+    public partial class TrackBarControl : BaseEdit
     {
         private readonly TrackBar trackBar = new TrackBar();
         private bool showing;
