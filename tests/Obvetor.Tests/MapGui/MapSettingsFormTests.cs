@@ -2,14 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Gui.Controls.Editors;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
+using Obvetor.MapaSTv3.Core.Configuration.Local;
 using Obvetor.MapaSTv3.Core.Configuration.Manager;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Core.Web;
 using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
@@ -61,6 +64,47 @@ namespace Obvetor.Tests.MapGui
             {
                 legend.Location = previousLocation;
                 GuiFramework.MapConfigEntry.Persister = previousPersister;
+                CoreFramework.LoggedUser = previousUser;
+            }
+        }
+
+        [Fact]
+        public void ProxyPage_StoresTheAddressAndCredentialsThatTheWebServicesUse()
+        {
+            IMapUser previousUser = CoreFramework.LoggedUser;
+            IUserParameterPersister previousPersister = CoreFramework.UserConfig.Persister;
+            ProxyConfig previousConfig = CoreFramework.UserConfig.ProxyEntry.Config;
+            var persister = new MemoryPersister();
+            CoreFramework.LoggedUser = new MapUser();
+            CoreFramework.UserConfig.Persister = persister;
+            CoreFramework.UserConfig.ProxyEntry.Config = new ProxyConfig();
+            try
+            {
+                IGeoForm<SettingsBrowserFrame> form = new FormFactory().GetSettingsForm(GuiFramework.MapConfigEntry.MapConfig,
+                    GuiMode.Mini, new RectangleShape(0, 10, 10, 0));
+                using ((Form)form)
+                {
+                    form.Show();
+                    var page = form.Frame.PagesManager.Groups.SelectMany(group => group.Pages).OfType<MapProxySettingsPage>().Single();
+                    form.Frame.PagesManager.SelectedPage = page;
+                    var editors = AllControls(page).OfType<DevExpress.XtraEditors.TextEdit>().ToDictionary(item => item.Name);
+                    editors["edtAddress"].EditValue = "http://localhost:3128";
+                    editors["edtUserName"].EditValue = "dyspozytor";
+                    editors["edtPassword"].EditValue = "tajne";
+                    form.Frame.PagesManager.SaveSettings();
+                }
+
+                var stored = new ProxyUserConfigEntry { Persister = persister };
+                stored.Load();
+                var proxy = (WebProxy)stored.Config.GetProxy();
+                Assert.Equal(new Uri("http://localhost:3128"), proxy.Address);
+                Assert.Equal("tajne", ((NetworkCredential)proxy.Credentials).Password);
+                Assert.DoesNotContain("tajne", persister.Saved["ProxyConfig"]);
+            }
+            finally
+            {
+                CoreFramework.UserConfig.ProxyEntry.Config = previousConfig;
+                CoreFramework.UserConfig.Persister = previousPersister;
                 CoreFramework.LoggedUser = previousUser;
             }
         }
