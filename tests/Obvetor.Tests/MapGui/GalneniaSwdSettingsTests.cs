@@ -6,11 +6,14 @@ using System.Windows.Forms;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
+using Obvetor.MapaSTv3.Core.Sources.Filters.Sections;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Settings;
 using Obvetor.MapaSTv3.Gui.Frames.Settings.Common;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.GUIFramework;
+using Obvetor.ObraTix.GUIFramework.FilterBlocks;
+using Obvetor.ObraTix.Model.Entities.EWID;
 using Obvetor.ObraTix.DictionaryFrameworks;
 using Obvetor.ObraTix.GUIFramework.SystemSequence;
 using Obvetor.Tests.Gui;
@@ -27,7 +30,7 @@ namespace Obvetor.Tests.MapGui
     public class GalneniaSwdSettingsTests
     {
         [Fact]
-        public void SwdLayerSettings_ShowOnePagePerFilterSection_AndTheGeneralPageWritesTheReloadIntervalBack()
+        public void SwdLayerSettings_ShowOnePagePerFilterSection_AndThePagesWriteTheirEditsBack()
         {
             AppDomain domain = AppDomain.CreateDomain("swd-settings", null, AppDomain.CurrentDomain.SetupInformation);
             try
@@ -36,8 +39,9 @@ namespace Obvetor.Tests.MapGui
                 SwdSettingsRun run = (SwdSettingsRun)domain.CreateInstanceAndUnwrap(typeof(SwdSettingsRun).Assembly.FullName, typeof(SwdSettingsRun).FullName);
 
                 // A report layer filtering in Filter mode: the basic page, then one page for each of its
-                // report and unit sections; the reload interval edited in seconds is kept in milliseconds.
-                Assert.Equal("Podstawowe|Meldunki|Jednostki 30000 True", run.EditFilterModeLayer());
+                // report and unit sections; the reload interval edited in seconds is kept in milliseconds,
+                // the report kind checked on its page goes into the report section (MZ = 2).
+                Assert.Equal("Podstawowe|Meldunki|Jednostki 30000 True True:2", run.EditFilterModeLayer());
                 // A layer that takes its objects by identifiers has no SWD pages.
                 Assert.Equal("", run.SwdPagesOfIdentifiersModeLayer());
             }
@@ -65,10 +69,18 @@ namespace Obvetor.Tests.MapGui
                     general.LoadSettings();
                     Find<DevExpress.XtraEditors.CheckEdit>(general.Control, "chckAutoReloadEnabled").Checked = true;
                     Find<DevExpress.XtraEditors.SpinEdit>(general.Control, "spinAutoReloadInterval").EditValue = 30;
+                    // The report page: its kind filter switched on with one kind checked.
+                    ISettingsPage reports = swd.Pages[1];
+                    reports.Initialize();
+                    reports.LoadSettings();
+                    Find<DevExpress.XtraEditors.CheckButton>(reports.Control, "btnKindFilterEnabled").Checked = true;
+                    Find<CheckedListFilterBlock>(reports.Control, "kindFilter").FindNodeByKeyID((long)MeldunekKind.MZ).Checked = true;
                     form.Frame.PagesManager.SaveSettings();
 
+                    RepFilterSection section = layer.FeatureSource.Filter.FilterSections.OfType<RepFilterSection>().Single();
                     return string.Join("|", swd.Pages.Select(item => item.Caption)) + " " +
-                        layer.FeatureSource.AutoReloadTimer.Interval + " " + layer.FeatureSource.AutoReloadTimer.Enabled;
+                        layer.FeatureSource.AutoReloadTimer.Interval + " " + layer.FeatureSource.AutoReloadTimer.Enabled + " " +
+                        section.KindFilterEnabled + ":" + string.Join(",", section.KindIds);
                 }
                 finally
                 {
