@@ -60,6 +60,28 @@ namespace Obvetor.Tests.Gui
                 AppDomain.Unload(domain);
             }
         }
+
+        [Fact]
+        public void MapClient_ShowsItsMainWindow_AfterLogin()
+        {
+            // The program's own start: the map client's main window and form types (issue 17).
+            AppDomain domain = AppDomain.CreateDomain("map", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
+                LoginRun run = (LoginRun)domain.CreateInstanceAndUnwrap(typeof(LoginRun).Assembly.FullName, typeof(LoginRun).FullName);
+                string[] results = run.LoginMap(xacs.Port, "wrong", "admin");
+
+                Assert.Equal("shown", results[0]);
+                Assert.Equal("refused: Błąd logowania...", results[1]);
+                Assert.Equal("accepted: admin", results[2]);
+                Assert.Equal("main window: MapMainForm", results[3]);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
     }
 
     /// <summary>A main window that shows nothing of its own.</summary>
@@ -80,6 +102,18 @@ namespace Obvetor.Tests.Gui
 
         public string[] Login(int xacsPort, params string[] passwords)
         {
+            return Run(() => new SystemSequence<BareMainForm, BareFormTypes>(XClientType.Mapa), xacsPort, passwords);
+        }
+
+        /// <summary>The map client's sequence, as its Main makes it.</summary>
+        public string[] LoginMap(int xacsPort, params string[] passwords)
+        {
+            Obvetor.Geo.Common.Framework.GeoFramework.ApplicationInfo = new Obvetor.Geo.Common.Framework.ApplicationInfo(Application.ProductVersion, Application.StartupPath);
+            return Run(() => new SystemSequence<Obvetor.MapaSTv3.MapMainForm, Obvetor.MapaSTv3.Gui.Forms.GalneniaGeoFormType>(XClientType.Mapa), xacsPort, passwords);
+        }
+
+        string[] Run(Func<ISystemSequence> createSequence, int xacsPort, string[] passwords)
+        {
             // main_settings.xml where the sequence looks for it (the common data folder without its
             // version part): XACS on this machine, the Firebird 2.5 path.
             int length = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion.Length;
@@ -89,7 +123,7 @@ namespace Obvetor.Tests.Gui
             List<string> results = new List<string>();
             try
             {
-                SystemSequence<BareMainForm, BareFormTypes> sequence = new SystemSequence<BareMainForm, BareFormTypes>(XClientType.Mapa);
+                ISystemSequence sequence = createSequence();
                 // The program's start hands the sequence to the framework.
                 Framework.SystemSequence = sequence;
                 bool shown = false;
@@ -109,6 +143,7 @@ namespace Obvetor.Tests.Gui
                     WithDialogsClosed(() => Field<SimpleButton>(form, "simpleButtonLogin").PerformClick());
                     results.Add(Framework.LoggedUser != null ? "accepted: " + Framework.LoggedUser.Login : "refused: " + string.Join(" | ", captions));
                 }
+                results.Add("main window: " + (sequence.MainForm != null && sequence.MainForm.Visible ? sequence.MainForm.GetType().Name : "none " + string.Join(" | ", captions)));
                 WithDialogsClosed(() => sequence.ExecuteStopSequence());
             }
             finally
