@@ -325,7 +325,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                         switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
                         {
                             case Obvetor.Devices.Enums.DeviceKind.DTGTerm:
-                                xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceNavigateGALNENIA25Impl"));
+                                xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceNavigatePSP25Impl"));
                                 break;
 
                             case Obvetor.Devices.Enums.DeviceKind.DTS300xTerm:
