@@ -2,7 +2,8 @@
 // that 028's main window calls: the ribbon's quick access toolbar (its links, where it stands, its layout
 // saved to and restored from a stream as the names of the items it shows), the page-changing and
 // customization-menu events (not raised), the status bar, the application menu, static bar items and dock panel
-// containers, the item styles. Nothing is drawn beyond plain WinForms controls.
+// containers, the item styles; the ribbon's pages shown as tabs of tool strips. Nothing is drawn beyond
+// plain WinForms controls.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -31,6 +32,29 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonStatusBar StatusBar { get; set; }
         /// <summary>The menu of the application button.</summary>
         public PopupControl ApplicationButtonDropDownControl { get; set; }
+
+        /// <summary>Shows the pages, once the ribbon is on screen: a tab a page, each a tool strip of its
+        /// groups' links (the links work as bar item links do).</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (Controls.OfType<TabControl>().Any()) return;
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            foreach (RibbonPage page in Pages.Where(page => page.Visible))
+            {
+                var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+                foreach (RibbonPageGroup group in page.Groups.Where(group => group.Visible))
+                {
+                    if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                    foreach (BarItemLink link in group.ItemLinks.Where(link => link.ToolStripItem == null))
+                        link.Attach(strip);
+                }
+                var tab = new TabPage(page.Text);
+                tab.Controls.Add(strip);
+                tabs.TabPages.Add(tab);
+            }
+            Controls.Add(tabs);
+        }
 
         /// <summary>A user's page change and right click on an item (the stand-in draws no pages or menus, so neither is raised).</summary>
         public event RibbonPageChangingEventHandler SelectedPageChanging;

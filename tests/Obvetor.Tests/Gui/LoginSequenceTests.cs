@@ -65,22 +65,17 @@ namespace Obvetor.Tests.Gui
         public void MapClient_ShowsItsMainWindow_AfterLogin()
         {
             // The program's own start: the map client's main window and form types (issue 17).
+            // The domain is left loaded: unloading it once the map's core has run in it crashes mono
+            // (SIGSEGV) in the next test that runs the map's core.
             AppDomain domain = AppDomain.CreateDomain("map", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
-                LoginRun run = (LoginRun)domain.CreateInstanceAndUnwrap(typeof(LoginRun).Assembly.FullName, typeof(LoginRun).FullName);
-                string[] results = run.LoginMap(xacs.Port, "wrong", "admin");
+            domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
+            LoginRun run = (LoginRun)domain.CreateInstanceAndUnwrap(typeof(LoginRun).Assembly.FullName, typeof(LoginRun).FullName);
+            string[] results = run.LoginMap(xacs.Port, "wrong", "admin");
 
-                Assert.Equal("shown", results[0]);
-                Assert.Equal("refused: Błąd logowania...", results[1]);
-                Assert.Equal("accepted: admin", results[2]);
-                Assert.Equal("main window: MapMainForm", results[3]);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal("shown", results[0]);
+            Assert.Equal("refused: Błąd logowania...", results[1]);
+            Assert.Equal("accepted: admin", results[2]);
+            Assert.Equal("main window: MapMainForm", results[3]);
         }
     }
 
