@@ -276,7 +276,7 @@ namespace Obvetor.MapaSTv3
             // Templates are shown only with the incident map certificate or in GPS mode. During
             // the first build guiManager may still be null, and the null-conditional comparison
             // then yields false.
-            if (CoreFramework.LoggedUser.HasCertificate(MapModule.LayersTemplates) || (guiManager?.Mode == GuiMode.Mini))
+            if (CoreFramework.LoggedUser.HasCertificate(MapModule.IncidentMap) || (guiManager?.Mode == GuiMode.Mini))
             {
                 // Templates are grouped by category name, producing one ribbon group per distinct
                 // category in the order it is first met.

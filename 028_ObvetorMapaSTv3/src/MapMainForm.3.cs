@@ -523,7 +523,7 @@ namespace Obvetor.MapaSTv3
             if (this.guiManager.Mode == GuiMode.Mini)
             {
                 this.CheckMiniModeDockPanels();
-                if (!CoreFramework.LoggedUser.HasCertificate(MapModule.MapMiniMode))
+                if (!CoreFramework.LoggedUser.HasCertificate(MapModule.AreasSurvey))
                 {
                     this.LoadMiniModeLayers(false);
                 }
@@ -531,7 +531,7 @@ namespace Obvetor.MapaSTv3
                 IWebMapService obvetorWmsConfig = CoreFramework.WebServiceFactory.GetWebMapService(Obvetor.MapaSTv3.Core.Configuration.Global.UrlsGlobalConfigEntry.ObvetorWmsConfig);
                 CoreFramework.LayersFactory.LoadWmsRasterLayers(new IWebMapService[] { obvetorWmsConfig }, this.LayerLoadCompletedInMiniModeCallback);
             }
-            else if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
+            else if (!CoreFramework.LoggedUser.HasCertificate(MapModule.StcSituation))
             {
                 ////W tym wypadku na 100% nie ma certyfikatu od mapy, więc d...zemu służyłby wybór trybu, skoro możemy mieć tylko mini?
                 GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion = true;
@@ -539,7 +539,7 @@ namespace Obvetor.MapaSTv3
 
                 GuiFramework.MapConfigEntry.Save();
             }
-            else if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapMiniMode) && !GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion)
+            else if (CoreFramework.LoggedUser.HasCertificate(MapModule.CablesService) && !GuiFramework.MapConfigEntry.MapConfig.General.MiniModeQuestion)
             {
                 // Marked as asked before the question is shown, so the question appears only once
                 // whatever the answer.

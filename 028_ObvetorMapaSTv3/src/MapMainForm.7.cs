@@ -210,14 +210,14 @@ namespace Obvetor.MapaSTv3
                 // Extendeed; without it the user is forced to FullScreen.
                 if (cnf.Mode == GuiMode.Simple)
                 {
-                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
+                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapFullScreen))
                         guiManager.Mode = GuiMode.Simple;
                     else
                         guiManager.Mode = GuiMode.Advanced;
                 }
                 else
                 {
-                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.Application))
+                    if (CoreFramework.LoggedUser.HasCertificate(MapModule.MapExtended))
                         guiManager.Mode = cnf.Mode == default(GuiMode) ? GuiMode.Advanced : cnf.Mode;
                     else
                         guiManager.Mode = GuiMode.Simple;

@@ -325,7 +325,7 @@ namespace Obvetor.MapaSTv3
             }
 
             // Otwarte dane Sis
-            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.AvluOtherUnits) || FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle)
+            if (!CoreFramework.LoggedUser.HasCertificate(MapModule.Download_WMS_OD) || FactoryProvider.DBProviderKind != Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Oracle)
             {
                 guiManager.HiddenItems.AddRange(new BarItem[]{
                     btnOtherSisLayerAdd

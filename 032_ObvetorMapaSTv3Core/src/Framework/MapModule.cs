@@ -50,6 +50,27 @@ namespace Obvetor.MapaSTv3.Core.Framework
         [EnumItem("Integracja HEMS")]
         HEMS = 13,
         [EnumItem("Inne SiS PSP")]
-        PspOtherSis = 14
+        PspOtherSis = 14,
+
+        [EnumItem("Mapa zdarzeń")]
+        IncidentMap = 15,
+
+        [EnumItem("Przegląd obszarów")]
+        AreasSurvey = 16,
+
+        [EnumItem("Sytuacja STC")]
+        StcSituation = 17,
+
+        [EnumItem("Serwis kabli")]
+        CablesService = 18,
+
+        [EnumItem("Mapa pełnoekranowa")]
+        MapFullScreen = 19,
+
+        [EnumItem("Mapa rozszerzona")]
+        MapExtended = 20,
+
+        [EnumItem("Pobieranie WMS OD")]
+        Download_WMS_OD = 21
     }
 }
