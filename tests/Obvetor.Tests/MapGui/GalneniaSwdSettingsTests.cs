@@ -32,23 +32,18 @@ namespace Obvetor.Tests.MapGui
         [Fact]
         public void SwdLayerSettings_ShowOnePagePerFilterSection_AndThePagesWriteTheirEditsBack()
         {
+            // The domain is left loaded: unloading it once the map's core has run in it crashes mono
+            // (SIGSEGV) in the next test that runs the map's core (as in LoginSequenceTests).
             AppDomain domain = AppDomain.CreateDomain("swd-settings", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
-                SwdSettingsRun run = (SwdSettingsRun)domain.CreateInstanceAndUnwrap(typeof(SwdSettingsRun).Assembly.FullName, typeof(SwdSettingsRun).FullName);
+            domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
+            SwdSettingsRun run = (SwdSettingsRun)domain.CreateInstanceAndUnwrap(typeof(SwdSettingsRun).Assembly.FullName, typeof(SwdSettingsRun).FullName);
 
-                // A report layer filtering in Filter mode: the basic page, then one page for each of its
-                // report and unit sections; the reload interval edited in seconds is kept in milliseconds,
-                // the report kind checked on its page goes into the report section (MZ = 2).
-                Assert.Equal("Podstawowe|Meldunki|Jednostki 30000 True True:2", run.EditFilterModeLayer());
-                // A layer that takes its objects by identifiers has no SWD pages.
-                Assert.Equal("", run.SwdPagesOfIdentifiersModeLayer());
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            // A report layer filtering in Filter mode: the basic page, then one page for each of its
+            // report and unit sections; the reload interval edited in seconds is kept in milliseconds,
+            // the report kind checked on its page goes into the report section (MZ = 2).
+            Assert.Equal("Podstawowe|Meldunki|Jednostki 30000 True True:2", run.EditFilterModeLayer());
+            // A layer that takes its objects by identifiers has no SWD pages.
+            Assert.Equal("", run.SwdPagesOfIdentifiersModeLayer());
         }
     }
 
