@@ -36,6 +36,8 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
         public event CancelTreeListNodeEventHandler NodeCheckChanging;
         public new event TreeListNodeEventHandler NodeCheckChanged;
         public event EventHandler DataSourceRefreshed;
+
+        private bool refreshingDataSource;
         public new event TreeListPopupShowingEventHandler PopupMenuShowing;
         public event MovingTreeListNodeEventHandler NodeMoving;
         public event CancelTreeListNodeEventHandler NodeRemoving;
@@ -137,6 +139,7 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
             var expandedIds = new HashSet<string>(SafeIds(AllNodes().Where(node => node.Expanded)));
             var selectedIds = new HashSet<string>(SafeIds(Selection));
             BeginUnboundLoad();
+            refreshingDataSource = true;
             try
             {
                 Selection.Clear();
@@ -152,9 +155,24 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
             }
             finally
             {
+                refreshingDataSource = false;
                 EndUnboundLoad();
             }
             DataSourceRefreshed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// A new DataSource builds the nodes as RefreshDataSource does, through RefreshDataSourceCore
+        /// (the callers set DataSource alone and wait for DataSourceRefreshed); a null one clears them.
+        /// </summary>
+        protected override void UpdateDataSource(bool updateContent)
+        {
+            if (refreshingDataSource || DataSource == null)
+            {
+                base.UpdateDataSource(updateContent);
+                return;
+            }
+            RefreshDataSource();
         }
 
         /// <summary>The nodes of the whole tree that satisfy the predicate.</summary>

@@ -197,7 +197,6 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Analysis
         private void CmbAnalyzedLayer_EditValueChanged(object sender, EventArgs e)
         {
             treeColumns.DataSource = cmbAnalyzedLayer.EditValue as FeatureLayerWrp;
-            treeColumns.RefreshDataSource();
             gridResults.DataSource = null;
         }
 

@@ -127,7 +127,6 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Analysis
         {
             // The columns and the results follow the chosen layer.
             treeColumns.DataSource = cmbLayer.EditValue as FeatureLayerWrp;
-            treeColumns.RefreshDataSource();
             gridResults.DataSource = null;
         }
 

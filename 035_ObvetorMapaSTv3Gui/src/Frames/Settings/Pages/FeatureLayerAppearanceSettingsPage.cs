@@ -105,7 +105,6 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
         {
             ZoomLevelWrp zoomLevel = treeZoomLevels.SelectedZoomLevel;
             treeStyles.DataSource = zoomLevel != null ? zoomLevel.CustomStyles : null;
-            treeStyles.RefreshDataSource();
         }
 
         private void TreeZoomLevels_FocusedNodeChanged(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e)

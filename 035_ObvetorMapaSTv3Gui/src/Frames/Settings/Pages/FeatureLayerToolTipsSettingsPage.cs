@@ -43,7 +43,6 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
             base.InitializeCore();
 
             ctrlColumnsTree.FeatureSourceColumnsTree.DataSource = FeatureLayer;
-            ctrlColumnsTree.FeatureSourceColumnsTree.RefreshDataSource();
         }
 
         protected override void LoadSettingsCore()
