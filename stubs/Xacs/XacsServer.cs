@@ -2,8 +2,9 @@
 // database (address, port, path) from its settings. XACC clients (frames starting with the synch
 // string) are registered by system command 1 (answer 2 with their id and the database), get the
 // client list (3/4), the time (5/6), the server list (7/8), the ping answer (18/19) and a logout
-// (11) of another client; they subscribe to command classes (9/10) and every other frame is
-// routed to the clients subscribed to its class, its sender included. ACC clients (frames of
+// (11) of another client; they subscribe to command classes (9/10); every other frame goes to
+// the connected clients its receivers name, and a frame naming none of them (a group such as the
+// clients' -1) to the clients subscribed to its class, its sender included. ACC clients (frames of
 // 008) introduce themselves with a handshake frame, which is answered with their address, the
 // database address (DBIP) and path; their other frames go to the client they are addressed to,
 // or to every ACC client, the sender included (the clients drop their own echoes).
@@ -127,7 +128,11 @@ namespace Xacs
             XHeaderRec header = XFrameUtil.GetHeader(raw);
             if (header.CommandClass != (int)XCommandClass.System)
             {
-                foreach (Session other in Others(null).Where(o => o.Xacc && o.Subscriptions.Contains(header.CommandClass)))
+                // A frame naming connected clients goes to those only; one naming none of them (a
+                // group, as the clients' -1) goes to the clients subscribed to its class.
+                List<Session> xaccSessions = Others(null).Where(o => o.Xacc).ToList();
+                List<Session> named = xaccSessions.Where(o => header.ReceiverIDList.Contains(o.Id)).ToList();
+                foreach (Session other in named.Any() ? named : xaccSessions.Where(o => o.Subscriptions.Contains(header.CommandClass)))
                     other.Write(raw);
                 return;
             }

@@ -121,5 +121,36 @@ namespace Obvetor.Tests.Acc
             Assert.NotEqual(map.ClientID, swd.ClientID);
             Assert.False(avlu);
         }
+
+        [Fact]
+        public void FramesNamingClients_ReachOnlyThoseClients_GroupFramesTheSubscribers()
+        {
+            XACC first = Connect(XClientType.Mapa, "mapa1");
+            XACC second = Connect(XClientType.Mapa, "mapa2");
+            XACC swd = Connect(XClientType.SWD, "swd");
+            List<string> firstGot = new List<string>();
+            List<string> secondGot = new List<string>();
+            ManualResetEvent done = new ManualResetEvent(false);
+            first.AddSubscription(XCommandClass.Map, (s, e) => { lock (firstGot) firstGot.Add(((XMapFrame.XMapData)e.FrameData).Id); }, false);
+            second.AddSubscription(XCommandClass.Map, (s, e) => { secondGot.Add(((XMapFrame.XMapData)e.FrameData).Id); if (secondGot.Count == 2) done.Set(); }, false);
+            foreach (XACC client in new[] { first, second })
+            {
+                ManualResetEvent list = new ManualResetEvent(false);
+                client.AddSubscription(XCommandClass.System, (s, e) => { if (e.FrameData.CommandNumber == 4) list.Set(); }, false);
+                client.SendUserListAsk();
+                Assert.True(list.WaitOne(10000));
+            }
+
+            // A map request to the first map only (as 031 answers its sender), then frames to the
+            // clients' group: the server passes one sender's frames on in order.
+            swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "to-first" }, new List<int> { first.ClientID });
+            swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "group-1" });
+            swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "group-2" });
+
+            Assert.True(done.WaitOne(10000));
+            Assert.Equal(new[] { "group-1", "group-2" }, secondGot);
+            lock (firstGot)
+                Assert.Equal("to-first", firstGot[0]);
+        }
     }
 }
