@@ -19,7 +19,8 @@ namespace ThinkGeo.MapSuite.Core
         Feet = 1,
         Kilometer = 2,
         Mile = 3,
-        NauticalMile = 4
+        NauticalMile = 4,
+        Yard = 5
     }
 
     public enum AreaUnit
@@ -43,6 +44,7 @@ namespace ThinkGeo.MapSuite.Core
                 case DistanceUnit.Kilometer: return distance * 1000.0;
                 case DistanceUnit.Mile: return distance * 1609.344;
                 case DistanceUnit.NauticalMile: return distance * 1852.0;
+                case DistanceUnit.Yard: return distance * 0.9144;
                 default: return distance;
             }
         }

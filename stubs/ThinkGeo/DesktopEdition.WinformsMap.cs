@@ -1,13 +1,16 @@
 // Stand-in for the desktop edition's map control (WinformsMap): a plain Windows Forms control
 // that keeps the current extent, scale, map unit, zoom levels and overlays, does the extent and
 // scale arithmetic, and paints its overlays (background, the user's overlays, adornments, track)
-// through a GDI+ canvas. No tiling, animation or interactive tracking engine is rebuilt: the
-// interactive overlays only hold what the code sets.
+// through a GDI+ canvas. An extent set is widened to the control's width:height ratio and its scale
+// snapped to a zoom level (ZoomLevelSnapping); a resize keeps what MapResizeMode names. The mouse
+// wheel zooms to the next/previous zoom level about the cursor, a left drag pans while the track
+// overlay tracks nothing, and the map is redrawn while it tracks. No tiling or animation is rebuilt.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ThinkGeo.MapSuite.Core;
 
@@ -71,9 +74,17 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         }
     }
 
-    /// <summary>Holds the shapes being tracked (drawn by the user) in its layer.</summary>
+    /// <summary>Holds the shapes tracked (drawn by the user) in its layer, drawn in a plain blue.</summary>
     public class TrackInteractiveOverlay : Overlay
     {
+        public TrackInteractiveOverlay()
+        {
+            var zoomLevel = TrackShapeLayer.ZoomLevelSet.ZoomLevel01;
+            zoomLevel.DefaultAreaStyle = new AreaStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 2), new GeoSolidBrush(GeoColor.FromArgb(60, 0, 0, 255)));
+            zoomLevel.DefaultLineStyle = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 2));
+            zoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevel.Level20;
+        }
+
         public TrackMode TrackMode { get; set; }
         public InMemoryFeatureLayer TrackShapeLayer { get; private set; } = new InMemoryFeatureLayer();
         protected override void DrawCore(GeoCanvas canvas)
@@ -86,6 +97,10 @@ namespace ThinkGeo.MapSuite.DesktopEdition
     public partial class WinformsMap : UserControl
     {
         private RectangleShape currentExtent = new RectangleShape(-180, 90, 180, -90);
+        private Size fittedSize;
+        private Point? panStart;
+        private RectangleShape panStartExtent;
+        private bool trackingAtPress;
 
         public WinformsMap()
         {
@@ -118,10 +133,12 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             set
             {
                 if (value == null) return;
+                value = FitToZoomLevel(value);
                 var changing = new CurrentExtentChangingWinformsMapEventArgs(currentExtent, value);
                 CurrentExtentChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
                 currentExtent = value;
+                if (Width > 1 && Height > 1) fittedSize = Size;
                 CurrentExtentChanged?.Invoke(this, new CurrentExtentChangedWinformsMapEventArgs(currentExtent));
                 Invalidate();
             }
@@ -147,6 +164,107 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         {
             double halfWidth = currentExtent.Width / 2, halfHeight = currentExtent.Height / 2;
             CurrentExtent = new RectangleShape(worldPoint.X - halfWidth, worldPoint.Y + halfHeight, worldPoint.X + halfWidth, worldPoint.Y - halfHeight);
+        }
+
+        /// <summary>The extent widened to the control's width:height ratio about its centre, its scale
+        /// snapped to a zoom level as ZoomLevelSnapping says (None: kept; Up: the nearest level at or
+        /// closer than it; Down: at or wider than it; else the nearest).</summary>
+        private RectangleShape FitToZoomLevel(RectangleShape extent)
+        {
+            if (Width <= 1 || Height <= 1 || extent.Width <= 0 || extent.Height <= 0) return extent;
+            extent = ExtentHelper.GetDrawingExtent(extent, Width, Height);
+            double scale = ZoomLevelSet.GetScale(extent, Width, MapUnit);
+            var scales = ZoomLevelSet == null ? new List<double>() : ZoomLevelSet.CustomZoomLevels.Select(level => level.Scale).Where(s => s > 0).ToList();
+            if (ZoomLevelSnapping == ZoomLevelSnappingMode.None || scales.Count == 0 || scale <= 0) return extent;
+            var candidates = ZoomLevelSnapping == ZoomLevelSnappingMode.Up ? scales.Where(s => s <= scale * (1 + 1e-9)).ToList()
+                : ZoomLevelSnapping == ZoomLevelSnappingMode.Down ? scales.Where(s => s >= scale * (1 - 1e-9)).ToList() : scales;
+            double snapped = (candidates.Count > 0 ? candidates : scales).OrderBy(s => Math.Abs(s - scale)).First();
+            return ScaleAbout(extent, extent.GetCenterPoint(), snapped / scale);
+        }
+
+        /// <summary>The extent grown (factor above 1) or shrunk about a world point that keeps its place on the screen.</summary>
+        private static RectangleShape ScaleAbout(RectangleShape extent, PointShape fixedPoint, double factor)
+        {
+            double left = fixedPoint.X - (fixedPoint.X - extent.MinX) * factor, top = fixedPoint.Y + (extent.MaxY - fixedPoint.Y) * factor;
+            return new RectangleShape(left, top, left + extent.Width * factor, top - extent.Height * factor);
+        }
+
+        /// <summary>A resize keeps the extent (fitted anew), or the scale with the centre or with the
+        /// upper left corner, as MapResizeMode says.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (Width <= 1 || Height <= 1 || Size == fittedSize) return;
+            if (MapResizeMode == MapResizeMode.PreserveExtent || fittedSize.Width <= 1 || fittedSize.Height <= 1)
+            {
+                CurrentExtent = currentExtent;
+                return;
+            }
+            double resolution = currentExtent.Width / fittedSize.Width;
+            double left = currentExtent.MinX, top = currentExtent.MaxY;
+            if (MapResizeMode == MapResizeMode.PreserveScaleAndCenter)
+            {
+                var center = currentExtent.GetCenterPoint();
+                left = center.X - Width * resolution / 2;
+                top = center.Y + Height * resolution / 2;
+            }
+            CurrentExtent = new RectangleShape(left, top, left + Width * resolution, top - Height * resolution);
+        }
+
+        /// <summary>The wheel zooms to the next closer (wheel up, unless WheelUpZoomOut) or wider zoom
+        /// level about the cursor: the world point under it stays there.</summary>
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (MouseWheelZoomMode == MapMouseWheelZoomMode.Disabled || e.Delta == 0 || ZoomLevelSet == null || Width <= 1 || Height <= 1) return;
+            bool zoomIn = (e.Delta > 0) != (MouseWheelZoomMode == MapMouseWheelZoomMode.WheelUpZoomOut);
+            double scale = CurrentScale;
+            var scales = ZoomLevelSet.CustomZoomLevels.Select(level => level.Scale).Where(s => s > 0).ToList();
+            var next = zoomIn ? scales.Where(s => s < scale * (1 - 1e-6)).OrderByDescending(s => s) : scales.Where(s => s > scale * (1 + 1e-6)).OrderBy(s => s);
+            if (!next.Any()) return;
+            var cursor = ExtentHelper.ToWorldCoordinate(currentExtent, new ScreenPointF(e.X, e.Y), Width, Height);
+            CurrentExtent = ScaleAbout(currentExtent, cursor, next.First() / scale);
+        }
+
+        /// <summary>A left press starts a pan unless the track overlay is tracking a shape.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            trackingAtPress = TrackOverlay != null && TrackOverlay.TrackMode != TrackMode.None;
+            if (e.Button == MouseButtons.Left && !trackingAtPress)
+            {
+                panStart = e.Location;
+                panStartExtent = currentExtent;
+            }
+        }
+
+        /// <summary>A drag past the system's drag size moves the map with the cursor; while the track
+        /// overlay tracks, each move redraws the map (the shape follows the cursor).</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (panStart != null && (e.Button & MouseButtons.Left) != 0)
+            {
+                int dx = e.X - panStart.Value.X, dy = e.Y - panStart.Value.Y;
+                if (currentExtent == panStartExtent && Math.Abs(dx) <= SystemInformation.DragSize.Width / 2 && Math.Abs(dy) <= SystemInformation.DragSize.Height / 2) return;
+                double worldDx = dx * panStartExtent.Width / Width, worldDy = dy * panStartExtent.Height / Height;
+                CurrentExtent = new RectangleShape(panStartExtent.MinX - worldDx, panStartExtent.MaxY + worldDy, panStartExtent.MaxX - worldDx, panStartExtent.MinY + worldDy);
+            }
+            else if (TrackOverlay != null && TrackOverlay.TrackMode != TrackMode.None)
+                Invalidate();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left) panStart = null;
+            if (trackingAtPress) Invalidate();
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (trackingAtPress) Invalidate();
         }
 
         public void Refresh(Overlay overlay) { Invalidate(); }
