@@ -13,7 +13,9 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
     /// The overlay that turns mouse actions on the map into shapes: a pointed location or a drawn
     /// shape (clicked vertices, finished by a right click, or a dragged frame for rectangles,
     /// squares, circles and ellipses). With no interaction running, a click searches the features
-    /// near the pointed location.
+    /// near the pointed location; a press that the map turned into a drag (pan) is no click. A
+    /// finished shape stays in the track overlay's layer; the overlay is drawn over it: the
+    /// vertices and the shape being drawn (to the cursor) and the dimensions of both.
     /// </summary>
     public class InteractionOverlay : Overlay
     {
@@ -21,6 +23,10 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
         private readonly Func<GeoWorldParams> worldParamsProvider;
         private readonly List<Vertex> vertices = new List<Vertex>();
         private Vertex? dragStart;
+        private Vertex? pointer;
+        private ScreenPointF? pressPoint;
+        private static readonly GeoPen ShapePen = new GeoPen(GeoColor.FromArgb(255, 255, 0, 0), 2);
+        private static readonly GeoSolidBrush ShapeBrush = new GeoSolidBrush(GeoColor.FromArgb(50, 255, 0, 0));
 
         public InteractionOverlay(TrackInteractiveOverlay trackOverlay, Func<GeoWorldParams> worldParamsProvider)
         {
@@ -28,6 +34,9 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
             this.worldParamsProvider = worldParamsProvider;
             ShapeDimensionsDrawer = new ShapeDimensionsDrawer();
             IsVisible = true;
+            var trackOverlayEx = trackOverlay as TrackInteractiveOverlayEx;
+            if (trackOverlayEx != null)
+                trackOverlayEx.InteractionOverlay = this;
         }
 
         public event EventHandler InteractionStarted;
@@ -67,6 +76,8 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
         public void MouseClick(InteractionArguments args)
         {
             var point = new PointShape(args.WorldX, args.WorldY);
+            if (Mode != InteractionOverlayMode.ShapeDrawing && pressPoint != null && IsDrag(pressPoint.Value, ToScreen(args)))
+                return;
             if (Mode == InteractionOverlayMode.None)
             {
                 if (args.MouseButton == MapMouseButton.Left)
@@ -100,6 +111,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
 
         public void MouseDown(InteractionArguments args)
         {
+            pressPoint = ToScreen(args);
             if (Mode == InteractionOverlayMode.ShapeDrawing && args.MouseButton == MapMouseButton.Left && IsFrameKind(ShapeKind))
                 dragStart = new Vertex(args.WorldX, args.WorldY);
         }
@@ -110,9 +122,17 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
                 return;
             Vertex start = dragStart.Value;
             dragStart = null;
-            double dx = args.WorldX - start.X, dy = args.WorldY - start.Y;
+            BaseShape shape = GetFrameShape(start, new Vertex(args.WorldX, args.WorldY));
+            if (shape != null)
+                Finish(shape);
+        }
+
+        /// <summary>The frame dragged from the start to the end vertex (null when they are one).</summary>
+        private BaseShape GetFrameShape(Vertex start, Vertex end)
+        {
+            double dx = end.X - start.X, dy = end.Y - start.Y;
             if (dx == 0 && dy == 0)
-                return;
+                return null;
             if (ShapeKind == ShapeKind.Square)
             {
                 double side = Math.Max(Math.Abs(dx), Math.Abs(dy));
@@ -133,19 +153,65 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
                 double x2 = start.X + dx, y2 = start.Y + dy;
                 shape = new RectangleShape(Math.Min(start.X, x2), Math.Max(start.Y, y2), Math.Max(start.X, x2), Math.Min(start.Y, y2));
             }
-            Finish(shape);
+            return shape;
         }
 
+        /// <summary>Keeps the cursor's place: the shape being drawn reaches to it.</summary>
         public void MouseMove(InteractionArguments args)
         {
+            pointer = new Vertex(args.WorldX, args.WorldY);
         }
 
+        /// <summary>The map zooms about the cursor, so the cursor keeps its world place.</summary>
         public void MouseWheel(InteractionArguments args)
         {
+            pointer = new Vertex(args.WorldX, args.WorldY);
         }
 
+        /// <summary>
+        /// Draws the dimensions of the finished shapes of the track overlay and, while a shape is
+        /// drawn, the shape (its vertices joined up to the cursor, or the frame dragged to it), its
+        /// vertices and its dimensions.
+        /// </summary>
         protected override void DrawCore(GeoCanvas canvas)
         {
+            foreach (Feature feature in trackOverlay.TrackShapeLayer.InternalFeatures)
+                ShapeDimensionsDrawer.Draw(canvas, feature.GetShape());
+            if (Mode != InteractionOverlayMode.ShapeDrawing)
+                return;
+            BaseShape shape = null;
+            if (dragStart != null && pointer != null)
+                shape = GetFrameShape(dragStart.Value, pointer.Value);
+            else if (vertices.Count > 0)
+            {
+                var points = new List<Vertex>(vertices);
+                if (pointer != null && !pointer.Value.Equals(vertices[vertices.Count - 1]))
+                    points.Add(pointer.Value);
+                if (ShapeKind != ShapeKind.Line && points.Count >= 3)
+                    shape = new PolygonShape(new RingShape(points));
+                else if (points.Count >= 2)
+                    shape = new LineShape(points);
+            }
+            if (shape is AreaBaseShape)
+                canvas.DrawArea((AreaBaseShape)shape, ShapePen, ShapeBrush, DrawingLevel.LevelOne);
+            else if (shape != null)
+                canvas.DrawLine(canvas.ToScreenLines(shape).First(), ShapePen, DrawingLevel.LevelOne, 0, 0);
+            foreach (Vertex vertex in vertices)
+                canvas.DrawEllipse(canvas.ToScreen(vertex.X, vertex.Y), 7, 7, ShapePen, new GeoSolidBrush(GeoColor.StandardColors.White),
+                    DrawingLevel.LevelTwo, 0, 0, PenBrushDrawingOrder.BrushFirst);
+            ShapeDimensionsDrawer.Draw(canvas, shape);
+        }
+
+        private static ScreenPointF ToScreen(InteractionArguments args)
+        {
+            return ExtentHelper.ToScreenCoordinate(args.CurrentExtent, args.WorldX, args.WorldY, args.MapWidth, args.MapHeight);
+        }
+
+        /// <summary>Whether the cursor left the system's drag rectangle about the press.</summary>
+        private static bool IsDrag(ScreenPointF press, ScreenPointF release)
+        {
+            return Math.Abs(release.X - press.X) > System.Windows.Forms.SystemInformation.DragSize.Width / 2 ||
+                Math.Abs(release.Y - press.Y) > System.Windows.Forms.SystemInformation.DragSize.Height / 2;
         }
 
         private void Start(InteractionOverlayMode mode, ShapeKind shapeKind)
@@ -161,6 +227,8 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
         private void Finish(BaseShape shape)
         {
             ShapeKind kind = ShapeKind;
+            if (Mode == InteractionOverlayMode.ShapeDrawing)
+                trackOverlay.TrackShapeLayer.InternalFeatures.Add(new Feature(shape));
             InteractionFinished?.Invoke(this, new ShapeEventArgs(kind, shape));
         }
 

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Obvetor.Geo.Common.Framework;
+using Obvetor.MapaSTv3.Core;
+using Obvetor.MapaSTv3.Gui.Controls.Map;
+using ThinkGeo.MapSuite.Core;
+using Xunit;
+
+namespace Obvetor.Tests.MapGui
+{
+    /// <summary>The map's mouse on a map control shown in a form (run under Xvfb): the distance
+    /// measurement drawn through the interaction overlay, the wheel zoom and the drag pan.</summary>
+    public class MapMouseTests : IDisposable
+    {
+        private readonly Form form = new Form { Width = 420, Height = 340 };
+        private readonly WinformsMapEx map = new WinformsMapEx { Dock = DockStyle.Fill };
+
+        public MapMouseTests()
+        {
+            if (GeoFramework.ApplicationInfo == null)
+                GeoFramework.ApplicationInfo = new ApplicationInfo("1.0", AppDomain.CurrentDomain.BaseDirectory);
+            form.Controls.Add(map);
+            form.Show();
+            map.CurrentExtent = new RectangleShape(2000000, 600000, 2100000, 500000);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        [Fact]
+        public void DistanceMeasure_ThroughThreePoints_DrawsTheLineWithTheTotalInTheMapsDistanceUnit()
+        {
+            // As the main window sets the map up from its settings and starts "Pomiar odległości".
+            map.DistanceUnit = DistanceUnitEx.Kilometer;
+            map.InteractionOverlay.ShapeDimensionsDrawer.IsActive = true;
+            var manager = new MapInteractionManager(map);
+            manager.StartInteraction(MapInteractionActivity.DistanceMeasure, ShapeKind.None, false);
+
+            var clicks = new[] { new Point(60, 60), new Point(250, 90), new Point(200, 230) };
+            foreach (Point click in clicks)
+                Click(MouseButtons.Left, click);
+            Mouse("OnMouseMove", MouseButtons.None, new Point(300, 250), 0);
+            var points = clicks.Select(click => map.GetMapPointFromClientPoint(click)).ToList();
+            double total = points.Zip(points.Skip(1), (a, b) => Math.Sqrt(Math.Pow(b.X - a.X, 2) + Math.Pow(b.Y - a.Y, 2)) / 1000).Sum();
+            double toCursor = points[2].GetDistanceTo(map.GetMapPointFromClientPoint(new Point(300, 250)), GeographyUnit.Meter, DistanceUnit.Kilometer);
+
+            // While drawn: the segments to the cursor and the total so far.
+            Assert.Contains("Razem: " + (total + toCursor).ToString("0.00") + " km", DrawnTexts());
+            Click(MouseButtons.Right, new Point(300, 250));
+
+            // Finished: the line through the three points stays with its total; the interaction ended.
+            var line = (LineShape)map.TrackOverlay.TrackShapeLayer.InternalFeatures.Single().GetShape();
+            Assert.Equal(3, line.Vertices.Count);
+            Assert.Equal(total, line.GetLength(GeographyUnit.Meter, DistanceUnit.Kilometer), 6);
+            Assert.Contains("Razem: " + total.ToString("0.00") + " km", DrawnTexts());
+            Assert.Equal(ThinkGeo.MapSuite.DesktopEdition.TrackMode.None, map.TrackOverlay.TrackMode);
+
+            map.InteractionOverlay.ShapeDimensionsDrawer.IsActive = false;
+            Assert.Empty(DrawnTexts());
+        }
+
+        [Fact]
+        public void WheelAndDrag_ZoomOneLevelAboutTheCursorAndMoveTheMapByTheDraggedDistance()
+        {
+            // The extent set is snapped: the level shown is the map's scale.
+            var levels = map.ZoomLevelSet.CustomZoomLevels.Select(level => level.Scale).ToList();
+            int level = levels.IndexOf(map.GetCurrentZoomLevel().Scale);
+            Assert.Equal(levels[level], map.CurrentScale, 3);
+
+            var cursor = new Point(100, 80);
+            PointShape underCursor = map.GetMapPointFromClientPoint(cursor);
+            Mouse("OnMouseWheel", MouseButtons.None, cursor, 120);
+            Assert.Equal(levels[level + 1], map.CurrentScale, 3);
+            Assert.Equal(underCursor.X, map.GetMapPointFromClientPoint(cursor).X, 0);
+            Assert.Equal(underCursor.Y, map.GetMapPointFromClientPoint(cursor).Y, 0);
+            Mouse("OnMouseWheel", MouseButtons.None, cursor, -120);
+            Assert.Equal(levels[level], map.CurrentScale, 3);
+
+            PointShape pressed = map.GetMapPointFromClientPoint(new Point(200, 150));
+            Drag(new Point(200, 150), new Point(260, 120));
+            Assert.Equal(pressed.X, map.GetMapPointFromClientPoint(new Point(260, 120)).X, 0);
+            Assert.Equal(pressed.Y, map.GetMapPointFromClientPoint(new Point(260, 120)).Y, 0);
+            Assert.Equal(levels[level], map.CurrentScale, 3);
+
+            // While a shape is drawn a drag pans nothing.
+            new MapInteractionManager(map).StartInteraction(MapInteractionActivity.DistanceMeasure, ShapeKind.None, false);
+            RectangleShape extent = map.CurrentExtent;
+            Drag(new Point(200, 150), new Point(100, 100));
+            Assert.Same(extent, map.CurrentExtent);
+        }
+
+        [Fact]
+        public void Resize_KeepsTheScaleAndCentre_SoTheLevelShownStaysTheMaps()
+        {
+            map.MapResizeMode = MapResizeModeEx.PreserveScaleAndCenter;
+            double scale = map.CurrentScale;
+            PointShape center = map.CurrentExtent.GetCenterPoint();
+
+            form.Width += 300;
+
+            Assert.Equal(scale, map.CurrentScale, 3);
+            Assert.Equal(scale, map.GetCurrentZoomLevel().Scale, 3);
+            Assert.Equal(center.X, map.CurrentExtent.GetCenterPoint().X, 3);
+            Assert.Equal((double)map.Width / map.Height, map.CurrentExtent.Width / map.CurrentExtent.Height, 3);
+        }
+
+        private void Click(MouseButtons button, Point point)
+        {
+            Mouse("OnMouseDown", button, point, 0);
+            Mouse("OnMouseClick", button, point, 0);
+            Mouse("OnMouseUp", button, point, 0);
+        }
+
+        private void Drag(Point from, Point to)
+        {
+            Mouse("OnMouseDown", MouseButtons.Left, from, 0);
+            Mouse("OnMouseMove", MouseButtons.Left, new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2), 0);
+            Mouse("OnMouseMove", MouseButtons.Left, to, 0);
+            Mouse("OnMouseUp", MouseButtons.Left, to, 0);
+            Mouse("OnMouseClick", MouseButtons.Left, to, 0);
+        }
+
+        /// <summary>Raises a mouse event on the map as Windows Forms does.</summary>
+        private void Mouse(string handler, MouseButtons button, Point point, int delta)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(map, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, point.X, point.Y, delta) });
+        }
+
+        /// <summary>The texts the map's track overlay (and the interaction overlay over it) draws.</summary>
+        private List<string> DrawnTexts()
+        {
+            var canvas = new TextRecordingCanvas(map.Width, map.Height);
+            canvas.BeginDrawing(null, map.CurrentExtent, GeographyUnit.Meter);
+            map.TrackOverlay.Draw(canvas);
+            canvas.EndDrawing();
+            return canvas.Texts;
+        }
+
+        private sealed class TextRecordingCanvas : GeoCanvas
+        {
+            private readonly float width, height;
+
+            public TextRecordingCanvas(float width, float height) { this.width = width; this.height = height; }
+
+            public List<string> Texts { get; } = new List<string>();
+
+            protected override void BeginDrawingCore(object nativeImage, RectangleShape worldExtent, GeographyUnit drawingMapUnit) { Width = width; Height = height; }
+            protected override void EndDrawingCore() { }
+            protected override void ClearCore(GeoBrush fillBrush) { }
+            protected override DrawingRectangleF MeasureTextCore(string text, GeoFont font) { return new DrawingRectangleF(0, 0, text.Length * 6, 12); }
+            protected override void DrawAreaCore(IEnumerable<ScreenPointF[]> screenPoints, GeoPen outlinePen, GeoBrush fillBrush, DrawingLevel drawingLevel, float xOffset, float yOffset, PenBrushDrawingOrder penBrushDrawingOrder) { }
+            protected override void DrawLineCore(IEnumerable<ScreenPointF> screenPoints, GeoPen linePen, DrawingLevel drawingLevel, float xOffset, float yOffset) { }
+            protected override void DrawEllipseCore(ScreenPointF screenPoint, float width, float height, GeoPen outlinePen, GeoBrush fillBrush, DrawingLevel drawingLevel, float xOffset, float yOffset, PenBrushDrawingOrder penBrushDrawingOrder) { }
+            protected override void DrawTextCore(string text, GeoFont font, GeoBrush fillBrush, GeoPen haloPen, IEnumerable<ScreenPointF> textPathInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle) { Texts.Add(text); }
+            protected override void DrawScreenImageWithoutScalingCore(GeoImage image, float centerXInScreen, float centerYInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle) { }
+        }
+    }
+}
