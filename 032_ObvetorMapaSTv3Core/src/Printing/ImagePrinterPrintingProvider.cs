@@ -1,3 +1,4 @@
+using System;
 using Obvetor.Geo.Common.Printing;
 using Obvetor.Geo.Gui;
 using System.Windows.Forms;
@@ -54,6 +55,9 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 // Any orientation other than Portrait is printed as landscape.
                 printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
                 printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
+                // The printer chosen in the print setup; an empty name is the default printer.
+                if (!String.IsNullOrEmpty(PrinterSettings.PrinterName))
+                    printDocument.DefaultPageSettings.PrinterSettings.PrinterName = PrinterSettings.PrinterName;
                 printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
                 // Printing runs synchronously, so PrintPage has drawn printImage before the
                 // finally block disposes it.
@@ -89,6 +93,9 @@ namespace Obvetor.MapaSTv3.Core.Printing
                 printDocument.OriginAtMargins = false;
                 printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
                 printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
+                // The printer chosen in the print setup; an empty name is the default printer.
+                if (!String.IsNullOrEmpty(PrinterSettings.PrinterName))
+                    printDocument.DefaultPageSettings.PrinterSettings.PrinterName = PrinterSettings.PrinterName;
                 printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
 
                 // ShowDialog is modal and the preview raises PrintPage while it is open, so the

@@ -1,3 +1,4 @@
+using System;
 using Obvetor.Geo.Common.Printing;
 using ThinkGeo.MapSuite.Core;
 using System.Drawing.Printing;
@@ -19,6 +20,9 @@ namespace Obvetor.MapaSTv3.Core.Printing
             printDocument.OriginAtMargins = false;
             printDocument.DefaultPageSettings.Landscape = PageSettings.PageOrientation == GeoPageOrientation.Vertical ? false : true;
             printDocument.DefaultPageSettings.PaperSize = new PaperSize(PageSettings.PaperSize.Name, (int)PageSettings.PaperSize.Width.Display, (int)PageSettings.PaperSize.Height.Display);
+            // The printer chosen in the print setup; an empty name is the default printer.
+            if (!String.IsNullOrEmpty(PrinterSettings.PrinterName))
+                printDocument.DefaultPageSettings.PrinterSettings.PrinterName = PrinterSettings.PrinterName;
             printDocument.DefaultPageSettings.PrinterSettings.Copies = PrinterSettings.CopiesCount;
 
             PrinterGeoCanvasEx printerCanvas = new PrinterGeoCanvasEx();

@@ -168,6 +168,42 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void PrinterPrinting_SendsThePrintToThePrinterOfThePrintSetup()
+        {
+            // A second queue beside the default one that .ci/run sets up; it prints to /dev/null.
+            const string printer = "ObvetorSecond";
+            Run("lpadmin", "-p " + printer + " -E -v file:///dev/null");
+            try
+            {
+                int before = CountJobs(printer);
+                var printerConfig = new PrinterConfig { PrinterName = printer };
+                new PrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0));
+                new ImagePrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0), new Size(400, 300));
+                Assert.Equal(before + 2, CountJobs(printer));
+            }
+            finally
+            {
+                Run("lpadmin", "-x " + printer);
+            }
+        }
+
+        private static int CountJobs(string printer)
+        {
+            return Run("lpstat", "-W all -o " + printer).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+        }
+
+        private static string Run(string command, string arguments)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
         public void PdfPrinting_WritesOneLandscapePageWithTheMapImage()
         {
             string path = Path.Combine(Path.GetTempPath(), "obvetor-map-" + Guid.NewGuid().ToString("N") + ".pdf");
