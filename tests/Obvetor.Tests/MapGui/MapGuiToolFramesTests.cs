@@ -18,7 +18,7 @@ using Xunit;
 
 namespace Obvetor.Tests.MapGui
 {
-    /// <summary>The main window's caller's position and statistical analysis frames (run under Xvfb).</summary>
+    /// <summary>The main window's caller's position and analysis frames (run under Xvfb).</summary>
     public class MapGuiToolFramesTests
     {
         [Fact]
@@ -75,6 +75,31 @@ namespace Obvetor.Tests.MapGui
                 var result = ((IEnumerable<NamedValue<string>>)controls.OfType<GridControl>().Single().DataSource).Single();
                 Assert.Equal("OSOBY", result.Name);
                 Assert.Equal(2d, double.Parse(result.Value));
+            }
+        }
+
+        [Fact]
+        public void AnalysisFrames_ListTheLayersOfTheMapAsTheyAreWhenOpenedAgain()
+        {
+            using (var form = new Form { Width = 600, Height = 420 })
+            {
+                var map = new WinformsMapEx { Dock = DockStyle.Fill };
+                form.Controls.Add(map);
+                form.Show();
+                // Opened on a map with no layers yet; the main window hands each its map on every opening.
+                var dimensions = new DimensionsAnalysisFrame { MapViewer = map };
+                var statistical = new StatisticalAnalysisFrame { MapViewer = map };
+                var relative = new RelativeAnalysisFrame { MapViewer = map };
+
+                var layer = new InMemoryFeatureLayerWrp { Name = "Zdarzenia" };
+                var overlay = new LayerOverlayWrp { Name = "Analiza" };
+                map.OverlaysManager.Overlays.Add(overlay);
+                overlay.Layers.Add(layer);
+                dimensions.MapViewer = statistical.MapViewer = relative.MapViewer = map;
+
+                var combos = new Control[] { dimensions, statistical, relative }.SelectMany(frame => AllControls(frame).OfType<LayersCombo>()).ToList();
+                Assert.Equal(4, combos.Count);
+                Assert.All(combos, combo => Assert.Same(layer, Assert.Single((IEnumerable<FeatureLayerWrp>)combo.Properties.DataSource)));
             }
         }
 

@@ -66,15 +66,14 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Analysis
             get { return mapViewer; }
             set
             {
-                if (mapViewer != value)
+                // Handed over each time the frame is opened (also when it is open already): the
+                // layer lists take the map's layers as they are then.
+                mapViewer = value;
+                if (mapViewer != null)
                 {
-                    mapViewer = value;
-                    if (mapViewer != null)
-                    {
-                        var layers = mapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().ToList();
-                        cmbAnalyzedLayer.Properties.DataSource = layers;
-                        cmbAuxiliaryLayer.Properties.DataSource = layers.ToList();
-                    }
+                    var layers = mapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().ToList();
+                    cmbAnalyzedLayer.Properties.DataSource = layers;
+                    cmbAuxiliaryLayer.Properties.DataSource = layers.ToList();
                 }
             }
         }

@@ -68,13 +68,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Analysis
             get { return mapViewer; }
             set
             {
-                if (mapViewer != value)
+                // Handed over each time the frame is opened (also when it is open already): the
+                // layer list takes the map's layers as they are then.
+                mapViewer = value;
+                if (mapViewer != null)
                 {
-                    mapViewer = value;
-                    if (mapViewer != null)
-                    {
-                        cmbLayer.Properties.DataSource = mapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().ToList();
-                    }
+                    cmbLayer.Properties.DataSource = mapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().ToList();
                 }
             }
         }
