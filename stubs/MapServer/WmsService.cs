@@ -22,9 +22,10 @@ namespace MapServer
         public const string MapLayer = "osm:Mapa_active";
         public const string HydrantsLayer = "osm:Hydranty_active";
         private const int TileSize = 256;
-        // The tile grid of EPSG:2180: the country's box, halving resolutions (metres a pixel).
+        // The tile grid of EPSG:2180: the country's box; its resolutions (metres a pixel) are those
+        // of the map's zoom levels at 96 dpi (1:590591790 halved level by level), 1:18 million on.
         private static readonly double[] GridBox = { 140000, 120000, 910000, 890000 };
-        private static readonly double[] Resolutions = Enumerable.Range(0, 14).Select(i => 2048 / Math.Pow(2, i)).ToArray();
+        private static readonly double[] Resolutions = Enumerable.Range(5, 15).Select(i => 590591790 / Math.Pow(2, i) / (96 * 39.37)).ToArray();
 
         private static readonly Color Background = Color.FromArgb(242, 239, 233);
         private readonly MapData data;
