@@ -258,29 +258,11 @@ namespace DevExpress.XtraTreeList
 {
     public partial class TreeList
     {
-        private EventHandler selectionChanged;
-        private bool selectionHooked;
-
         public int ColumnPanelRowHeight { get; set; } = -1;
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public object MenuManager { get; set; }
         public System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem> RepositoryItems { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem>();
         public int VisibleNodesCount { get { return VisibleNodes().Count; } }
-
-        /// <summary>Raised when the focused (and so the selected) node changes.</summary>
-        public event EventHandler SelectionChanged
-        {
-            add
-            {
-                if (!selectionHooked)
-                {
-                    FocusedNodeChanged += (s, e) => selectionChanged?.Invoke(this, EventArgs.Empty);
-                    selectionHooked = true;
-                }
-                selectionChanged += value;
-            }
-            remove { selectionChanged -= value; }
-        }
 
         /// <summary>Removes a node (with its children) from the tree.</summary>
         public void DeleteNode(DevExpress.XtraTreeList.Nodes.TreeListNode node)

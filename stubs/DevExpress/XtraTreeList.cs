@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraTreeList (the tree list of the DevExpress WinForms suite), which no registry
-// serves. So far only its nodes and hit info: a node holds its data (Tag), check state, parent and
+// serves: its nodes and hit info: a node holds its data (Tag), check state, parent and
 // child nodes.
 using System.Collections;
 using System.Collections.Generic;
@@ -27,8 +27,10 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes = new TreeListNodes(this);
         }
 
+        private bool isChecked;
+
         public object Tag { get; set; }
-        public bool Checked { get; set; }
+        public bool Checked { get { return isChecked; } set { if (isChecked == value) return; isChecked = value; TreeList?.ViewChanged(); } }
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodes Nodes { get { return nodes; } }
     }
@@ -41,6 +43,11 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNodes(TreeListNode owner) { this.owner = owner; }
 
+        /// <summary>The tree whose root nodes these are (null for a node's children).</summary>
+        internal DevExpress.XtraTreeList.TreeList Tree { get; set; }
+
+        private void Changed() { (owner != null ? owner.TreeList : Tree)?.ViewChanged(); }
+
         public int Count { get { return nodes.Count; } }
         public TreeListNode this[int index] { get { return nodes[index]; } }
 
@@ -50,6 +57,7 @@ namespace DevExpress.XtraTreeList.Nodes
                 node.ParentNode.Nodes.nodes.Remove(node);
             node.ParentNode = owner;
             nodes.Add(node);
+            Changed();
             return node;
         }
 

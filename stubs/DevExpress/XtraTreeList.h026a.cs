@@ -43,6 +43,7 @@ namespace DevExpress.XtraTreeList
             Columns = new TreeListColumnCollection(this);
             Nodes = new TreeListNodes(null);
             OptionsPrint = new TreeListOptionsPrint();
+            InitView();
         }
 
         public TreeListColumnCollection Columns { get; private set; }
@@ -55,8 +56,9 @@ namespace DevExpress.XtraTreeList
         /// <summary>All nodes of the tree, at every level.</summary>
         public int AllNodesCount { get { return AllNodes().Count; } }
 
-        public void BeginUpdate() { SuspendLayout(); }
-        public void EndUpdate() { ResumeLayout(); }
+        /// <summary>Changes between BeginUpdate and EndUpdate are drawn (and the selection change told) once, at the end.</summary>
+        public void BeginUpdate() { SuspendLayout(); LockView(); }
+        public void EndUpdate() { ResumeLayout(); UnlockView(); }
         public virtual void BeginUnboundLoad() { BeginUpdate(); }
         public virtual void EndUnboundLoad() { EndUpdate(); }
 
@@ -339,13 +341,9 @@ namespace DevExpress.XtraTreeList
             get { return focusedNode; }
             set
             {
+                // Focusing a node selects it alone, as a click on it does.
                 if (focusedNode == value) return;
-                BeforeFocusNodeEventArgs before = new BeforeFocusNodeEventArgs(focusedNode, value);
-                BeforeFocusNode?.Invoke(this, before);
-                if (!before.CanFocus) return;
-                TreeListNode old = focusedNode;
-                focusedNode = value;
-                RaiseFocusedNodeChanged(old, value);
+                SetFocus(value, true);
             }
         }
 
@@ -355,7 +353,7 @@ namespace DevExpress.XtraTreeList
             CheckNodeEventArgs args = new CheckNodeEventArgs(node, node.Checked ? CheckState.Checked : CheckState.Unchecked, state);
             BeforeCheckNode?.Invoke(this, args);
             if (!args.CanCheck) return;
-            node.Checked = args.State == CheckState.Checked;
+            node.CheckState = args.State;
             NodeCheckChanged?.Invoke(this, new NodeEventArgs(node));
             AfterCheckNode?.Invoke(this, new NodeEventArgs(node));
         }

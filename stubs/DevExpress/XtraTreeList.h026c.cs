@@ -3,7 +3,7 @@
 // ParentFieldName), expanding and collapsing with their events, focusing through RaiseFocusedNodeChanged,
 // selection, visible rows and hit tests (rows of a fixed height), the view, behaviour,
 // selection and menu options, as 026's dictionary trees (ADM, OU, dictionary values) and ObvetorTreeList
-// call them. Nothing is painted.
+// call them. The drawing and the mouse and keys are in XtraTreeList.h021.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,7 +41,8 @@ namespace DevExpress.XtraTreeList
         Column,
         Row,
         Cell,
-        Button
+        Button,
+        NodeCheckBox
     }
 
     public partial class TreeListHitInfo
@@ -103,12 +104,15 @@ namespace DevExpress.XtraTreeList
     {
         private readonly List<TreeListNode> nodes = new List<TreeListNode>();
 
+        /// <summary>The tree told of each change (it raises SelectionChanged).</summary>
+        internal TreeList Owner { get; set; }
+
         public int Count { get { return nodes.Count; } }
         public TreeListNode this[int index] { get { return nodes[index]; } }
 
-        public void Add(TreeListNode node) { if (node != null && !nodes.Contains(node)) nodes.Add(node); }
-        public void Remove(TreeListNode node) { nodes.Remove(node); }
-        public void Clear() { nodes.Clear(); }
+        public void Add(TreeListNode node) { if (node != null && !nodes.Contains(node)) { nodes.Add(node); Owner?.OnSelectionMutated(); } }
+        public void Remove(TreeListNode node) { if (nodes.Remove(node)) Owner?.OnSelectionMutated(); }
+        public void Clear() { if (nodes.Count == 0) return; nodes.Clear(); Owner?.OnSelectionMutated(); }
         public bool Contains(TreeListNode node) { return nodes.Contains(node); }
 
         public IEnumerator<TreeListNode> GetEnumerator() { return nodes.GetEnumerator(); }
@@ -264,7 +268,7 @@ namespace DevExpress.XtraTreeList
         {
             List<TreeListNode> list = new List<TreeListNode>();
             Action<TreeListNodes> walk = null;
-            walk = ns => { foreach (TreeListNode n in ns) { list.Add(n); if (n.Expanded) walk(n.Nodes); } };
+            walk = ns => { foreach (TreeListNode n in ns) if (n.Visible) { list.Add(n); if (n.Expanded) walk(n.Nodes); } };
             walk(Nodes);
             return list;
         }
@@ -277,22 +281,9 @@ namespace DevExpress.XtraTreeList
 
         public int GetVisibleIndexByNode(TreeListNode node) { return VisibleNodes().IndexOf(node); }
 
-        /// <summary>What lies under a point: the column headers on top, then one row of RowHeight a visible node.</summary>
-        public TreeListHitInfo CalcHitInfo(Point point)
-        {
-            int top = OptionsView.ShowColumns ? RowHeight : 0;
-            if (point.Y < top) return new TreeListHitInfo(null) { HitInfoType = point.Y >= 0 ? HitInfoType.Column : HitInfoType.None };
-            TreeListNode node = GetNodeByVisibleIndex((point.Y - top) / RowHeight);
-            if (node == null) return new TreeListHitInfo(null) { HitInfoType = HitInfoType.Empty };
-            TreeListColumn column = null;
-            int x = 0;
-            foreach (TreeListColumn c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
-            {
-                if (point.X >= x && point.X < x + c.Width) { column = c; break; }
-                x += c.Width;
-            }
-            return new TreeListHitInfo(node) { HitInfoType = column != null ? HitInfoType.Cell : HitInfoType.Row, Column = column };
-        }
+        /// <summary>What lies under a point: the column headers on top, then one row of RowHeight a visible
+        /// node from the top one shown (its button, check box, or a cell of the drawn columns).</summary>
+        public TreeListHitInfo CalcHitInfo(Point point) { return HitTest(point); }
 
         /// <summary>Expands the node's ancestors so that it is among the visible nodes.</summary>
         public void MakeNodeVisible(TreeListNode node)
@@ -335,6 +326,7 @@ namespace DevExpress.XtraTreeList
                 BeforeExpand?.Invoke(this, before);
                 if (!before.CanExpand) return;
                 node.expanded = true;
+                ViewChanged();
                 AfterExpand?.Invoke(this, new NodeEventArgs(node));
             }
             else
@@ -343,6 +335,7 @@ namespace DevExpress.XtraTreeList
                 BeforeCollapse?.Invoke(this, before);
                 if (!before.CanCollapse) return;
                 node.expanded = false;
+                ViewChanged();
                 AfterCollapse?.Invoke(this, new NodeEventArgs(node));
             }
         }
@@ -413,7 +406,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public void SetValue(object column, object value)
         {
             TreeListColumn c = ResolveColumn(column);
-            if (c != null) cellValues[c] = value;
+            if (c != null) { cellValues[c] = value; TreeList?.ViewChanged(); }
         }
 
         /// <summary>A cell's text: the value set on the node, else its record's (or Tag's) field.</summary>
@@ -445,13 +438,14 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void Remove(TreeListNode node)
         {
-            if (nodes.Remove(node)) node.ParentNode = null;
+            if (nodes.Remove(node)) { node.ParentNode = null; Changed(); }
         }
 
         public void Clear()
         {
             foreach (TreeListNode node in nodes) node.ParentNode = null;
             nodes.Clear();
+            Changed();
         }
 
         public int IndexOf(TreeListNode node) { return nodes.IndexOf(node); }

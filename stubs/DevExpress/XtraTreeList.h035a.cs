@@ -2,8 +2,8 @@
 // within its parent, node cell values by index, previous/next visible node, filter visibility,
 // the after-check/after-focus notifications, the state image list, drag-and-drop options, view
 // options and the check box drawing and in-place editor hooks, as 004's TreeListEx and 035's trees
-// call them. The stand-in paints no check boxes and hosts no in-place editors, so those hooks are
-// raised only when asked through GetNodeCellEdit/CanShowEditor.
+// call them. The check box hook is raised as each box is drawn; the stand-in hosts no in-place
+// editors, so those hooks are raised only when asked through GetNodeCellEdit/CanShowEditor.
 using System;
 using System.ComponentModel;
 using DevExpress.Utils.Drawing;
@@ -69,8 +69,10 @@ namespace DevExpress.XtraTreeList
         /// <summary>Makes the node the only selected one.</summary>
         public void Set(TreeListNode node)
         {
+            Owner?.BeginSelectionChange();
             Clear();
             Add(node);
+            Owner?.EndSelectionChange();
         }
     }
 
@@ -184,7 +186,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>False for a node hidden by a filter.</summary>
-        public bool Visible { get { return visible; } set { visible = value; } }
+        public bool Visible { get { return visible; } set { visible = value; TreeList?.ViewChanged(); } }
     }
 
     public partial class TreeListNodes
@@ -193,6 +195,7 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             if (!nodes.Remove(node)) return;
             nodes.Insert(Math.Max(0, Math.Min(index, nodes.Count)), node);
+            Changed();
         }
     }
 }

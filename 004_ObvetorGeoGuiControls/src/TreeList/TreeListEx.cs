@@ -224,6 +224,8 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
                 NodeRemoveModificationBuffer.Add(node);
             }
             NodeRemoveModificationBuffer.Commit();
+            // In Manual mode the owner has changed the model: the tree is rebuilt from it.
+            if (NodeRemoveModificationBuffer.CommitMode == ModificationsBufferCommitMode.Manual) RefreshDataSource();
         }
 
         protected virtual string GetNodeUniqueIdCore(TreeListNode node)
@@ -380,6 +382,7 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
             }
             NodeMoveModificationBuffer.Add(new TreeListNodeMovedInfo(node, oldParentNode, newParentNode, newIndex, replacingNode));
             NodeMoveModificationBuffer.Commit();
+            if (NodeMoveModificationBuffer.CommitMode == ModificationsBufferCommitMode.Manual) RefreshDataSource();
         }
 
         private void TreeListEx_BeforeCheckNode(object sender, CheckNodeEventArgs e)
