@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid
         public GridControl()
         {
             ViewCollection = new List<BaseView>();
+            InitView();
         }
 
         public List<BaseView> ViewCollection { get; private set; }
@@ -39,7 +40,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; if (mainView != null) mainView.RefreshData(); }
+            set { dataSource = value; PopulateColumns(); if (mainView != null) mainView.RefreshData(); ViewChanged(); }
         }
 
         public BaseView MainView
@@ -53,13 +54,14 @@ namespace DevExpress.XtraGrid
                     value.GridControl = this;
                     if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 }
+                ViewChanged();
             }
         }
 
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(); }
         public void ForceInitialize() { }
-        public void RefreshDataSource() { if (mainView != null) mainView.RefreshData(); }
+        public void RefreshDataSource() { if (mainView != null) mainView.RefreshData(); ViewChanged(); }
 
         public void ExportToText(string filePath, TextExportOptions options) { MainView.ExportToText(filePath, options); }
         public void ExportToHtml(string filePath, HtmlExportOptions options) { MainView.ExportToHtml(filePath, options); }
@@ -134,16 +136,26 @@ namespace DevExpress.XtraGrid.Columns
             get { return visible && visibleIndex >= 0; }
             set
             {
+                if (value && visibleIndex < 0 && View != null) VisibleIndex = View.Columns.Count(c => c.Visible);
+                else if (!value && visibleIndex >= 0) VisibleIndex = -1;
                 visible = value;
-                if (value && visibleIndex < 0 && View != null) visibleIndex = View.Columns.Count(c => c.Visible);
-                if (!value) visibleIndex = -1;
             }
         }
 
+        /// <summary>The column's place among the view's visible columns (-1: hidden); setting it moves the
+        /// column there and the visible columns are numbered again from 0.</summary>
         public int VisibleIndex
         {
             get { return visibleIndex; }
-            set { visibleIndex = value; visible = value >= 0; }
+            set
+            {
+                visible = value >= 0;
+                if (View == null) { visibleIndex = value; return; }
+                List<GridColumn> shown = View.Columns.Where(c => c != this && c.visibleIndex >= 0).OrderBy(c => c.visibleIndex).ToList();
+                visibleIndex = -1;
+                if (value >= 0) shown.Insert(Math.Min(value, shown.Count), this);
+                for (int i = 0; i < shown.Count; i++) shown[i].visibleIndex = i;
+            }
         }
 
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
@@ -216,6 +228,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (focusedRowHandle == value) return;
                 int prev = focusedRowHandle;
                 focusedRowHandle = value;
+                GridControl?.ViewChanged();
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, value));
             }
         }
@@ -244,7 +257,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRow(int rowHandle) { IList rows = GetDataRows(); return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null; }
 
-        public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+        public object GetRowCellValue(int rowHandle, GridColumn column) { return CellValue(GetRow(rowHandle), rowHandle, column); }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
@@ -263,7 +276,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return value.ToString();
         }
 
-        public List<GridColumn> VisibleColumns { get { return Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList(); } }
+        /// <summary>The visible columns in their order, the ones fixed on the left first and on the right last.</summary>
+        public List<GridColumn> VisibleColumns
+        {
+            get { return Columns.Where(c => c.Visible).OrderBy(c => c.Fixed == FixedStyle.Left ? 0 : c.Fixed == FixedStyle.Right ? 2 : 1).ThenBy(c => c.VisibleIndex).ToList(); }
+        }
 
         /// <summary>Writes the visible columns' captions and the rows' texts, separated by the options' separator.</summary>
         public override void ExportToText(string filePath, TextExportOptions options)

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraGrid (DevExpress WinForms suite, not served): the custom drawing of a
 // column header (its bounds can be widened or its painting taken over), as 026's header merger hooks it.
-// The stand-in grid paints no headers, so only RaiseCustomDrawColumnHeader raises the event.
+// The grid raises it (RaiseCustomDrawColumnHeader) as it draws each header.
 using System;
 using System.Drawing;
 using DevExpress.XtraGrid.Columns;

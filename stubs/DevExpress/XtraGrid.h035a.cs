@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler ColumnFilterChanged;
         public event EventHandler EndGrouping;
 
-        /// <summary>The first row shown (the stand-in grid shows every row, so it is kept only).</summary>
+        /// <summary>The first row shown.</summary>
         public int TopRowIndex { get; set; }
         public int DataRowCount { get { return RowCount; } }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
@@ -103,9 +103,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public int[] GetSelectedRows() { return selectedRows.Count > 0 ? selectedRows.ToArray() : (FocusedRowHandle >= 0 ? new[] { FocusedRowHandle } : new int[0]); }
-        public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < RowCount) selectedRows.Add(rowHandle); }
-        public void UnselectRow(int rowHandle) { selectedRows.Remove(rowHandle); }
-        public void ClearSelection() { selectedRows.Clear(); }
+        public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < RowCount) selectedRows.Add(rowHandle); GridControl?.ViewChanged(); }
+        public void UnselectRow(int rowHandle) { selectedRows.Remove(rowHandle); GridControl?.ViewChanged(); }
+        public void ClearSelection() { selectedRows.Clear(); GridControl?.ViewChanged(); }
 
         /// <summary>Puts the selected rows on the clipboard: their visible cells' texts, tab separated, a line a row.</summary>
         public void CopyToClipboard()
@@ -116,23 +116,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (text.Length > 0) System.Windows.Forms.Clipboard.SetText(text);
         }
 
-        /// <summary>What lies at a point of the grid: the header row on top, then one row of 20 pixels a data row.</summary>
+        /// <summary>What lies at a point of the grid: the header row on top (when shown), then one row of
+        /// 20 pixels a data row from TopRowIndex, in the drawn columns.</summary>
         public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo CalcHitInfo(System.Drawing.Point point)
         {
-            var info = new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo();
-            int row = point.Y / 20 - 1 + TopRowIndex;
-            if (point.Y >= 20 && row < RowCount)
-            {
-                info.RowHandle = row;
-                int x = 0;
-                foreach (GridColumn column in VisibleColumns)
-                {
-                    if (point.X >= x && point.X < x + column.Width) { info.Column = column; break; }
-                    x += column.Width;
-                }
-                info.HitTest = info.Column != null ? DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell : DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.Row;
-            }
-            return info;
+            return GridControl != null ? GridControl.HitTest(point) : new DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo();
         }
 
         /// <summary>Compares two cell values as the column's custom sort handlers decide, else as text.</summary>

@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void RefreshData()
         {
             base.RefreshData();
+            GridControl?.ViewChanged();
             int count = RowCount;
             if (count == 0) FocusedRowHandle = -1;
             else if (FocusedRowHandle < 0) FocusedRowHandle = 0;
@@ -77,7 +78,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Raised by an editor's value change before the cell takes it (RaiseCellValueChanging).</summary>
         public event CellValueChangedEventHandler CellValueChanging;
         public event CellValueChangedEventHandler CellValueChanged;
-        /// <summary>The stand-in paints no cells; RaiseCustomDrawCell raises the event.</summary>
+        /// <summary>Raised (RaiseCustomDrawCell) as the grid draws each cell.</summary>
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
         public void RaiseCellValueChanging(CellValueChangedEventArgs e) { CellValueChanging?.Invoke(this, e); }
@@ -106,7 +107,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public partial class GridView
     {
-        /// <summary>The stand-in paints no rows; RaiseRowStyle raises the event.</summary>
+        /// <summary>Raised (RaiseRowStyle) as the grid draws each row.</summary>
         public event RowStyleEventHandler RowStyle;
 
         public void RaiseRowStyle(RowStyleEventArgs e) { RowStyle?.Invoke(this, e); }
