@@ -2,11 +2,12 @@
 // that 028's main window calls: the ribbon's quick access toolbar (its links, where it stands, its layout
 // saved to and restored from a stream as the names of the items it shows), the page-changing and
 // customization-menu events (not raised), the status bar, the application menu, static bar items and dock panel
-// containers, the item styles; the ribbon's pages shown as tabs of tool strips. Nothing is drawn beyond
-// plain WinForms controls.
+// containers, the item styles; the ribbon's pages shown as tabs of tool strips, the application button
+// (left of the tabs) opening the application menu. Nothing is drawn beyond plain WinForms controls.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -30,8 +31,24 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonQuickAccessToolbar Toolbar { get { return toolbar ?? (toolbar = new RibbonQuickAccessToolbar(this)); } }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
-        /// <summary>The menu of the application button.</summary>
-        public PopupControl ApplicationButtonDropDownControl { get; set; }
+        private PopupControl applicationMenu;
+        private Button applicationButton;
+
+        /// <summary>The menu of the application button (the button left of the page tabs shows it).</summary>
+        public PopupControl ApplicationButtonDropDownControl
+        {
+            get { return applicationMenu; }
+            set { applicationMenu = value; if (applicationButton != null) applicationButton.Visible = value != null; }
+        }
+
+        /// <summary>Opens the application menu under its button.</summary>
+        public void ShowApplicationButtonContentControl()
+        {
+            if (applicationMenu == null) return;
+            Point corner = applicationButton != null && applicationButton.IsHandleCreated
+                ? applicationButton.PointToScreen(new Point(0, applicationButton.Height)) : PointToScreen(Point.Empty);
+            applicationMenu.ShowPopup(corner, this);
+        }
 
         /// <summary>Shows the pages, once the ribbon is on screen: a tab a page, each a tool strip of its
         /// groups' links (the links work as bar item links do).</summary>
@@ -54,6 +71,9 @@ namespace DevExpress.XtraBars.Ribbon
                 tabs.TabPages.Add(tab);
             }
             Controls.Add(tabs);
+            applicationButton = new Button { Text = "Menu", Dock = DockStyle.Left, Width = 56, Visible = applicationMenu != null, FlatStyle = FlatStyle.Flat };
+            applicationButton.Click += (s, a) => ShowApplicationButtonContentControl();
+            Controls.Add(applicationButton);
         }
 
         /// <summary>A user's page change and right click on an item (the stand-in draws no pages or menus, so neither is raised).</summary>

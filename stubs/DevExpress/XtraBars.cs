@@ -231,15 +231,21 @@ namespace DevExpress.XtraBars
         {
             if (inMenu || ButtonStyle != BarButtonStyle.DropDown)
                 return base.CreateToolStripItem(link, inMenu);
+            // A button that acts as its drop-down is clicked (ItemPress, ItemClick) wherever it is
+            // pressed, and then opens the drop-down; a split button's arrow opens it without a click.
             ToolStripSplitButton button = new ToolStripSplitButton();
             button.ButtonClick += (s, e) =>
             {
+                PerformClick(link);
                 if (ActAsDropDown)
                     ShowDropDown(link);
-                else
-                    PerformClick(link);
             };
-            button.DropDownOpening += (s, e) => ShowDropDown(link);
+            button.DropDownOpening += (s, e) =>
+            {
+                if (ActAsDropDown)
+                    PerformClick(link);
+                ShowDropDown(link);
+            };
             return button;
         }
 

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,7 +22,27 @@ namespace DevExpress.XtraBars
     /// <summary>A dock control placed anywhere in a form; bars set to it show in it.</summary>
     public class StandaloneBarDockControl : BarDockControl
     {
-        public bool IsVertical { get; set; }
+        private bool isVertical;
+
+        /// <summary>A vertical dock control stacks its bars' items top to bottom as their glyphs, the captions
+        /// in their tool tips (so the narrow column its designer gives it holds them), whenever the bars were set to it.</summary>
+        public bool IsVertical
+        {
+            get { return isVertical; }
+            set
+            {
+                isVertical = value;
+                foreach (ToolStrip strip in Controls.OfType<ToolStrip>()) Arrange(strip);
+            }
+        }
+
+        internal void Arrange(ToolStrip strip)
+        {
+            strip.Dock = isVertical ? System.Windows.Forms.DockStyle.Left : System.Windows.Forms.DockStyle.Top;
+            strip.LayoutStyle = isVertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            foreach (ToolStripItem item in strip.Items)
+                item.DisplayStyle = isVertical ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+        }
     }
 
     public class LinkPersistInfo
@@ -84,8 +105,7 @@ namespace DevExpress.XtraBars
             {
                 standaloneBarDockControl = value;
                 if (value == null) return;
-                toolStrip.Dock = value.IsVertical ? System.Windows.Forms.DockStyle.Left : System.Windows.Forms.DockStyle.Top;
-                if (value.IsVertical) toolStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+                value.Arrange(toolStrip);
                 value.Controls.Add(toolStrip);
             }
         }

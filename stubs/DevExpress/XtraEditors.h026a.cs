@@ -69,6 +69,13 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>A value past the settings' range is taken as the nearest limit.</summary>
+        public override object EditValue
+        {
+            get { return base.EditValue; }
+            set { base.EditValue = Properties == null ? value : Properties.CheckRange(value); }
+        }
+
         protected internal override void OnPropertiesChanged()
         {
             DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit p = Properties;
@@ -79,6 +86,7 @@ namespace DevExpress.XtraEditors
             upDown.Increment = p.Increment;
             upDown.DecimalPlaces = p.IsFloatValue ? 2 : 0;
             showing = false;
+            EditValue = p.CheckRange(EditValue);
             ShowValue(EditValue);
         }
 
@@ -94,6 +102,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A link label: a click opens its text (a URL or a file) unless OpenLink handles it.</summary>
     public partial class HyperLinkEdit : LinkLabel
     {
+        // mono's link label, never laid out with no text, fails on the mouse over it.
+        protected override void OnMouseMove(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseMove(e); }
+        protected override void OnMouseDown(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseDown(e); }
+        protected override void OnMouseUp(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseUp(e); }
+
         public event OpenLinkEventHandler OpenLink;
 
         public object EditValue { get { return Text; } set { Text = value == null ? string.Empty : value.ToString(); } }
@@ -438,10 +451,22 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
         public override string EditorTypeName { get { return "SpinEdit"; } }
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-        public decimal Increment { get; set; } = 1;
-        public bool IsFloatValue { get; set; } = true;
+        private decimal minValue, maxValue, increment = 1;
+        private bool isFloatValue = true;
+
+        /// <summary>A change of the range or step is applied to the editor showing these settings.</summary>
+        public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
+        public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
+        public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
+        public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
+
+        /// <summary>A number past the range (when MinValue and MaxValue differ) is the nearest limit.</summary>
+        public object CheckRange(object value)
+        {
+            if (minValue == maxValue || value == null || value is string || !(value is IConvertible)) return value;
+            decimal d = Convert.ToDecimal(value);
+            return d < minValue ? minValue : d > maxValue ? maxValue : value;
+        }
     }
 }
 

@@ -123,7 +123,16 @@ namespace DevExpress.XtraRichEdit
         private static readonly Regex anchor = new Regex("<a\\s[^>]*href\\s*=\\s*[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex lineBreak = new Regex("<br\\s*/?>|</p>|</div>|</tr>", RegexOptions.IgnoreCase);
         private static readonly Regex tag = new Regex("<[^>]+>");
-        private readonly LinkLabel view = new LinkLabel { Dock = DockStyle.Fill, AutoSize = false };
+        private readonly LinkLabel view = new TextLinkLabel { Dock = DockStyle.Fill, AutoSize = false };
+
+        /// <summary>A link label that takes no mouse while it shows no text (mono's link label, never
+        /// laid out with no text, fails on the mouse over it).</summary>
+        internal class TextLinkLabel : LinkLabel
+        {
+            protected override void OnMouseMove(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseMove(e); }
+            protected override void OnMouseDown(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseDown(e); }
+            protected override void OnMouseUp(MouseEventArgs e) { if (Text.Length > 0) base.OnMouseUp(e); }
+        }
         private string htmlText = string.Empty;
 
         public RichEditControl()
