@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Obvetor.Geo.Common.Framework;
+using Obvetor.Geo.Common.Printing;
+using Obvetor.MapaSTv3.Core.Drawing.Styles;
+using Obvetor.MapaSTv3.Core.Framework;
+using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Core.Overlays;
+using Obvetor.MapaSTv3.Core.Printing;
+using Obvetor.MapaSTv3.Gui.Controls.Layers;
+using Obvetor.MapaSTv3.Gui.Controls.Map;
+using Obvetor.MapaSTv3.Gui.Forms;
+using Obvetor.MapaSTv3.Gui.Frames.Common;
+using Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles;
+using Obvetor.MapaSTv3.Gui.Frames.Printing;
+using Obvetor.MapaSTv3.Gui.Framework;
+using ThinkGeo.MapSuite.Core;
+using Xunit;
+
+namespace Obvetor.Tests.MapGui
+{
+    /// <summary>The layers manager's tree and the styles manager's grid used by mouse, as the main
+    /// window shows them (run under Xvfb).</summary>
+    public class LayersTreeAndGridTests : IDisposable
+    {
+        private readonly Form form = new Form { Width = 420, Height = 520 };
+
+        public LayersTreeAndGridTests()
+        {
+            if (GeoFramework.ApplicationInfo == null)
+                GeoFramework.ApplicationInfo = new ApplicationInfo("1.0", AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        [Fact]
+        public void LayersManager_AddedLayerIsANode_ThePickedNodeIsSwitchedOffMovedAndRemovedFromTheMap()
+        {
+            var map = new WinformsMapEx { Dock = DockStyle.Right, Width = 100 };
+            var control = new LayersManagerControl { Dock = DockStyle.Fill, MapViewer = map };
+            form.Controls.Add(control);
+            form.Controls.Add(map);
+            form.Show();
+            var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+            var roads = new InMemoryFeatureLayerWrp { Name = "Drogi" };
+            map.OverlaysManager.Overlays.Add(overlay);
+            overlay.Layers.Add(roads);
+            // As the main window joins them: the tree shows the map's overlays and is refreshed on
+            // every layer added.
+            control.LayersTree.OverlaysManager = map.OverlaysManager;
+            var rivers = new InMemoryFeatureLayerWrp { Name = "Rzeki" };
+            overlay.Layers.Add(rivers);
+            LayersTree tree = control.LayersTree;
+            tree.RefreshDataSource();
+            Application.DoEvents();
+
+            Click(tree, tree.Nodes.Single(), HitInfoType.Button);
+            Assert.Equal(new[] { "Drogi", "Rzeki" }, tree.Nodes.Single().Nodes.Select(node => node.GetDisplayText(0)).ToArray());
+
+            Click(tree, NodeOf(tree, rivers), HitInfoType.Cell);
+            Assert.Equal(new LayerWrp[] { rivers }, tree.GetSelectedLayers());
+            Assert.True(Button(control, "btnRemove").Enabled);
+
+            Click(tree, NodeOf(tree, rivers), HitInfoType.NodeCheckBox);
+            Assert.False(rivers.IsVisible);
+            Assert.False(NodeOf(tree, rivers).Checked);
+
+            Button(control, "btnMoveUp").PerformClick(null);
+            Assert.Equal(new LayerWrp[] { rivers, roads }, overlay.Layers.ToArray());
+            Assert.Equal(new object[] { rivers, roads }, tree.Nodes.Single().Nodes.Select(node => node.Tag).ToArray());
+            Assert.Equal(new LayerWrp[] { rivers }, tree.GetSelectedLayers());
+
+            Button(control, "btnRemove").PerformClick(null);
+            Assert.Equal(new LayerWrp[] { roads }, overlay.Layers.ToArray());
+            Assert.DoesNotContain(rivers, map.OverlaysManager.GetLayers());
+            Assert.Equal(new object[] { roads }, tree.Nodes.Single().Nodes.Select(node => node.Tag).ToArray());
+        }
+
+        [Fact]
+        public void StylesManager_TheStylePickedInTheGridIsTheOneEditOpensAndRemoveDeletes()
+        {
+            var styles = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles;
+            var hydrants = PointStyleWrp.CreateStyle(Guid.NewGuid(), "Hydranty", PointSymbolType.Circle, 8, GeoColor.StandardColors.Red);
+            var valves = PointStyleWrp.CreateStyle(Guid.NewGuid(), "Zasuwy", PointSymbolType.Square, 6, GeoColor.StandardColors.Blue);
+            styles.Add(hydrants);
+            styles.Add(valves);
+            IGeoFormFactory previousFactory = GuiFramework.FormFactory;
+            var factory = new RecordingFormFactory();
+            GuiFramework.FormFactory = factory;
+            try
+            {
+                var frame = new StylesManagerFrame { Dock = DockStyle.Fill };
+                form.Controls.Add(frame);
+                form.Show();
+                GridControl grid = AllControls(frame).OfType<GridControl>().Single();
+                var view = (GridView)grid.MainView;
+                int row = styles.IndexOf(valves);
+                view.TopRowIndex = row;
+                grid.Refresh();
+
+                ClickRow(grid, view, row);
+                Assert.Same(valves, view.GetFocusedRow());
+                ManagerButton(frame, "btnEdit").PerformClick(null);
+                Assert.Equal(new[] { "Zasuwy" }, factory.EditedStyleNames);
+
+                ManagerButton(frame, "btnRemove").PerformClick(null);
+                Assert.DoesNotContain(valves, styles);
+                Assert.Contains(hydrants, styles);
+                Assert.Contains(frame.StylesModifications, item => item.Style == valves && item.ModificationKind == StyleModificationKind.Delete);
+            }
+            finally
+            {
+                GuiFramework.FormFactory = previousFactory;
+                styles.Remove(hydrants);
+                styles.Remove(valves);
+            }
+        }
+
+        [Fact]
+        public void PageSetup_AMarginPastTheLimitIsWrittenAsTheLimit()
+        {
+            var config = new PrintingConfig();
+            var frame = new PageSetupFrame { Dock = DockStyle.Fill };
+            form.Controls.Add(frame);
+            frame.PrintingConfig = config;
+            form.Show();
+
+            AllControls(frame).OfType<SpinEdit>().Single(item => item.Name == "spnMarginTop").Value = 150m;
+            frame.ExecuteAction(GeoFrameAction.Accept);
+
+            Assert.Equal(100, config.PageConfig.Margins.Top.Millimeter, 3);
+        }
+
+        private static TreeListNode NodeOf(TreeList tree, object tag)
+        {
+            return tree.AllNodes().Single(node => node.Tag == tag);
+        }
+
+        /// <summary>Presses the left button on the node's part (its row scanned from left to right).</summary>
+        private static void Click(TreeList tree, TreeListNode node, HitInfoType part)
+        {
+            int y = tree.GetVisibleIndexByNode(node) * TreeList.RowHeight + TreeList.RowHeight / 2;
+            Point point = Enumerable.Range(0, tree.ClientSize.Width).Select(x => new Point(x, y))
+                .First(p => tree.CalcHitInfo(p).Node == node && tree.CalcHitInfo(p).HitInfoType == part);
+            MouseDown(tree, point);
+        }
+
+        private static void ClickRow(GridControl grid, GridView view, int row)
+        {
+            var point = new Point(grid.ClientSize.Width / 2, 20 * (row - view.TopRowIndex + 1) + 10);
+            Assert.Equal(row, view.CalcHitInfo(point).RowHandle);
+            MouseDown(grid, point);
+        }
+
+        private static void MouseDown(Control control, Point point)
+        {
+            var args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+        }
+
+        private static BarItem Button(LayersManagerControl control, string name)
+        {
+            return (BarItem)typeof(LayersManagerControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+        }
+
+        private static BarItem ManagerButton(ManagerFrame frame, string name)
+        {
+            return (BarItem)typeof(ManagerFrame).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frame);
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in AllControls(child))
+                    yield return descendant;
+            }
+        }
+
+        /// <summary>Forms that, shown as dialogs, tell which style their edit frame was given and are cancelled.</summary>
+        private sealed class RecordingFormFactory : GeoFormFactory
+        {
+            public readonly List<string> EditedStyleNames = new List<string>();
+
+            protected override IGeoForm<TFrame> GetFormCore<TFrame>() => new FrameForm<TFrame>(Activator.CreateInstance<TFrame>(), this);
+
+            private sealed class FrameForm<TFrame> : Form, IGeoForm<TFrame> where TFrame : GeoFrame
+            {
+                private readonly RecordingFormFactory factory;
+
+                public FrameForm(TFrame frame, RecordingFormFactory factory)
+                {
+                    Frame = frame;
+                    this.factory = factory;
+                    Controls.Add(frame);
+                }
+
+                public TFrame Frame { get; }
+
+                GeoFrame IGeoForm.Frame => Frame;
+
+                DialogResult IGeoForm.ShowDialog()
+                {
+                    factory.EditedStyleNames.Add(((SimpleStyleEditFrame)(object)Frame).GetStyle().Name);
+                    return DialogResult.Cancel;
+                }
+
+                public BackgroundWorker StartBackgroundWorker(DoWorkEventHandler workMethod, RunWorkerCompletedEventHandler completedMethod, object workerArgument,
+                    string displayText, bool useMarquee, bool showCancelButton, bool completeMethodWithShield)
+                {
+                    throw new NotSupportedException();
+                }
+            }
+        }
+    }
+}
