@@ -137,7 +137,7 @@ namespace Obvetor.Tests.Devices
                 "DTGDevicePSP25Impl 3 S3 True [DTGTerminalDevicePSP25Impl 4 G-4 True DTGTerminalDeviceGPSPSP25Impl@44 DTGTerminalDeviceNavigatePSP25Impl@44]",
                 "DTSDevicePSP25Impl 5 S5 True [DTSTerminalDevicePSP25Impl 6 T-6 True DTSTerminalDeviceGPSPSP25Impl@46]",
                 "AndroidDevicePSP25Impl 7 S7 True [AndroidTerminalDevicePSP25Impl 8 A-8 True AVLUGPS@48 AVLUNavigate@48]",
-            }, manager.DeviceList.Select(Describe));
+            }, manager.DeviceList.Where(d => d.Id < 100).Select(Describe)); // the seed's own DTG service stands beside them
         }
 
         [Fact]

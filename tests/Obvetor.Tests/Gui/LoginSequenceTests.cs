@@ -139,6 +139,7 @@ namespace Obvetor.Tests.Gui
                     results.Add(Framework.LoggedUser != null ? "accepted: " + Framework.LoggedUser.Login : "refused: " + string.Join(" | ", captions));
                 }
                 results.Add("main window: " + (sequence.MainForm != null && sequence.MainForm.Visible ? sequence.MainForm.GetType().Name : "none " + string.Join(" | ", captions)));
+                AfterLogin(sequence.MainForm, results);
                 WithDialogsClosed(() => sequence.ExecuteStopSequence());
             }
             finally
@@ -146,6 +147,11 @@ namespace Obvetor.Tests.Gui
                 File.Delete(settingsFile);
             }
             return results.ToArray();
+        }
+
+        /// <summary>A job on the main window the login leaves up (its results follow the login's).</summary>
+        protected virtual void AfterLogin(Form mainForm, List<string> results)
+        {
         }
 
         static T Field<T>(LoginForm form, string name)
