@@ -65,13 +65,17 @@ if [ -f "$DB_PATH" ] && [ "${1:-}" != "--recreate" ] && [ "$(cat "$stamp" 2>/dev
    && echo "SELECT COUNT(*) FROM SWD_AUTH_USERS;" | isql "localhost:$DB_PATH" >/dev/null 2>&1; then
   echo "database already loaded"
 else
+  # Loaded beside the old one, which takes its place: a database still in use by running programs
+  # can't be dropped (it is unlinked; they keep it until they end) nor made again under its name.
+  rm -f "$DB_PATH.new"
+  echo "CREATE DATABASE 'localhost:$DB_PATH.new' PAGE_SIZE 16384 DEFAULT CHARACTER SET WIN1250;" | isql -role 'RDB$ADMIN'
+  for f in "$here"/[0-9][0-9]_*.sql; do
+    isql "localhost:$DB_PATH.new" -i "$f"
+  done
   if [ -f "$DB_PATH" ]; then
     echo "DROP DATABASE;" | isql -role 'RDB$ADMIN' "localhost:$DB_PATH" || rm -f "$DB_PATH"
   fi
-  echo "CREATE DATABASE 'localhost:$DB_PATH' PAGE_SIZE 16384 DEFAULT CHARACTER SET WIN1250;" | isql -role 'RDB$ADMIN'
-  for f in "$here"/[0-9][0-9]_*.sql; do
-    isql "localhost:$DB_PATH" -i "$f"
-  done
+  mv "$DB_PATH.new" "$DB_PATH"
   echo "$sum" > "$stamp"
 fi
 echo "database: localhost:$DB_PATH (user $DB_USER)"
