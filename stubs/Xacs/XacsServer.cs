@@ -31,7 +31,6 @@ namespace Xacs
         private readonly int dbPort;
         private readonly string dbPath;
         private readonly List<Session> sessions = new List<Session>();
-        private int lastClientId;
         private volatile bool running;
 
         public XacsServer(int port, string dbAddress, int dbPort, string dbPath)
@@ -81,7 +80,10 @@ namespace Xacs
                 Session session = new Session(client);
                 lock (sessions)
                 {
-                    session.Id = ++lastClientId;
+                    // The lowest id no connected client holds: ids stay few, below the numbers
+                    // that the terminals' frames name as receivers (72, 79, 83) and the byte of
+                    // an ACC address.
+                    session.Id = Enumerable.Range(1, int.MaxValue - 1).First(id => sessions.All(o => o.Id != id));
                     sessions.Add(session);
                 }
                 new Thread(() => Serve(session)) { IsBackground = true, Name = "XacsClient" + session.Id }.Start();
