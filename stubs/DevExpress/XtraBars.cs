@@ -342,6 +342,7 @@ namespace DevExpress.XtraBars
             if (item is RepositoryItemComboBox) return new ComboBoxEdit();
             if (item is RepositoryItemLookUpEdit) return new LookUpEdit();
             if (item is RepositoryItemMemoEdit) return new MemoEdit();
+            if (item is RepositoryItemTimeEdit) return new TimeEdit();
             if (item is RepositoryItemButtonEdit) return new ButtonEdit();
             return new TextEdit();
         }

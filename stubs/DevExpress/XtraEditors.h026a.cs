@@ -394,7 +394,7 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItem
     {
         public bool ReadOnly { get; set; }
-        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
     }

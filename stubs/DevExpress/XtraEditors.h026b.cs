@@ -139,6 +139,7 @@ namespace DevExpress.XtraEditors
         {
             Picker.Format = DateTimePickerFormat.Time;
             Picker.ShowUpDown = true;
+            ShowValue(null);
         }
 
         public override string EditorTypeName { get { return "TimeEdit"; } }
@@ -149,6 +150,12 @@ namespace DevExpress.XtraEditors
         {
             get { return DateTime; }
             set { EditValue = value; }
+        }
+
+        /// <summary>No value (and no check box to tell so) shows midnight, so the first change is a time of day from 00:00.</summary>
+        protected override void ShowValue(object value)
+        {
+            base.ShowValue(value == null && !Picker.ShowCheckBox ? (object)DateTime.Today : value);
         }
     }
 
@@ -528,6 +535,9 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTimeEdit : RepositoryItemDateEdit
     {
         public override string EditorTypeName { get { return "TimeEdit"; } }
+
+        /// <summary>No drop-down button: the time is spun by the editor's own up/down buttons.</summary>
+        public override void CreateDefaultButton() { }
     }
 
     public partial class RepositoryItemTrackBar : RepositoryItem
