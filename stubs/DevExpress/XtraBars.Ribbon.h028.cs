@@ -59,7 +59,7 @@ namespace DevExpress.XtraBars.Ribbon
             var tabs = new TabControl { Dock = DockStyle.Fill };
             foreach (RibbonPage page in Pages.Where(page => page.Visible))
             {
-                var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+                var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
                 foreach (RibbonPageGroup group in page.Groups.Where(group => group.Visible))
                 {
                     if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());

@@ -306,9 +306,9 @@ namespace DevExpress.XtraBars
         {
             foreach (BarItemLink link in Links)
             {
-                ToolStripControlHost host = link.ToolStripItem as ToolStripControlHost;
-                if (host != null && host.Control is BaseEdit && !Equals(((BaseEdit)host.Control).EditValue, editValue))
-                    ((BaseEdit)host.Control).EditValue = editValue;
+                EditHost host = link.ToolStripItem as EditHost;
+                if (host != null && !Equals(host.Editor.EditValue, editValue))
+                    host.Editor.EditValue = editValue;
             }
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -320,7 +320,58 @@ namespace DevExpress.XtraBars
             BaseEdit editor = EditorFactory.CreateEditor(edit);
             editor.EditValue = editValue;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
-            return new ToolStripControlHost(editor);
+            return new EditHost(editor);
+        }
+
+        /// <summary>The caption goes to the link's label (over the editor in a ribbon's group, beside it in a
+        /// bar): the editor holds EditValue, not the caption.</summary>
+        protected internal override void UpdateToolStripItem(ToolStripItem item)
+        {
+            EditHost host = item as EditHost;
+            if (host == null)
+            {
+                base.UpdateToolStripItem(item);
+                return;
+            }
+            host.Label.Text = Caption ?? string.Empty;
+            host.Enabled = Enabled;
+            host.EditorWidth = Width > 0 ? Width : host.EditorSize.Width;
+            host.LabelOver = Ribbon != null;
+            host.Label.Dock = host.LabelOver ? DockStyle.Top : DockStyle.Left;
+            host.Size = host.GetPreferredSize(Size.Empty);
+        }
+
+        /// <summary>An edit item's link: its caption as a label and its editor.</summary>
+        internal sealed class EditHost : ToolStripControlHost
+        {
+            public EditHost(BaseEdit editor) : base(new Panel())
+            {
+                Editor = editor;
+                EditorSize = editor.Size;
+                Label = new Label { AutoSize = true, TextAlign = ContentAlignment.MiddleLeft };
+                editor.Dock = DockStyle.Fill;
+                Control.Controls.Add(editor);
+                Control.Controls.Add(Label);
+                AutoSize = false;
+                // The label takes its font from the strip it is added to: the item grows with it.
+                Label.SizeChanged += (s, e) => Size = GetPreferredSize(Size.Empty);
+            }
+
+            public BaseEdit Editor { get; private set; }
+            public Label Label { get; private set; }
+            /// <summary>The editor's own size (docked in the panel, it takes the panel's).</summary>
+            public Size EditorSize { get; private set; }
+            public int EditorWidth { get; set; }
+            public bool LabelOver { get; set; }
+
+            /// <summary>The label (in its font now) and the editor, one over or beside the other.</summary>
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                Size label = Label.PreferredSize;
+                return LabelOver
+                    ? new Size(Math.Max(label.Width, EditorWidth), label.Height + EditorSize.Height)
+                    : new Size(label.Width + EditorWidth, Math.Max(label.Height, EditorSize.Height));
+            }
         }
     }
 
