@@ -827,6 +827,9 @@ namespace Obvetor.MapaSTv3
             this.rbnGrpZoom.ItemLinks.Add(this.btnZoomOut);
             this.rbnGrpZoom.ItemLinks.Add(this.btnZoomFit);
             this.rbnGrpExtent.ItemLinks.Add(this.menuExtent);
+            this.rbnGrpExtent.ItemLinks.Add(this.btnExtentAdd);
+            this.rbnGrpExtent.ItemLinks.Add(this.btnExtentManager);
+            this.rbnGrpExtent.ItemLinks.Add(this.btnExtentCurrent);
             this.rbnGrpSelection.ItemLinks.Add(this.btnSelection);
             this.rbnGrpSelection.ItemLinks.Add(this.btnSpatialMode);
             this.rbnGrpSelection.ItemLinks.Add(this.btnSpatialModeInvert);
@@ -933,9 +936,6 @@ namespace Obvetor.MapaSTv3
             this.menuSwdLayerAdd.AddItem(this.btnBsisGpsSwdLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnRepLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnIncLayerAdd);
-            this.menuExtent.AddItem(this.btnExtentAdd);
-            this.menuExtent.AddItem(this.btnExtentManager);
-            this.menuExtent.AddItem(this.btnExtentCurrent);
             this.menuMapClear.AddItem(this.btnMapClear);
             this.menuMapClear.AddItem(this.btnHighlightClear);
             this.menuMapShowHide.AddItem(this.chckMapShowDimensions);
@@ -1001,6 +1001,7 @@ namespace Obvetor.MapaSTv3
             this.btnSelectionFeatureArea.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.btnEditFeatureShape.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.dockManager.Form = this;
+            this.mapViewer.PopupMenu = this.menuMapViewer;
             this.ctrlLayersManager.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel1_Container.Controls.Add(this.ctrlLayersManager);
             this.dockPanel1_Container.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1142,6 +1143,19 @@ namespace Obvetor.MapaSTv3
             this.btnZoomFit.ItemClick += this.BtnZoomFit_ItemClick;
             this.btnZoomIn.ItemClick += this.BtnZoomIn_ItemClick;
             this.btnZoomOut.ItemClick += this.BtnZoomOut_ItemClick;
+            this.btnProjectCreate.ItemClick += this.BtnProjectCreate_ItemClick;
+            this.btnProjectsSaveDb.ItemClick += this.BtnProjectsSaveDb_ItemClick;
+            this.btnProjectSaveAs.ItemClick += this.BtnProjectSaveAs_ItemClick;
+            this.btnProjectsManager.ItemClick += this.BtnProjectsManager_ItemClick;
+            this.menuProjects.GetItemData += this.MenuProjects_GetItemData;
+            this.menuProjectsTemplates.GetItemData += this.MenuProjects_GetItemData;
+            this.btnLogout.ItemClick += this.BtnLogout_ItemClick;
+            this.btnExit.ItemClick += this.BtnExit_ItemClick;
+            this.btnOverlayAdd.ItemClick += this.BtnOverlayAdd_ItemClick;
+            this.btnSwdOverlayAdd.ItemClick += this.BtnOverlayAdd_ItemClick;
+            this.btnFileOverlayAdd.ItemClick += this.BtnFileOverlayAdd_ItemClick;
+            this.btnFileLayerAdd.ItemClick += this.BtnFileLayerAdd_ItemClick;
+            this.btnNewWmsLayerAdd.ItemClick += this.BtnWmsLayerAdd_ItemClick;
             this.chartControlAltitude.ObjectHotTracked += this.ChartControlAltitude_ObjectHotTracked;
             this.ctrlLayersManager.ActionExecuted += this.CtrlLayersManager_ActionExecuted;
             this.ctrlLayersManager.ActionExecuting += this.CtrlLayersManager_ActionExecuting;
@@ -1166,6 +1180,7 @@ namespace Obvetor.MapaSTv3
             this.menuWmsLayerAdd.GetItemData += this.MenuWmsLayerAdd_GetItemData;
             this.menuZoomLevel.GetItemData += this.MenuZoomLevel_GetItemData;
             this.rbnMain.ShowCustomizationMenu += this.RbnMain_ShowCustomizationMenu;
+            this.rbnMain.SelectedPageChanging += this.RbnMain_SelectedPageChanging;
             this.btnAnalysisDimensions.ItemClick += this.BtnAnalysisDimension_ItemClick;
             this.btnAnalysisFeatures.ItemClick += this.BtnAnalysisFeatures_ItemClick;
             this.btnAnalysisRelative.ItemClick += this.BtnAnalysisRelative_ItemClick;
