@@ -118,7 +118,7 @@ namespace Obvetor.MapaSTv3
             pendingMapShowObject = null;
 
             // Lista adresów
-            List<Int64> idsList = (ids as List<String>).Where(item => !String.IsNullOrEmpty(item)).Distinct().Select(item => Int64.Parse(item)).ToList();
+            List<Int64> idsList = ((ids as List<String>) ?? new List<String>()).Where(item => !String.IsNullOrEmpty(item)).Distinct().Select(item => Int64.Parse(item)).ToList();
 
             // Czy lista zawiera jakiekolwiek elementy
             if (idsList.Count == 0)
