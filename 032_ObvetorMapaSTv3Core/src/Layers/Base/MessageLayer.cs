@@ -46,13 +46,18 @@ namespace Obvetor.MapaSTv3.Core.Layers.Base
             this.maskOutlinePen = new GeoPen(GeoColor.FromArgb(255, 104, 125, 127), 1.0f);
             this.maskMargin = 10;
 
-            // Indexed by the GeoMessageKind value cast to int, so each kind must map to 0 through
-            // 3 or DrawCore throws on lookup.
-            this.messageIcons = new GeoImage[4];
+            // Indexed by the GeoMessageKind value cast to int: one entry for every kind.
+            this.messageIcons = new GeoImage[Enum.GetValues(typeof(GeoMessageKind)).Length];
             this.messageIcons[(Int32)GeoMessageKind.Hint] = GeoBitmapExtensions.ToGeoImage(new GeoBitmap(Resources.Hint_32, true), ImageFormat.Png);
             this.messageIcons[(Int32)GeoMessageKind.Information] = GeoBitmapExtensions.ToGeoImage(new GeoBitmap(Resources.Info_32, true), ImageFormat.Png);
             this.messageIcons[(Int32)GeoMessageKind.Warning] = GeoBitmapExtensions.ToGeoImage(new GeoBitmap(Resources.Warning_32, true), ImageFormat.Png);
             this.messageIcons[(Int32)GeoMessageKind.Error] = GeoBitmapExtensions.ToGeoImage(new GeoBitmap(Resources.Error_32, true), ImageFormat.Png);
+            // The other kinds show the icon of the four that they mean.
+            this.messageIcons[(Int32)GeoMessageKind.AppOperation] = this.messageIcons[(Int32)GeoMessageKind.Hint];
+            this.messageIcons[(Int32)GeoMessageKind.Progress] = this.messageIcons[(Int32)GeoMessageKind.Information];
+            this.messageIcons[(Int32)GeoMessageKind.Subscription] = this.messageIcons[(Int32)GeoMessageKind.Information];
+            this.messageIcons[(Int32)GeoMessageKind.UserError] = this.messageIcons[(Int32)GeoMessageKind.Warning];
+            this.messageIcons[(Int32)GeoMessageKind.SystemError] = this.messageIcons[(Int32)GeoMessageKind.Error];
         }
 
         #endregion
