@@ -12,22 +12,23 @@ using ThinkGeo.MapSuite.Core;
 namespace Obvetor.MapaSTv3.Core.Projection
 {
 	/// <summary>
-	/// Converts shapes between the external reference system (the one coordinates are exchanged
-	/// in, WGS 84 by default) and the map's internal one (EPSG:2180 by default). The systems are
-	/// built from their proj4 parameters (longlat and tmerc) and the coordinates are transformed by
-	/// ProjNET.
+	/// Converts shapes from the first reference system given to the second (Convert) and back
+	/// (ConvertReverse). The map's projection manager gives the map's internal system first
+	/// (EPSG:2180) and the external one second (the one coordinates are shown and exchanged in:
+	/// WGS 84, or the one the coords settings name). The systems are built from their proj4
+	/// parameters (longlat and tmerc) and the coordinates are transformed by ProjNET.
 	/// </summary>
 	public class ShapeSridConverter
 	{
 		/// <summary>
-		/// WGS 84 coordinates to the map's EPSG:2180 and back.
+		/// WGS 84 coordinates to the map's EPSG:2180 (Convert) and back (ConvertReverse).
 		/// </summary>
 		public static readonly ShapeSridConverter DefaultConverter = new ShapeSridConverter(SridRepository.EPSG_4326, SridRepository.EPSG_2180);
 
-		public ShapeSridConverter(Srid externalSrid, Srid internalSrid)
+		public ShapeSridConverter(Srid internalSrid, Srid externalSrid)
 		{
-			this.ExternalSrid = externalSrid;
 			this.InternalSrid = internalSrid;
+			this.ExternalSrid = externalSrid;
 		}
 
 		public Srid ExternalSrid { get; set; }
@@ -35,19 +36,19 @@ namespace Obvetor.MapaSTv3.Core.Projection
 		public Srid InternalSrid { get; set; }
 
 		/// <summary>
-		/// From the external system to the internal one.
+		/// From the internal system to the external one.
 		/// </summary>
 		public BaseShape Convert(BaseShape shape)
 		{
-			return Convert(shape, this.ExternalSrid, this.InternalSrid);
+			return Convert(shape, this.InternalSrid, this.ExternalSrid);
 		}
 
 		/// <summary>
-		/// From the internal system to the external one.
+		/// From the external system to the internal one.
 		/// </summary>
 		public BaseShape ConvertReverse(BaseShape shape)
 		{
-			return Convert(shape, this.InternalSrid, this.ExternalSrid);
+			return Convert(shape, this.ExternalSrid, this.InternalSrid);
 		}
 
 		/// <summary>
