@@ -40,6 +40,8 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Manager
                     return SystemParameterKind.mapFeatureLayerCategories;
                 case GlobalParameterKind.ProjectsTemplates:
                     return SystemParameterKind.mapPredefinedProjects;
+                case GlobalParameterKind.LayersTemplates:
+                    return SystemParameterKind.mapLayersTemplates;
                 default:
                     // Any kind not listed, including one added later, fails both saving and
                     // loading.

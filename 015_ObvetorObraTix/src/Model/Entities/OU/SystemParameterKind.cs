@@ -162,8 +162,14 @@ namespace Obvetor.ObraTix.Model.Entities.OU
         incidentMonitoringReportDescriptionLimit,
 
         /// <summary>
-        /// This is the last key, so a new one must go after it to keep every earlier code the same.
+        /// This key also takes the next code in order.
         /// </summary>
-        avluExternalAddress
+        avluExternalAddress,
+
+        /// <summary>
+        /// The map's layer templates. This is the last key, so a new one must go after it to keep
+        /// every earlier code the same.
+        /// </summary>
+        mapLayersTemplates
     }
 }
