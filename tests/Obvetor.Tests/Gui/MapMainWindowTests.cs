@@ -1,0 +1,633 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using FirebirdSql.Data.FirebirdClient;
+using Obvetor.DBAccess.Implementation;
+using Obvetor.Geo.Common;
+using Obvetor.Geo.Common.Helpers;
+using Obvetor.MapaSTv3;
+using Obvetor.MapaSTv3.Core.Configuration.Global;
+using Obvetor.MapaSTv3.Core.Framework;
+using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Gui.Controls.Map;
+using Obvetor.MapaSTv3.Gui.Forms;
+using Obvetor.ObraTix;
+using Obvetor.ObraTix.GUIFramework;
+using Obvetor.Tests.Database;
+using Obvetor.XACCv3;
+using ThinkGeo.MapSuite.Core;
+using Xacs;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Obvetor.Tests.Gui
+{
+    /// <summary>
+    /// The map client's main window after the seed user's login (no map certificate: the code's
+    /// Simple mode), driven through its own items, on a UI thread of its own in a domain given an
+    /// entry assembly (see LoginSequenceTests). The domain stays loaded: unloading it after the
+    /// map's core ran in it crashes mono.
+    /// </summary>
+    public sealed class MapMainWindowSession : IDisposable
+    {
+        public readonly TestDatabase Db = TestDatabase.Create();
+        public readonly MainWindowRun Run;
+        readonly XacsServer xacs;
+
+        public MapMainWindowSession()
+        {
+            xacs = new XacsServer(0, TestDatabase.Host, 3050, Db.Path);
+            xacs.Start();
+            AppDomain domain = AppDomain.CreateDomain("mainwindow", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.ExecuteAssembly(typeof(XacsServer).Assembly.Location);
+            Run = (MainWindowRun)domain.CreateInstanceAndUnwrap(typeof(MainWindowRun).Assembly.FullName, typeof(MainWindowRun).FullName);
+            Run.Login(xacs.Port);
+        }
+
+        /// <summary>The value of a unit's system parameter, as the database holds it.</summary>
+        public string SystemParameter(string name)
+        {
+            using (var cn = new FbConnection(Db.Builder().ToString()))
+            {
+                cn.Open();
+                var cm = new FbCommand("SELECT PARAM_XML_VALUE FROM SWD_OU_SYSTEM_DATA WHERE PARAM_NAME = @name", cn);
+                cm.Parameters.AddWithValue("@name", name);
+                return cm.ExecuteScalar() as string;
+            }
+        }
+
+        public void Dispose()
+        {
+            Run.Close();
+            xacs.Stop();
+            Db.Dispose();
+        }
+    }
+
+    public class MapMainWindowTests : IClassFixture<MapMainWindowSession>
+    {
+        readonly MapMainWindowSession session;
+
+        public MapMainWindowTests(MapMainWindowSession session)
+        {
+            this.session = session;
+        }
+
+        [Fact]
+        public void FileLayerAndProjectCommands_RunFromTheirItems()
+        {
+            // Issue 22: the designer joined none of these items to their handlers.
+            string[] results = session.Run.FileLayerAndProjects();
+
+            Assert.Equal("layer on the map: kwadraty (2 features, visible)", results[0]);
+            Assert.Equal("active project: Projekt A", results[1]);
+            Assert.Contains("Projekt A", session.Run.UserSetting("MapProjectsManager"));
+            Assert.Equal("Projekty: Projekt A, Projekt B", results[2]);
+            Assert.Equal("reopened: Projekt A", results[3]);
+            Assert.Equal("manager: Menedżer projektów", results[4]);
+        }
+
+        [Fact]
+        public void ExtentGroup_SavesAnExtentThatTheExtentMenuLists()
+        {
+            string[] results = session.Run.Extents();
+
+            Assert.Equal("group: Zasięg, Dodaj zasięg, Menedżer zasięgów, Zasięg bieżący", results[0]);
+            Assert.Equal("Zasięg: Centrum (current)", results[1]);
+            Assert.StartsWith("manager: Menedżer obszarów mapy", results[2]);
+        }
+
+        [Fact]
+        public void RightClickMenu_OpensAndCentresTheMapOnThePoint()
+        {
+            string[] results = session.Run.RightClickCentre();
+
+            Assert.Equal("menu shown: Wyśrodkuj", results[0]);
+            Assert.Equal("centred on the point", results[1]);
+        }
+
+        [Fact]
+        public void CopiedCoordinates_AreTheDegreesOfThePoint()
+        {
+            // The map's EPSG:2180 point at the centre of Warsaw (about 21.0 E, 52.2 N) was copied as
+            // its metres written as degrees.
+            string text = session.Run.CopyCoordinates(637500, 486600);
+
+            Assert.StartsWith("Współrzędne skopiowano do systemowego schowka", text);
+            Assert.Matches("(21° 0\\d'.*52° 1\\d')|(52° 1\\d'.*21° 0\\d')", text);
+        }
+
+        [Fact]
+        public void MapHint_DrawsItsText()
+        {
+            // Distance measurement's hint (GeoMessageKind.AppOperation) indexed past MessageLayer's
+            // four icons and drew "Index was outside the bounds of the array." instead.
+            string[] texts = session.Run.DistanceHintTexts();
+
+            Assert.Equal(new[] { "Wskazuj kolejne punkty na mapie przy pomocy myszy..." }, texts);
+        }
+
+        [Fact]
+        public void MapFrameWithAnEmptyIdList_Warns()
+        {
+            string text = session.Run.ShowSwdFeaturesWithoutIds();
+
+            Assert.Equal("Nie można wyświetlić obiektów na warstwie \"Zdarzenia\", ponieważ podana lista obiektów jest pusta.", text);
+        }
+
+        [Fact]
+        public void MiniModeTemplates_ShipBesideTheProgramAsTheSystemLayers()
+        {
+            // Mini mode reads its layer templates from MapaMini.mplx beside the program; none shipped.
+            // The test runner is the process's executable here, so the file is read as the Mini start
+            // reads it, from the program's folder.
+            Assert.Equal(new[]
+            {
+                "Jednostki: GalneniaOuFeatureLayerWrp",
+                "Wyjazdy: GalneniaIncFeatureLayerWrp",
+                "Siły i środki: GalneniaSisFeatureLayerWrp",
+            }, session.Run.ShippedTemplates());
+        }
+
+        [Fact]
+        public void LayerTemplates_AreKeptInTheDatabase()
+        {
+            // GalneniaGlobalParameterPersister mapped no system parameter for the layer templates
+            // (every save and load threw NotSupportedException), and the parameter's XML column held
+            // 1000 characters.
+            string loaded = session.Run.SaveLayerTemplate("Szablon testowy");
+
+            Assert.Contains("<name>Szablon testowy</name>", session.SystemParameter("mapLayersTemplates"));
+            Assert.Equal("Szablon testowy", loaded);
+        }
+    }
+
+    /// <summary>Log out and exit, from the application menu of the main window (own session: they end it).</summary>
+    public class MapMainWindowLogoutTests : IClassFixture<MapMainWindowSession>
+    {
+        readonly MapMainWindowSession session;
+
+        public MapMainWindowLogoutTests(MapMainWindowSession session)
+        {
+            this.session = session;
+        }
+
+        [Fact]
+        public void LogOut_ShowsTheLoginAgain_Exit_EndsTheProgram()
+        {
+            string[] results = session.Run.LogOutAndExit();
+
+            Assert.Equal("login shown again", results[0]);
+            Assert.Equal("main window again", results[1]);
+            Assert.Equal("asked: Zamykanie systemu...", results[2]);
+            Assert.Equal("program ended", results[3]);
+        }
+    }
+
+    /// <summary>Logs in and acts on the main window, all on one UI thread of the domain it is created in.</summary>
+    public class MainWindowRun : MarshalByRefObject
+    {
+        readonly List<string> dialogs = new List<string>();
+        Form ui;
+        ISystemSequence sequence;
+        string settingsFile;
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        public void Login(int xacsPort)
+        {
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                ui = new Form();
+                IntPtr handle = ui.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            string result = OnUi(() =>
+            {
+                Obvetor.Geo.Common.Framework.GeoFramework.ApplicationInfo = new Obvetor.Geo.Common.Framework.ApplicationInfo(Application.ProductVersion, AppDomain.CurrentDomain.BaseDirectory);
+                int length = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion.Length;
+                settingsFile = Application.CommonAppDataPath.Substring(0, Application.CommonAppDataPath.Length - length) + "main_settings.xml";
+                File.WriteAllText(settingsFile, Obvetor.XACCv3.Frames.XMLSerializationUtility.SerializeObject(
+                    new Obvetor.ObraTix.GUIFramework.SystemSequence.SystemSequenceSettings { XacsIp = "127.0.0.1", XacsPort = xacsPort, ProviderKind = ObvetorDBProviderKind.Firebird25 }));
+                sequence = new SystemSequence<MapMainForm, GalneniaGeoFormType>(XClientType.Mapa);
+                Framework.SystemSequence = sequence;
+                WithDialogs(() => sequence.ExecuteStartSequence());
+                LoginForm form = Application.OpenForms.OfType<LoginForm>().First();
+                Field<TextEdit>(form, "textEditLogin").Text = "admin";
+                Field<TextEdit>(form, "textEditPassword").Text = "admin";
+                WithDialogs(() => Field<SimpleButton>(form, "simpleButtonLogin").PerformClick());
+                return sequence.MainForm is MapMainForm && sequence.MainForm.Visible ? "shown" : "no main window: " + string.Join(" | ", dialogs);
+            });
+            if (result != "shown")
+                throw new InvalidOperationException(result);
+        }
+
+        public void Close()
+        {
+            OnUi(() =>
+            {
+                File.Delete(settingsFile);
+                WithDialogs(() => sequence.ExecuteStopSequence());
+                FbConnection.ClearAllPools();
+                return "";
+            });
+        }
+
+        public string[] FileLayerAndProjects()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                string directory = Path.Combine(Path.GetTempPath(), "obvetor-h22-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(directory);
+                string path = Path.Combine(directory, "kwadraty.shp");
+                ShapeFileFeatureLayerWrp.CreateShapeFile(ShapeFileType.Polygon, path, new[] { new DbfColumn("NAZWA", DbfColumnType.Character, 20, 0) });
+                var file = new ShapeFileFeatureLayerWrp(path, ShapeFileReadWriteMode.ReadWrite);
+                file.FeatureSource.RequireIndex = false;
+                file.FeatureSource.Open();
+                file.FeatureSource.AddFeatures(new[]
+                {
+                    new Feature(new RectangleShape(636800, 486600, 637400, 486000), new Dictionary<string, string> { { "NAZWA", "Kwadrat A" } }),
+                    new Feature(new RectangleShape(637600, 487300, 638200, 486800), new Dictionary<string, string> { { "NAZWA", "Kwadrat B" } }),
+                });
+                file.FeatureSource.Close();
+
+                // "Warstwa z pliku": the file dialog takes the file's name and opens it.
+                Click("btnFileLayerAdd", form => form.Text == "Open" && FillAndPress(form, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown, path, "Open"));
+                FeatureLayerWrp layer = null;
+                Wait(() => (layer = MapViewer.OverlaysManager.GetLayers().OfType<FeatureLayerWrp>().FirstOrDefault(item => item.Name == "kwadraty")) != null);
+                results.Add(layer == null ? "no layer: " + string.Join(" | ", dialogs)
+                    : string.Format("layer on the map: {0} ({1} features, {2})", layer.Name, layer.FeatureSource.GetAllFeatures().Count, layer.IsVisible ? "visible" : "hidden"));
+
+                // A new project, saved to the database, reopened from "Projekty", managed: the projects
+                // are kept in the advanced mode, which a map certificate gives (the test's user has it).
+                IMapUser user = CoreFramework.LoggedUser;
+                var guiManager = Field<MainGeoFormManager>(Main, "guiManager");
+                GuiMode mode = guiManager.Mode;
+                CoreFramework.LoggedUser = new CertifiedUser(user);
+                WithDialogs(() => guiManager.Mode = GuiMode.Advanced);
+                try
+                {
+                    Click("btnProjectCreate", form => FillAndPress(form, c => c.Name == "txtName", "Projekt A", "Ok") || Answer(DialogResult.No)(form));
+                    results.Add("active project: " + ProjectsManager.ActiveProject?.Name);
+                    Click("btnProjectsSaveDb");
+                    Click("btnProjectCreate", form => FillAndPress(form, c => c.Name == "txtName", "Projekt B", "Ok") || Answer(DialogResult.No)(form));
+                    var projects = OpenSubMenu("menuProjects");
+                    results.Add("Projekty: " + string.Join(", ", projects.Select(item => item.Caption)));
+                    WithDialogs(() => projects.First(item => item.Caption == "Projekt A").PerformClick(null), Answer(DialogResult.No));
+                    results.Add("reopened: " + ProjectsManager.ActiveProject?.Name);
+                    dialogs.Clear();
+                    Click("btnProjectsManager");
+                    results.Add("manager: " + string.Join(" | ", dialogs));
+                }
+                finally
+                {
+                    WithDialogs(() => guiManager.Mode = mode);
+                    CoreFramework.LoggedUser = user;
+                }
+                return results.ToArray();
+            });
+        }
+
+        public string[] LogOutAndExit()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                Form first = Main;
+                Click("btnLogout", Answer(DialogResult.Yes));
+                LoginForm login = Application.OpenForms.OfType<LoginForm>().FirstOrDefault(form => form.Visible);
+                results.Add(login != null && first.IsDisposed ? "login shown again" : "no login: " + string.Join(" | ", dialogs));
+                if (login == null)
+                    return results.ToArray();
+                Field<TextEdit>(login, "textEditLogin").Text = "admin";
+                Field<TextEdit>(login, "textEditPassword").Text = "admin";
+                WithDialogs(() => Field<SimpleButton>(login, "simpleButtonLogin").PerformClick());
+                results.Add(sequence.MainForm is MapMainForm && sequence.MainForm != first && sequence.MainForm.Visible ? "main window again" : "no main window: " + string.Join(" | ", dialogs));
+                bool ended = false;
+                ((Obvetor.ObraTix.SystemSequence<MapMainForm, GalneniaGeoFormType>)sequence).CloseSequenceExecuted += (s, e) => ended = true;
+                dialogs.Clear();
+                Click("btnExit", Answer(DialogResult.Yes));
+                results.Add("asked: " + string.Join(" | ", dialogs));
+                results.Add(ended ? "program ended" : "still running");
+                return results.ToArray();
+            });
+        }
+
+        public string UserSetting(string name)
+        {
+            return OnUi(() => Framework.ServicesFactory.GetUsersService().LoadUserSettings(Framework.LoggedUser.UserId, name));
+        }
+
+        public string[] Extents()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                var group = Field<RibbonPageGroup>(Main, "rbnGrpExtent");
+                results.Add("group: " + string.Join(", ", group.ItemLinks.Cast<BarItemLink>().Select(link => link.Item.Caption)));
+                Click("btnExtentAdd", form => FillAndPress(form, c => c.Name == "txtName", "Centrum", "Ok"));
+                results.Add("Zasięg: " + string.Join(", ", OpenSubMenu("menuExtent").Select(item => item.Caption + (((BarButtonItem)item).Down ? " (current)" : ""))));
+                dialogs.Clear();
+                Click("btnExtentManager");
+                results.Add("manager: " + string.Join(" | ", dialogs));
+                return results.ToArray();
+            });
+        }
+
+        public string[] RightClickCentre()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                var clientPoint = new Point(MapViewer.Width / 4, MapViewer.Height / 4);
+                PointShape point = MapViewer.GetMapPointFromClientPoint(clientPoint);
+                var menu = RightClick(clientPoint);
+                results.Add("menu shown: " + (menu.Visible ? string.Join(", ", menu.Items.Cast<ToolStripItem>().Where(item => item.Available).Take(1).Select(item => item.Text)) : "none"));
+                BarItemLink link = Field<BarItem>(Main, "btnCenterMap").Links.First(item => item.LinkedObject is PopupMenu);
+                WithDialogs(() => link.Item.PerformClick(link));
+                menu.Close();
+                PointShape centre = MapViewer.CurrentExtent.GetCenterPoint();
+                results.Add(Math.Abs(centre.X - point.X) < 1 && Math.Abs(centre.Y - point.Y) < 1 ? "centred on the point" : string.Format("centre {0} {1}, point {2} {3}", centre.X, centre.Y, point.X, point.Y));
+                return results.ToArray();
+            });
+        }
+
+        public string CopyCoordinates(double x, double y)
+        {
+            return OnUi(() =>
+            {
+                MapViewer.CurrentExtent = new RectangleShape(x - 1000, y + 1000, x + 1000, y - 1000);
+                Point clientPoint = MapViewer.GetClientPointFromMapPoint(new PointShape(x, y));
+                var menu = RightClick(clientPoint);
+                BarItemLink link = Field<BarItem>(Main, "btnCoordsCopy").Links.First(item => item.LinkedObject is PopupMenu);
+                WithDialogs(() => link.Item.PerformClick(link));
+                menu.Close();
+                return MessageText();
+            });
+        }
+
+        public string[] DistanceHintTexts()
+        {
+            return OnUi(() =>
+            {
+                var item = Field<BarButtonItem>(Main, "btnInfoDistance");
+                BarItemLink link = item.Links.First(l => !(l.LinkedObject is PopupMenu));
+                WithDialogs(() => link.Item.PerformClick(link));
+                var canvas = new RecordingCanvas();
+                using (var bitmap = new Bitmap(MapViewer.Width, MapViewer.Height))
+                {
+                    canvas.BeginDrawing(bitmap, MapViewer.CurrentExtent, GeographyUnit.Meter);
+                    MessageLayer().Draw(canvas, new Collection<SimpleCandidate>());
+                    canvas.EndDrawing();
+                }
+                WithDialogs(() => link.Item.PerformClick(link));
+                return canvas.Texts.ToArray();
+            });
+        }
+
+        public string ShowSwdFeaturesWithoutIds()
+        {
+            return OnUi(() =>
+            {
+                var service = (Obvetor.MapaSTv3.CommunicationService.MapCommunicationService)typeof(MapMainForm).GetField("mapService", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                string before = MessageText();
+                // A map frame whose IdList element is empty (FrameMap.GetIdList gives null).
+                WithDialogs(() => service.ShowSwdFeaturesMethod(Obvetor.MapaSTv3.CommunicationService.SwdAppFeatureLayerKind.Incidents, "Zdarzenia", null));
+                Wait(() => MessageText() != before);
+                return MessageText();
+            });
+        }
+
+        public string[] ShippedTemplates()
+        {
+            return OnUi(() =>
+            {
+                return ReadShippedTemplates().Select(item => item.Name + ": " + XmlSerializationHelper.Deserialize(XmlSerializationHelper.LoadDocument(item.LayerXml)).GetType().Name).ToArray();
+            });
+        }
+
+        public string SaveLayerTemplate(string name)
+        {
+            return OnUi(() =>
+            {
+                var entry = CoreFramework.GlobalConfig.LayerTemplatesEntry;
+                // A template of the size the templates manager stores (a layer's whole settings).
+                entry.Configs.Clear();
+                entry.Configs.Add(new LayerTemplateConfig { Name = name, LayerXml = ReadShippedTemplates().Last().LayerXml });
+                entry.Save();
+                entry.Configs.Clear();
+                entry.Load();
+                return string.Join(", ", entry.Configs.Select(item => item.Name));
+            });
+        }
+
+        /// <summary>MapaMini.mplx beside the program, read as the Mini start reads it (MapMainForm.LoadMiniModeLayers).</summary>
+        static List<ILayerTemplateConfig> ReadShippedTemplates()
+        {
+            string path = Path.Combine(Path.GetDirectoryName(typeof(MapMainForm).Assembly.Location), "MapaMini.mplx");
+            var templates = new List<ILayerTemplateConfig>();
+            XmlSerializationHelper.Deserialize(templates, XmlSerializationHelper.LoadDocument(File.ReadAllText(path)));
+            return templates;
+        }
+
+        MapMainForm Main
+        {
+            get { return (MapMainForm)sequence.MainForm; }
+        }
+
+        WinformsMapEx MapViewer
+        {
+            get { return Field<WinformsMapEx>(Main, "mapViewer"); }
+        }
+
+        Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager.IMapProjectsManager ProjectsManager
+        {
+            get { return MapViewer.ProjectsManager; }
+        }
+
+        Obvetor.MapaSTv3.Core.Layers.Base.MessageLayer MessageLayer()
+        {
+            object wrapper = Field<object>(MapViewer, "messageLayer");
+            return (Obvetor.MapaSTv3.Core.Layers.Base.MessageLayer)typeof(LayerWrp).GetProperty("LayerCore", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(wrapper);
+        }
+
+        string MessageText()
+        {
+            return Field<string>(MessageLayer(), "messageText");
+        }
+
+        /// <summary>A right button released over the map at a point of its client area: its popup menu.</summary>
+        ToolStripDropDown RightClick(Point clientPoint)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(MapViewer, new object[] { new MouseEventArgs(MouseButtons.Right, 1, clientPoint.X, clientPoint.Y, 0) });
+            var popup = Field<PopupMenu>(Main, "menuMapViewer");
+            return (ToolStripDropDown)typeof(PopupControl).GetProperty("DropDown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup);
+        }
+
+        /// <summary>Opens a sub menu through its link, as a user does: the items it then holds.</summary>
+        List<BarItem> OpenSubMenu(string name)
+        {
+            var menu = Field<BarSubItem>(Main, name);
+            var item = (ToolStripMenuItem)menu.Links.First(link => link.ToolStripItem != null).ToolStripItem;
+            item.ShowDropDown();
+            var items = menu.ItemLinks.Select(link => link.Item).ToList();
+            item.HideDropDown();
+            return items;
+        }
+
+        void Click(string name, Func<Form, bool> answer = null)
+        {
+            BarItem item = Field<BarItem>(Main, name);
+            WithDialogs(() => item.PerformClick(item.Links.FirstOrDefault()), answer);
+        }
+
+        static Func<Form, bool> Answer(DialogResult result)
+        {
+            return form =>
+            {
+                form.DialogResult = result;
+                return true;
+            };
+        }
+
+        /// <summary>Types a value into the form's first control that matches and presses its button.</summary>
+        static bool FillAndPress(Form form, Func<Control, bool> field, string value, string button)
+        {
+            Control control = All(form).FirstOrDefault(field);
+            IButtonControl press = All(form).OfType<IButtonControl>().Cast<Control>().FirstOrDefault(c => c.Text.Replace("&", "") == button) as IButtonControl;
+            if (control == null || press == null)
+                return false;
+            control.Text = value;
+            press.PerformClick();
+            return true;
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>Answers each form shown modally while the action runs (closes those the answer leaves,
+        /// and those still open 10 s after their answer), keeping its caption.</summary>
+        void WithDialogs(Action action, Func<Form, bool> answer = null)
+        {
+            var handled = new Dictionary<Form, int>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Modal || !form.Visible)
+                        continue;
+                    if (!handled.ContainsKey(form))
+                    {
+                        handled[form] = 0;
+                        dialogs.Add(form.Text);
+                        if (answer == null || !answer(form))
+                            form.Close();
+                    }
+                    else if (++handled[form] == 50)
+                        form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        static void Wait(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+        }
+
+        T OnUi<T>(Func<T> function)
+        {
+            return (T)ui.Invoke(function);
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>The logged user, holding every map module (the test begins behind the licence check).</summary>
+        class CertifiedUser : IMapUser
+        {
+            readonly IMapUser user;
+
+            public CertifiedUser(IMapUser user)
+            {
+                this.user = user;
+            }
+
+            public long UserId => user.UserId;
+            public long? OuId => user.OuId;
+            public string UserName => user.UserName;
+            public string OuName => user.OuName;
+            public string Login => user.Login;
+            public string Password => user.Password;
+            public bool AlreadyLogged => user.AlreadyLogged;
+            public string UserSessionHash => user.UserSessionHash;
+            public bool IsAdministrator => user.IsAdministrator;
+            public bool IsServiceUser => user.IsServiceUser;
+            public bool IsAdministratorOrServiceUser => user.IsAdministratorOrServiceUser;
+            public bool HasCertificate(MapModule module) => true;
+            public IEnumerable<IMapUser> GetAllUsers() => user.GetAllUsers();
+        }
+
+        /// <summary>A canvas that keeps the texts drawn on it.</summary>
+        class RecordingCanvas : GdiPlusGeoCanvas
+        {
+            public readonly List<string> Texts = new List<string>();
+
+            protected override void DrawTextCore(string text, GeoFont font, GeoBrush fillBrush, GeoPen haloPen, IEnumerable<ScreenPointF> textPathInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle)
+            {
+                Texts.Add(text);
+                base.DrawTextCore(text, font, fillBrush, haloPen, textPathInScreen, drawingLevel, xOffset, yOffset, rotateAngle);
+            }
+        }
+    }
+}
