@@ -130,9 +130,9 @@ namespace Obvetor.Tests.Acc
             XACC swd = Connect(XClientType.SWD, "swd");
             List<string> firstGot = new List<string>();
             List<string> secondGot = new List<string>();
-            ManualResetEvent done = new ManualResetEvent(false);
-            first.AddSubscription(XCommandClass.Map, (s, e) => { lock (firstGot) firstGot.Add(((XMapFrame.XMapData)e.FrameData).Id); }, false);
-            second.AddSubscription(XCommandClass.Map, (s, e) => { secondGot.Add(((XMapFrame.XMapData)e.FrameData).Id); if (secondGot.Count == 2) done.Set(); }, false);
+            CountdownEvent done = new CountdownEvent(2);
+            first.AddSubscription(XCommandClass.Map, (s, e) => { lock (firstGot) firstGot.Add(((XMapFrame.XMapData)e.FrameData).Id); if (firstGot.Count == 3) done.Signal(); }, false);
+            second.AddSubscription(XCommandClass.Map, (s, e) => { secondGot.Add(((XMapFrame.XMapData)e.FrameData).Id); if (secondGot.Count == 2) done.Signal(); }, false);
             foreach (XACC client in new[] { first, second })
             {
                 ManualResetEvent list = new ManualResetEvent(false);
@@ -147,10 +147,11 @@ namespace Obvetor.Tests.Acc
             swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "group-1" });
             swd.Send(new XMapFrame.XMapData { CommandNumber = XMapFrame.XcnShowIncident, Id = "group-2" });
 
-            Assert.True(done.WaitOne(10000));
+            // Each client's frames arrive over its own connection: both are awaited.
+            Assert.True(done.Wait(10000));
             Assert.Equal(new[] { "group-1", "group-2" }, secondGot);
             lock (firstGot)
-                Assert.Equal("to-first", firstGot[0]);
+                Assert.Equal(new[] { "to-first", "group-1", "group-2" }, firstGot);
         }
     }
 }
