@@ -1,10 +1,10 @@
 // Stand-in for the geocoding server (geoapi): addresses from a free text (geocodetxt) or from
 // their parts (geocode, prm/spageocode with the TERYT codes of the city and street), the nearest
-// address of a point (revgeocode), forest addresses (findforestdist, findforestno), a road's
-// kilometre (findmilestone) and the forest air bases covering a point or all of them summed up
-// (forestairbases, sumallforestairbases), from the lists of MapData. A house number not found
-// gives its street with a NOTICE; no match gives an answer without rows; a question that can't be
-// asked gives an <error>.
+// address of a point (revgeocode), forest addresses by their district and parts (findforestdist,
+// findforestno), a road's kilometre (findmilestone) and the forest air bases covering a point or
+// all of them summed up (forestairbases, sumallforestairbases), from the lists of MapData. A house
+// number not found gives its street with a NOTICE; no match gives an answer without rows; a
+// question that can't be asked gives an <error>.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -112,13 +112,35 @@ namespace MapServer
             return Answer("revgeocode", string.Empty, nearest == null ? new XElement[0] : new[] { AddressRow(nearest, "lon", "lat", false) });
         }
 
+        /// <summary>
+        /// A forest address is region-district-range-forestry-compartment-subcompartment-suffix
+        /// ("14-09-1-03-120-a-00"), its first two parts the forest district's code. findforestno
+        /// names the district ahead of the rest, as the main window joins its two fields: by its code
+        /// ("14-09-1-03-120-a") or by a name, the forest district's or the ADM district's
+        /// ("Chojnów-1-03-120-a", "Warszawa-14-09-1-03-120-a"); findforestdist names it apart (the
+        /// unit's district). The parts asked begin the address, with or without the district's code;
+        /// the suffix and any further parts may be left out; numbers compare without leading zeros.
+        /// </summary>
         private XElement FindForest(string elementName, string district, string address)
         {
-            string asked = ForestKey(address);
-            if (asked.Length == 0)
+            List<string> asked = ForestParts(address);
+            if (district == null)
+            {
+                // The parts before the first number name the district (a name may hold a dash).
+                int named = asked.TakeWhile(part => !char.IsDigit(part[0])).Count();
+                district = named > 0 ? string.Join("-", asked.Take(named)) : null;
+                asked.RemoveRange(0, named);
+            }
+            if (asked.Count == 0)
                 throw new ArgumentException("Nie podano adresu leśnego");
-            var found = data.Forests.Where(item => (district == null ? ForestKey(item.Address).StartsWith(asked) : ForestKey(item.Address).Contains(asked))
-                                                  && (district == null || Normalize(district) == Normalize(item.District))).ToList();
+            var found = data.Forests.Where(item =>
+            {
+                List<string> parts = ForestParts(item.Address);
+                if (district == null)
+                    return Begins(parts, asked);
+                return (Normalize(district) == Normalize(item.District) || Normalize(district) == Normalize(item.ForestDistrict))
+                       && (Begins(parts, asked) || Begins(parts.Skip(2).ToList(), asked));
+            }).ToList();
             return Answer(elementName, string.Empty, found.Select(item => new XElement("row",
                 new XElement("lon", Text(item.Lon)), new XElement("lat", Text(item.Lat)),
                 new XElement("country", "PL"), new XElement("district", item.District), new XElement("adr_les", item.Address),
@@ -251,9 +273,16 @@ namespace MapServer
             return string.Join(" ", result.ToString().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
-        private static string ForestKey(string address)
+        /// <summary>The parts of a forest address between its dashes, lower case, numbers without leading zeros.</summary>
+        private static List<string> ForestParts(string address)
         {
-            return new string((address ?? string.Empty).ToLowerInvariant().Where(c => !char.IsWhiteSpace(c)).ToArray());
+            return (address ?? string.Empty).Split('-').Select(part => part.Trim().ToLowerInvariant()).Where(part => part.Length > 0)
+                .Select(part => part.All(char.IsDigit) ? part.TrimStart('0').PadLeft(1, '0') : part).ToList();
+        }
+
+        private static bool Begins(List<string> parts, List<string> asked)
+        {
+            return asked.Count <= parts.Count && asked.SequenceEqual(parts.Take(asked.Count));
         }
 
         /// <summary>A road's number without its kind: "DK 7", "dk7" and "7" are one road.</summary>

@@ -2,7 +2,8 @@
 // shared vertices; name, speed and speed_psp in km/h, a road number and its first kilometre where
 // it has one), the hydrants (hydrants.geojson, EPSG:2180), the street and address lists
 // (streets.csv with the ADM names, postcode and TERYT codes; addresses.csv with lon/lat), the
-// forest addresses and the forest air bases (forests.csv, airbases.csv, lon/lat). Coordinates pass
+// forest addresses (forests.csv: the ADM district, the forest district and its full forest
+// address, lon/lat) and the forest air bases (airbases.csv, lon/lat). Coordinates pass
 // between EPSG:2180 and EPSG:4326 here.
 using System;
 using System.Collections.Generic;
@@ -43,7 +44,7 @@ namespace MapServer
 
     public class ForestAddress
     {
-        public string District, Address;
+        public string District, ForestDistrict, Address;
         public double Lon, Lat;
         public Coordinate Point;
     }
@@ -109,7 +110,10 @@ namespace MapServer
             }
             foreach (var row in ReadCsv(Path.Combine(directory, "forests.csv")))
             {
-                var forest = new ForestAddress { District = row["district"], Address = row["adr_les"], Lon = Number(row["lon"]), Lat = Number(row["lat"]) };
+                var forest = new ForestAddress
+                {
+                    District = row["district"], ForestDistrict = row["forest_district"], Address = row["adr_les"], Lon = Number(row["lon"]), Lat = Number(row["lat"]),
+                };
                 forest.Point = ToPlane(forest.Lon, forest.Lat);
                 Forests.Add(forest);
             }
