@@ -15,6 +15,7 @@ using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Geocoding;
 using Obvetor.MapaSTv3.Core.Routing;
 using Obvetor.MapaSTv3.Core.Web;
+using Obvetor.MapaSTv3.Core.WMS.Common;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using ThinkGeo.MapSuite.Core;
 using Xunit;
@@ -112,14 +113,42 @@ namespace Obvetor.Tests.MapGui
             GeoAddress shown = map.GeocodingManager.Degeocode(match.Location.ToGeoPoint(), handler).Single();
             Assert.Equal(new[] { "Marszałkowska", "10", "mazowieckie" }, new[] { shown.RoadName, shown.BuildingNumber, shown.AdministrativeAreaName });
 
-            GeocoderMatch forest = map.GeocodingManager.FindForest(null, "14-09-1-03-120-a", handler, out notice).Single();
+            // A forest address as the main window joins its fields (Nadleśnictwo, Adres leśny
+            // without the suffix) and as it asks in the unit's district.
+            GeocoderMatch forest = map.GeocodingManager.FindForest(null, "Warszawa-14-09-1-03-120-a", handler, out notice).Single();
             Assert.Equal("14-09-1-03-120-a-00", forest.Feature.ColumnValues["ADR_LES"]);
             ForestAddress listedForest = data.Forests.Single(item => item.Address == "14-09-1-03-120-a-00");
             Assert.True(new Coordinate(forest.Location.X, forest.Location.Y).Distance(listedForest.Point) < 0.5);
+            GeocoderMatch inDistrict = map.GeocodingManager.FindForest("otwocki", "1-04-187-f", handler, out notice).Single();
+            Assert.Equal("14-05-1-04-187-f-00", inDistrict.Feature.ColumnValues["ADR_LES"]);
 
             // A question the server refuses: its error is reported without its "ERROR:" mark, no result.
             Assert.Null(map.GeocodingManager.FindForest(null, " ", handler, out notice));
             Assert.Equal(new[] { "Nie podano adresu leśnego" }, messages);
+        }
+
+        [Fact]
+        public void GeocodingProvider_KilometreLiesOnItsRoadAndTheAirBasesCoverThePoint()
+        {
+            map.GeocodingManager.Providers.Clear();
+            map.GeocodingManager.Providers.Add(new MiderioGeocodingProvider("http://geocoding.example", "1"));
+            Road road = data.Roads.Single(item => item.Ref == "7");
+
+            // As the ribbon's Droga, Kilometr and Rodzaj send it.
+            string notice;
+            GeocoderMatch kilometre = map.GeocodingManager.FindMilestone(ChainageKind.Highway, "DK7", road.KmStart + 1.2, true, out notice).Single();
+            var at = new Coordinate(kilometre.Location.X, kilometre.Location.Y);
+            Assert.True(road.Line.Distance(new NetTopologySuite.Geometries.Point(at)) < 0.5);
+            Assert.Equal(1200, new NetTopologySuite.LinearReferencing.LengthIndexedLine(road.Line).Project(at), 0);
+
+            // The map's WMS information at a point of the server's layer (precision: the scale / 175),
+            // nearest base first; and the bases summed up ("Podsumowanie LBL").
+            Coordinate point = data.Forests[0].Point;
+            WmsFeatureInfoResult bases = map.GeocodingManager.GetObvetorWmsInfo(new GeoPoint(point.X, point.Y), 200, true, out notice);
+            Assert.Equal(data.AirBases.Where(item => item.Point.Distance(point) <= item.RangeKm * 1000 + 200).OrderBy(item => item.Point.Distance(point)).Select(item => item.Name),
+                bases.Features.Select(item => item.ColumnsValues["Baza"]));
+            WmsFeature dromaders = map.GeocodingManager.GetObvetorWmsInfo(null, 0, true, out notice).Features.Single(item => item.ColumnsValues["Statek powietrzny"] == "M-18 Dromader");
+            Assert.Equal("LBL Chojnów, LBL Celestynów, LBL Łochów", dromaders.ColumnsValues["Bazy"]);
         }
 
         private sealed class MapUser : IMapUser
