@@ -1,6 +1,7 @@
 // Stand-in for the map library's drawing canvas (GeoCanvas) and its GDI+ canvas. It keeps the
 // world extent and the image it draws on, turns world coordinates into screen points and draws
-// areas, lines, points, texts and images with System.Drawing. No labelling engine is rebuilt.
+// areas, lines, points, texts (centred on their point) and images (turned by their angle) with
+// System.Drawing. No labelling engine is rebuilt.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -91,9 +92,9 @@ namespace ThinkGeo.MapSuite.Core
             DrawTextCore(text, font, fillBrush, haloPen, textPathInScreen, drawingLevel, xOffset, yOffset, rotateAngle);
         }
 
-        public void DrawTextWithScreenCoordinate(string text, GeoFont font, GeoBrush fillBrush, float upperLeftX, float upperLeftY, DrawingLevel drawingLevel)
+        public void DrawTextWithScreenCoordinate(string text, GeoFont font, GeoBrush fillBrush, float centerXInScreen, float centerYInScreen, DrawingLevel drawingLevel)
         {
-            DrawText(text, font, fillBrush, null, new[] { new ScreenPointF(upperLeftX, upperLeftY) }, drawingLevel, 0, 0, 0);
+            DrawText(text, font, fillBrush, null, new[] { new ScreenPointF(centerXInScreen, centerYInScreen) }, drawingLevel, 0, 0, 0);
         }
 
         public void DrawScreenImageWithoutScaling(GeoImage image, float centerXInScreen, float centerYInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle)
@@ -253,13 +254,30 @@ namespace ThinkGeo.MapSuite.Core
             if (outlinePen != null) using (var pen = outlinePen.ToPen(rect)) graphics.DrawEllipse(pen, rect);
         }
 
+        /// <summary>The text centred on the first point of its path (moved by the offsets), turned
+        /// about it by rotateAngle degrees counter-clockwise. The halo is not drawn.</summary>
         protected override void DrawTextCore(string text, GeoFont font, GeoBrush fillBrush, GeoPen haloPen, IEnumerable<ScreenPointF> textPathInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle)
         {
             if (graphics == null || string.IsNullOrEmpty(text) || font == null) return;
             var point = textPathInScreen.FirstOrDefault();
+            var state = Turn(point.X + xOffset, point.Y + yOffset, rotateAngle);
             using (var gdiFont = font.ToFont())
             using (var brush = (fillBrush ?? new GeoSolidBrush(GeoColor.StandardColors.Black)).ToBrush(new RectangleF(0, 0, Width, Height)))
-                graphics.DrawString(text, gdiFont, brush, point.X + xOffset, point.Y + yOffset);
+            {
+                var size = graphics.MeasureString(text, gdiFont);
+                graphics.DrawString(text, gdiFont, brush, -size.Width / 2, -size.Height / 2);
+            }
+            graphics.Restore(state);
+        }
+
+        /// <summary>Moves the origin to a screen point and turns about it (degrees counter-clockwise);
+        /// the state returned restores the drawing's transform.</summary>
+        private GraphicsState Turn(float x, float y, float rotateAngle)
+        {
+            var state = graphics.Save();
+            graphics.TranslateTransform(x, y);
+            if (rotateAngle % 360 != 0) graphics.RotateTransform(-rotateAngle);
+            return state;
         }
 
         protected override void DrawScreenImageWithoutScalingCore(GeoImage image, float centerXInScreen, float centerYInScreen, DrawingLevel drawingLevel, float xOffset, float yOffset, float rotateAngle)
@@ -268,7 +286,9 @@ namespace ThinkGeo.MapSuite.Core
             using (var bitmap = image.ToBitmap())
             {
                 if (bitmap == null) return;
-                graphics.DrawImageUnscaled(bitmap, (int)(centerXInScreen + xOffset - bitmap.Width / 2f), (int)(centerYInScreen + yOffset - bitmap.Height / 2f));
+                var state = Turn(centerXInScreen + xOffset, centerYInScreen + yOffset, rotateAngle);
+                graphics.DrawImage(bitmap, (int)(-bitmap.Width / 2f), (int)(-bitmap.Height / 2f), bitmap.Width, bitmap.Height);
+                graphics.Restore(state);
             }
         }
     }

@@ -53,7 +53,14 @@ namespace ThinkGeo.MapSuite.Core
 
         protected virtual void DrawException(GeoCanvas canvas, Exception exception)
         {
-            canvas.DrawTextWithScreenCoordinate(exception.Message, new GeoFont("Arial", 9), new GeoSolidBrush(GeoColor.StandardColors.Red), 5, 5, DrawingLevel.LabelLevel);
+            DrawTextFromUpperLeft(canvas, exception.Message, new GeoFont("Arial", 9), new GeoSolidBrush(GeoColor.StandardColors.Red), 5, 5);
+        }
+
+        /// <summary>A text whose upper left corner is at a screen point (the canvas centres texts on their point).</summary>
+        internal static void DrawTextFromUpperLeft(GeoCanvas canvas, string text, GeoFont font, GeoBrush fillBrush, float left, float top)
+        {
+            var size = canvas.MeasureText(text, font);
+            canvas.DrawTextWithScreenCoordinate(text, font, fillBrush, left + size.Width / 2, top + size.Height / 2, DrawingLevel.LabelLevel);
         }
 
         public Layer CloneDeep() { return (Layer)MemberwiseClone(); }
@@ -235,7 +242,7 @@ namespace ThinkGeo.MapSuite.Core
             canvas.DrawArea(new[] { bar }, new GeoPen(GeoColor.StandardColors.Black), new GeoSolidBrush(GeoColor.StandardColors.Black), DrawingLevel.LevelTwo, 0, 0, PenBrushDrawingOrder.BrushFirst);
             string text = length >= 1000 ? (length / 1000).ToString(TextStyle.NumericFormat ?? "0.##") + " " + DisplayUnitString["Kilometer"]
                 : length.ToString(TextStyle.NumericFormat ?? "0.##") + " " + DisplayUnitString["Meter"];
-            canvas.DrawTextWithScreenCoordinate(text, TextStyle.Font, TextStyle.TextSolidBrush, upperLeft.X + 5, upperLeft.Y + 2, DrawingLevel.LabelLevel);
+            DrawTextFromUpperLeft(canvas, text, TextStyle.Font, TextStyle.TextSolidBrush, upperLeft.X + 5, upperLeft.Y + 2);
         }
     }
 
@@ -281,8 +288,8 @@ namespace ThinkGeo.MapSuite.Core
                 string text = item.Text;
                 if (text == null && item.TextStyle != null) text = item.TextStyle.TextColumnName;
                 if (item.TextStyle != null && !string.IsNullOrEmpty(text))
-                    canvas.DrawTextWithScreenCoordinate(text, item.TextStyle.Font, item.TextStyle.TextSolidBrush,
-                        upperLeft.X + item.ImageLeftPadding + item.ImageWidth + item.TextLeftPadding, y + item.TextTopPadding, DrawingLevel.LabelLevel);
+                    DrawTextFromUpperLeft(canvas, text, item.TextStyle.Font, item.TextStyle.TextSolidBrush,
+                        upperLeft.X + item.ImageLeftPadding + item.ImageWidth + item.TextLeftPadding, y + item.TextTopPadding);
                 y += item.Height;
             }
         }

@@ -1,7 +1,8 @@
 // Stand-in for the map library's styles (area, line, point, text and compound styles, their
 // "advanced" settings) and the zoom levels that hold them. Styles keep what the code sets and
-// draw each feature plainly on a GeoCanvas (areas filled and outlined, lines stroked, points as
-// symbols or images, texts at the shape's centre); no labelling or placement engine is rebuilt.
+// draw each feature plainly on a GeoCanvas (areas filled and outlined, lines stroked, point shapes
+// as symbols or images, texts centred on the shape's centre or beside a point as PointPlacement
+// says); no labelling or placement engine is rebuilt.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -183,7 +184,7 @@ namespace ThinkGeo.MapSuite.Core
             foreach (var feature in features)
             {
                 var shape = feature.GetShape();
-                if (shape == null) continue;
+                if (!(shape is PointBaseShape)) continue;
                 var center = shape.GetCenterPoint();
                 var point = canvas.ToScreen(center.X, center.Y);
                 switch (PointType)
@@ -281,7 +282,8 @@ namespace ThinkGeo.MapSuite.Core
             return names;
         }
 
-        /// <summary>Writes each feature's text column at its centre (with its mask under it).</summary>
+        /// <summary>Writes each feature's text column centred on the feature's centre; a point's label
+        /// stands beside it as PointPlacement says (Center: on it). No mask is drawn.</summary>
         protected override void DrawCore(IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
         {
             if (CustomTextStyles.Count > 0)
@@ -298,11 +300,21 @@ namespace ThinkGeo.MapSuite.Core
                 if (shape == null) continue;
                 var center = shape.GetCenterPoint();
                 var point = canvas.ToScreen(center.X, center.Y);
+                if (shape is PointBaseShape) point = PlaceBeside(point, canvas.MeasureText(text, Font));
                 canvas.DrawText(text, Font, TextSolidBrush, HaloPen, new[] { point }, DrawingLevel, XOffsetInPixel, YOffsetInPixel, (float)RotationAngle);
                 var candidate = new SimpleCandidate(text, new[] { point });
                 if (labelsInThisLayer != null) labelsInThisLayer.Add(candidate);
                 if (labelsInAllLayers != null) labelsInAllLayers.Add(candidate);
             }
+        }
+
+        /// <summary>The centre of a label of the given size placed beside a point as PointPlacement says.</summary>
+        private ScreenPointF PlaceBeside(ScreenPointF point, DrawingRectangleF size)
+        {
+            string placement = PointPlacement.ToString();
+            float x = placement.EndsWith("Left") ? -1 : placement.EndsWith("Right") ? 1 : 0;
+            float y = placement.StartsWith("Upper") ? -1 : placement.StartsWith("Lower") ? 1 : 0;
+            return new ScreenPointF(point.X + x * size.Width / 2, point.Y + y * size.Height / 2);
         }
     }
 

@@ -75,7 +75,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
                 new ScreenPointF(left + size.Width, top + size.Height), new ScreenPointF(left, top + size.Height) };
             canvas.DrawArea(new[] { box }, new GeoPen(GeoColor.StandardColors.Gray, 1), new GeoSolidBrush(GeoColor.FromArgb(220, 255, 255, 255)),
                 DrawingLevel.LabelLevel, 0, 0, PenBrushDrawingOrder.BrushFirst);
-            canvas.DrawTextWithScreenCoordinate(text, LabelFont, new GeoSolidBrush(GeoColor.StandardColors.Black), left, top, DrawingLevel.LabelLevel);
+            canvas.DrawTextWithScreenCoordinate(text, LabelFont, new GeoSolidBrush(GeoColor.StandardColors.Black), centerX, centerY, DrawingLevel.LabelLevel);
         }
     }
 }
