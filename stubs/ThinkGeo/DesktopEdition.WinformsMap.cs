@@ -1,6 +1,6 @@
 // Stand-in for the desktop edition's map control (WinformsMap): a plain Windows Forms control
 // that keeps the current extent, scale, map unit, zoom levels and overlays, does the extent and
-// scale arithmetic, and paints its overlays (background, the user's overlays, adornments, track)
+// scale arithmetic, and paints its overlays (background, the user's overlays, edit, track, adornments)
 // through a GDI+ canvas. An extent set is widened to the control's width:height ratio and its scale
 // snapped to a zoom level (ZoomLevelSnapping); a resize keeps what MapResizeMode names. The mouse
 // wheel zooms to the next/previous zoom level about the cursor, a left drag pans while the track
@@ -280,6 +280,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
                 canvas.BeginDrawing(bitmap, currentExtent, MapUnit);
                 BackgroundOverlay.Draw(canvas);
                 foreach (var overlay in new List<Overlay>(Overlays)) overlay.Draw(canvas);
+                EditOverlay?.Draw(canvas);
                 TrackOverlay?.Draw(canvas);
                 AdornmentOverlay.Draw(canvas);
                 canvas.EndDrawing();

@@ -42,10 +42,22 @@ namespace ThinkGeo.MapSuite.DesktopEdition
 {
     /// <summary>
     /// The overlay of the shapes being edited: their control points (vertices) are worked out
-    /// from the shapes on request; it draws the shapes plainly.
+    /// from the shapes on request; it draws the shapes plainly in blue and the control points
+    /// over them as small white circles.
     /// </summary>
     public class EditInteractiveOverlay : Overlay
     {
+        private readonly PointStyle controlPointStyle = new PointStyle(PointSymbolType.Circle, new GeoSolidBrush(GeoColor.StandardColors.White), new GeoPen(GeoColor.StandardColors.Black, 1), 7);
+
+        public EditInteractiveOverlay()
+        {
+            var zoomLevel = EditShapesLayer.ZoomLevelSet.ZoomLevel01;
+            zoomLevel.DefaultAreaStyle = new AreaStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 2), new GeoSolidBrush(GeoColor.FromArgb(100, 0, 0, 255)));
+            zoomLevel.DefaultLineStyle = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 3));
+            zoomLevel.DefaultPointStyle = new PointStyle(PointSymbolType.Circle, new GeoSolidBrush(GeoColor.FromArgb(255, 0, 0, 255)), new GeoPen(GeoColor.StandardColors.Black, 1), 10);
+            zoomLevel.ApplyUntilZoomLevel = ApplyUntilZoomLevel.Level20;
+        }
+
         public InMemoryFeatureLayer EditShapesLayer { get; private set; } = new InMemoryFeatureLayer();
         public System.Collections.ObjectModel.Collection<Feature> ControlPoints { get; } = new System.Collections.ObjectModel.Collection<Feature>();
 
@@ -62,6 +74,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             var labels = new System.Collections.ObjectModel.Collection<SimpleCandidate>();
             if (!EditShapesLayer.IsOpen) EditShapesLayer.Open();
             EditShapesLayer.Draw(canvas, labels);
+            controlPointStyle.Draw(ControlPoints, canvas, labels, labels);
         }
     }
 
