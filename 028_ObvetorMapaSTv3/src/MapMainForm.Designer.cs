@@ -1002,6 +1002,9 @@ namespace Obvetor.MapaSTv3
             this.btnEditFeatureShape.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             this.dockManager.Form = this;
             this.mapViewer.PopupMenu = this.menuMapViewer;
+            this.mapViewer.AutoRefreshInterval = 500;
+            this.ctrlLayersManager.FeaturesManager = this.ctrlFeaturesManager;
+            this.ctrlLayersManager.MapViewer = this.mapViewer;
             this.ctrlLayersManager.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel1_Container.Controls.Add(this.ctrlLayersManager);
             this.dockPanel1_Container.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1083,6 +1086,7 @@ namespace Obvetor.MapaSTv3
             this.btnGpsFeatureNavigateTo.ItemClick += this.BtnGpsFeatureNavigateTo_ItemClick;
             this.btnGpsFeatureRefresh.ItemClick += this.BtnGpsFeatureRefresh_ItemClick;
             this.btnHighlightClear.ItemClick += this.BtnHighlightClear_ItemClick;
+            this.btnIncNearestSis.DisplayMemberValueExtract += this.BtnIncSis_DisplayMemberValueExtract;
             this.btnIncNearestSis.DropDownMenuItemClick += this.BtnIncNearestSis_DropDownMenuItemClick;
             this.btnIncSis.DisplayMemberValueExtract += this.BtnIncSis_DisplayMemberValueExtract;
             this.btnIncSis.DropDownMenuItemClick += this.BtnIncSis_DropDownMenuItemClick;
