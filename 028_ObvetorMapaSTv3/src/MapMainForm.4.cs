@@ -228,8 +228,12 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                     foreach (var ouDist in districtList)
                     {
                         // Each call overwrites the message, so only the message from the last
-                        // district searched is shown.
-                        results.AddRange(mapViewer.GeocodingManager.FindForest(ouDist, address, true, out message));
+                        // district searched is shown. A null result (the manager has shown its
+                        // error) shows nothing more, as the chainage search.
+                        List<GeocoderMatch> found = mapViewer.GeocodingManager.FindForest(ouDist, address, true, out message);
+                        if (found == null)
+                            return;
+                        results.AddRange(found);
                     }
                 }
                 else
@@ -249,7 +253,10 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                             district + usedAddress :
                             district + "-" + usedAddress;
 
-                    results.AddRange(mapViewer.GeocodingManager.FindForest(null, address, true, out message));
+                    List<GeocoderMatch> found = mapViewer.GeocodingManager.FindForest(null, address, true, out message);
+                    if (found == null)
+                        return;
+                    results.AddRange(found);
                 }
 
                 int matchesCount = results.Count(m => m.Feature != null);
