@@ -229,8 +229,9 @@ namespace Obvetor.MapaSTv3.Core.Search
                 {
                     try
                     {
-                        // Features are requested without column values.
-                        var features = layer.FeatureSource.GetFeaturesWithinDistanceOf(shape, geographyUnit, DistanceUnitEx.Meter, searchDistanceInMeters, ReturningColumnsType.NoColumns);
+                        // Features are requested with their column values: the matches' callers
+                        // show them (information panel, tool tips, the SiS menus' names).
+                        var features = layer.FeatureSource.GetFeaturesWithinDistanceOf(shape, geographyUnit, DistanceUnitEx.Meter, searchDistanceInMeters, ReturningColumnsType.AllColumns);
                         if (features.Any())
                         {
                             // Sorting nearest first makes Take keep the closest features. A null
