@@ -105,7 +105,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
             // pnlContainer
             // 
             this.pnlContainer.Controls.Add(this.layoutControl);
-            this.pnlContainer.Size = new Size(320, 200);
+            this.pnlContainer.Size = new Size(320, 180);
             // 
             // layoutControl
             // 
@@ -117,7 +117,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
             this.layoutControl.Dock = DockStyle.Fill;
             this.layoutControl.Name = "layoutControl";
             this.layoutControl.Root = this.layoutControlGroup1;
-            this.layoutControl.Size = new Size(320, 200);
+            this.layoutControl.Size = new Size(320, 180);
             // 
             // editors
             // 
@@ -139,23 +139,37 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
             this.layoutControlItem2,
             this.layoutControlItem3,
             this.layoutControlItem4});
+            this.layoutControlGroup1.Location = new Point(0, 0);
             this.layoutControlGroup1.Name = "layoutControlGroup1";
+            this.layoutControlGroup1.Size = new Size(320, 180);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // layoutControlItems
             // 
             this.layoutControlItem1.Control = this.txtCategoryName;
+            this.layoutControlItem1.Location = new Point(0, 0);
             this.layoutControlItem1.Name = "layoutControlItem1";
+            this.layoutControlItem1.Size = new Size(310, 24);
             this.layoutControlItem1.Text = "Kategoria";
+            this.layoutControlItem1.TextSize = new Size(60, 13);
             this.layoutControlItem2.Control = this.txtName;
+            this.layoutControlItem2.Location = new Point(0, 24);
             this.layoutControlItem2.Name = "layoutControlItem2";
+            this.layoutControlItem2.Size = new Size(310, 24);
             this.layoutControlItem2.Text = "Nazwa";
+            this.layoutControlItem2.TextSize = new Size(60, 13);
             this.layoutControlItem3.Control = this.txtDescription;
+            this.layoutControlItem3.Location = new Point(0, 48);
             this.layoutControlItem3.Name = "layoutControlItem3";
+            this.layoutControlItem3.Size = new Size(310, 84);
             this.layoutControlItem3.Text = "Opis";
+            this.layoutControlItem3.TextSize = new Size(60, 13);
             this.layoutControlItem4.Control = this.picIcon;
+            this.layoutControlItem4.Location = new Point(0, 132);
             this.layoutControlItem4.Name = "layoutControlItem4";
+            this.layoutControlItem4.Size = new Size(102, 40);
             this.layoutControlItem4.Text = "Ikona";
+            this.layoutControlItem4.TextSize = new Size(60, 13);
             // 
             // LayerTemplateEditFrame
             // 
@@ -167,6 +181,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
             this.BtnOkSettings.Text = "Ok";
             this.Caption = "Szablon warstwy";
             this.Name = "LayerTemplateEditFrame";
+            this.Size = new Size(320, 210);
             ((ISupportInitialize)(this.pnlContainer)).EndInit();
             this.pnlContainer.ResumeLayout(false);
             ((ISupportInitialize)(this.layoutControl)).EndInit();
