@@ -170,6 +170,60 @@ namespace Obvetor.Tests.Gui
             Assert.Contains("<name>Szablon testowy</name>", session.SystemParameter("mapLayersTemplates"));
             Assert.Equal("Szablon testowy", loaded);
         }
+
+        [Fact]
+        public void WmsUrls_SavedInTheManager_AreThereAfterARestart()
+        {
+            // The addresses' XML (the predefined servers and the user's) passes the 1000 characters
+            // the parameter's column held: the save failed (logged only) and the restart read nothing.
+            string[] results = session.Run.SaveWmsUrl("Testowy WMS", "http://mapa.miderio.example:8080/geoserver/wms");
+
+            Assert.Equal("saved: Testowy WMS", results[0]);
+            Assert.Equal("after a restart: Testowy WMS http://mapa.miderio.example:8080/geoserver/wms", results[1]);
+        }
+
+        [Fact]
+        public void RightClickOnAnIncident_ItsSisCommandsNameIt()
+        {
+            // The nearby search fetched the features without their columns (the name read threw and
+            // the program ended); "Najbliższe SiS" had no display handler.
+            string[] results = session.Run.RightClickIncident("31000001");
+
+            Assert.Equal("menu shown", results[0]);
+            // Named by the source's display column (the caller's name, none in the seed), else its id.
+            Assert.Equal("SiS zdarzenia: 31000001", results[1]);
+            Assert.Equal("Najbliższe SiS: 31000001", results[2]);
+        }
+
+        [Fact]
+        public void LayersManager_TheFlagRefreshesTheFeaturesGrid_ASwitchedOffLayerIsRedrawnUnmoved()
+        {
+            // The layers manager was given no features manager, and the map's timer that draws the
+            // queued refreshes never started (AutoRefreshInterval left at its default).
+            string[] results = session.Run.LayersManagerFlagAndSwitchOff();
+
+            Assert.Equal("features grid refreshed", results[0]);
+            Assert.Equal("switched off: no refresh left queued", results[1]);
+        }
+
+        [Fact]
+        public void ForestSearch_AnErrorOfTheServer_IsShown()
+        {
+            // An empty forest address: the server answers an error and the manager gives no list
+            // (added to the results, it threw ArgumentNullException).
+            string text = session.Run.FindForestWithoutAddress();
+
+            Assert.Equal("Nie podano adresu leśnego", text);
+        }
+
+        [Fact]
+        public void LayerTemplateEdit_ShowsTheTemplateAndEditsIt()
+        {
+            string[] results = session.Run.EditLayerTemplate();
+
+            Assert.Equal("shown: Kategoria=Hydranty, Nazwa=Hydranty PSP, Opis=Hydranty jednostki, Ikona", results[0]);
+            Assert.Equal("row: Hydranty nowe", results[1]);
+        }
     }
 
     /// <summary>Log out and exit, from the application menu of the main window (own session: they end it).</summary>
@@ -441,6 +495,176 @@ namespace Obvetor.Tests.Gui
             });
         }
 
+        public string[] SaveWmsUrl(string name, string url)
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                // "Adresy WMS": Dodaj (the address's edit frame), then Zapisz.
+                Click("btnWmsUrlManager", form =>
+                {
+                    var manager = All(form).OfType<Obvetor.MapaSTv3.Gui.Frames.Web.UrlManagerFrame>().FirstOrDefault();
+                    if (manager == null)
+                    {
+                        All(form).First(c => c.Name == "txtUrl").Text = url;
+                        return FillAndPress(form, c => c.Name == "txtName", name, "Ok");
+                    }
+                    // After the answer returns: the edit frame's dialog is answered on a later tick.
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        Field<BarItem>(manager, "btnAdd").PerformClick();
+                        Field<BarItem>(manager, "btnPersist").PerformClick();
+                        form.Close();
+                    }));
+                    return true;
+                });
+                results.Add("saved: " + string.Join(", ", CoreFramework.GlobalConfig.WmsUrlsEntry.Configs.Where(item => item.Name == name).Select(item => item.Name)));
+                // A restart: the global configuration as the main window's start loads it.
+                var config = new Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager();
+                config.LoadPredefinedConfig();
+                config.Persister = new Obvetor.MapaSTv3.Core.Configuration.Manager.GalneniaGlobalParameterPersister();
+                config.Load();
+                results.Add("after a restart: " + string.Join(", ", config.WmsUrlsEntry.Configs.Where(item => item.Name == name).Select(item => item.Name + " " + item.Url)));
+                return results.ToArray();
+            });
+        }
+
+        public string[] RightClickIncident(string id)
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                Feature incident = IncidentLayer().FeatureSource.GetAllFeatures().Single(item => item.Id == id);
+                PointShape point = incident.GetShape().GetCenterPoint();
+                MapViewer.CurrentExtent = new RectangleShape(point.X - 1000, point.Y + 1000, point.X + 1000, point.Y - 1000);
+                var menu = RightClick(MapViewer.GetClientPointFromMapPoint(point));
+                results.Add(menu.Visible ? "menu shown" : "no menu");
+                foreach (var item in new[] { "btnIncSis", "btnIncNearestSis" })
+                {
+                    var button = Field<Obvetor.Geo.Gui.Controls.Editors.BoundBarDropDownButton>(Main, item);
+                    results.Add(button.Caption + ": " + string.Join(", ", ((PopupMenu)button.DropDownControl).ItemLinks.Cast<BarItemLink>().Select(link => link.Item.Caption)));
+                }
+                menu.Close();
+                return results.ToArray();
+            });
+        }
+
+        public string[] LayersManagerFlagAndSwitchOff()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                FeatureLayerWrp layer = IncidentLayer();
+                var control = Field<Obvetor.MapaSTv3.Gui.Controls.Layers.LayersManagerControl>(Main, "ctrlLayersManager");
+                var tree = control.LayersTree;
+                tree.RefreshDataSource();
+                tree.FocusedNode = tree.AllNodes().Single(node => node.Tag == layer);
+                var grid = Field<DevExpress.XtraGrid.GridControl>(Field<Obvetor.MapaSTv3.Gui.Controls.Features.FeaturesManagerControl>(Main, "ctrlFeaturesManager").GlobalFeaturesGrid, "gridFeatures");
+                object table = grid.DataSource;
+                Field<BarItem>(control, "chckShowInFeaturesManager").PerformClick(null);
+                results.Add(grid.DataSource != table ? "features grid refreshed" : "features grid as it was");
+
+                // The layer's check box in the tree: the main window queues its overlay's refresh.
+                var queued = Field<List<Obvetor.MapaSTv3.Core.Overlays.OverlayWrp>>(MapViewer, "overlaysToRefresh");
+                var node = tree.AllNodes().Single(item => item.Tag == layer);
+                node.ParentNode.Expanded = true;
+                int y = tree.GetVisibleIndexByNode(node) * DevExpress.XtraTreeList.TreeList.RowHeight + DevExpress.XtraTreeList.TreeList.RowHeight / 2;
+                Point box = Enumerable.Range(0, tree.ClientSize.Width).Select(x => new Point(x, y))
+                    .First(p => tree.CalcHitInfo(p).Node == node && tree.CalcHitInfo(p).HitInfoType == DevExpress.XtraTreeList.HitInfoType.NodeCheckBox);
+                var args = new MouseEventArgs(MouseButtons.Left, 1, box.X, box.Y, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { args });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { args });
+                bool wasQueued = queued.Contains(layer.Overlay);
+                Wait(() => !queued.Any(), 30);
+                results.Add(layer.IsVisible || !wasQueued ? "not switched off through the queue" : "switched off: " + (queued.Any() ? queued.Count + " refreshes left queued" : "no refresh left queued"));
+                layer.IsVisible = true;
+                return results.ToArray();
+            });
+        }
+
+        public string FindForestWithoutAddress()
+        {
+            return OnUi(() =>
+            {
+                var server = new MapServer.MapHttpServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapServerData"), 0);
+                server.Start();
+                var proxy = CoreFramework.UserConfig.ProxyEntry.Config;
+                var providers = MapViewer.GeocodingManager.Providers.ToList();
+                try
+                {
+                    // The server's provider, as the main window gives it to a user with the map's WMS
+                    // module and the server setting, reached through the proxy setting.
+                    CoreFramework.UserConfig.ProxyEntry.Config = new Obvetor.MapaSTv3.Core.Web.ProxyConfig { Address = "http://127.0.0.1:" + server.Ports[0] };
+                    MapViewer.GeocodingManager.Providers.Clear();
+                    MapViewer.GeocodingManager.Providers.Add(new Obvetor.MapaSTv3.Core.Geocoding.MiderioGeocodingProvider("http://geocoding.example", Obvetor.ObraTix.DataFramework.LoggedUser.OU.Number));
+                    Field<BarCheckItem>(Main, "edtForestUseOuDistrict").Checked = false;
+                    Field<BarEditItem>(Main, "edtForestDistrict").EditValue = null;
+                    Field<BarEditItem>(Main, "edtForestAddress").EditValue = null;
+                    Click("btnForest");
+                    return MessageText();
+                }
+                finally
+                {
+                    MapViewer.GeocodingManager.Providers.Clear();
+                    MapViewer.GeocodingManager.Providers.AddRange(providers);
+                    CoreFramework.UserConfig.ProxyEntry.Config = proxy;
+                    server.Stop();
+                }
+            });
+        }
+
+        public string[] EditLayerTemplate()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                var entry = CoreFramework.GlobalConfig.LayerTemplatesEntry;
+                var configs = entry.Configs.ToList();
+                entry.Configs.Clear();
+                entry.Configs.Add(new LayerTemplateConfig { CategoryName = "Hydranty", Name = "Hydranty PSP", Description = "Hydranty jednostki", Icon = new Bitmap(16, 16) });
+                try
+                {
+                    // "Menedżer szablonów": Edytuj on the template's row, the new name, Ok.
+                    Click("btnLayerTemplatesManager", form =>
+                    {
+                        var manager = All(form).OfType<Obvetor.MapaSTv3.Gui.Frames.Layers.LayerTemplatesManagerFrame>().FirstOrDefault();
+                        if (manager == null)
+                        {
+                            var shown = All(form).Where(c => c.Visible && c.Width > 0 && c.Height > 0 && c.Parent is DevExpress.XtraLayout.LayoutControl);
+                            results.Add("shown: " + string.Join(", ", shown.OfType<Label>().Select(label =>
+                                label.Text + (shown.Any(c => !(c is Label) && c.Top == label.Top && c is TextEdit) ? "=" + shown.First(c => !(c is Label) && c.Top == label.Top).Text : ""))));
+                            return FillAndPress(form, c => c.Name == "txtName", "Hydranty nowe", "Ok");
+                        }
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            Field<BarItem>(manager, "btnEdit").PerformClick();
+                            var row = Field<DevExpress.XtraGrid.Views.Grid.GridView>(manager, "viewPredefinedLayers").GetFocusedRow() as Obvetor.MapaSTv3.Gui.Frames.Layers.LayerTemplatesManagerGridRow;
+                            results.Add("row: " + row?.PredefinedLayerConfig.Name);
+                            form.Close();
+                        }));
+                        return true;
+                    });
+                }
+                finally
+                {
+                    entry.Configs.Clear();
+                    entry.Configs.AddRange(configs);
+                }
+                return results.ToArray();
+            });
+        }
+
+        /// <summary>The incidents' SWD layer, added from its item (without its settings dialog) if the map has none, with its features loaded.</summary>
+        FeatureLayerWrp IncidentLayer()
+        {
+            Obvetor.MapaSTv3.Gui.Framework.GuiFramework.MapConfigEntry.MapConfig.Gui.ShowFormOnSwdLayerAdding = false;
+            if (!MapViewer.OverlaysManager.GetVisibleLayers().OfType<GalneniaIncFeatureLayerWrp>().Any())
+                Click("btnIncLayerAdd");
+            var layer = MapViewer.OverlaysManager.GetVisibleLayers().OfType<GalneniaIncFeatureLayerWrp>().Single();
+            Wait(() => layer.FeatureSource.GetAllFeatures().Count >= 2);
+            return layer;
+        }
+
         /// <summary>MapaMini.mplx beside the program, read as the Mini start reads it (MapMainForm.LoadMiniModeLayers).</summary>
         static List<ILayerTemplateConfig> ReadShippedTemplates()
         {
@@ -568,9 +792,9 @@ namespace Obvetor.Tests.Gui
             }
         }
 
-        static void Wait(Func<bool> condition)
+        static void Wait(Func<bool> condition, int tenths = 100)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < tenths && !condition(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
