@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraBars.Ribbon and DevExpress.XtraBars.Ribbon.Gallery (the ribbon and the
-// gallery drop-down of the DevExpress WinForms suite), which no registry serves. The gallery drop-down is a
+// gallery drop-down of the DevExpress WinForms suite), which no registry serves. The ribbon holds its
+// items (an item taken out of it leaves its groups too). The gallery drop-down is a
 // menu of checkable items, each with its caption, description and an image drawn at the gallery's
 // ImageSize (by GalleryCustomDrawItemImage handlers, or from the item's Image); picking one checks it.
 using System;
@@ -69,10 +70,16 @@ namespace DevExpress.XtraBars.Ribbon
                 Add(item);
         }
 
+        public bool Contains(BarItem item) { return items.Contains(item); }
+
+        /// <summary>Takes the item out of the ribbon, and its links out of the ribbon's groups.</summary>
         public void Remove(BarItem item)
         {
             if (items.Remove(item) && item.Ribbon == ribbon)
                 item.Ribbon = null;
+            foreach (RibbonPageGroup group in ribbon.Pages.SelectMany(page => page.Groups))
+                foreach (BarItemLink link in group.ItemLinks.Where(link => link.Item == item).ToArray())
+                    group.ItemLinks.Remove(link);
         }
 
         public IEnumerator<BarItem> GetEnumerator() { return items.GetEnumerator(); }

@@ -1,10 +1,13 @@
 // Stand-in for DevExpress.XtraBars.Ribbon and .Docking (DevExpress WinForms suite, not served), the parts
 // that 028's main window calls: the ribbon's quick access toolbar (its links, where it stands, its layout
-// saved to and restored from a stream as the names of the items it shows), the page-changing and
-// customization-menu events (not raised), the status bar, the application menu, static bar items and dock panel
-// containers, the item styles; the ribbon's pages shown as tabs of tool strips, the application button
-// (left of the tabs) opening the application menu. Nothing is drawn beyond plain WinForms controls.
+// saved to and restored from a stream as the names of the items it shows), the page-changing event (raised
+// as the page tab changes; the customization-menu event is not raised), the status bar, the application
+// menu, static bar items and dock panel containers, the item styles; the ribbon's visible pages shown as
+// tabs of tool strips of their visible groups' links (shown anew as pages, groups, links or their
+// visibility change), the application button (left of the tabs) opening the application menu. Nothing is
+// drawn beyond plain WinForms controls.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -50,33 +53,74 @@ namespace DevExpress.XtraBars.Ribbon
             applicationMenu.ShowPopup(corner, this);
         }
 
-        /// <summary>Shows the pages, once the ribbon is on screen: a tab a page, each a tool strip of its
-        /// groups' links (the links work as bar item links do).</summary>
+        private TabControl tabs;
+        private readonly List<BarItemLink> shownLinks = new List<BarItemLink>();
+        private bool refreshing;
+
+        /// <summary>Shows the pages once the ribbon is on screen.</summary>
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (Controls.OfType<TabControl>().Any()) return;
-            var tabs = new TabControl { Dock = DockStyle.Fill };
-            foreach (RibbonPage page in Pages.Where(page => page.Visible))
-            {
-                var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
-                foreach (RibbonPageGroup group in page.Groups.Where(group => group.Visible))
-                {
-                    if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
-                    foreach (BarItemLink link in group.ItemLinks.Where(link => link.ToolStripItem == null))
-                        link.Attach(strip);
-                }
-                var tab = new TabPage(page.Text);
-                tab.Controls.Add(strip);
-                tabs.TabPages.Add(tab);
-            }
+            if (tabs != null) return;
+            tabs = new TabControl { Dock = DockStyle.Fill };
+            tabs.Selecting += Tabs_Selecting;
             Controls.Add(tabs);
             applicationButton = new Button { Text = "Menu", Dock = DockStyle.Left, Width = 56, Visible = applicationMenu != null, FlatStyle = FlatStyle.Flat };
             applicationButton.Click += (s, a) => ShowApplicationButtonContentControl();
             Controls.Add(applicationButton);
+            RefreshPages();
         }
 
-        /// <summary>A user's page change and right click on an item (the stand-in draws no pages or menus, so neither is raised).</summary>
+        /// <summary>Shows the pages as they are now: a tab a visible page, each a tool strip of its visible
+        /// groups' links (the links work as bar item links do); the page shown stays shown while visible.</summary>
+        internal void RefreshPages()
+        {
+            if (tabs == null || initCount > 0) return;
+            RibbonPage selected = tabs.SelectedTab?.Tag as RibbonPage;
+            refreshing = true;
+            tabs.SuspendLayout();
+            try
+            {
+                shownLinks.ForEach(link => link.Detach());
+                shownLinks.Clear();
+                TabPage[] old = tabs.TabPages.Cast<TabPage>().ToArray();
+                tabs.TabPages.Clear();
+                foreach (TabPage tab in old) tab.Dispose();
+                foreach (RibbonPage page in Pages.Where(page => page.Visible))
+                {
+                    var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
+                    foreach (RibbonPageGroup group in page.Groups.Where(group => group.Visible))
+                    {
+                        if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                        foreach (BarItemLink link in group.ItemLinks.Where(link => link.ToolStripItem == null))
+                        {
+                            link.Attach(strip);
+                            shownLinks.Add(link);
+                        }
+                    }
+                    var tab = new TabPage(page.Text) { Tag = page };
+                    tab.Controls.Add(strip);
+                    tabs.TabPages.Add(tab);
+                    if (page == selected) tabs.SelectedTab = tab;
+                }
+            }
+            finally
+            {
+                tabs.ResumeLayout();
+                refreshing = false;
+            }
+        }
+
+        /// <summary>A user's change of the page tab: SelectedPageChanging (its Cancel keeps the page).</summary>
+        private void Tabs_Selecting(object sender, TabControlCancelEventArgs e)
+        {
+            if (refreshing || SelectedPageChanging == null) return;
+            var args = new RibbonPageChangingEventArgs(e.TabPage?.Tag as RibbonPage);
+            SelectedPageChanging(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        /// <summary>A user's page change; a right click on an item (the stand-in draws no menus: not raised).</summary>
         public event RibbonPageChangingEventHandler SelectedPageChanging;
         public event RibbonCustomizationMenuEventHandler ShowCustomizationMenu;
     }

@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraBars.Ribbon and .Docking (DevExpress WinForms suite, not served): the
-// ribbon's pages and groups (a model of what the code adds and shows; nothing is drawn) and the dock
-// manager's layout saved to and restored from a stream (each panel's id, dock and visibility, as
-// XML), as 035's main form manager calls them.
+// ribbon's pages and groups (what the code adds, removes and shows; the ribbon shows them anew as they
+// change, once at EndInit inside BeginInit/EndInit; a link added to a group puts its item in the ribbon's
+// items, an item removed from them leaves the groups) and the dock manager's layout saved to and restored
+// from a stream (each panel's id, dock and visibility, as XML), as 035's main form manager calls them.
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -15,55 +16,107 @@ namespace DevExpress.XtraBars.Ribbon
     public partial class RibbonControl
     {
         private RibbonPageCollection pages;
+        private int initCount;
 
         public RibbonPageCollection Pages { get { return pages ?? (pages = new RibbonPageCollection(this)); } }
         public bool Minimized { get; set; }
 
-        public void BeginInit() { SuspendLayout(); }
-        public void EndInit() { ResumeLayout(); }
+        public void BeginInit() { initCount++; SuspendLayout(); }
+
+        public void EndInit()
+        {
+            if (initCount > 0) initCount--;
+            ResumeLayout();
+            RefreshPages();
+        }
+
+        /// <summary>The links of the ribbon's groups, each group's items in the ribbon's items.</summary>
+        internal void AddItems(RibbonPage page)
+        {
+            foreach (RibbonPageGroup group in page.Groups)
+                foreach (BarItemLink link in group.ItemLinks)
+                    if (!Items.Contains(link.Item)) Items.Add(link.Item);
+        }
     }
 
-    public class RibbonPageCollection : Collection<RibbonPage>
+    /// <summary>A collection that tells its owner of each change (the ribbon shows its pages anew).</summary>
+    public class RibbonCollection<T> : Collection<T>
     {
-        private readonly RibbonControl ribbon;
+        internal Action<T> Added = item => { }, Removed = item => { };
 
-        internal RibbonPageCollection(RibbonControl ribbon) { this.ribbon = ribbon; }
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Added(item); }
+        protected override void SetItem(int index, T item) { T old = this[index]; base.SetItem(index, item); Removed(old); Added(item); }
+        protected override void RemoveItem(int index) { T old = this[index]; base.RemoveItem(index); Removed(old); }
 
-        protected override void InsertItem(int index, RibbonPage item)
+        protected override void ClearItems()
         {
-            base.InsertItem(index, item);
-            item.Ribbon = ribbon;
+            T[] old = this.ToArray();
+            base.ClearItems();
+            foreach (T item in old) Removed(item);
+        }
+    }
+
+    public class RibbonPageCollection : RibbonCollection<RibbonPage>
+    {
+        internal RibbonPageCollection(RibbonControl ribbon)
+        {
+            Added = page => { page.Ribbon = ribbon; ribbon.AddItems(page); ribbon.RefreshPages(); };
+            Removed = page => { if (page.Ribbon == ribbon) page.Ribbon = null; ribbon.RefreshPages(); };
         }
     }
 
     public class RibbonPage
     {
-        public RibbonPage() { }
-        public RibbonPage(string text) { Text = text; }
+        private bool visible = true;
+
+        public RibbonPage()
+        {
+            Groups = new RibbonCollection<RibbonPageGroup>();
+            Groups.Added = group => { group.Page = this; if (Ribbon != null) Ribbon.AddItems(this); Refresh(); };
+            Groups.Removed = group => { if (group.Page == this) group.Page = null; Refresh(); };
+        }
+
+        public RibbonPage(string text) : this() { Text = text; }
 
         public string Text { get; set; }
         public string Name { get; set; }
-        public bool Visible { get; set; } = true;
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; Refresh(); } }
         public RibbonControl Ribbon { get; internal set; }
-        public Collection<RibbonPageGroup> Groups { get; } = new Collection<RibbonPageGroup>();
+        public RibbonCollection<RibbonPageGroup> Groups { get; private set; }
         public int PageIndex { get { return Ribbon == null ? -1 : Ribbon.Pages.IndexOf(this); } }
+
+        internal void Refresh() { Ribbon?.RefreshPages(); }
     }
 
     public class RibbonPageGroup
     {
-        public RibbonPageGroup() { ItemLinks = new RibbonPageGroupItemLinkCollection(); }
+        private bool visible = true;
+
+        public RibbonPageGroup() { ItemLinks = new RibbonPageGroupItemLinkCollection(this); }
         public RibbonPageGroup(string text) : this() { Text = text; }
 
         public string Text { get; set; }
         public string Name { get; set; }
         public bool AllowTextClipping { get; set; } = true;
         public bool ShowCaptionButton { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; Page?.Refresh(); } }
         public RibbonPageGroupItemLinkCollection ItemLinks { get; private set; }
+        internal RibbonPage Page { get; set; }
     }
 
-    public class RibbonPageGroupItemLinkCollection : Collection<BarItemLink>
+    public class RibbonPageGroupItemLinkCollection : RibbonCollection<BarItemLink>
     {
+        internal RibbonPageGroupItemLinkCollection(RibbonPageGroup group)
+        {
+            Added = link =>
+            {
+                RibbonControl ribbon = group.Page?.Ribbon;
+                if (ribbon != null && !ribbon.Items.Contains(link.Item)) ribbon.Items.Add(link.Item);
+                group.Page?.Refresh();
+            };
+            Removed = link => group.Page?.Refresh();
+        }
+
         public BarItemLink Add(BarItem item)
         {
             BarItemLink link = item.CreateLink();

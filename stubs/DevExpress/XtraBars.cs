@@ -425,6 +425,7 @@ namespace DevExpress.XtraBars
             this.owner = owner;
             toolStripItem = item.CreateToolStripItem(this, owner is ToolStripDropDown);
             item.UpdateToolStripItem(toolStripItem);
+            item.ShowVisibility(toolStripItem);
             owner.Items.Add(toolStripItem);
             item.AddLink(this);
         }
@@ -452,6 +453,7 @@ namespace DevExpress.XtraBars
             owner.Items.Remove(toolStripItem);
             toolStripItem = item.CreateToolStripItem(this, owner is ToolStripDropDown);
             item.UpdateToolStripItem(toolStripItem);
+            item.ShowVisibility(toolStripItem);
             owner.Items.Insert(Math.Max(0, index), toolStripItem);
         }
     }

@@ -30,8 +30,14 @@ namespace DevExpress.XtraBars
             {
                 visibility = value;
                 foreach (BarItemLink link in links)
-                    if (link.ToolStripItem != null) link.ToolStripItem.Visible = value != BarItemVisibility.Never && value != BarItemVisibility.OnlyInCustomizing;
+                    if (link.ToolStripItem != null) ShowVisibility(link.ToolStripItem);
             }
+        }
+
+        /// <summary>Shows or hides a link's ToolStripItem as the item's Visibility says.</summary>
+        internal void ShowVisibility(ToolStripItem item)
+        {
+            item.Visible = visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing;
         }
     }
 
