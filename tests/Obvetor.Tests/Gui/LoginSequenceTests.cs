@@ -141,6 +141,11 @@ namespace Obvetor.Tests.Gui
                 results.Add("main window: " + (sequence.MainForm != null && sequence.MainForm.Visible ? sequence.MainForm.GetType().Name : "none " + string.Join(" | ", captions)));
                 AfterLogin(sequence.MainForm, results);
                 WithDialogsClosed(() => sequence.ExecuteStopSequence());
+                // The program's process ends there; here the window stays and its thread (the test's)
+                // pumps no more: the calls waiting on it run, and it goes (a map's refresh timer
+                // would wait on it for ever, holding the thread pool).
+                Application.DoEvents();
+                sequence.MainForm?.Dispose();
             }
             finally
             {
