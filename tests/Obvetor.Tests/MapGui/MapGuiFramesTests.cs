@@ -121,6 +121,21 @@ namespace Obvetor.Tests.MapGui
             streets.FeatureSource.Close();
         }
 
+        [Fact]
+        public void GeocodingManager_ForestAddressOnTheLocalGeocoding_TellsItNeedsTheServer()
+        {
+            // Without the map server's geocoding the main window hands the manager the local one,
+            // which answers forest addresses and milestones with NotSupportedException.
+            map.GeocodingManager.Providers.Add(new FeatureGeocodingProvider());
+            var messages = new List<string>();
+            string notice;
+
+            var found = map.GeocodingManager.FindForest("Warszawa", "14-09-1-03-120-a", (sender, args) => messages.Add(args.MessageText), out notice);
+
+            Assert.Null(found);
+            Assert.Equal(new[] { "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio" }, messages);
+        }
+
         private sealed class MapUser : IMapUser
         {
             public long UserId => 1;

@@ -128,7 +128,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
@@ -182,7 +182,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
@@ -237,7 +237,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
@@ -292,7 +292,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
@@ -349,7 +349,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
@@ -399,7 +399,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                 HandleMessage(messageHandler, GeoMessageKind.Warning, mag.Message);
                 return null;
             }
-            catch (NotImplementedException)
+            catch (NotSupportedException)
             {
                 HandleMessage(messageHandler, GeoMessageKind.Error, "Operacja możliwa tylko jeśli za geokodowanie odpowiada Serwer Miderio");
                 return null;
