@@ -170,21 +170,14 @@ namespace Obvetor.Tests.Map
         [Fact]
         public void PrinterPrinting_SendsThePrintToThePrinterOfThePrintSetup()
         {
-            // A second queue beside the default one that .ci/run sets up; it prints to /dev/null.
+            // The second queue beside the default one that .ci/run sets up (both print to /dev/null):
+            // mono reads the printers once, so the queue stands before the tests run.
             const string printer = "ObvetorSecond";
-            Run("lpadmin", "-p " + printer + " -E -v file:///dev/null");
-            try
-            {
-                int before = CountJobs(printer);
-                var printerConfig = new PrinterConfig { PrinterName = printer };
-                new PrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0));
-                new ImagePrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0), new Size(400, 300));
-                Assert.Equal(before + 2, CountJobs(printer));
-            }
-            finally
-            {
-                Run("lpadmin", "-x " + printer);
-            }
+            int before = CountJobs(printer);
+            var printerConfig = new PrinterConfig { PrinterName = printer };
+            new PrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0));
+            new ImagePrinterPrintingProvider(new PageConfig(), printerConfig, GeographyUnitEx.Meter).Print(new RectangleShape(0, 300, 400, 0), new Size(400, 300));
+            Assert.Equal(before + 2, CountJobs(printer));
         }
 
         private static int CountJobs(string printer)
