@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraBars (bar items, links and popup menus of the DevExpress WinForms suite),
 // which no registry serves. An item is shown through links: each link is a ToolStripItem in the
 // ToolStrip or menu that holds it. Clicking a link (or PerformClick) raises ItemPress, toggles a check
-// button and raises ItemClick; a drop-down button opens its DropDownControl.
+// button and raises ItemClick; a drop-down button opens its DropDownControl (in a menu, as its sub-menu).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -204,7 +204,16 @@ namespace DevExpress.XtraBars
         /// <summary>Whether a click on the button itself opens the drop-down.</summary>
         public virtual bool ActAsDropDown { get { return actAsDropDown; } set { actAsDropDown = value; } }
         public virtual bool DropDownEnabled { get { return dropDownEnabled; } set { dropDownEnabled = value; OnItemChanged(); } }
-        public virtual PopupControl DropDownControl { get { return dropDownControl; } set { dropDownControl = value; } }
+        public virtual PopupControl DropDownControl
+        {
+            get { return dropDownControl; }
+            set
+            {
+                dropDownControl = value;
+                foreach (BarItemLink link in Links)
+                    link.Recreate();
+            }
+        }
 
         protected override void OnPressed(BarItemLink link)
         {
@@ -229,6 +238,15 @@ namespace DevExpress.XtraBars
 
         protected internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
         {
+            if (inMenu && ButtonStyle == BarButtonStyle.DropDown && dropDownControl != null)
+            {
+                // In a menu the drop-down opens beside the item as its sub-menu, raising its
+                // BeforePopup/Popup (opened through this link) before its links show.
+                ToolStripMenuItem subMenu = new ToolStripMenuItem();
+                subMenu.DropDown = dropDownControl.Menu;
+                subMenu.DropDownOpening += (s, e) => dropDownControl.OnOpening(link);
+                return subMenu;
+            }
             if (inMenu || ButtonStyle != BarButtonStyle.DropDown)
                 return base.CreateToolStripItem(link, inMenu);
             // A button that acts as its drop-down is clicked (ItemPress, ItemClick) wherever it is
@@ -510,14 +528,24 @@ namespace DevExpress.XtraBars
 
         public void ShowPopup(Point screenPoint, object activator)
         {
+            if (OnOpening(activator))
+                DropDown.Show(screenPoint);
+        }
+
+        /// <summary>The drop-down's own menu (a sub-menu of a menu item that opens it).</summary>
+        internal ToolStripDropDown Menu { get { return DropDown; } }
+
+        /// <summary>Raises what comes before the popup shows; false when BeforePopup cancels it.</summary>
+        internal bool OnOpening(object activator)
+        {
             CancelEventArgs args = new CancelEventArgs();
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
-                return;
+                return false;
             Activator = activator;
             OnBeforeShow();
             Popup?.Invoke(this, EventArgs.Empty);
-            DropDown.Show(screenPoint);
+            return true;
         }
 
         protected virtual void OnBeforeShow() { }

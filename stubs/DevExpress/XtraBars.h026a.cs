@@ -1,10 +1,12 @@
 // Stand-in for DevExpress.XtraBars' bars, sub-menus and check items and DevExpress.XtraBars.Docking's
 // dock manager and panels (DevExpress WinForms suite), which no registry serves. A bar and a sub-menu
 // show their links in a ToolStrip (a tool strip, a drop-down); a check item in a group unchecks the
-// group's others when it is checked; the dock manager keeps its panels, plain panels docked in a form.
+// group's others when it is checked; the dock manager keeps its panels, plain panels docked in a form (a panel holding panels shares
+// its height among them).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -254,6 +256,33 @@ namespace DevExpress.XtraBars.Docking
 
         public string ID { get; set; }
         public Control ControlContainer { get { return this; } }
+
+        /// <summary>A panel holding dock panels (a container) shares its height among the shown ones,
+        /// stacked in their docking order (the last added on top), as panels docked together do.</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            List<DockPanel> panels = Controls.OfType<DockPanel>().Where(panel => panel.Visible).Reverse().ToList();
+            if (panels.Count == 0)
+            {
+                base.OnLayout(levent);
+                return;
+            }
+            Rectangle area = DisplayRectangle;
+            int top = area.Top;
+            for (int i = 0; i < panels.Count; i++)
+            {
+                int bottom = area.Top + area.Height * (i + 1) / panels.Count;
+                ((Control)panels[i]).Dock = DockStyle.None;
+                panels[i].Bounds = new Rectangle(area.Left, top, area.Width, bottom - top);
+                top = bottom;
+            }
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible) PerformLayout();
+        }
     }
 
     public class DockPanelCollection : List<DockPanel>
