@@ -1,10 +1,11 @@
 // Stand-in for DevExpress.XtraLayout (the layout control of the DevExpress WinForms suite), which no
 // registry serves. A layout control holds a root group of items; each control item places its control
-// (and its text label, when shown) in the item's bounds as the designer saved them; an item whose
-// Visibility is Never hides its control. Empty space, splitter, label and tabbed items only take room.
+// (and its text label, when shown) in the item's bounds as the designer saved them (counted from the
+// inside of its group); an item whose Visibility is Never hides its control. Empty space, splitter, label and tabbed items only take room.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -127,6 +128,7 @@ namespace DevExpress.XtraLayout
             bool hidden = IsHidden || (Parent != null && Parent.IsHidden);
             control.Visible = !hidden;
             int textWidth = TextVisible ? TextSize.Width : 0;
+            Point location = Location + (Size)(Parent != null ? Parent.ItemsOrigin : Point.Empty);
             LayoutControl owner = Owner;
             if (TextVisible && owner != null && !string.IsNullOrEmpty(Text))
             {
@@ -137,10 +139,10 @@ namespace DevExpress.XtraLayout
                 }
                 label.Text = Text;
                 label.Visible = !hidden;
-                label.Bounds = new Rectangle(Location.X + Padding.Left, Location.Y + Padding.Top, textWidth, Math.Max(0, Size.Height - Padding.Top - Padding.Bottom));
+                label.Bounds = new Rectangle(location.X + Padding.Left, location.Y + Padding.Top, textWidth, Math.Max(0, Size.Height - Padding.Top - Padding.Bottom));
             }
-            int left = Location.X + Padding.Left + (textWidth > 0 ? textWidth + TextToControlDistance : 0);
-            control.Bounds = new Rectangle(left, Location.Y + Padding.Top, Math.Max(0, Location.X + Size.Width - Padding.Right - left), Math.Max(0, Size.Height - Padding.Top - Padding.Bottom));
+            int left = location.X + Padding.Left + (textWidth > 0 ? textWidth + TextToControlDistance : 0);
+            control.Bounds = new Rectangle(left, location.Y + Padding.Top, Math.Max(0, location.X + Size.Width - Padding.Right - left), Math.Max(0, Size.Height - Padding.Top - Padding.Bottom));
         }
     }
 
@@ -188,6 +190,20 @@ namespace DevExpress.XtraLayout
         public bool GroupBordersVisible { get; set; } = true;
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         internal LayoutControl OwnerControl { get; set; }
+
+        /// <summary>Where the Locations of the group's items count from: the group's inside (past its
+        /// frame and caption), as the designer writes them; the root's items and those of a group whose
+        /// items all stand below its own top count from the layout control.</summary>
+        internal Point ItemsOrigin
+        {
+            get
+            {
+                if (Parent == null || Items.Count == 0 || Items.Min(item => item.Location.Y) > Location.Y)
+                    return Parent == null ? Point.Empty : Parent.ItemsOrigin;
+                Point origin = Location + (Size)Parent.ItemsOrigin;
+                return GroupBordersVisible ? new Point(origin.X + 5, origin.Y + (TextVisible ? 24 : 5)) : origin;
+            }
+        }
 
         public override void Arrange()
         {
