@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.MapaSTv3.Core;
+using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Core.Overlays;
+using Obvetor.MapaSTv3.Core.Shapes;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using ThinkGeo.MapSuite.Core;
 using Xunit;
@@ -93,6 +96,39 @@ namespace Obvetor.Tests.MapGui
             RectangleShape extent = map.CurrentExtent;
             Drag(new Point(200, 150), new Point(100, 100));
             Assert.Same(extent, map.CurrentExtent);
+        }
+
+        [Fact]
+        public void InfoClick_OnALayersFeature_SelectsOnlyAHighlighted3DLine()
+        {
+            // As the main window sets the map up: a click with no interaction running searches the
+            // features near it; a selected feature's shape is a 3D line (its altitude profile is shown).
+            map.InteractionOverlay.NearestFeatureSearchingEnabled = true;
+            var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+            map.OverlaysManager.Overlays.Add(overlay);
+            var road = new LineShape(new[] { Vertex(new Point(20, 100)), Vertex(new Point(400, 100)) });
+            overlay.Layers.Add(new InMemoryFeatureLayerWrp(new FeatureSourceColumn[0], new BaseShape[] { road }) { Name = "Drogi" });
+            var found = new List<int>();
+            var selected = new List<Tuple<Feature, BaseShape>>();
+            map.InteractionOverlay.NearestFeaturesFound += (sender, args) => found.Add(args.FoundFeatures.Count);
+            map.InteractionOverlay.FeatureSelected += (sender, args) => selected.Add(args.SelectedFeature);
+
+            Click(MouseButtons.Left, new Point(100, 100));
+            Assert.Equal(new[] { 1 }, found);
+            Assert.Empty(selected);
+
+            var profile = new LineShape3D(new[] { new Point(20, 200), new Point(400, 200) }.Select((point, i) => new Vertex3D(Vertex(point).X, Vertex(point).Y, 100 + i)));
+            map.OverlaysManager.InternalOverlay.HighlightLayer.Highlight(profile.GetFeature(), profile, false, null, true);
+            // (Highlighting may move the map: the click is where the line's middle is now.)
+            ScreenPointF middle = ExtentHelper.ToScreenCoordinate(map.CurrentExtent, profile.GetCenterPoint(), map.Width, map.Height);
+            Click(MouseButtons.Left, new Point((int)middle.X, (int)middle.Y));
+            Assert.Same(profile, selected.Single().Item2);
+        }
+
+        private Vertex Vertex(Point point)
+        {
+            PointShape world = map.GetMapPointFromClientPoint(point);
+            return new Vertex(world.X, world.Y);
         }
 
         [Fact]

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Obvetor.Geo.Common;
+using Obvetor.MapaSTv3.Core.Helpers;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Search;
 using Obvetor.MapaSTv3.Core.Selection.Events;
+using Obvetor.MapaSTv3.Core.Shapes;
 using ThinkGeo.MapSuite.Core;
 using ThinkGeo.MapSuite.DesktopEdition;
 
@@ -241,8 +244,13 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
             var matches = FeaturesSearchManager.FindFeaturesNearbyShapes(new BaseShape[] { point },
                 layersArgs.Layers.OfType<FeatureLayerWrp>(), worldParamsProvider());
             NearestFeaturesFound?.Invoke(this, new FeaturesFoundEventArgs(matches));
-            if (matches.Count > 0)
-                FeatureSelected?.Invoke(this, new FeatureSelectedEventArgs(Tuple.Create(matches[0].Feature, (BaseShape)point)));
+            // A selected feature is a highlighted 3D line near the point (its altitude profile is shown).
+            GeoWorldParams world = worldParamsProvider();
+            double radius = GeoHelper.GetMapDistance(FeaturesSearchManager.FeaturesSearchRadius, world.WorldExtent, world.ScreenWidth, world.ScreenHeight, world.GeographyUnit, DistanceUnitEx.Meter);
+            var selected = FeaturesSearchManager.OverlaysManager.InternalOverlay.HighlightLayer.Features.FirstOrDefault(item => item.Item2 is LineShape3D
+                && item.Item2.GetDistanceTo(point, (GeographyUnit)world.GeographyUnit, DistanceUnit.Meter) <= radius);
+            if (selected != null)
+                FeatureSelected?.Invoke(this, new FeatureSelectedEventArgs(selected));
         }
 
         private static bool IsFrameKind(ShapeKind kind)
