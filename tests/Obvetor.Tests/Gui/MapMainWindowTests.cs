@@ -95,6 +95,7 @@ namespace Obvetor.Tests.Gui
             Assert.Equal("Projekty: Projekt A, Projekt B", results[2]);
             Assert.Equal("reopened: Projekt A", results[3]);
             Assert.Equal("manager: Menedżer projektów", results[4]);
+            Assert.Equal("file layer drawn in the new project: False", results[5]);
         }
 
         [Fact]
@@ -332,6 +333,7 @@ namespace Obvetor.Tests.Gui
                 results.Add(layer == null ? "no layer: " + string.Join(" | ", dialogs)
                     : string.Format("layer on the map: {0} ({1} features, {2})", layer.Name, layer.FeatureSource.GetAllFeatures().Count, layer.IsVisible ? "visible" : "hidden"));
 
+                string drawn = null;
                 // A new project, saved to the database, reopened from "Projekty", managed: the projects
                 // are kept in the advanced mode, which a map certificate gives (the test's user has it).
                 IMapUser user = CoreFramework.LoggedUser;
@@ -343,6 +345,7 @@ namespace Obvetor.Tests.Gui
                 {
                     Click("btnProjectCreate", form => FillAndPress(form, c => c.Name == "txtName", "Projekt A", "Ok") || Answer(DialogResult.No)(form));
                     results.Add("active project: " + ProjectsManager.ActiveProject?.Name);
+                    drawn = "file layer drawn in the new project: " + (layer != null && MapViewer.Overlays.Contains(layer.Overlay));
                     Click("btnProjectsSaveDb");
                     Click("btnProjectCreate", form => FillAndPress(form, c => c.Name == "txtName", "Projekt B", "Ok") || Answer(DialogResult.No)(form));
                     var projects = OpenSubMenu("menuProjects");
@@ -358,6 +361,7 @@ namespace Obvetor.Tests.Gui
                     WithDialogs(() => guiManager.Mode = mode);
                     CoreFramework.LoggedUser = user;
                 }
+                results.Add(drawn);
                 return results.ToArray();
             });
         }

@@ -631,6 +631,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map
                     this.Overlays.Insert(args.Index, args.Items.First());
                     break;
                 case GeoListAction.Remove:
+                case GeoListAction.Clear:
                     foreach (var item in args.Items)
                     {
                         this.Overlays.Remove(item);
