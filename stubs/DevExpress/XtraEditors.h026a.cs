@@ -300,7 +300,7 @@ namespace DevExpress.XtraEditors
 
         public void SelectAll() { textBox.SelectAll(); }
 
-        /// <summary>The settings shown by the text box: password character, length limit, read-only.</summary>
+        /// <summary>The settings shown by the text box: password character, length limit, read-only, focus by Tab.</summary>
         protected internal override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
@@ -309,6 +309,7 @@ namespace DevExpress.XtraEditors
             textBox.PasswordChar = p.PasswordChar;
             textBox.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
             textBox.ReadOnly = p.ReadOnly;
+            textBox.TabStop = p.AllowFocused;
         }
     }
 
