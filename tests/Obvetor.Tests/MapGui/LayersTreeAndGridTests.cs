@@ -91,6 +91,27 @@ namespace Obvetor.Tests.MapGui
         }
 
         [Fact]
+        public void LayerSelection_ListsTheLayersHandedToIt_TheCheckedOneIsGivenBack()
+        {
+            var overlay = new LayerOverlayWrp { Name = "Powłoka SWD" };
+            var units = new InMemoryFeatureLayerWrp { Name = "Jednostki" };
+            var incidents = new InMemoryFeatureLayerWrp { Name = "Zdarzenia" };
+            overlay.Layers.Add(units);
+            overlay.Layers.Add(incidents);
+            // As the templates manager's Add (and the export, area and edit commands) open it.
+            var frame = new Obvetor.MapaSTv3.Gui.Frames.Layers.LayerSelectionFrame { Dock = DockStyle.Fill, LayersMultiCheck = true };
+            form.Controls.Add(frame);
+            form.Show();
+            frame.Layers = new LayerWrp[] { units, incidents };
+            LayersTree tree = AllControls(frame).OfType<LayersTree>().Single();
+            Application.DoEvents();
+
+            Click(tree, tree.Nodes.Single(), HitInfoType.Button);
+            Click(tree, NodeOf(tree, incidents), HitInfoType.NodeCheckBox);
+            Assert.Equal(new LayerWrp[] { incidents }, frame.GetCheckedLayers());
+        }
+
+        [Fact]
         public void StylesManager_TheStylePickedInTheGridIsTheOneEditOpensAndRemoveDeletes()
         {
             var styles = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles;

@@ -111,7 +111,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
         private void InitializeComponent()
         {
             components = new Container();
-            var resources = new ComponentResourceManager(typeof(LayerSelectionFrame));
+            var resources = new Obvetor.ObraTix.GUIFramework.BlankComponentResourceManager(typeof(LayerSelectionFrame));
             ctrlLayersTree = new LayersSelectorControl();
             imgsLayers = new ImageCollection(components);
             ((ISupportInitialize)pnlContainer).BeginInit();
