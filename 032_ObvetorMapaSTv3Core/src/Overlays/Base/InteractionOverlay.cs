@@ -241,11 +241,11 @@ namespace Obvetor.MapaSTv3.Core.Overlays.Base
                 return;
             var layersArgs = new LayersEventArgs(FeaturesSearchManager.OverlaysManager.GetVisibleLayers<FeatureLayerWrp>().Cast<LayerWrp>());
             NearestFeatureSearchLayerFiltering?.Invoke(this, layersArgs);
+            GeoWorldParams world = worldParamsProvider();
             var matches = FeaturesSearchManager.FindFeaturesNearbyShapes(new BaseShape[] { point },
-                layersArgs.Layers.OfType<FeatureLayerWrp>(), worldParamsProvider());
+                layersArgs.Layers.OfType<FeatureLayerWrp>(), world);
             NearestFeaturesFound?.Invoke(this, new FeaturesFoundEventArgs(matches));
             // A selected feature is a highlighted 3D line near the point (its altitude profile is shown).
-            GeoWorldParams world = worldParamsProvider();
             double radius = GeoHelper.GetMapDistance(FeaturesSearchManager.FeaturesSearchRadius, world.WorldExtent, world.ScreenWidth, world.ScreenHeight, world.GeographyUnit, DistanceUnitEx.Meter);
             var selected = FeaturesSearchManager.OverlaysManager.InternalOverlay.HighlightLayer.Features.FirstOrDefault(item => item.Item2 is LineShape3D
                 && item.Item2.GetDistanceTo(point, (GeographyUnit)world.GeographyUnit, DistanceUnit.Meter) <= radius);
