@@ -796,7 +796,7 @@ namespace Obvetor.Tests.Gui
             }
         }
 
-        static void Wait(Func<bool> condition, int tenths = 100)
+        internal static void Wait(Func<bool> condition, int tenths = 100)
         {
             for (int i = 0; i < tenths && !condition(); i++)
             {
@@ -810,7 +810,7 @@ namespace Obvetor.Tests.Gui
             return (T)ui.Invoke(function);
         }
 
-        static T Field<T>(object target, string name)
+        internal static T Field<T>(object target, string name)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)
             {
@@ -821,14 +821,17 @@ namespace Obvetor.Tests.Gui
             throw new MissingFieldException(target.GetType().Name, name);
         }
 
-        /// <summary>The logged user, holding every map module (the test begins behind the licence check).</summary>
-        class CertifiedUser : IMapUser
+        /// <summary>The logged user, holding every map module (the test begins behind the licence check),
+        /// as a service user where asked.</summary>
+        internal class CertifiedUser : IMapUser
         {
             readonly IMapUser user;
+            readonly bool serviceUser;
 
-            public CertifiedUser(IMapUser user)
+            public CertifiedUser(IMapUser user, bool serviceUser = false)
             {
                 this.user = user;
+                this.serviceUser = serviceUser;
             }
 
             public long UserId => user.UserId;
@@ -840,8 +843,8 @@ namespace Obvetor.Tests.Gui
             public bool AlreadyLogged => user.AlreadyLogged;
             public string UserSessionHash => user.UserSessionHash;
             public bool IsAdministrator => user.IsAdministrator;
-            public bool IsServiceUser => user.IsServiceUser;
-            public bool IsAdministratorOrServiceUser => user.IsAdministratorOrServiceUser;
+            public bool IsServiceUser => serviceUser || user.IsServiceUser;
+            public bool IsAdministratorOrServiceUser => serviceUser || user.IsAdministratorOrServiceUser;
             public bool HasCertificate(MapModule module) => true;
             public IEnumerable<IMapUser> GetAllUsers() => user.GetAllUsers();
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -96,7 +94,7 @@ namespace Obvetor.Tests.Gui
             {
                 var results = new List<string>();
                 IMapUser user = CoreFramework.LoggedUser;
-                CoreFramework.LoggedUser = new ServiceUser(user);
+                CoreFramework.LoggedUser = new MainWindowRun.CertifiedUser(user, serviceUser: true);
                 try
                 {
                     SetMode(GuiMode.Advanced);
@@ -105,7 +103,7 @@ namespace Obvetor.Tests.Gui
                     entry.Configs.Clear();
                     entry.Configs.Add(new LayerTemplateConfig { Name = "Hydranty" });
                     entry.Configs.Add(new LayerTemplateConfig { Name = "Drogi" });
-                    BarItem manager = Field<BarItem>(Main, "btnLayerTemplatesManager");
+                    BarItem manager = MainWindowRun.Field<BarItem>(Main, "btnLayerTemplatesManager");
                     WithDialogs(() => manager.PerformClick(manager.Links.FirstOrDefault()));
                     // Mini mode reads its own templates beside the process's executable (the test
                     // runner here): it says it could not (closed) and keeps these.
@@ -130,11 +128,11 @@ namespace Obvetor.Tests.Gui
             {
                 var results = new List<string>();
                 IMapUser user = CoreFramework.LoggedUser;
-                CoreFramework.LoggedUser = new ServiceUser(user);
+                CoreFramework.LoggedUser = new MainWindowRun.CertifiedUser(user, serviceUser: true);
                 try
                 {
                     SetMode(GuiMode.Advanced);
-                    var manager = Field<BarItem>(Main, "btnLayerTemplatesManager");
+                    var manager = MainWindowRun.Field<BarItem>(Main, "btnLayerTemplatesManager");
                     foreach (string page in new[] { "Mapa", "Administracja", "Wyszukiwanie" })
                     {
                         Tabs.SelectedTab = Tabs.TabPages.Cast<TabPage>().First(tab => tab.Text == page);
@@ -153,9 +151,9 @@ namespace Obvetor.Tests.Gui
         /// <summary>The mode chosen in the map settings, once the main window has applied it.</summary>
         void SetMode(GuiMode mode)
         {
-            var guiManager = Field<MainGeoFormManager>(Main, "guiManager");
+            var guiManager = MainWindowRun.Field<MainGeoFormManager>(Main, "guiManager");
             GuiFramework.MapConfigEntry.MapConfig.Gui.Mode = mode;
-            WithDialogs(() => Wait(() => guiManager.Mode == mode));
+            WithDialogs(() => MainWindowRun.Wait(() => guiManager.Mode == mode));
             Application.DoEvents();
         }
 
@@ -180,7 +178,7 @@ namespace Obvetor.Tests.Gui
 
         static TabControl Tabs
         {
-            get { return Field<RibbonControl>(Main, "rbnMain").Controls.OfType<TabControl>().Single(); }
+            get { return MainWindowRun.Field<RibbonControl>(Main, "rbnMain").Controls.OfType<TabControl>().Single(); }
         }
 
         T OnUi<T>(Func<T> function)
@@ -206,51 +204,6 @@ namespace Obvetor.Tests.Gui
             {
                 timer.Dispose();
             }
-        }
-
-        static void Wait(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(target);
-            }
-            throw new MissingFieldException(target.GetType().Name, name);
-        }
-
-        /// <summary>The logged user as a service user holding every map module (the test begins behind the licence check).</summary>
-        class ServiceUser : IMapUser
-        {
-            readonly IMapUser user;
-
-            public ServiceUser(IMapUser user)
-            {
-                this.user = user;
-            }
-
-            public long UserId => user.UserId;
-            public long? OuId => user.OuId;
-            public string UserName => user.UserName;
-            public string OuName => user.OuName;
-            public string Login => user.Login;
-            public string Password => user.Password;
-            public bool AlreadyLogged => user.AlreadyLogged;
-            public string UserSessionHash => user.UserSessionHash;
-            public bool IsAdministrator => user.IsAdministrator;
-            public bool IsServiceUser => true;
-            public bool IsAdministratorOrServiceUser => true;
-            public bool HasCertificate(MapModule module) => true;
-            public IEnumerable<IMapUser> GetAllUsers() => user.GetAllUsers();
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Obvetor.Tests.MapGui
     {
         protected override void AfterLogin(Form mainForm, List<string> results)
         {
-            WinformsMapEx map = Field<WinformsMapEx>(mainForm, "mapViewer");
+            WinformsMapEx map = MainWindowRun.Field<WinformsMapEx>(mainForm, "mapViewer");
             // The start ends once the window is shown and the settings it changed then are applied
             // (the map config passes its changes on after a delay; a new GUI mode empties the map).
             PropertyInfo initializing = mainForm.GetType().GetProperty("Initializing", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -78,9 +78,9 @@ namespace Obvetor.Tests.MapGui
             // The SWD layers the start shows, else added by the user (without their settings dialog).
             GuiFramework.MapConfigEntry.MapConfig.Gui.ShowFormOnSwdLayerAdding = false;
             if (!map.OverlaysManager.GetVisibleLayers().OfType<GalneniaSisFeatureLayerWrp>().Any())
-                Field<BarItem>(mainForm, "btnSisLayerAdd").PerformClick(null);
+                MainWindowRun.Field<BarItem>(mainForm, "btnSisLayerAdd").PerformClick(null);
             if (!map.OverlaysManager.GetVisibleLayers().OfType<GalneniaIncFeatureLayerWrp>().Any())
-                Field<BarItem>(mainForm, "btnIncLayerAdd").PerformClick(null);
+                MainWindowRun.Field<BarItem>(mainForm, "btnIncLayerAdd").PerformClick(null);
             GalneniaSisFeatureLayerWrp sis = map.OverlaysManager.GetVisibleLayers().OfType<GalneniaSisFeatureLayerWrp>().Single();
             GalneniaIncFeatureLayerWrp inc = map.OverlaysManager.GetVisibleLayers().OfType<GalneniaIncFeatureLayerWrp>().Single();
             WaitFor(() => sis.FeatureSource.GetAllFeatures().Count() >= 4 && inc.FeatureSource.GetAllFeatures().Count() >= 2);
@@ -88,10 +88,10 @@ namespace Obvetor.Tests.MapGui
 
             // The map's menu on the incident offers it to both commands (MenuMapViewer_BeforePopup).
             Feature incident = inc.FeatureSource.GetAllFeatures().Single(f => f.Id == "31000001");
-            FeaturesGridControl sisGrid = Field<FeaturesGridControl>(mainForm, "ctrlSisFeatures");
+            FeaturesGridControl sisGrid = MainWindowRun.Field<FeaturesGridControl>(mainForm, "ctrlSisFeatures");
             foreach (string button in new[] { "btnIncSis", "btnIncNearestSis" })
             {
-                BoundBarDropDownButton command = Field<BoundBarDropDownButton>(mainForm, button);
+                BoundBarDropDownButton command = MainWindowRun.Field<BoundBarDropDownButton>(mainForm, button);
                 command.DataSource = new List<SearchMatch> { new SearchMatch(incident, inc) };
                 object before = sisGrid.DataSource;
                 BarItemLink link = ((PopupMenu)command.DropDownControl).ItemLinks[0];
@@ -117,11 +117,6 @@ namespace Obvetor.Tests.MapGui
                 System.Threading.Thread.Sleep(50);
             }
             return condition();
-        }
-
-        static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
     }
 }
