@@ -289,7 +289,13 @@ namespace Obvetor.Tests.Gui
                 LoginForm form = Application.OpenForms.OfType<LoginForm>().First();
                 Field<TextEdit>(form, "textEditLogin").Text = "admin";
                 Field<TextEdit>(form, "textEditPassword").Text = "admin";
-                WithDialogs(() => Field<SimpleButton>(form, "simpleButtonLogin").PerformClick());
+                WithDialogs(() =>
+                {
+                    Field<SimpleButton>(form, "simpleButtonLogin").PerformClick();
+                    // The start's settings changes (OnShown's GUI mode) are applied half a second later, and a changed
+                    // mode unloads the map: the tests begin once they are.
+                    Wait(() => !Field<Obvetor.Geo.Common.Threading.TimerSafe>(Obvetor.MapaSTv3.Gui.Framework.GuiFramework.MapConfigEntry.MapConfig, "configChangedDelayTimer").Enabled);
+                });
                 return sequence.MainForm is MapMainForm && sequence.MainForm.Visible ? "shown" : "no main window: " + string.Join(" | ", dialogs);
             });
             if (result != "shown")
