@@ -292,9 +292,7 @@ namespace Obvetor.Tests.Gui
                 WithDialogs(() =>
                 {
                     Field<SimpleButton>(form, "simpleButtonLogin").PerformClick();
-                    // The start's settings changes (OnShown's GUI mode) are applied half a second later, and a changed
-                    // mode unloads the map: the tests begin once they are.
-                    Wait(() => !Field<Obvetor.Geo.Common.Threading.TimerSafe>(Obvetor.MapaSTv3.Gui.Framework.GuiFramework.MapConfigEntry.MapConfig, "configChangedDelayTimer").Enabled);
+                    WaitForTheStart(sequence.MainForm);
                 });
                 return sequence.MainForm is MapMainForm && sequence.MainForm.Visible ? "shown" : "no main window: " + string.Join(" | ", dialogs);
             });
@@ -800,6 +798,17 @@ namespace Obvetor.Tests.Gui
                 timer.Stop();
                 timer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Waits for the start's end: the window shown and enabled (MapMainForm.Initializing ended), and the
+        /// settings it changed then applied (the map config passes its changes on after a delay; a new GUI
+        /// mode empties the map).
+        /// </summary>
+        internal static void WaitForTheStart(Form mainForm)
+        {
+            var pending = Field<System.Collections.ICollection>(Obvetor.MapaSTv3.Gui.Framework.GuiFramework.MapConfigEntry.MapConfig, "modifiedSections");
+            Wait(() => mainForm != null && mainForm.Enabled && pending.Count == 0, 600);
         }
 
         internal static void Wait(Func<bool> condition, int tenths = 100)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Obvetor.Geo.Gui.Controls.Editors;
@@ -11,7 +10,6 @@ using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Search;
 using Obvetor.MapaSTv3.Gui.Controls.Features;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
-using Obvetor.MapaSTv3.Gui.Controls.Map.Config;
 using Obvetor.MapaSTv3.Gui.Framework;
 using Obvetor.Tests.Database;
 using Obvetor.Tests.Gui;
@@ -70,11 +68,7 @@ namespace Obvetor.Tests.MapGui
         protected override void AfterLogin(Form mainForm, List<string> results)
         {
             WinformsMapEx map = MainWindowRun.Field<WinformsMapEx>(mainForm, "mapViewer");
-            // The start ends once the window is shown and the settings it changed then are applied
-            // (the map config passes its changes on after a delay; a new GUI mode empties the map).
-            PropertyInfo initializing = mainForm.GetType().GetProperty("Initializing", BindingFlags.Instance | BindingFlags.NonPublic);
-            var pending = (System.Collections.ICollection)typeof(MapConfig).GetField("modifiedSections", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GuiFramework.MapConfigEntry.MapConfig);
-            WaitFor(() => !(bool)initializing.GetValue(mainForm) && pending.Count == 0);
+            MainWindowRun.WaitForTheStart(mainForm);
             // The SWD layers the start shows, else added by the user (without their settings dialog).
             GuiFramework.MapConfigEntry.MapConfig.Gui.ShowFormOnSwdLayerAdding = false;
             if (!map.OverlaysManager.GetVisibleLayers().OfType<GalneniaSisFeatureLayerWrp>().Any())
