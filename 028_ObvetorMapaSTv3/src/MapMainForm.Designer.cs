@@ -933,7 +933,6 @@ namespace Obvetor.MapaSTv3
             this.menuSwdLayerAdd.AddItem(this.btnKogLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnSisLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnOtherSisLayerAdd);
-            this.menuSwdLayerAdd.AddItem(this.btnBsisGpsSwdLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnRepLayerAdd);
             this.menuSwdLayerAdd.AddItem(this.btnIncLayerAdd);
             this.menuMapClear.AddItem(this.btnMapClear);
@@ -972,6 +971,7 @@ namespace Obvetor.MapaSTv3
             this.edtSearchValue.Edit = this.repoSearchValue;
             this.edtSearchCondition.Edit = this.repoSearchCondition;
             this.edtServiceAreaTime.Edit = this.repoServiceAreaTime;
+            this.edtServiceAreaTime.EditValue = new System.DateTime(2000, 1, 1, 0, 0, 0, 0);
             this.edtChainageRoad.Edit = this.repoChainageRoad;
             this.edtChainageDistance.Edit = this.repoChainageDistance;
             this.edtChainageKind.Edit = this.repoChainageKind;
@@ -1135,7 +1135,6 @@ namespace Obvetor.MapaSTv3
             this.btnKogLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
             this.btnSisLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
             this.btnOtherSisLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
-            this.btnBsisGpsSwdLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
             this.btnRepLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
             this.btnIncLayerAdd.ItemClick += this.BtnSwdLayerAdd_ItemClick;
             this.btnTelephoneCoordsShow.ItemClick += this.BtnTelephoneCoordsShow_ItemClick;

@@ -43,5 +43,17 @@ namespace Obvetor.Geo.Common.Collections
       predefinedItems.AddRange(list);
       AddRange(list);
     }
+
+    /// <summary>
+    /// Clear keeps the predefined items: only the user's own leave the list.
+    /// </summary>
+    protected override void OnListChanging(GeoListChangingEventArgs<ItemType> args)
+    {
+      if (args.Action == GeoListAction.Clear)
+      {
+        args.CancelledItems.AddRange(args.Items.Where(item => predefinedItems.Contains(item)));
+      }
+      base.OnListChanging(args);
+    }
   }
 }

@@ -184,6 +184,16 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
+        public void Styles_SavedInTheManager_AreThereAfterARestart_WithTheBuiltInOnes()
+        {
+            // Reading the saved styles cleared the lists' built-in styles too: every later start died
+            // in the routing layer's Simple5Blue100.
+            string[] results = session.Run.SaveStyle("Styl testowy");
+
+            Assert.Equal("after a restart: Styl testowy, built-in Simple5Blue100: True", results[0]);
+        }
+
+        [Fact]
         public void RightClickOnAnIncident_ItsSisCommandsNameIt()
         {
             // The nearby search fetched the features without their columns (the name read threw and
@@ -534,6 +544,33 @@ namespace Obvetor.Tests.Gui
                 config.Load();
                 results.Add("after a restart: " + string.Join(", ", config.WmsUrlsEntry.Configs.Where(item => item.Name == name).Select(item => item.Name + " " + item.Url)));
                 return results.ToArray();
+            });
+        }
+
+        public string[] SaveStyle(string name)
+        {
+            return OnUi(() =>
+            {
+                // "Menedżer stylów": Dodaj (the point style's edit frame), then Zapisz.
+                Click("btnStylesManager", form =>
+                {
+                    var manager = All(form).OfType<Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles.StylesManagerFrame>().FirstOrDefault();
+                    if (manager == null)
+                        return FillAndPress(form, c => c is TextEdit, name, "Ok");
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        Field<BarItem>(manager, "btnAdd").PerformClick();
+                        Field<BarItem>(manager, "btnPersist").PerformClick();
+                        form.Close();
+                    }));
+                    return true;
+                });
+                var config = new Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager();
+                config.LoadPredefinedConfig();
+                config.Persister = new Obvetor.MapaSTv3.Core.Configuration.Manager.GalneniaGlobalParameterPersister();
+                config.Load();
+                var styles = config.MapStylesEntry;
+                return new[] { "after a restart: " + string.Join(", ", styles.AllUserStyles.Select(item => item.Name)) + ", built-in Simple5Blue100: " + (styles.LineStyles.Simple5Blue100 != null) };
             });
         }
 
