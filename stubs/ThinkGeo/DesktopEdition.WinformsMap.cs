@@ -4,7 +4,8 @@
 // through a GDI+ canvas. An extent set is widened to the control's width:height ratio and its scale
 // snapped to a zoom level (ZoomLevelSnapping); a resize keeps what MapResizeMode names. The mouse
 // wheel zooms to the next/previous zoom level about the cursor, a left drag pans while the track
-// overlay tracks nothing, and the map is redrawn while it tracks. No tiling or animation is rebuilt.
+// overlay tracks nothing (from a control point of the edit overlay it moves that vertex instead),
+// and the map is redrawn while it tracks. No tiling or animation is rebuilt.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
@@ -101,6 +102,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         private Point? panStart;
         private RectangleShape panStartExtent;
         private bool trackingAtPress;
+        private bool editingAtPress;
 
         public WinformsMap()
         {
@@ -226,12 +228,15 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             CurrentExtent = ScaleAbout(currentExtent, cursor, next.First() / scale);
         }
 
-        /// <summary>A left press starts a pan unless the track overlay is tracking a shape.</summary>
+        /// <summary>A left press starts a pan unless the track overlay is tracking a shape or the
+        /// press is on a control point of the edit overlay (a vertex drag then).</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
             trackingAtPress = TrackOverlay != null && TrackOverlay.TrackMode != TrackMode.None;
-            if (e.Button == MouseButtons.Left && !trackingAtPress)
+            editingAtPress = e.Button == MouseButtons.Left && !trackingAtPress && EditOverlay != null
+                && EditOverlay.PressVertex(ExtentHelper.ToWorldCoordinate(currentExtent, new ScreenPointF(e.X, e.Y), Width, Height), currentExtent.Width / Width);
+            if (e.Button == MouseButtons.Left && !trackingAtPress && !editingAtPress)
             {
                 panStart = e.Location;
                 panStartExtent = currentExtent;
@@ -243,7 +248,12 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (panStart != null && (e.Button & MouseButtons.Left) != 0)
+            if (editingAtPress && (e.Button & MouseButtons.Left) != 0)
+            {
+                EditOverlay.DragVertex(ExtentHelper.ToWorldCoordinate(currentExtent, new ScreenPointF(e.X, e.Y), Width, Height));
+                Invalidate();
+            }
+            else if (panStart != null && (e.Button & MouseButtons.Left) != 0)
             {
                 int dx = e.X - panStart.Value.X, dy = e.Y - panStart.Value.Y;
                 if (currentExtent == panStartExtent && Math.Abs(dx) <= SystemInformation.DragSize.Width / 2 && Math.Abs(dy) <= SystemInformation.DragSize.Height / 2) return;
@@ -258,6 +268,7 @@ namespace ThinkGeo.MapSuite.DesktopEdition
         {
             base.OnMouseUp(e);
             if (e.Button == MouseButtons.Left) panStart = null;
+            if (e.Button == MouseButtons.Left && editingAtPress) EditOverlay.ReleaseVertex();
             if (trackingAtPress) Invalidate();
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for ThinkGeo MapSuite Desktop Edition: the mouse interaction arguments that the map
 // control wrapper (035 WinformsMapEx) builds for its interaction overlay, and BaseShape read from
 // GeoJSON (035 MapRoutingManager), the map control zooming to a scale, a style drawn on a sample
-// shape (035 StylePreviewEdit), the edit overlay of the map control (035 MapInteractionManager).
+// shape (035 StylePreviewEdit), the edit overlay of the map control (035 MapInteractionManager):
+// a left press on a control point and a drag move that vertex of its shape (the map does not pan).
 // Members as called.
 using System;
 using ThinkGeo.MapSuite.Core;
@@ -43,11 +44,14 @@ namespace ThinkGeo.MapSuite.DesktopEdition
     /// <summary>
     /// The overlay of the shapes being edited: their control points (vertices) are worked out
     /// from the shapes on request; it draws the shapes plainly in blue and the control points
-    /// over them as small white circles.
+    /// over them as small white circles. A vertex pressed (within a control point's size) is
+    /// dragged: each move puts in its feature's place a new feature (same id and columns) whose
+    /// shape has that vertex moved, and the control points follow.
     /// </summary>
     public class EditInteractiveOverlay : Overlay
     {
         private readonly PointStyle controlPointStyle = new PointStyle(PointSymbolType.Circle, new GeoSolidBrush(GeoColor.StandardColors.White), new GeoPen(GeoColor.StandardColors.Black, 1), 7);
+        private int draggedFeature = -1, draggedVertex;
 
         public EditInteractiveOverlay()
         {
@@ -67,6 +71,63 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             foreach (Feature feature in EditShapesLayer.InternalFeatures)
                 foreach (var coordinate in feature.GetShape().ToGeometry().Coordinates)
                     ControlPoints.Add(new Feature(new PointShape(coordinate.X, coordinate.Y)));
+        }
+
+        /// <summary>Takes the vertex nearest the pressed world point, if within a control point's size (in world units a pixel); false if none.</summary>
+        internal bool PressVertex(PointShape point, double worldPerPixel)
+        {
+            double nearest = controlPointStyle.SymbolSize * worldPerPixel;
+            draggedFeature = -1;
+            for (int f = 0; f < EditShapesLayer.InternalFeatures.Count; f++)
+            {
+                NetTopologySuite.Geometries.Coordinate[] coordinates = EditShapesLayer.InternalFeatures[f].GetShape().ToGeometry().Coordinates;
+                for (int c = 0; c < coordinates.Length; c++)
+                {
+                    double distance = Math.Sqrt(Math.Pow(coordinates[c].X - point.X, 2) + Math.Pow(coordinates[c].Y - point.Y, 2));
+                    if (distance < nearest) { nearest = distance; draggedFeature = f; draggedVertex = c; }
+                }
+            }
+            return draggedFeature >= 0;
+        }
+
+        /// <summary>Moves the pressed vertex to the world point (the other end of a closed ring or line with it).</summary>
+        internal void DragVertex(PointShape point)
+        {
+            if (draggedFeature < 0 || draggedFeature >= EditShapesLayer.InternalFeatures.Count) return;
+            Feature feature = EditShapesLayer.InternalFeatures[draggedFeature];
+            NetTopologySuite.Geometries.Geometry geometry = feature.GetShape().ToGeometry();
+            geometry.Apply(new VertexMove(draggedVertex, point.X, point.Y));
+            EditShapesLayer.InternalFeatures[draggedFeature] = new Feature(BaseShape.FromGeometry(geometry).GetWellKnownBinary(), feature.Id, feature.ColumnValues) { Tag = feature.Tag };
+            CalculateAllControlPoints();
+        }
+
+        internal void ReleaseVertex() { draggedFeature = -1; }
+
+        /// <summary>Sets the coordinate at an index of the geometry's coordinates (in their order), and its
+        /// twin at the other end of a closed sequence.</summary>
+        private sealed class VertexMove : NetTopologySuite.Geometries.ICoordinateSequenceFilter
+        {
+            private readonly int index;
+            private readonly double x, y;
+            private int first;
+            private bool closed;
+
+            public VertexMove(int index, double x, double y) { this.index = index; this.x = x; this.y = y; }
+
+            public bool Done { get { return false; } }
+            public bool GeometryChanged { get { return true; } }
+
+            public void Filter(NetTopologySuite.Geometries.CoordinateSequence sequence, int i)
+            {
+                int last = sequence.Count - 1;
+                if (i == 0) closed = last > 0 && sequence.GetCoordinate(0).Equals2D(sequence.GetCoordinate(last));
+                if (first + i == index || closed && (i == 0 && first + last == index || i == last && first == index))
+                {
+                    sequence.SetX(i, x);
+                    sequence.SetY(i, y);
+                }
+                if (i == last) first += sequence.Count;
+            }
         }
 
         protected override void DrawCore(GeoCanvas canvas)

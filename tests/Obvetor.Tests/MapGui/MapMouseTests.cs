@@ -125,6 +125,39 @@ namespace Obvetor.Tests.MapGui
             Assert.Same(profile, selected.Single().Item2);
         }
 
+        [Fact]
+        public void EditShape_AVertexDragged_IsRolledBackOrCommittedToTheLayersFeature()
+        {
+            var layer = new EditableFeatureLayerWrp { Name = "Obszary" };
+            var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+            map.OverlaysManager.Overlays.Add(overlay);
+            overlay.Layers.Add(layer);
+            layer.Open();
+            var corners = new[] { new Point(150, 100), new Point(250, 100), new Point(250, 200), new Point(150, 200), new Point(150, 100) };
+            layer.FeatureSource.AddFeature(new Feature(new PolygonShape(new RingShape(corners.Select(Vertex)))));
+            var manager = new MapInteractionManager(map);
+            Func<IEnumerable<Vertex>> stored = () => ((PolygonShape)layer.FeatureSource.GetAllFeatures().Single().GetShape()).OuterRing.Vertices;
+
+            // "Edytuj kształt" on the polygon, its first corner dragged (the map stays), then "Anuluj".
+            manager.StartInteraction(MapInteractionActivity.FeaturesEditModify, ShapeKind.None, false);
+            Click(MouseButtons.Left, new Point(200, 150));
+            RectangleShape extent = map.CurrentExtent;
+            Drag(new Point(150, 100), new Point(110, 60));
+            Assert.Same(extent, map.CurrentExtent);
+            manager.FeaturesEditModicationRollback();
+            Assert.Equal(corners.Select(Vertex), stored());
+
+            // Again, then "Zatwierdź": the corner (the ring's closing vertex with it) is at the drop.
+            manager.StartInteraction(MapInteractionActivity.FeaturesEditModify, ShapeKind.None, false);
+            Click(MouseButtons.Left, new Point(200, 150));
+            Drag(new Point(151, 101), new Point(110, 60));
+            Assert.Equal(5, map.EditOverlay.ControlPoints.Count);
+            Assert.Equal(Vertex(new Point(110, 60)).X, map.EditOverlay.ControlPoints.First().GetShape().GetCenterPoint().X, 0);
+            manager.FeaturesEditModicationCommit();
+            var moved = corners.Select(corner => corner == corners[0] ? new Point(110, 60) : corner).Select(Vertex).ToList();
+            Assert.Equal(moved, stored());
+        }
+
         private Vertex Vertex(Point point)
         {
             PointShape world = map.GetMapPointFromClientPoint(point);
