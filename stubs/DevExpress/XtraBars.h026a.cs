@@ -1,8 +1,8 @@
 // Stand-in for DevExpress.XtraBars' bars, sub-menus and check items and DevExpress.XtraBars.Docking's
 // dock manager and panels (DevExpress WinForms suite), which no registry serves. A bar and a sub-menu
 // show their links in a ToolStrip (a tool strip, a drop-down); a check item in a group unchecks the
-// group's others when it is checked; the dock manager keeps its panels, plain panels docked in a form (a panel holding panels shares
-// its height among them).
+// group's others when it is checked (then raises their CheckedChanged and its own); the dock manager
+// keeps its panels, plain panels docked in a form (a panel holding panels shares its height among them).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -157,10 +157,13 @@ namespace DevExpress.XtraBars
         }
     }
 
-    /// <summary>A check button; checking one of a group (GroupIndex above 0) unchecks the group's others.</summary>
+    /// <summary>A check button; checking one of a group (GroupIndex above 0) unchecks the group's others. A group's
+    /// states change first, then it raises CheckedChanged of the unchecked items and last of the checked one; a
+    /// change that a handler makes meanwhile changes the group's states only (the group is raising its events).</summary>
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
+        private bool raising;
 
         public BarCheckItem() { }
         public BarCheckItem(BarManager manager, bool isChecked) : base(manager, null) { this.isChecked = isChecked; }
@@ -177,11 +180,30 @@ namespace DevExpress.XtraBars
             {
                 if (isChecked == value) return;
                 isChecked = value;
-                if (value && GroupIndex > 0)
-                    foreach (BarCheckItem other in GroupMembers())
-                        if (other != this) other.Checked = false;
                 OnItemChanged();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                if (GroupIndex <= 0)
+                {
+                    CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                    return;
+                }
+                List<BarCheckItem> changed = value ? GroupMembers().Where(other => other != this && other.isChecked).Distinct().ToList() : new List<BarCheckItem>();
+                foreach (BarCheckItem other in changed)
+                {
+                    other.isChecked = false;
+                    other.OnItemChanged();
+                }
+                changed.Add(this);
+                if (changed.Any(item => item.raising)) return;
+                changed.ForEach(item => item.raising = true);
+                try
+                {
+                    foreach (BarCheckItem item in changed)
+                        item.CheckedChanged?.Invoke(item, new ItemClickEventArgs(item, null));
+                }
+                finally
+                {
+                    changed.ForEach(item => item.raising = false);
+                }
             }
         }
 

@@ -40,7 +40,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; PopulateColumns(); if (mainView != null) mainView.RefreshData(); ViewChanged(); }
+            set { dataSource = value; PopulateColumns(); if (mainView != null) mainView.RefreshData(); ViewChanged(); (mainView as GridView)?.RaiseDataSourceChanged(); }
         }
 
         public BaseView MainView

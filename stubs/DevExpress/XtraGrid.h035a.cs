@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraGrid (DevExpress WinForms suite, not served): the custom column sort,
 // the hit information, row selection, copying and grouping settings of a grid view, as 035's
-// features grid calls them. The stand-in grid keeps its rows flat: grouped columns are recorded
-// (and EndGrouping raised) but no group rows are made, so every row handle is a data row.
+// features grid calls them (DataSourceChanged raised as the grid's data source is set). The stand-in
+// grid keeps its rows flat: grouped columns are recorded (and EndGrouping raised) but no group rows are
+// made, so every row handle is a data row.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,6 +62,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int BestFitMaxRowCount { get; set; } = -1;
         public object Images { get; set; }
         public IList<GridColumn> GroupedColumns { get { return groupedColumns.AsReadOnly(); } }
+
+        /// <summary>The grid's data source was set.</summary>
+        internal void RaiseDataSourceChanged() { DataSourceChanged?.Invoke(this, EventArgs.Empty); }
 
         internal void GroupBy(GridColumn column)
         {

@@ -19,6 +19,7 @@ using Obvetor.MapaSTv3;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
+using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.ObraTix;
@@ -225,6 +226,18 @@ namespace Obvetor.Tests.Gui
             string text = session.Run.FindForestWithoutAddress();
 
             Assert.Equal("Nie podano adresu leśnego", text);
+        }
+
+        [Fact]
+        public void RectangleSelection_TheFeaturesManagerListsTheFeaturesInsideIt()
+        {
+            // The features manager's mode buttons checked each other back without end (the process
+            // died of a stack overflow), and the grid's count was never told its data source changed.
+            string[] results = session.Run.SelectByRectangle();
+
+            Assert.Equal("mode: Found", results[0]);
+            Assert.Equal("listed: Punkt A, Punkt B", results[1]);
+            Assert.Equal("<b>Ilość obiektów:</b> 2 (2)", results[2]);
         }
 
         [Fact]
@@ -655,6 +668,47 @@ namespace Obvetor.Tests.Gui
                     CoreFramework.UserConfig.ProxyEntry.Config = proxy;
                     server.Stop();
                 }
+            });
+        }
+
+        public string[] SelectByRectangle()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+                var layer = new InMemoryFeatureLayerWrp(new[] { new FeatureSourceColumn("NAZWA", "string", 20) }, new BaseShape[0]) { Name = "Punkty", IsSelectable = true };
+                layer.FeatureSource.DisplayColumn = "NAZWA";
+                foreach (var point in new[] { Tuple.Create("Punkt A", 637300.0, 486500.0), Tuple.Create("Punkt B", 637600.0, 486700.0), Tuple.Create("Punkt C", 638200.0, 487200.0) })
+                    layer.FeatureSource.AddFeature(new Feature(new PointShape(point.Item2, point.Item3), new Dictionary<string, string> { { "NAZWA", point.Item1 } }));
+                MapViewer.OverlaysManager.Overlays.Add(overlay);
+                overlay.Layers.Add(layer);
+                MapViewer.CurrentExtent = new RectangleShape(636500, 487500, 638500, 486000);
+                try
+                {
+                    // "Zaznacz" > Prostokąt, a rectangle dragged over the first two points.
+                    var button = Field<BarButtonItem>(Main, "btnSelection");
+                    BarItemLink rectangle = ((PopupMenu)button.DropDownControl).ItemLinks.Cast<BarItemLink>().Single(link => link.Item.Caption == "Prostokąt");
+                    WithDialogs(() => rectangle.Item.PerformClick(rectangle));
+                    Point from = MapViewer.GetClientPointFromMapPoint(new PointShape(637200, 486800)), to = MapViewer.GetClientPointFromMapPoint(new PointShape(637700, 486400));
+                    WithDialogs(() =>
+                    {
+                        foreach (var step in new[] { Tuple.Create("OnMouseDown", from), Tuple.Create("OnMouseMove", to), Tuple.Create("OnMouseUp", to), Tuple.Create("OnMouseClick", to) })
+                            typeof(Control).GetMethod(step.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(MapViewer, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2.X, step.Item2.Y, 0) });
+                    });
+                    var manager = Field<Obvetor.MapaSTv3.Gui.Controls.Features.FeaturesManagerControl>(Main, "ctrlFeaturesManager");
+                    results.Add("mode: " + manager.Mode);
+                    var table = Field<DevExpress.XtraGrid.GridControl>(manager.FoundFeaturesGrid, "gridFeatures").DataSource as System.Data.DataTable;
+                    results.Add("listed: " + (table == null ? "nothing" : string.Join(", ", table.Rows.Cast<System.Data.DataRow>().Select(row => row["ATRYBUT"]).OrderBy(name => name))));
+                    results.Add(Field<LabelControl>(manager.FoundFeaturesGrid, "labSummary").Text);
+                }
+                finally
+                {
+                    Click("btnSelectionClear");
+                    MapViewer.OverlaysManager.Overlays.Remove(overlay);
+                }
+                return results.ToArray();
             });
         }
 
