@@ -4,6 +4,7 @@
 // registry by EditorTypeName, and the repository item's events are raised by the editor.
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -204,6 +205,13 @@ namespace DevExpress.XtraEditors
         }
 
         protected virtual string GetDisplayText(object value) { return value == null ? string.Empty : value.ToString(); }
+
+        /// <summary>The text follows the value: TextChanged too (what a binding of Text listens to).</summary>
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            OnTextChanged(EventArgs.Empty);
+        }
     }
 
     public partial class MemoEdit : TextEdit
@@ -308,6 +316,12 @@ namespace DevExpress.XtraEditors
                 comboBox.Text = value == null ? string.Empty : value.ToString();
             showing = false;
         }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            OnTextChanged(EventArgs.Empty);
+        }
     }
 
     /// <summary>Items are ImageComboBoxItem; EditValue is the picked item's Value.</summary>
@@ -373,18 +387,45 @@ namespace DevExpress.XtraEditors
             ShowValue(StoredValue);
         }
 
+        /// <summary>The rows of the data source come in with the binding context (the combo picks a row of its
+        /// own then, also in a change nested in this one): the value's row is shown after.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            bool nested = showing;
+            showing = true;
+            base.OnBindingContextChanged(e);
+            showing = nested;
+            if (!nested)
+                ShowValue(StoredValue);
+        }
+
         protected override void ShowValue(object value)
         {
             if (comboBox.DataSource == null)
                 return;
             showing = true;
-            if (value == null)
-                comboBox.SelectedIndex = -1;
-            else if (string.IsNullOrEmpty(comboBox.ValueMember))
-                comboBox.SelectedItem = value;
-            else
-                comboBox.SelectedValue = value;
+            comboBox.SelectedIndex = IndexOfValue(value);
             showing = false;
+        }
+
+        /// <summary>The row whose value (its ValueMember's, else the row) is the given one, numbers of any
+        /// type compared by their value (-1: none).</summary>
+        private int IndexOfValue(object value)
+        {
+            for (int i = 0; value != null && i < comboBox.Items.Count; i++)
+            {
+                object row = comboBox.Items[i];
+                object rowValue = string.IsNullOrEmpty(comboBox.ValueMember) ? row : TypeDescriptor.GetProperties(row).Find(comboBox.ValueMember, true)?.GetValue(row);
+                if (Equals(rowValue, value) || (IsNumber(rowValue) && IsNumber(value) && Convert.ToDecimal(rowValue) == Convert.ToDecimal(value)))
+                    return i;
+            }
+            return -1;
+        }
+
+        private static bool IsNumber(object value)
+        {
+            TypeCode code = Convert.GetTypeCode(value);
+            return code >= TypeCode.SByte && code <= TypeCode.Decimal;
         }
     }
 

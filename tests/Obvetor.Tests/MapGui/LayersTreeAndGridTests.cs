@@ -18,10 +18,12 @@ using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Core.Printing;
+using Obvetor.MapaSTv3.Data.SqlClient;
 using Obvetor.MapaSTv3.Gui.Controls.Layers;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
+using Obvetor.MapaSTv3.Gui.Frames.Data;
 using Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles;
 using Obvetor.MapaSTv3.Gui.Frames.Printing;
 using Obvetor.MapaSTv3.Gui.Framework;
@@ -164,6 +166,23 @@ namespace Obvetor.Tests.MapGui
             frame.ExecuteAction(GeoFrameAction.Accept);
 
             Assert.Equal(100, config.PageConfig.Margins.Top.Millimeter, 3);
+        }
+
+        [Fact]
+        public void DbConnectionFrame_TheTypedFieldsReachItsConfig_TheTypeShowsItsItem()
+        {
+            // As the connections manager's "Dodaj" opens it: a new config handed to the frame.
+            var config = new SqlConnectionConfig();
+            var frame = new DbConnectionEditFrame { Dock = DockStyle.Fill, DbConnectionConfig = config };
+            form.Controls.Add(frame);
+            form.Show();
+            var typed = new[] { "Baza testowa", "10.0.0.5", "1433", "sa", "MAPA" };
+            var fields = new[] { "txtName", "txtServerIP", "txtServerPort", "txtServerLogin", "txtDatabaseName" };
+            for (int i = 0; i < fields.Length; i++)
+                AllControls(frame).Single(c => c.Name == fields[i]).Controls.OfType<TextBox>().Single().Text = typed[i];
+
+            Assert.Equal(typed, new[] { config.Name, config.IpAddress, config.Port, config.UserName, config.DatabaseName });
+            Assert.Equal("MSSQL", AllControls(frame).Single(c => c.Name == "cmbDbProviderKind").Controls.OfType<ComboBox>().Single().Text);
         }
 
         private static TreeListNode NodeOf(TreeList tree, object tag)
