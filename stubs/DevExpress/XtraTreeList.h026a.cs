@@ -183,7 +183,8 @@ namespace DevExpress.XtraTreeList.Columns
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
     }
 
-    public partial class TreeListColumnCollection : IEnumerable<TreeListColumn>
+    /// <summary>The tree's columns; a list (as a look-up's data source takes it).</summary>
+    public partial class TreeListColumnCollection : IEnumerable<TreeListColumn>, IList
     {
         private readonly List<TreeListColumn> columns = new List<TreeListColumn>();
         private readonly TreeList treeList;
@@ -205,6 +206,18 @@ namespace DevExpress.XtraTreeList.Columns
 
         public IEnumerator<TreeListColumn> GetEnumerator() { return columns.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return columns.GetEnumerator(); }
+
+        object IList.this[int index] { get { return columns[index]; } set { ((TreeListColumn)value).TreeList = treeList; columns[index] = (TreeListColumn)value; } }
+        bool IList.IsReadOnly { get { return false; } }
+        bool IList.IsFixedSize { get { return false; } }
+        int IList.Add(object value) { Add((TreeListColumn)value); return columns.Count - 1; }
+        bool IList.Contains(object value) { return columns.Contains(value as TreeListColumn); }
+        int IList.IndexOf(object value) { return columns.IndexOf(value as TreeListColumn); }
+        void IList.Insert(int index, object value) { ((TreeListColumn)value).TreeList = treeList; columns.Insert(index, (TreeListColumn)value); }
+        void IList.Remove(object value) { columns.Remove(value as TreeListColumn); }
+        object ICollection.SyncRoot { get { return columns; } }
+        bool ICollection.IsSynchronized { get { return false; } }
+        void ICollection.CopyTo(Array array, int index) { ((ICollection)columns).CopyTo(array, index); }
     }
 }
 

@@ -2,8 +2,8 @@
 // within its parent, node cell values by index, previous/next visible node, filter visibility,
 // the after-check/after-focus notifications, the state image list, drag-and-drop options, view
 // options and the check box drawing and in-place editor hooks, as 004's TreeListEx and 035's trees
-// call them. The check box hook is raised as each box is drawn; the stand-in hosts no in-place
-// editors, so those hooks are raised only when asked through GetNodeCellEdit/CanShowEditor.
+// call them. The check box hook is raised as each box is drawn; the in-place editor hooks as the
+// tree's text editor opens and closes (and when asked through GetNodeCellEdit/CanShowEditor).
 using System;
 using System.ComponentModel;
 using DevExpress.Utils.Drawing;
@@ -81,7 +81,7 @@ namespace DevExpress.XtraTreeList
         public event CustomDrawNodeCheckBoxEventHandler CustomDrawNodeCheckBox;
 
         public event NodeEventHandler AfterFocusNode;
-        /// <summary>Raised when an in-place editor closes (the stand-in hosts none).</summary>
+        /// <summary>Raised when the in-place editor closes.</summary>
         public event EventHandler HiddenEditor;
         public event CancelEventHandler ShowingEditor;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;

@@ -10,21 +10,25 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Common.Printing;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
+using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Core.Printing;
 using Obvetor.MapaSTv3.Data.SqlClient;
+using Obvetor.MapaSTv3.Gui.Controls.Features;
 using Obvetor.MapaSTv3.Gui.Controls.Layers;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.MapaSTv3.Gui.Frames.Common;
 using Obvetor.MapaSTv3.Gui.Frames.Data;
 using Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles;
+using Obvetor.MapaSTv3.Gui.Frames.Layers;
 using Obvetor.MapaSTv3.Gui.Frames.Printing;
 using Obvetor.MapaSTv3.Gui.Framework;
 using ThinkGeo.MapSuite.Core;
@@ -185,17 +189,48 @@ namespace Obvetor.Tests.MapGui
             Assert.Equal("MSSQL", AllControls(frame).Single(c => c.Name == "cmbDbProviderKind").Controls.OfType<ComboBox>().Single().Text);
         }
 
+        [Fact]
+        public void ColumnValuesFrame_OnAnEditableLayer_AValueTypedInACellIsSavedToTheFeature()
+        {
+            // An editable layer as "Na edytowalną" makes it from a shapefile layer.
+            var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+            var layer = new EditableFeatureLayerWrp { Name = "Hydranty" };
+            overlay.Layers.Add(layer);
+            layer.FeatureSource.AddFeatures(new[] { new Feature(new PointShape(1, 2), new Dictionary<string, string> { { "NAZWA", "Punkt B" } }) });
+            layer.Columns.Add(new FeatureSourceColumn("NAZWA", "string", 20));
+            layer.FeatureSource.DisplayColumn = "NAZWA";
+            // As "Edytuj obiekty" opens it: the layer, then editing on.
+            var frame = new FeatureLayerColumnValuesFrame { Dock = DockStyle.Fill };
+            form.Controls.Add(frame);
+            frame.FeatureLayer = layer;
+            frame.AllowEditing = true;
+            form.Show();
+            FeaturesTree tree = AllControls(frame).OfType<FeaturesTree>().Single();
+            Application.DoEvents();
+
+            Click(tree, tree.Nodes.Single(), HitInfoType.Button);
+            TreeListNode node = tree.AllNodes().Single(item => item.Tag is FeatureInfo);
+            Click(tree, node, HitInfoType.Cell, tree.Columns["NAZWA"]);
+            Click(tree, node, HitInfoType.Cell, tree.Columns["NAZWA"]);
+            TextBox editor = tree.Controls.OfType<TextBox>().Single();
+            editor.Text = "Hydrant 7";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+            ((BarItem)typeof(FeatureLayerColumnValuesFrame).GetField("btnSave", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frame)).PerformClick(null);
+
+            Assert.Equal("Hydrant 7", layer.FeatureSource.GetAllFeatures().Single().ColumnValues["NAZWA"]);
+        }
+
         private static TreeListNode NodeOf(TreeList tree, object tag)
         {
             return tree.AllNodes().Single(node => node.Tag == tag);
         }
 
-        /// <summary>Presses the left button on the node's part (its row scanned from left to right).</summary>
-        private static void Click(TreeList tree, TreeListNode node, HitInfoType part)
+        /// <summary>Presses the left button on the node's part (its row scanned from left to right; in a column, when given).</summary>
+        private static void Click(TreeList tree, TreeListNode node, HitInfoType part, TreeListColumn column = null)
         {
-            int y = tree.GetVisibleIndexByNode(node) * TreeList.RowHeight + TreeList.RowHeight / 2;
+            int y = tree.GetVisibleIndexByNode(node) * TreeList.RowHeight + TreeList.RowHeight / 2 + (tree.OptionsView.ShowColumns ? TreeList.RowHeight : 0);
             Point point = Enumerable.Range(0, tree.ClientSize.Width).Select(x => new Point(x, y))
-                .First(p => tree.CalcHitInfo(p).Node == node && tree.CalcHitInfo(p).HitInfoType == part);
+                .First(p => tree.CalcHitInfo(p).Node == node && tree.CalcHitInfo(p).HitInfoType == part && (column == null || tree.CalcHitInfo(p).Column == column));
             MouseDown(tree, point);
         }
 
