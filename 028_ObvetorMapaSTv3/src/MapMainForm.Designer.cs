@@ -562,6 +562,10 @@ namespace Obvetor.MapaSTv3
             this.edtSearchCondition.Caption = "Warunek";
             this.btnSelection.Name = "btnSelection";
             this.btnSelection.Caption = "Zaznacz";
+            this.btnSelection.EditValue = Obvetor.MapaSTv3.Core.ShapeKind.Rectangle;
+            this.btnSelection.GlyphAutoDraw = true;
+            this.btnSelection.ShapeKinds.Point = false;
+            this.btnSelection.ShapeKinds.Line = false;
             this.btnSpatialMode.Name = "btnSpatialMode";
             this.btnSpatialMode.Caption = "Tryb przestrzenny";
             this.rbnGrpCoords.Name = "rbnGrpCoords";

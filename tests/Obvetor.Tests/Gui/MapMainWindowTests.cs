@@ -17,9 +17,10 @@ using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Helpers;
 using Obvetor.MapaSTv3;
 using Obvetor.MapaSTv3.Core.Configuration.Global;
+using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Layers;
-using Obvetor.MapaSTv3.Core.Overlays;
+using Obvetor.MapaSTv3.Gui.Controls.Features;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
 using Obvetor.MapaSTv3.Gui.Forms;
 using Obvetor.ObraTix;
@@ -229,15 +230,16 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
-        public void RectangleSelection_TheFeaturesManagerListsTheFeaturesInsideIt()
+        public void Selection_EachKindOfItsDropDown_FindsTheIncidentDrawnAbout()
         {
-            // The features manager's mode buttons checked each other back without end (the process
-            // died of a stack overflow), and the grid's count was never told its data source changed.
-            string[] results = session.Run.SelectByRectangle();
+            // Issue 30: the drop-down offered a point and a line, which the selection reads as an area
+            // (the program ended). Issue 31: the features manager's mode buttons checked each other back
+            // without end (the process died of a stack overflow on every selection), and the grid's count
+            // was never told its data source changed.
+            string[] results = session.Run.SelectAboutIncident("31000001");
 
-            Assert.Equal("mode: Found", results[0]);
-            Assert.Equal("listed: Punkt A, Punkt B", results[1]);
-            Assert.Equal("<b>Ilość obiektów:</b> 2 (2)", results[2]);
+            Assert.Equal(new[] { "Okrąg", "Elipsa", "Kwadrat", "Prostokąt", "Wielokąt", "Dowolny" }.Select(kind => kind + ": 31000001")
+                .Concat(new[] { "mode: Found", "<b>Ilość obiektów:</b> 1 (1)" }), results);
         }
 
         [Fact]
@@ -671,47 +673,6 @@ namespace Obvetor.Tests.Gui
             });
         }
 
-        public string[] SelectByRectangle()
-        {
-            return OnUi(() =>
-            {
-                var results = new List<string>();
-                var overlay = new LayerOverlayWrp { Name = "Powłoka" };
-                var layer = new InMemoryFeatureLayerWrp(new[] { new FeatureSourceColumn("NAZWA", "string", 20) }, new BaseShape[0]) { Name = "Punkty", IsSelectable = true };
-                layer.FeatureSource.DisplayColumn = "NAZWA";
-                foreach (var point in new[] { Tuple.Create("Punkt A", 637300.0, 486500.0), Tuple.Create("Punkt B", 637600.0, 486700.0), Tuple.Create("Punkt C", 638200.0, 487200.0) })
-                    layer.FeatureSource.AddFeature(new Feature(new PointShape(point.Item2, point.Item3), new Dictionary<string, string> { { "NAZWA", point.Item1 } }));
-                MapViewer.OverlaysManager.Overlays.Add(overlay);
-                overlay.Layers.Add(layer);
-                MapViewer.CurrentExtent = new RectangleShape(636500, 487500, 638500, 486000);
-                try
-                {
-                    // "Zaznacz" > Prostokąt, a rectangle dragged over the first two points.
-                    var button = Field<BarButtonItem>(Main, "btnSelection");
-                    BarItemLink rectangle = ((PopupMenu)button.DropDownControl).ItemLinks.Cast<BarItemLink>().Single(link => link.Item.Caption == "Prostokąt");
-                    WithDialogs(() => rectangle.Item.PerformClick(rectangle));
-                    Point from = MapViewer.GetClientPointFromMapPoint(new PointShape(637200, 486800)), to = MapViewer.GetClientPointFromMapPoint(new PointShape(637700, 486400));
-                    WithDialogs(() =>
-                    {
-                        foreach (var step in new[] { Tuple.Create("OnMouseDown", from), Tuple.Create("OnMouseMove", to), Tuple.Create("OnMouseUp", to), Tuple.Create("OnMouseClick", to) })
-                            typeof(Control).GetMethod(step.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Invoke(MapViewer, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2.X, step.Item2.Y, 0) });
-                    });
-                    var manager = Field<Obvetor.MapaSTv3.Gui.Controls.Features.FeaturesManagerControl>(Main, "ctrlFeaturesManager");
-                    results.Add("mode: " + manager.Mode);
-                    var table = Field<DevExpress.XtraGrid.GridControl>(manager.FoundFeaturesGrid, "gridFeatures").DataSource as System.Data.DataTable;
-                    results.Add("listed: " + (table == null ? "nothing" : string.Join(", ", table.Rows.Cast<System.Data.DataRow>().Select(row => row["ATRYBUT"]).OrderBy(name => name))));
-                    results.Add(Field<LabelControl>(manager.FoundFeaturesGrid, "labSummary").Text);
-                }
-                finally
-                {
-                    Click("btnSelectionClear");
-                    MapViewer.OverlaysManager.Overlays.Remove(overlay);
-                }
-                return results.ToArray();
-            });
-        }
-
         public string[] EditLayerTemplate()
         {
             return OnUi(() =>
@@ -751,6 +712,51 @@ namespace Obvetor.Tests.Gui
                 }
                 return results.ToArray();
             });
+        }
+
+        public string[] SelectAboutIncident(string id)
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                FeatureLayerWrp layer = IncidentLayer();
+                Point incident = ShowIncident(layer, id);
+                var button = Field<BarButtonItem>(Main, "btnSelection");
+                var found = Field<FeaturesManagerControl>(Main, "ctrlFeaturesManager").FoundFeaturesGrid;
+                bool selectable = layer.IsSelectable;
+                layer.IsSelectable = true;
+                try
+                {
+                    foreach (BarItemLink link in ((PopupMenu)button.DropDownControl).ItemLinks.Cast<BarItemLink>().ToList())
+                    {
+                        found.DataSource = null;
+                        link.Item.PerformClick(link);
+                        // A frame dragged across the incident, else a triangle clicked about it, ended by a right click.
+                        Mouse(MouseButtons.Left, incident - new Size(20, 20), incident + new Size(20, 20));
+                        foreach (Point vertex in new[] { incident - new Size(20, 20), incident + new Size(20, -20), incident + new Size(0, 20) })
+                            if (button.Down)
+                                Mouse(MouseButtons.Left, vertex, vertex);
+                        if (button.Down)
+                            Mouse(MouseButtons.Right, incident, incident);
+                        results.Add(link.Item.Caption + ": " + string.Join(", ", ((IEnumerable<FeatureInfo>)found.DataSource ?? new FeatureInfo[0]).Select(item => item.Feature.Id)));
+                    }
+                    results.Add("mode: " + Field<FeaturesManagerControl>(Main, "ctrlFeaturesManager").Mode);
+                    results.Add(Field<LabelControl>(found, "labSummary").Text);
+                }
+                finally
+                {
+                    layer.IsSelectable = selectable;
+                }
+                return results.ToArray();
+            });
+        }
+
+        /// <summary>The map about an incident of the layer: the incident's point on the map.</summary>
+        Point ShowIncident(FeatureLayerWrp layer, string id)
+        {
+            PointShape point = layer.FeatureSource.GetAllFeatures().Single(item => item.Id == id).GetShape().GetCenterPoint();
+            MapViewer.CurrentExtent = new RectangleShape(point.X - 1000, point.Y + 1000, point.X + 1000, point.Y - 1000);
+            return MapViewer.GetClientPointFromMapPoint(point);
         }
 
         /// <summary>The incidents' SWD layer, added from its item (without its settings dialog) if the map has none, with its features loaded.</summary>
@@ -806,6 +812,17 @@ namespace Obvetor.Tests.Gui
                 .Invoke(MapViewer, new object[] { new MouseEventArgs(MouseButtons.Right, 1, clientPoint.X, clientPoint.Y, 0) });
             var popup = Field<PopupMenu>(Main, "menuMapViewer");
             return (ToolStripDropDown)typeof(PopupControl).GetProperty("DropDown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup);
+        }
+
+        /// <summary>A button pressed over the map at a client point, moved to another and released there (a click where they are one).</summary>
+        void Mouse(MouseButtons button, Point from, Point to)
+        {
+            var steps = new List<string> { "OnMouseDown", "OnMouseMove", "OnMouseUp" };
+            if (from == to)
+                steps.Add("OnMouseClick");
+            for (int i = 0; i < steps.Count; i++)
+                typeof(Control).GetMethod(steps[i], BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(MapViewer, new object[] { new MouseEventArgs(button, 1, (i == 0 ? from : to).X, (i == 0 ? from : to).Y, 0) });
         }
 
         /// <summary>Opens a sub menu through its link, as a user does: the items it then holds.</summary>
