@@ -1,18 +1,19 @@
 // Stand-in for DevExpress.Utils (DevExpress WinForms suite, not served): the tool tip controller
-// (shown through a System.Windows.Forms.ToolTip), super tool tips' title and text items (shown as
-// plain text), an appearance's image, the layout serializer interface and the image collection type
-// converter, as 035 calls them.
+// (shown through a System.Windows.Forms.ToolTip, HTML tags left out), super tool tips' title and
+// text items (shown as plain text), an appearance's image, the layout serializer interface and the
+// image collection type converter, as 035 calls them.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
     public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
 
-    /// <summary>Shows hints at screen points. HTML text is shown as it is.</summary>
+    /// <summary>Shows hints at screen points; with AllowHtmlText, the text without its tags.</summary>
     public class ToolTipController : Component
     {
         private readonly ToolTip toolTip = new ToolTip();
@@ -29,9 +30,11 @@ namespace DevExpress.Utils
             if (!Active) return;
             if (host == null)
                 host = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, Size = new Size(1, 1), StartPosition = FormStartPosition.Manual };
-            host.Location = screenPoint;
+            // Below and right of the point (BottomRight, the location called), clear of the cursor: a
+            // window under it takes the mouse from the control that asked for the hint, which hides it.
+            host.Location = screenPoint + new Size(SystemInformation.CursorSize.Width / 2, SystemInformation.CursorSize.Height / 2);
             if (!host.Visible) host.Show();
-            toolTip.Show(text, host, 0, 0);
+            toolTip.Show(AllowHtmlText ? Regex.Replace(text, "<[^>]*>", "") : text, host, 0, 0);
         }
 
         public void HideHint()

@@ -243,6 +243,13 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
+        public void MouseOverAnIncident_ShowsItsHint()
+        {
+            // The map's tool tip manager was given no controller: no hint ever showed.
+            Assert.Equal("ID: 31000001", session.Run.HintOverIncident("31000001"));
+        }
+
+        [Fact]
         public void LayerTemplateEdit_ShowsTheTemplateAndEditsIt()
         {
             string[] results = session.Run.EditLayerTemplate();
@@ -748,6 +755,41 @@ namespace Obvetor.Tests.Gui
                     layer.IsSelectable = selectable;
                 }
                 return results.ToArray();
+            });
+        }
+
+        public string HintOverIncident(string id)
+        {
+            return OnUi(() =>
+            {
+                FeatureLayerWrp layer = IncidentLayer();
+                Point incident = ShowIncident(layer, id);
+                var columns = layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.ToolTips];
+                var shown = columns.ToList();
+                bool enabled = layer.IsToolTipsEnabled, visible = Obvetor.MapaSTv3.Gui.Framework.GuiFramework.MapConfigEntry.MapConfig.ToolTips.Visible;
+                // The layer's hints of its ID column, and "Pokaż/ukryj > Podpowiedzi" on.
+                layer.IsToolTipsEnabled = true;
+                columns.Clear();
+                columns.Add("ID");
+                if (!visible)
+                    Click("chckMapShowTooltips");
+                try
+                {
+                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(MapViewer, new object[] { new MouseEventArgs(MouseButtons.None, 0, incident.X, incident.Y, 0) });
+                    // The hint's window, as mono's ToolTip shows it.
+                    var hint = Field<Control>(Field<ToolTip>(Field<object>(Main, "toolTipMapViewer"), "toolTip"), "tooltip_window");
+                    return hint != null && hint.Visible ? hint.Text.Trim() : "no hint";
+                }
+                finally
+                {
+                    typeof(Control).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MapViewer, new object[] { EventArgs.Empty });
+                    if (!visible)
+                        Click("chckMapShowTooltips");
+                    columns.Clear();
+                    columns.AddRange(shown);
+                    layer.IsToolTipsEnabled = enabled;
+                }
             });
         }
 
