@@ -1009,6 +1009,9 @@ namespace Obvetor.MapaSTv3
             this.mapViewer.AutoRefreshInterval = 500;
             this.ctrlLayersManager.FeaturesManager = this.ctrlFeaturesManager;
             this.ctrlLayersManager.MapViewer = this.mapViewer;
+            this.ctrlFeaturesManager.MapViewer = this.mapViewer;
+            this.ctrlSisFeatures.MapViewer = this.mapViewer;
+            this.ctrlGpsFeatures.MapViewer = this.mapViewer;
             this.mapViewer.ToolTipManager.Controller = this.toolTipMapViewer;
             this.ctrlLayersManager.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel1_Container.Controls.Add(this.ctrlLayersManager);

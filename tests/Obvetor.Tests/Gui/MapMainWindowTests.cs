@@ -250,6 +250,13 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
+        public void FeaturesGrids_HighlightAndShowTheFocusedFeature()
+        {
+            // The features manager, the SiS and the GPS grids were given no map: both commands threw.
+            Assert.Equal(new[] { "Obiekty: highlighted, shown", "GPS: highlighted, shown", "SiS: highlighted, shown" }, session.Run.HighlightAndShowFromTheGrids());
+        }
+
+        [Fact]
         public void LayerTemplateEdit_ShowsTheTemplateAndEditsIt()
         {
             string[] results = session.Run.EditLayerTemplate();
@@ -790,6 +797,43 @@ namespace Obvetor.Tests.Gui
                     columns.AddRange(shown);
                     layer.IsToolTipsEnabled = enabled;
                 }
+            });
+        }
+
+        public string[] HighlightAndShowFromTheGrids()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                FeatureLayerWrp layer = IncidentLayer();
+                // The GPS grid lists the SiS layer's vehicles; the SiS grid an incident's SiS ("SiS zdarzenia").
+                if (!MapViewer.OverlaysManager.GetVisibleLayers<SisFeatureLayerWrp>().Any())
+                    Click("btnSisLayerAdd");
+                var gps = Field<FeaturesGridControl>(Main, "ctrlGpsFeatures");
+                var sis = Field<FeaturesGridControl>(Main, "ctrlSisFeatures");
+                var menu = RightClick(ShowIncident(layer, "31000001"));
+                var incSis = Field<BarButtonItem>(Main, "btnIncSis");
+                BarItemLink link = ((PopupMenu)incSis.DropDownControl).ItemLinks.Cast<BarItemLink>().First();
+                link.Item.PerformClick(link);
+                menu.Close();
+                Wait(() => gps.TotalDataRowsCount > 0 && sis.TotalDataRowsCount > 0);
+                var grids = new[] { Field<FeaturesManagerControl>(Main, "ctrlFeaturesManager").GlobalFeaturesGrid, gps, sis };
+                foreach (var grid in grids)
+                {
+                    // A row of one feature, the map away from it: "Podświetl", then "Pokaż na mapie".
+                    grid.GridView.FocusedRowHandle = Enumerable.Range(0, grid.GridView.RowCount).First(row => grid.GetFeaturesInfoByRowHandle(row).Count == 1);
+                    Feature feature = grid.GetFocusedFeaturesInfo().Single().Feature;
+                    PointShape point = feature.GetShape().GetCenterPoint();
+                    MapViewer.CurrentExtent = new RectangleShape(point.X + 5000, point.Y + 6000, point.X + 7000, point.Y + 4000);
+                    Field<BarItem>(grid, "btnHighlight").PerformClick(null);
+                    Field<BarItem>(grid, "btnZoomTo").PerformClick(null);
+                    var highlighted = MapViewer.OverlaysManager.InternalOverlay.HighlightLayer.Features.Select(item => item.Item1.Id);
+                    PointShape centre = MapViewer.CurrentExtent.GetCenterPoint();
+                    results.Add(string.Format("{0}: {1}, {2}", grid == gps ? "GPS" : grid == sis ? "SiS" : "Obiekty",
+                        highlighted.SequenceEqual(new[] { feature.Id }) ? "highlighted" : "highlighted " + string.Join(" ", highlighted),
+                        Math.Abs(centre.X - point.X) < 1 && Math.Abs(centre.Y - point.Y) < 1 ? "shown" : "the map elsewhere"));
+                }
+                return results.ToArray();
             });
         }
 
