@@ -38,6 +38,7 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
         public event EventHandler DataSourceRefreshed;
 
         private bool refreshingDataSource;
+        private bool refreshPending;
         public new event TreeListPopupShowingEventHandler PopupMenuShowing;
         public event MovingTreeListNodeEventHandler NodeMoving;
         public event CancelTreeListNodeEventHandler NodeRemoving;
@@ -163,7 +164,8 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
 
         /// <summary>
         /// A new DataSource builds the nodes as RefreshDataSource does, through RefreshDataSourceCore
-        /// (the callers set DataSource alone and wait for DataSourceRefreshed); a null one clears them.
+        /// (the callers set DataSource alone and wait for DataSourceRefreshed), once the tree's handle is
+        /// made; a null one clears them.
         /// </summary>
         protected override void UpdateDataSource(bool updateContent)
         {
@@ -172,7 +174,22 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
                 base.UpdateDataSource(updateContent);
                 return;
             }
+            if (!IsHandleCreated)
+            {
+                refreshPending = true;
+                return;
+            }
             RefreshDataSource();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (refreshPending)
+            {
+                refreshPending = false;
+                RefreshDataSource();
+            }
         }
 
         /// <summary>The nodes of the whole tree that satisfy the predicate.</summary>

@@ -62,6 +62,7 @@ namespace Obvetor.Tests.MapGui
                 overlay.Layers.Add(layer);
 
                 var frame = new StatisticalAnalysisFrame { MapViewer = map };
+                form.Controls.Add(frame);
                 var controls = AllControls(frame).ToList();
                 controls.OfType<LayersCombo>().Single().EditValue = layer;
                 controls.OfType<FeatureSourceColumnsTree>().Single().CheckFeatureSourceColumns(new[] { "OSOBY" });

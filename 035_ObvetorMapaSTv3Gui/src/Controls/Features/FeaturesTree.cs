@@ -596,10 +596,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features
 
             foreach (var columnName in needToCreateNames)
             {
-                // The layer's columns are editable: whether a cell opens follows FeaturesEditable
-                // (the tree's OptionsBehavior.Editable), also when it is switched on after the layer
-                // came in, as "Edytuj obiekty" does.
-                AddColumn(columnName, ++visibleIndex);
+                // The editable flag is fixed when a column is created; changing FeaturesEditable
+                // later does not update existing columns.
+                AddColumn(columnName, ++visibleIndex, FeaturesEditable);
             }
 
             OnColumnsCreated(EventArgs.Empty);
