@@ -566,11 +566,7 @@ namespace Obvetor.Tests.Gui
                     return true;
                 });
                 results.Add("saved: " + string.Join(", ", CoreFramework.GlobalConfig.WmsUrlsEntry.Configs.Where(item => item.Name == name).Select(item => item.Name)));
-                // A restart: the global configuration as the main window's start loads it.
-                var config = new Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager();
-                config.LoadPredefinedConfig();
-                config.Persister = new Obvetor.MapaSTv3.Core.Configuration.Manager.GalneniaGlobalParameterPersister();
-                config.Load();
+                var config = RestartedGlobalConfig();
                 results.Add("after a restart: " + string.Join(", ", config.WmsUrlsEntry.Configs.Where(item => item.Name == name).Select(item => item.Name + " " + item.Url)));
                 return results.ToArray();
             });
@@ -594,11 +590,7 @@ namespace Obvetor.Tests.Gui
                     }));
                     return true;
                 });
-                var config = new Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager();
-                config.LoadPredefinedConfig();
-                config.Persister = new Obvetor.MapaSTv3.Core.Configuration.Manager.GalneniaGlobalParameterPersister();
-                config.Load();
-                var styles = config.MapStylesEntry;
+                var styles = RestartedGlobalConfig().MapStylesEntry;
                 return new[] { "after a restart: " + string.Join(", ", styles.AllUserStyles.Select(item => item.Name)) + ", built-in Simple5Blue100: " + (styles.LineStyles.Simple5Blue100 != null) };
             });
         }
@@ -608,10 +600,7 @@ namespace Obvetor.Tests.Gui
             return OnUi(() =>
             {
                 var results = new List<string>();
-                Feature incident = IncidentLayer().FeatureSource.GetAllFeatures().Single(item => item.Id == id);
-                PointShape point = incident.GetShape().GetCenterPoint();
-                MapViewer.CurrentExtent = new RectangleShape(point.X - 1000, point.Y + 1000, point.X + 1000, point.Y - 1000);
-                var menu = RightClick(MapViewer.GetClientPointFromMapPoint(point));
+                var menu = RightClick(ShowIncident(IncidentLayer(), id));
                 results.Add(menu.Visible ? "menu shown" : "no menu");
                 foreach (var item in new[] { "btnIncSis", "btnIncNearestSis" })
                 {
@@ -835,6 +824,16 @@ namespace Obvetor.Tests.Gui
                 }
                 return results.ToArray();
             });
+        }
+
+        /// <summary>A restart: the global configuration as the main window's start loads it.</summary>
+        static Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager RestartedGlobalConfig()
+        {
+            var config = new Obvetor.MapaSTv3.Core.Configuration.Manager.GlobalConfigEntriesManager();
+            config.LoadPredefinedConfig();
+            config.Persister = new Obvetor.MapaSTv3.Core.Configuration.Manager.GalneniaGlobalParameterPersister();
+            config.Load();
+            return config;
         }
 
         /// <summary>The map about an incident of the layer: the incident's point on the map.</summary>
