@@ -2,10 +2,10 @@
 // that keeps the current extent, scale, map unit, zoom levels and overlays, does the extent and
 // scale arithmetic, and paints its overlays (background, the user's overlays, edit, track, adornments)
 // through a GDI+ canvas. An extent set is widened to the control's width:height ratio and its scale
-// snapped to a zoom level (ZoomLevelSnapping); a resize keeps what MapResizeMode names. The mouse
-// wheel zooms to the next/previous zoom level about the cursor, a left drag pans while the track
-// overlay tracks nothing (from a control point of the edit overlay it moves that vertex instead),
-// and the map is redrawn while it tracks. No tiling or animation is rebuilt.
+// snapped to a zoom level (ZoomLevelSnapping); a resize keeps what MapResizeMode names. A press
+// focuses the map; the mouse wheel zooms to the next/previous zoom level about the cursor, a left
+// drag pans while the track overlay tracks nothing (from a control point of the edit overlay it
+// moves that vertex instead), and the map is redrawn while it tracks. No tiling or animation is rebuilt.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
@@ -228,10 +228,12 @@ namespace ThinkGeo.MapSuite.DesktopEdition
             CurrentExtent = ScaleAbout(currentExtent, cursor, next.First() / scale);
         }
 
-        /// <summary>A left press starts a pan unless the track overlay is tracking a shape or the
-        /// press is on a control point of the edit overlay (a vertex drag then).</summary>
+        /// <summary>A press focuses the map (the wheel goes to the focused control). A left press starts
+        /// a pan unless the track overlay is tracking a shape or the press is on a control point of the
+        /// edit overlay (a vertex drag then).</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            Focus();
             base.OnMouseDown(e);
             trackingAtPress = TrackOverlay != null && TrackOverlay.TrackMode != TrackMode.None;
             editingAtPress = e.Button == MouseButtons.Left && !trackingAtPress && EditOverlay != null

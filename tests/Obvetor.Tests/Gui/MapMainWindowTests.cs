@@ -257,6 +257,13 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
+        public void Wheel_AfterADialog_APressOnTheMapZoomsIt()
+        {
+            // Under mono the wheel goes to the focused control: a press focused nothing, so after a dialog the wheel never zoomed.
+            Assert.Equal(new[] { "zoomed in", "zoomed out" }, session.Run.WheelAfterADialog());
+        }
+
+        [Fact]
         public void LayerTemplateEdit_ShowsTheTemplateAndEditsIt()
         {
             string[] results = session.Run.EditLayerTemplate();
@@ -821,6 +828,28 @@ namespace Obvetor.Tests.Gui
                     results.Add(string.Format("{0}: {1}, {2}", grid == gps ? "GPS" : grid == sis ? "SiS" : "Obiekty",
                         highlighted.SequenceEqual(new[] { feature.Id }) ? "highlighted" : "highlighted " + string.Join(" ", highlighted),
                         Math.Abs(centre.X - point.X) < 1 && Math.Abs(centre.Y - point.Y) < 1 ? "shown" : "the map elsewhere"));
+                }
+                return results.ToArray();
+            });
+        }
+
+        public string[] WheelAfterADialog()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                Click("btnCoordsShow");
+                var centre = new Point(MapViewer.Width / 2, MapViewer.Height / 2);
+                Mouse(MouseButtons.Left, centre, centre);
+                foreach (int delta in new[] { 120, -120 })
+                {
+                    double scale = MapViewer.CurrentScale;
+                    // The wheel as mono's X11 driver gives it: to the focused control.
+                    Control focused = new Control[] { Main }.Concat(All(Main)).FirstOrDefault(c => c.Focused);
+                    if (focused != null)
+                        typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(focused, new object[] { new MouseEventArgs(MouseButtons.None, 0, centre.X, centre.Y, delta) });
+                    results.Add(MapViewer.CurrentScale < scale ? "zoomed in" : MapViewer.CurrentScale > scale ? "zoomed out" : "wheel to " + focused?.Name);
                 }
                 return results.ToArray();
             });
