@@ -366,15 +366,22 @@ namespace DevExpress.XtraEditors
         public bool ActAsDropDown { get; set; }
     }
 
-    /// <summary>Two panels split by a movable splitter; Collapsed hides the second panel.</summary>
+    /// <summary>Two panels split by a movable splitter; Collapsed hides the second panel, and showing it
+    /// again shows only what Collapsed hid (not a panel hidden otherwise).</summary>
     public partial class SplitContainerControl : SplitContainer
     {
+        private bool collapsed;
+
         public int SplitterPosition { get { return SplitterDistance; } set { SplitterDistance = value; } }
 
         public bool Collapsed
         {
-            get { return Panel2Collapsed; }
-            set { Panel2Collapsed = value; }
+            get { return collapsed; }
+            set
+            {
+                if (collapsed != value)
+                    Panel2Collapsed = collapsed = value;
+            }
         }
     }
 }

@@ -354,10 +354,12 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Lists the rows of Properties.DataSource by DisplayMember; EditValue is the picked row's ValueMember.</summary>
+    /// <summary>Lists the rows of Properties.DataSource by DisplayMember; EditValue is the picked row's ValueMember.
+    /// The list has a binding context of its own: it shows the rows wherever the editor is made (also on a
+    /// ribbon's tool strip without a parent).</summary>
     public partial class LookUpEdit : BaseEdit
     {
-        private readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, BindingContext = new BindingContext() };
         private bool showing;
 
         public LookUpEdit()
@@ -385,18 +387,6 @@ namespace DevExpress.XtraEditors
             }
             showing = false;
             ShowValue(StoredValue);
-        }
-
-        /// <summary>The rows of the data source come in with the binding context (the combo picks a row of its
-        /// own then, also in a change nested in this one): the value's row is shown after.</summary>
-        protected override void OnBindingContextChanged(EventArgs e)
-        {
-            bool nested = showing;
-            showing = true;
-            base.OnBindingContextChanged(e);
-            showing = nested;
-            if (!nested)
-                ShowValue(StoredValue);
         }
 
         protected override void ShowValue(object value)

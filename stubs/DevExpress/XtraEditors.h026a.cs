@@ -1,6 +1,7 @@
 // Stand-in for more of DevExpress.XtraEditors (labels, panels, pictures, list boxes, spin and hyperlink
 // editors, progress bars, validation provider) of the DevExpress WinForms suite, which no registry serves:
-// each is a plain Windows Forms control under the suite's name.
+// each is a plain Windows Forms control under the suite's name (a label with AllowHtmlString draws its
+// text without the tags).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,13 +13,30 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>A label; with AllowHtmlString its text is drawn without the HTML tags (Text keeps them).</summary>
     public partial class LabelControl : Label
     {
+        private bool painting;
+
         public LabelControl() { AutoSize = true; }
 
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public LabelAutoSizeMode AutoSizeMode { get; set; }
         public bool AllowHtmlString { get; set; }
+
+        /// <summary>The text as set; while the label draws it, without the tags when AllowHtmlString.</summary>
+        public override string Text
+        {
+            get { return painting && AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(base.Text, "<[^>]*>", "") : base.Text; }
+            set { base.Text = value; }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            painting = true;
+            try { base.OnPaint(e); }
+            finally { painting = false; }
+        }
     }
 
     public enum LabelAutoSizeMode
@@ -45,7 +63,8 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    /// <summary>A numeric editor: Value is kept between the settings' MinValue and MaxValue (when they differ).</summary>
+    /// <summary>A numeric editor: Value is kept between the settings' MinValue and MaxValue (when they differ);
+    /// a number typed into it is its value.</summary>
     public partial class SpinEdit : BaseEdit
     {
         private readonly NumericUpDown upDown = new NumericUpDown { Dock = DockStyle.Fill, Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
@@ -69,10 +88,17 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        /// <summary>A value past the settings' range is taken as the nearest limit.</summary>
+        /// <summary>A value past the settings' range is taken as the nearest limit. A number typed and not yet
+        /// taken (mono's up-down takes it when it loses the focus) is taken first.</summary>
         public override object EditValue
         {
-            get { return base.EditValue; }
+            get
+            {
+                decimal typed;
+                if (!showing && decimal.TryParse(upDown.Text, out typed) && typed != upDown.Value)
+                    EditValue = typed;
+                return base.EditValue;
+            }
             set { base.EditValue = Properties == null ? value : Properties.CheckRange(value); }
         }
 

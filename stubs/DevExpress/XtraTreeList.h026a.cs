@@ -202,7 +202,8 @@ namespace DevExpress.XtraTreeList.Columns
         public void Clear() { columns.Clear(); }
         public int IndexOf(TreeListColumn column) { return columns.IndexOf(column); }
         public TreeListColumn ColumnByFieldName(string fieldName) { return this[fieldName]; }
-        public TreeListColumn ColumnByName(string name) { return columns.FirstOrDefault(c => c.Name == name); }
+        /// <summary>The column of the name (none for an empty name, as unnamed columns have none).</summary>
+        public TreeListColumn ColumnByName(string name) { return string.IsNullOrEmpty(name) ? null : columns.FirstOrDefault(c => c.Name == name); }
 
         public IEnumerator<TreeListColumn> GetEnumerator() { return columns.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return columns.GetEnumerator(); }

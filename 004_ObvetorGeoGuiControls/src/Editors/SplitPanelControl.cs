@@ -27,6 +27,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
         public SplitPanelControl()
         {
             this.Orientation = Orientation.Horizontal;
+            this.FixedPanel = FixedPanel.Panel1;
         }
 
         public SplitPanelFixed PanelFixed

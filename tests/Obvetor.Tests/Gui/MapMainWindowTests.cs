@@ -271,6 +271,29 @@ namespace Obvetor.Tests.Gui
             Assert.Equal("shown: Kategoria=Hydranty, Nazwa=Hydranty PSP, Opis=Hydranty jednostki, Ikona", results[0]);
             Assert.Equal("row: Hydranty nowe", results[1]);
         }
+
+        [Fact]
+        public void SearchCondition_ChosenInTheRibbon_DecidesWhatTheSearchFinds()
+        {
+            // Issue 35: the ribbon's look-up editor, made on a tool strip without a parent, listed no
+            // condition: every search used the default one.
+            Assert.Equal(new[] { "Równy JRG: ", "Zaczyna się JRG: JRG1, JRG2, JRG3", "Różny JRG2: JRG1, JRG3" }, session.Run.SearchWithEachCondition());
+        }
+
+        [Fact]
+        public void PrintCopies_TypedAndAcceptedWithEnter_ReachThePrintingConfiguration()
+        {
+            // Issue 35: the spin editor kept the number it had before the typing until it lost the focus.
+            Assert.Equal(3, session.Run.PrintWithCopiesTyped("3"));
+        }
+
+        [Fact]
+        public void About_OpenedTwice_ShowsItsButtonsWithTheDetailsHidden()
+        {
+            // Issue 35: the restored split state showed the details over the buttons.
+            string[] opening = { "Zamknij, Szczegóły >>; details hidden", "Szczegóły <<: details shown" };
+            Assert.Equal(opening.Concat(opening), session.Run.OpenAboutTwice());
+        }
     }
 
     /// <summary>Log out and exit, from the application menu of the main window (own session: they end it).</summary>
@@ -853,6 +876,90 @@ namespace Obvetor.Tests.Gui
                 }
                 return results.ToArray();
             });
+        }
+
+        public string[] SearchWithEachCondition()
+        {
+            return OnUi(() =>
+            {
+                var layer = new InMemoryFeatureLayerWrp(new[] { new FeatureSourceColumn("NAME", "string", 20) }, new[] { "JRG1", "JRG2", "JRG3" }
+                    .Select((name, i) => new Feature(new PointShape(637000 + 100 * i, 486600), new Dictionary<string, string> { { "NAME", name } })));
+                layer.FeatureSource.DisplayColumn = "NAME";
+                var overlay = new Obvetor.MapaSTv3.Core.Overlays.LayerOverlayWrp { Name = "Jednostki" };
+                MapViewer.OverlaysManager.Overlays.Add(overlay);
+                overlay.Layers.Add(layer);
+                var highlight = MapViewer.OverlaysManager.InternalOverlay.HighlightLayer;
+                var results = new List<string>();
+                try
+                {
+                    // The condition picked in the ribbon's "Warunek", the value typed into its field, "Szukaj".
+                    ComboBox condition = All(RibbonEditor("edtSearchCondition")).OfType<ComboBox>().Single();
+                    foreach (string[] search in new[] { new[] { "Równy", "JRG" }, new[] { "Zaczyna się", "JRG" }, new[] { "Różny", "JRG2" } })
+                    {
+                        condition.SelectedIndex = condition.Items.Cast<object>().Select(condition.GetItemText).ToList().IndexOf(search[0]);
+                        All(RibbonEditor("edtSearchValue")).OfType<TextBox>().Single().Text = search[1];
+                        highlight.ClearHighlight();
+                        Click("btnSearch");
+                        var found = highlight.Features.Select(item => item.Item1.Id).ToList();
+                        results.Add(search[0] + " " + search[1] + ": " + string.Join(", ", layer.FeatureSource.GetAllFeatures().Where(item => found.Contains(item.Id)).Select(item => item.ColumnValues["NAME"])));
+                    }
+                }
+                finally
+                {
+                    highlight.ClearHighlight();
+                    MapViewer.OverlaysManager.Overlays.Remove(overlay);
+                }
+                return results.ToArray();
+            });
+        }
+
+        public short PrintWithCopiesTyped(string copies)
+        {
+            return OnUi(() =>
+            {
+                // "Drukuj": the number typed into "Liczba kopii", then Enter there.
+                Click("btnPrint", form =>
+                {
+                    TextBox field = All(form).OfType<NumericUpDown>().Select(upDown => upDown.Controls.OfType<TextBox>().FirstOrDefault()).FirstOrDefault();
+                    if (field == null)
+                        return false;
+                    field.Text = copies;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(field, new object[] { new KeyEventArgs(Keys.Enter) });
+                    return true;
+                });
+                return CoreFramework.UserConfig.PrintingEntry.Config.PrinterConfig.CopiesCount;
+            });
+        }
+
+        public string[] OpenAboutTwice()
+        {
+            return OnUi(() =>
+            {
+                var results = new List<string>();
+                for (int i = 0; i < 2; i++)
+                    Click("btnToolAbout", form =>
+                    {
+                        // The buttons within the form's client area and the panel that holds them.
+                        var frame = All(form).OfType<Obvetor.MapaSTv3.Gui.Frames.About.AppAboutFrame>().Single();
+                        var split = Field<SplitContainer>(frame, "pnlSplitterMain");
+                        Rectangle shown = Rectangle.Intersect(form.RectangleToScreen(form.ClientRectangle), split.Panel1.RectangleToScreen(split.Panel1.ClientRectangle));
+                        var buttons = new[] { "btnClose", "btnDetails" }.Select(name => Field<SimpleButton>(frame, name));
+                        Func<string> details = () => "details " + (Field<Control>(frame, "tabCtrlDetails").Visible ? "shown" : "hidden");
+                        results.Add(string.Join(", ", buttons.Where(button => button.Visible && shown.Contains(button.RectangleToScreen(button.ClientRectangle))).Select(button => button.Text)) + "; " + details());
+                        // Closed with the details shown: the next opening hides them again.
+                        buttons.Last().PerformClick();
+                        results.Add(buttons.Last().Text + ": " + details());
+                        form.Close();
+                        return true;
+                    });
+                return results.ToArray();
+            });
+        }
+
+        /// <summary>A ribbon edit item's editor, on the ribbon's page as the start left it.</summary>
+        Control RibbonEditor(string name)
+        {
+            return ((ToolStripControlHost)Field<BarItem>(Main, name).Links.First(link => link.ToolStripItem is ToolStripControlHost).ToolStripItem).Control;
         }
 
         /// <summary>A restart: the global configuration as the main window's start loads it.</summary>
