@@ -306,9 +306,15 @@ namespace DevExpress.XtraBars
             }
         }
 
+        /// <summary>A value typed into a link's editor and not yet taken by it is taken first.</summary>
         public object EditValue
         {
-            get { return editValue; }
+            get
+            {
+                foreach (BarItemLink link in Links)
+                    _ = (link.ToolStripItem as EditHost)?.Editor.EditValue;
+                return editValue;
+            }
             set
             {
                 if (Equals(editValue, value))

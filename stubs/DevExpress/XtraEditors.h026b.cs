@@ -69,11 +69,15 @@ namespace DevExpress.XtraEditors
         protected virtual void OnClickButton(DevExpress.XtraEditors.Drawing.EditorButtonObjectInfoArgs buttonInfo) { }
     }
 
-    /// <summary>A date editor: EditValue is a DateTime (or null when AllowNullInput lets it).</summary>
+    /// <summary>A date editor: EditValue is a DateTime (or null when AllowNullInput lets it); the date typed
+    /// into it is its value.</summary>
     public class DateEdit : ButtonEdit
     {
+        // Mono's picker keeps the digits typed into a part until the part is full or an arrow is pressed;
+        // this ends that typing (on .NET there is none: the native picker takes each digit).
+        private static readonly System.Reflection.MethodInfo endTyping = typeof(DateTimePicker).GetMethod("EndDateEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         private readonly DateTimePicker picker = new DateTimePicker();
-        private bool showing;
+        private bool showing, ending;
 
         public DateEdit()
         {
@@ -96,6 +100,22 @@ namespace DevExpress.XtraEditors
         {
             get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
             set { EditValue = value; }
+        }
+
+        /// <summary>Digits typed and not yet taken by the picker are taken first.</summary>
+        public override object EditValue
+        {
+            get
+            {
+                if (endTyping != null && !ending)
+                {
+                    ending = true;
+                    endTyping.Invoke(picker, new object[] { true });
+                    ending = false;
+                }
+                return base.EditValue;
+            }
+            set { base.EditValue = value; }
         }
 
         protected internal override void OnPropertiesChanged()

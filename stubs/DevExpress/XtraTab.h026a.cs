@@ -90,5 +90,18 @@ namespace DevExpress.XtraTab
                 }
             }
         }
+
+        /// <summary>Shown again, the selected page is shown anew: under mono a page left without height while
+        /// the control was hidden stays unmapped (blank) though its Visible stays true.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            TabPage page = tabControl.SelectedTab;
+            if (Visible && page != null)
+            {
+                page.Hide();
+                page.Show();
+            }
+        }
     }
 }

@@ -288,6 +288,14 @@ namespace Obvetor.Tests.Gui
         }
 
         [Fact]
+        public void ServiceAreaTime_OneDigitTypedInTheRibbon_IsTheTimeAskedFor()
+        {
+            // Issue 39: mono's picker kept a digit typed into a part until the part was full; the button
+            // asked for the time the editor had before.
+            Assert.Equal("w czasie 3min.", session.Run.ServiceAreaWithTimeTyped('3'));
+        }
+
+        [Fact]
         public void About_OpenedTwice_ShowsItsButtonsWithTheDetailsHidden()
         {
             // Issue 35: the restored split state showed the details over the buttons.
@@ -931,6 +939,49 @@ namespace Obvetor.Tests.Gui
             });
         }
 
+        public string ServiceAreaWithTimeTyped(char digit)
+        {
+            return OnUi(() =>
+            {
+                var server = new MapServer.MapHttpServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapServerData"), 0);
+                server.Start();
+                var proxy = CoreFramework.UserConfig.ProxyEntry.Config;
+                // The page "Trasy" shows in the advanced mode, which a map certificate gives; the start hid the
+                // service area's items from its user, who has none (the test's user has it).
+                IMapUser user = CoreFramework.LoggedUser;
+                var guiManager = Field<MainGeoFormManager>(Main, "guiManager");
+                GuiMode mode = guiManager.Mode;
+                var items = Field<RibbonPageGroup>(Main, "rbnGrpServiceArea").ItemLinks.Cast<BarItemLink>().Select(link => link.Item).ToList();
+                guiManager.HiddenItems.RemoveAll(items.Contains);
+                CoreFramework.LoggedUser = new CertifiedUser(user);
+                WithDialogs(() => guiManager.Mode = GuiMode.Advanced);
+                try
+                {
+                    CoreFramework.UserConfig.ProxyEntry.Config = new Obvetor.MapaSTv3.Core.Web.ProxyConfig { Address = "http://127.0.0.1:" + server.Ports[0] };
+                    MapViewer.OverlaysManager.InternalOverlay.RoutingLayer.StartPoint = new PointShape(636250, 485110);
+                    // On the page "Trasy", the minutes of "Czas dojazdu" clicked, one digit typed there, then "Wyznacz izochronę".
+                    TabControl tabs = Field<RibbonControl>(Main, "rbnMain").Controls.OfType<TabControl>().Single();
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(tab => tab.Text == "Trasy");
+                    DateTimePicker picker = All(RibbonEditor("edtServiceAreaTime")).OfType<DateTimePicker>().Single();
+                    picker.Refresh();
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, TextRenderer.MeasureText("00:0", picker.Font).Width, picker.Height / 2, 0) });
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { new KeyPressEventArgs(digit) });
+                    Click("btnServiceAreaFind");
+                    return MapViewer.OverlaysManager.InternalOverlay.ServiceAreaLayer.ServiceAreaDescription?.Split('\n')[1].Trim() ?? MessageText();
+                }
+                finally
+                {
+                    MapViewer.RoutingManager.ClearServiceAreas(false);
+                    guiManager.HiddenItems.AddRange(items);
+                    WithDialogs(() => guiManager.Mode = mode);
+                    CoreFramework.LoggedUser = user;
+                    CoreFramework.UserConfig.ProxyEntry.Config = proxy;
+                    server.Stop();
+                }
+            });
+        }
+
         public string[] OpenAboutTwice()
         {
             return OnUi(() =>
@@ -939,17 +990,28 @@ namespace Obvetor.Tests.Gui
                 for (int i = 0; i < 2; i++)
                     Click("btnToolAbout", form =>
                     {
-                        // The buttons within the form's client area and the panel that holds them.
+                        // 026 StateManager restores the form's state on its Shown with DoEvents, which can bring
+                        // this answer before the frame hides its details there: it looks once the frame has
+                        // loaded them, right after.
                         var frame = All(form).OfType<Obvetor.MapaSTv3.Gui.Frames.About.AppAboutFrame>().Single();
-                        var split = Field<SplitContainer>(frame, "pnlSplitterMain");
-                        Rectangle shown = Rectangle.Intersect(form.RectangleToScreen(form.ClientRectangle), split.Panel1.RectangleToScreen(split.Panel1.ClientRectangle));
-                        var buttons = new[] { "btnClose", "btnDetails" }.Select(name => Field<SimpleButton>(frame, name));
-                        Func<string> details = () => "details " + (Field<Control>(frame, "tabCtrlDetails").Visible ? "shown" : "hidden");
-                        results.Add(string.Join(", ", buttons.Where(button => button.Visible && shown.Contains(button.RectangleToScreen(button.ClientRectangle))).Select(button => button.Text)) + "; " + details());
-                        // Closed with the details shown: the next opening hides them again.
-                        buttons.Last().PerformClick();
-                        results.Add(buttons.Last().Text + ": " + details());
-                        form.Close();
+                        var loaded = new Timer { Interval = 100 };
+                        loaded.Tick += (s, e) =>
+                        {
+                            if (frame.Parameters.Count == 0)
+                                return;
+                            loaded.Dispose();
+                            // The buttons within the form's client area and the panel that holds them.
+                            var split = Field<SplitContainer>(frame, "pnlSplitterMain");
+                            Rectangle shown = Rectangle.Intersect(form.RectangleToScreen(form.ClientRectangle), split.Panel1.RectangleToScreen(split.Panel1.ClientRectangle));
+                            var buttons = new[] { "btnClose", "btnDetails" }.Select(name => Field<SimpleButton>(frame, name));
+                            Func<string> details = () => "details " + (Field<Control>(frame, "tabCtrlDetails").Visible ? "shown" : "hidden");
+                            results.Add(string.Join(", ", buttons.Where(button => button.Visible && shown.Contains(button.RectangleToScreen(button.ClientRectangle))).Select(button => button.Text)) + "; " + details());
+                            // Closed with the details shown: the next opening hides them again.
+                            buttons.Last().PerformClick();
+                            results.Add(buttons.Last().Text + ": " + details());
+                            form.Close();
+                        };
+                        loaded.Start();
                         return true;
                     });
                 return results.ToArray();
