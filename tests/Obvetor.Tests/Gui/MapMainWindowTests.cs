@@ -685,17 +685,13 @@ namespace Obvetor.Tests.Gui
 
         public string FindForestWithoutAddress()
         {
-            return OnUi(() =>
+            return OnUi(() => WithMapServers(() =>
             {
-                var server = new MapServer.MapHttpServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapServerData"), 0);
-                server.Start();
-                var proxy = CoreFramework.UserConfig.ProxyEntry.Config;
                 var providers = MapViewer.GeocodingManager.Providers.ToList();
                 try
                 {
                     // The server's provider, as the main window gives it to a user with the map's WMS
                     // module and the server setting, reached through the proxy setting.
-                    CoreFramework.UserConfig.ProxyEntry.Config = new Obvetor.MapaSTv3.Core.Web.ProxyConfig { Address = "http://127.0.0.1:" + server.Ports[0] };
                     MapViewer.GeocodingManager.Providers.Clear();
                     MapViewer.GeocodingManager.Providers.Add(new Obvetor.MapaSTv3.Core.Geocoding.MiderioGeocodingProvider("http://geocoding.example", Obvetor.ObraTix.DataFramework.LoggedUser.OU.Number));
                     Field<BarCheckItem>(Main, "edtForestUseOuDistrict").Checked = false;
@@ -708,10 +704,8 @@ namespace Obvetor.Tests.Gui
                 {
                     MapViewer.GeocodingManager.Providers.Clear();
                     MapViewer.GeocodingManager.Providers.AddRange(providers);
-                    CoreFramework.UserConfig.ProxyEntry.Config = proxy;
-                    server.Stop();
                 }
-            });
+            }));
         }
 
         public string[] EditLayerTemplate()
@@ -941,11 +935,8 @@ namespace Obvetor.Tests.Gui
 
         public string ServiceAreaWithTimeTyped(char digit)
         {
-            return OnUi(() =>
+            return OnUi(() => WithMapServers(() =>
             {
-                var server = new MapServer.MapHttpServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapServerData"), 0);
-                server.Start();
-                var proxy = CoreFramework.UserConfig.ProxyEntry.Config;
                 // The page "Trasy" shows in the advanced mode, which a map certificate gives; the start hid the
                 // service area's items from its user, who has none (the test's user has it).
                 IMapUser user = CoreFramework.LoggedUser;
@@ -957,7 +948,6 @@ namespace Obvetor.Tests.Gui
                 WithDialogs(() => guiManager.Mode = GuiMode.Advanced);
                 try
                 {
-                    CoreFramework.UserConfig.ProxyEntry.Config = new Obvetor.MapaSTv3.Core.Web.ProxyConfig { Address = "http://127.0.0.1:" + server.Ports[0] };
                     MapViewer.OverlaysManager.InternalOverlay.RoutingLayer.StartPoint = new PointShape(636250, 485110);
                     // On the page "Trasy", the minutes of "Czas dojazdu" clicked, one digit typed there, then "Wyznacz izochronę".
                     TabControl tabs = Field<RibbonControl>(Main, "rbnMain").Controls.OfType<TabControl>().Single();
@@ -976,10 +966,8 @@ namespace Obvetor.Tests.Gui
                     guiManager.HiddenItems.AddRange(items);
                     WithDialogs(() => guiManager.Mode = mode);
                     CoreFramework.LoggedUser = user;
-                    CoreFramework.UserConfig.ProxyEntry.Config = proxy;
-                    server.Stop();
                 }
-            });
+            }));
         }
 
         public string[] OpenAboutTwice()
@@ -1016,6 +1004,25 @@ namespace Obvetor.Tests.Gui
                     });
                 return results.ToArray();
             });
+        }
+
+        /// <summary>A job run against the map servers' stand-in on a free port, which the user's proxy setting
+        /// points the program's map servers at.</summary>
+        T WithMapServers<T>(Func<T> job)
+        {
+            var server = new MapServer.MapHttpServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MapServerData"), 0);
+            server.Start();
+            var proxy = CoreFramework.UserConfig.ProxyEntry.Config;
+            try
+            {
+                CoreFramework.UserConfig.ProxyEntry.Config = new Obvetor.MapaSTv3.Core.Web.ProxyConfig { Address = "http://127.0.0.1:" + server.Ports[0] };
+                return job();
+            }
+            finally
+            {
+                CoreFramework.UserConfig.ProxyEntry.Config = proxy;
+                server.Stop();
+            }
         }
 
         /// <summary>A ribbon edit item's editor, on the ribbon's page as the start left it.</summary>
