@@ -175,14 +175,12 @@ namespace Obvetor.Devices.Abstract {
             set {
                 // XOR clears the flag only when it is set; without the check, XOR would set it
                 // when it was already clear.
-                if (value && (AvaibilityState & DeviceAvailabilityState.Unconfigured) == DeviceAvailabilityState.Unconfigured) {
-                    // A compound assignment reads the combined state, parent flags included, and
-                    // writes that whole value back through the protected setter into this device's
-                    // own state.
-                    AvaibilityState ^= DeviceAvailabilityState.Unconfigured;
+                if (value && (avaibilityState & DeviceAvailabilityState.Unconfigured) == DeviceAvailabilityState.Unconfigured) {
+                    // Only this device's own state is read and written here; the parent's flags stay out of it.
+                    AvaibilityState = avaibilityState ^ DeviceAvailabilityState.Unconfigured;
                 }
                 else if (!value) {
-                    AvaibilityState |= DeviceAvailabilityState.Unconfigured;
+                    AvaibilityState = avaibilityState | DeviceAvailabilityState.Unconfigured;
                 }
             }
         }
@@ -196,12 +194,12 @@ namespace Obvetor.Devices.Abstract {
             }
             set {
                 // As with IsConfigured, the flag is checked first so that XOR only ever clears it.
-                if (value && (AvaibilityState & DeviceAvailabilityState.Disabled) == DeviceAvailabilityState.Disabled) {
-                    // The parent's flags are read here too and stored as this device's own state.
-                    AvaibilityState ^= DeviceAvailabilityState.Disabled;
+                if (value && (avaibilityState & DeviceAvailabilityState.Disabled) == DeviceAvailabilityState.Disabled) {
+                    // Only this device's own state is read and written here; the parent's flags stay out of it.
+                    AvaibilityState = avaibilityState ^ DeviceAvailabilityState.Disabled;
                 }
                 else if (!value) {
-                    AvaibilityState |= DeviceAvailabilityState.Disabled;
+                    AvaibilityState = avaibilityState | DeviceAvailabilityState.Disabled;
                 }
             }
         }
@@ -441,14 +439,14 @@ namespace Obvetor.Devices.Abstract {
                     // The firmware version saved in the config must match the current InfoData.
                     // Any difference marks the device Unconfigured and skips loading the rest of
                     // the fields.
-                    if (InfoData.Version != dataNode.InnerText) {
+                    if (infoData == null || dataNode == null || infoData.Version != dataNode.InnerText) {
                         AvaibilityState = DeviceAvailabilityState.Unconfigured;
                     }
                     else {
                         dataNode = publicXmlDocument.SelectSingleNode("/DeviceConfiguration/Id");
-                        // This throws a FormatException if the Id is empty, for example when it
-                        // was saved from a device with no Id.
-                        Id = long.Parse(dataNode.InnerText);
+                        // An empty Id, for example when it was saved from a device with no Id,
+                        // leaves the Id unset.
+                        Id = string.IsNullOrEmpty(dataNode.InnerText) ? (long?)null : long.Parse(dataNode.InnerText);
 
                         dataNode = publicXmlDocument.SelectSingleNode("/DeviceConfiguration/ExtId");
                         ExtId = dataNode.InnerText;
@@ -460,7 +458,7 @@ namespace Obvetor.Devices.Abstract {
                         if (!string.Equals(dataNode.InnerText, "Y", StringComparison.OrdinalIgnoreCase)) {
                             // This only ever sets Disabled; a config that says "Y" never clears a
                             // Disabled flag that was already there.
-                            AvaibilityState |= DeviceAvailabilityState.Disabled;
+                            AvaibilityState = avaibilityState | DeviceAvailabilityState.Disabled;
                         }
 
                         dataNode = publicXmlDocument.SelectSingleNode("/DeviceConfiguration/Priority");
@@ -501,7 +499,7 @@ namespace Obvetor.Devices.Abstract {
 
                         // The state bits from the subclass are added with OR; flags set earlier,
                         // such as Disabled, stay in place.
-                        AvaibilityState |= GetDeviceStateAfterConfiguration();
+                        AvaibilityState = avaibilityState | GetDeviceStateAfterConfiguration();
                     }
                 }
             }
