@@ -14,7 +14,7 @@ namespace Obvetor.Devices.Abstract
     {
         /// <summary>
         /// Nullable so a capability that has not been saved yet has no Id; GetConfig then writes an
-        /// empty Id element, and LoadConfig's Int64.Parse would throw on reading it back.
+        /// empty Id element, and LoadConfig reads it back as null.
         /// </summary>
         private long? id;
         private long? ioPortId;
@@ -222,9 +222,12 @@ namespace Obvetor.Devices.Abstract
                 if (xmlElem != null && !String.IsNullOrEmpty(xmlElem.InnerText) && GetType().FullName == xmlElem.InnerText)  //w zależności od typu kapabilności
                 {
                     xmlElem = xmlConfig.SelectSingleNode("Id");
-                    // Throws if the Id element is missing or empty, for example a config saved
-                    // before an Id was set.
-                    id = Int64.Parse(xmlElem.InnerText);
+                    // Throws if the Id element is missing; an empty one, for example in a config
+                    // saved before an Id was set, reads back as null.
+                    if (!String.IsNullOrEmpty(xmlElem.InnerText))
+                        id = Int64.Parse(xmlElem.InnerText);
+                    else
+                        id = null;
 
                     xmlElem = xmlConfig.SelectSingleNode("IOPortId");
                     if (xmlElem != null && !String.IsNullOrEmpty(xmlElem.InnerText))
