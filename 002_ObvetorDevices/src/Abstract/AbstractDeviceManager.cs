@@ -164,9 +164,9 @@ namespace Obvetor.Devices.Abstract
         /// <param name="request">Zadanie (request).</param>
         public virtual void AddRequest(IRequest request)
         {
-            // Uses the field, not RequestList, so it throws if the request queue has not yet been
-            // read or set.
-            requestList.Add(request);
+            // Uses RequestList, so the request queue is read first if it has not yet been read or
+            // set.
+            RequestList.Add(request);
             RaiseRequestChanged(request, false);
         }        
 
