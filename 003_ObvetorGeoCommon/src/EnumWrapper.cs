@@ -166,9 +166,8 @@ namespace Obvetor.Geo.Common
 
         private Int64 GetEnumValue(TEnum enumeration)
         {
-            // This looks up the field by name, so a value with no named member has no field, and
-            // this throws in the constructor.
-            return Convert.ToInt64(enumeration.GetType().GetField(enumeration.ToString()).GetRawConstantValue());
+            // The value is converted directly, so a value with no named member also has a value.
+            return Convert.ToInt64(enumeration);
         }
 
         #endregion
