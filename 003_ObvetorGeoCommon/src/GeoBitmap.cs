@@ -90,8 +90,9 @@ namespace Obvetor.Geo.Common
                 if (imageBytes != null)
                 {
                     using (var stream = new MemoryStream(imageBytes))
+                    using (var decoded = new Bitmap(stream))
                     {
-                        var bitmap = new Bitmap(stream);
+                        var bitmap = new Bitmap(decoded);
                         stream.Close();
                         return bitmap;
                     }
@@ -404,8 +405,9 @@ namespace Obvetor.Geo.Common
             using (var stream = new MemoryStream(byteArray))
             {
                 var bitmap = new Bitmap(stream);
+                var geoBitmap = new GeoBitmap(bitmap, true);
                 stream.Close();
-                return new GeoBitmap(bitmap, true);
+                return geoBitmap;
             }
         }
 
