@@ -100,6 +100,8 @@ namespace Obvetor.Geo.Common
             get { return new GeoPoint(xMin, yMin); }
             set
             {
+                this.xMax += value.X - this.xMin;
+                this.yMax += value.Y - this.yMin;
                 this.xMin = value.X;
                 this.yMin = value.Y;
             }
