@@ -57,8 +57,7 @@ namespace System
         /// <returns></returns>
         public static String Cut(this String value, Int32 cutLength)
         {
-            // A negative length leaves the string whole, which lets CutByChar pass -1 plus offset
-            // when the char is missing.
+            // A negative length leaves the string whole.
             if (cutLength >= 0 && value.Length > cutLength)
             {
                 return value.Substring(0, cutLength);
@@ -77,7 +76,7 @@ namespace System
         {
             Int32 index = value.IndexOf(cutChar);
             // With offset 1 the cut char is kept; with offset 0 it is dropped.
-            return value.Cut(index + cutCharOffset);
+            return index > -1 ? value.Cut(index + cutCharOffset) : value;
         }
 
         /// <summary>
