@@ -70,6 +70,7 @@ namespace Obvetor.Geo.Common.Threading
 		private IBackgroundOperationSupporter backgroundOperationSupporter;
 		private BackgroundWorker masterWorker;
 		private int slaveWorkersCount;
+		private bool masterRunning;
 		/// <summary>
 		/// Single-count semaphore runs jobs one at a time in any start order; a semaphore is used
 		/// because it can be released from any thread.
@@ -126,7 +127,13 @@ namespace Obvetor.Geo.Common.Threading
 			// Counted before the master starts so its wait loop cannot see zero and finish before
 			// this job runs.
 			IncrementSlaveWorkersCount();
-			if (!(masterWorker != null && masterWorker.IsBusy))
+			bool startMaster;
+			lock (lockObject)
+			{
+				startMaster = !masterRunning;
+				masterRunning = true;
+			}
+			if (startMaster)
 			{
 				masterWorker = backgroundOperationSupporter.StartBackgroundWorker(
 					MasterWorker_WorkMethod, MasterWorker_CompletedMethod, null, progressText, useMarquee, false, completedMethodWithShield);
@@ -178,7 +185,7 @@ namespace Obvetor.Geo.Common.Threading
 		{
 			while (true)
 			{
-				if (!IsBusy)
+				if (TryFinishMaster(e))
 				{
 					break;
 				}
@@ -190,18 +197,18 @@ namespace Obvetor.Geo.Common.Threading
 		}
 
 		/// <summary>
-		/// Completion callbacks run in reverse start order, after all jobs end; clearing the master
-		/// lets the next call start a new one.
+		/// Completion callbacks run in reverse start order, after all jobs of this master end.
 		/// </summary>
 		private void MasterWorker_CompletedMethod(object sender, RunWorkerCompletedEventArgs e)
 		{
 			lock (lockObject)
 			{
-				var count = slaveWorkersData.Count;
+				var finishedData = (List<SlaveWorkerThreadData>)e.Result;
+				var count = finishedData.Count;
 				for (var index = count - 1; index >= 0; index--)
 				{
-					var dataContainer = slaveWorkersData[index];
-					slaveWorkersData.RemoveAt(index);
+					var dataContainer = finishedData[index];
+					finishedData.RemoveAt(index);
 					if (dataContainer.CompletedMethod != null)
 					{
 						var eventArgs = new RunWorkerCompletedEventArgs(dataContainer.WorkerArgument.Result, dataContainer.Exception, dataContainer.WorkerArgument.Cancel);
@@ -209,7 +216,25 @@ namespace Obvetor.Geo.Common.Threading
 					}
 				}
 
-				this.masterWorker = null;
+				if (this.masterWorker == sender)
+				{
+					this.masterWorker = null;
+				}
+			}
+		}
+
+		private bool TryFinishMaster(DoWorkEventArgs e)
+		{
+			lock (lockObject)
+			{
+				if (slaveWorkersCount > 0)
+				{
+					return false;
+				}
+				e.Result = new List<SlaveWorkerThreadData>(slaveWorkersData);
+				slaveWorkersData.Clear();
+				masterRunning = false;
+				return true;
 			}
 		}
 
