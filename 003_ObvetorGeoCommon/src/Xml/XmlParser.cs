@@ -166,7 +166,7 @@ namespace Obvetor.Geo.Common.Xml
 		{
 			// Simple types are parsed from text; any other type is filled recursively as an
 			// element, so mapping it to an attribute fails.
-			if (Type.GetTypeCode(valueType) != TypeCode.Object)
+			if (Type.GetTypeCode(Nullable.GetUnderlyingType(valueType) ?? valueType) != TypeCode.Object)
 			{
 				var valueText = (xObject is XAttribute) ? (xObject as XAttribute).Value : (xObject as XElement).Value;
 				return ParseValue(valueText, valueType);
@@ -185,7 +185,7 @@ namespace Obvetor.Geo.Common.Xml
 
 		private object ParseValue(string valueText, Type targetType)
 		{
-			var targetTypeCode = Type.GetTypeCode(targetType);
+			var targetTypeCode = Type.GetTypeCode(Nullable.GetUnderlyingType(targetType) ?? targetType);
 
 			// Empty text gives an empty string, the default of a non-nullable value type, or null
 			// otherwise.
@@ -206,6 +206,7 @@ namespace Obvetor.Geo.Common.Xml
 					return null;
 				}
 			}
+			targetType = Nullable.GetUnderlyingType(targetType) ?? targetType;
 			if (targetType.IsEnum)
 			{
 				return Enum.Parse(targetType, valueText, true);
