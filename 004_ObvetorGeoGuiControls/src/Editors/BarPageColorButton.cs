@@ -136,6 +136,8 @@ namespace Obvetor.Geo.Gui.Controls.Editors
         {
             // Every gallery item's Tag holds its Color, set during setup, so this cast holds for
             // all items.
+            if (!e.Item.Checked)
+                return;
             selectedColor = (Color)e.Item.Tag;
             OnSelectedColorChanged(EventArgs.Empty);
         }
