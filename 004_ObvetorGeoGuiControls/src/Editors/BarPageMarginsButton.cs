@@ -249,6 +249,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
             GalleryDropDown.Gallery.RowCount = ITEMS_COUNT;
             GalleryDropDown.Gallery.ShowItemText = true;
             GalleryDropDown.Gallery.ShowScrollBar = ShowScrollBar.Hide;
+            selectedMargins = GeoMargins.Custom;
             GalleryDropDown.Gallery.SetItemCheck(galleryItems[0], true);
             ((System.ComponentModel.ISupportInitialize)(this.GalleryDropDown)).EndInit();
             GalleryDropDown.Gallery.ItemCheckedChanged += GalleryDropDown_Gallery_ItemCheckedChanged;
@@ -289,6 +290,8 @@ namespace Obvetor.Geo.Gui.Controls.Editors
         {
             // The field is updated before listeners are told, so handlers reading SelectedMargins
             // see the new value.
+            if (!e.Item.Checked)
+                return;
             selectedMargins = (GeoMargins)e.Item.Tag;
             OnSelectedMarginsChanged(EventArgs.Empty);
         }
