@@ -384,7 +384,8 @@ namespace Obvetor.Geo.Gui.Controls.Editors {
                 return;
             }
             dropDownMenu.BeginUpdate();
-            foreach (object item in (this.dataSource as IEnumerable)) {
+            IEnumerable sourceItems = this.dataSource is IListSource ? ((IListSource)this.dataSource).GetList() : this.dataSource as IEnumerable;
+            foreach (object item in sourceItems) {
                 DataSourceMemberValueExtractEventArgs args1 = new DataSourceMemberValueExtractEventArgs(item);
                 OnDisplayMemberValueExtract(args1);
                 String displayValue = args1.MemberValue != null ? args1.MemberValue.ToString() : ReflectionHelper.GetObjectMemberValue(item, displayMember).ToString();
@@ -422,7 +423,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors {
         internal BarButtonItem GetMenuItemByEditValue(object editValue) {
             // Matches with Equals on each item's Tag, so an equal boxed value is found. Returns
             // the first match, or null when there is none.
-            BarButtonItemLink link = dropDownMenu.ItemLinks.Cast<BarButtonItemLink>().FirstOrDefault(item => item.Item.Tag.Equals(editValue));
+            BarButtonItemLink link = dropDownMenu.ItemLinks.Cast<BarButtonItemLink>().FirstOrDefault(item => object.Equals(item.Item.Tag, editValue));
             if (link == null) {
                 return null;
             }
