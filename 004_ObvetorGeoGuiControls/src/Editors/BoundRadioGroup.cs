@@ -53,8 +53,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors {
             // place; DataSourceChanged still fires.
             IEnumerable lst = dataSource as IEnumerable;
             if (lst != null) {
-                base.Properties.Items.BeginUpdate();
-                base.Properties.Items.Clear();
+                ArrayList radioItems = new ArrayList();
                 foreach (object item in lst) {
                     // Properties are looked up on each item's own runtime type, so mixed item
                     // types work as long as each has both properties. ToLower uses the current
@@ -62,7 +61,12 @@ namespace Obvetor.Geo.Gui.Controls.Editors {
                     Type type = item.GetType();
                     String displayValue = type.GetProperty(displayMember, BindingFlags.Instance | BindingFlags.Public).GetValue(item, null).ToString();
                     RadioGroupItem radioItem = new RadioGroupItem(type.GetProperty(valueMember, BindingFlags.Instance | BindingFlags.Public).GetValue(item, null), displayMemberAsLower ? displayValue.ToLower() : displayValue);
-                    base.Properties.Items.Add(radioItem);
+                    radioItems.Add(radioItem);
+                }
+                base.Properties.Items.BeginUpdate();
+                base.Properties.Items.Clear();
+                foreach (RadioGroupItem newItem in radioItems) {
+                    base.Properties.Items.Add(newItem);
                 }
                 base.Properties.Items.EndUpdate();
             }
