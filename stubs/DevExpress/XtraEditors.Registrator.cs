@@ -115,6 +115,10 @@ namespace DevExpress.XtraEditors.ViewInfo
     {
     }
 
+    public class ImageComboBoxEditViewInfo : ComboBoxViewInfo
+    {
+    }
+
     public class LookUpEditViewInfo : BaseEditViewInfo
     {
     }

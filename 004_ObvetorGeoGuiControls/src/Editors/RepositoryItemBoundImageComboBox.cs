@@ -104,7 +104,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
                 "BoundImageComboBoxEdit",
                 typeof(BoundImageComboBoxEdit),
                 typeof(RepositoryItemBoundImageComboBox),
-                typeof(DevExpress.XtraEditors.ViewInfo.ComboBoxViewInfo),
+                typeof(DevExpress.XtraEditors.ViewInfo.ImageComboBoxEditViewInfo),
                 new DevExpress.XtraEditors.Drawing.ImageComboBoxEditPainter(),
                 true,
                 EditImageIndexes.ImageComboBoxEdit,
