@@ -46,9 +46,8 @@ namespace Obvetor.Geo.Mlp
             }
             set
             {
-                // Radii below 5 are replaced by 1000, e.g. 3 becomes 1000 while 5 stays 5. The
-                // check ignores DistanceUnit.
-                this.radius = value >= 5 ? value : 1000;
+                // The radius is stored as given and is read in DistanceUnit.
+                this.radius = value;
             }
         }
 

@@ -29,7 +29,7 @@ namespace Obvetor.Tests.Geo
             var multi = (MlpMultiPolygon)MlpShapeFactory.CreateShape(
                 "<MultiPolygon><CircularArea><coord><X>1</X><Y>2</Y></coord><radius>3</radius><distanceUnit>Kilometers</distanceUnit></CircularArea></MultiPolygon>");
             var circle = (MlpCircularArea)Assert.Single(multi.Polygons);
-            Assert.Equal(1000, circle.Radius);
+            Assert.Equal(3, circle.Radius);
             Assert.Equal(MlpDistanceUnit.Kilometer, circle.DistanceUnit);
         }
 
