@@ -57,8 +57,8 @@ namespace Obvetor.Geo.Mlp
             }
             set
             {
-                // Same floor as the circle radius: a value under 5 becomes 1000, in any unit.
-                this.semiMajor = value >= 5 ? value : 1000;
+                // Stored as given, like the circle radius, and read in DistanceUnit.
+                this.semiMajor = value;
             }
         }
 
@@ -72,9 +72,8 @@ namespace Obvetor.Geo.Mlp
             }
             set
             {
-                // The minor axis gets the same floor independently, so it can end up larger than
-                // SemiMajor.
-                this.semiMinor = value >= 5 ? value : 1000;
+                // The minor axis is kept as given, so it is never raised above SemiMajor.
+                this.semiMinor = value;
             }
         }
 
