@@ -24,7 +24,7 @@ namespace Obvetor.Geo.Mlp
         /// Shared and writable; changing it affects only shapes created afterwards.
         /// </summary>
         public static string DefaultSrs = "www.epsg.org#4326";
-        private static Regex sridRegex = new Regex(@"(#)(\d\d\d\d)$", RegexOptions.Compiled);
+        private static Regex sridRegex = new Regex(@"(#)(\d+)$", RegexOptions.Compiled);
 
         #endregion
 
