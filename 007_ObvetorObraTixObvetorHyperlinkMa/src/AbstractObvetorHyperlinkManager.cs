@@ -188,16 +188,18 @@ namespace Obvetor.ObraTix.ObvetorHyperlinkManager
                         if (obvetorHyperlinkUrl.Contains("?subaction=") && !obvetorHyperlinkUrl.Contains("&"))
                         {
                             // ?subaction=none
-                            subaction = (HyperlinkSubAction)Enum.Parse(typeof(HyperlinkSubAction), obvetorHyperlinkUrl.Substring(obvetorHyperlinkUrl.IndexOf("?subaction=") + 11));
+                            if (!Enum.TryParse(obvetorHyperlinkUrl.Substring(obvetorHyperlinkUrl.IndexOf("?subaction=") + 11), true, out subaction))
+                                return null;
                         }
                         if (obvetorHyperlinkUrl.Contains("?subaction=") && obvetorHyperlinkUrl.Contains("&"))
                         {
                             int startSubaction = obvetorHyperlinkUrl.IndexOf("?subaction=") + 11;
                             // ?subaction=Edit&parametr=xxx
-                            subaction = (HyperlinkSubAction)Enum.Parse(typeof(HyperlinkSubAction), obvetorHyperlinkUrl.Substring(startSubaction,obvetorHyperlinkUrl.IndexOf("&") - startSubaction));
+                            if (!Enum.TryParse(obvetorHyperlinkUrl.Substring(startSubaction,obvetorHyperlinkUrl.IndexOf("&") - startSubaction), true, out subaction))
+                                return null;
                         }
                         //wyciągnij parametry
-                        if (obvetorHyperlinkUrl.Contains("&"))
+                        if (obvetorHyperlinkUrl.Contains("&") || (!obvetorHyperlinkUrl.Contains("?subaction=") && obvetorHyperlinkUrl.Contains("=")))
                         {
                             //wyciagnij tylko parametry podane
                             int startActionIndex = obvetorHyperlinkUrl.IndexOf("&");
@@ -214,7 +216,7 @@ namespace Obvetor.ObraTix.ObvetorHyperlinkManager
                             var parametrValue = String.Empty;
                             // Each pass reads one "name=value" pair ending at the next "&"; the
                             // last pair, running to the end, is read after the loop.
-                            while (startActionIndex != obvetorHyperlinkUrl.LastIndexOf("&"))
+                            while (startActionIndex < obvetorHyperlinkUrl.LastIndexOf("&"))
                             {
                                 parametrName = obvetorHyperlinkUrl.Substring(startActionIndex + 1, nextEqualIndex - startActionIndex - 1);
                                 startActionIndex = obvetorHyperlinkUrl.IndexOf("&", startActionIndex + 1);
@@ -258,8 +260,9 @@ namespace Obvetor.ObraTix.ObvetorHyperlinkManager
             {
                 mtx.ReleaseMutex();
             }
-            // Throws when nothing is registered for the action and sub-action, leaving Enabled
-            // false.
+            try
+            {
+            // Throws when nothing is registered for the action and sub-action.
             var somethingToExecute = this.registeredActions.GetRegisteredTypes(hyperlinkObject.Action, hyperlinkObject.SubAction);
             RegisteredType registType = null;
             if (somethingToExecute.Count == 1)
@@ -269,6 +272,9 @@ namespace Obvetor.ObraTix.ObvetorHyperlinkManager
             if (registType != null)
                 OpenRegisteredType(registType, hyperlinkObject);
             
+            }
+            finally
+            {
             try
             {
                 mtx.WaitOne();
@@ -279,6 +285,7 @@ namespace Obvetor.ObraTix.ObvetorHyperlinkManager
             finally
             {
                 mtx.ReleaseMutex();
+            }
             }
         }
 
