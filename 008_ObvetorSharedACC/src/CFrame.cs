@@ -27,7 +27,7 @@ namespace Obvetor.Shared.ACC
         /// <since version="1.0.1.1"/>
         /// <value name="address">array with size of 2 bytes or { 0x00, 0x00 }</value>
         /// <returns> true - if sender == me else false</returns>
-        public bool IsSendByMe(byte[] address) { if( address[0] == Header.SenderAddress[0] ) return true; else return false; }
+        public bool IsSendByMe(byte[] address) { if( address[0] == Header.SenderAddress[0] && address[1] == Header.SenderAddress[1] ) return true; else return false; }
         /// <since version="1.0.1.1"/>
         public abstract byte[] GetByteStream();
         /// <since version="1.0.1.1"/>
