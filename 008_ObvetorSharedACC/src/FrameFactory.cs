@@ -557,7 +557,7 @@ namespace Obvetor.Shared.ACC {
             xmlStr.Append("</status>");
             xmlStr.Append("<wsp_x>");
             // Commas are replaced with dots so the coordinate is culture-neutral, for example
-            // "52,25" becomes "52.25". speed and course below are appended without this
+            // "52,25" becomes "52.25". speed and course below get the same
             // replacement.
             xmlStr.Append(Convert.ToString(wspX).Replace(',', '.'));
             xmlStr.Append("</wsp_x>");
@@ -570,10 +570,10 @@ namespace Obvetor.Shared.ACC {
             xmlStr.Append(Convert.ToString(logTime.ToOADate()).Replace(',', '.'));
             xmlStr.Append("</log_time>");
             xmlStr.Append("<speed>");
-            xmlStr.Append(speed);
+            xmlStr.Append(Convert.ToString(speed).Replace(',', '.'));
             xmlStr.Append("</speed>");
             xmlStr.Append("<course>");
-            xmlStr.Append(course);
+            xmlStr.Append(Convert.ToString(course).Replace(',', '.'));
             xmlStr.Append("</course>");
             xmlStr.Append("<gps_valid>");
             xmlStr.Append(gpsValid ? 1 : 0);
@@ -648,10 +648,10 @@ namespace Obvetor.Shared.ACC {
             xmlStr.Append(Convert.ToString(logTime.ToOADate()).Replace(',', '.'));
             xmlStr.Append("</log_time>");
             xmlStr.Append("<speed>");
-            xmlStr.Append(speed);
+            xmlStr.Append(Convert.ToString(speed).Replace(',', '.'));
             xmlStr.Append("</speed>");
             xmlStr.Append("<course>");
-            xmlStr.Append(course);
+            xmlStr.Append(Convert.ToString(course).Replace(',', '.'));
             xmlStr.Append("</course>");
             xmlStr.Append("<gps_valid>");
             xmlStr.Append(gpsValid ? 1 : 0);
@@ -708,10 +708,10 @@ namespace Obvetor.Shared.ACC {
             xmlStr.Append(Convert.ToString(logTime.ToOADate()).Replace(',', '.'));
             xmlStr.Append("</log_time>");
             xmlStr.Append("<speed>");
-            xmlStr.Append(speed);
+            xmlStr.Append(Convert.ToString(speed).Replace(',', '.'));
             xmlStr.Append("</speed>");
             xmlStr.Append("<course>");
-            xmlStr.Append(course);
+            xmlStr.Append(Convert.ToString(course).Replace(',', '.'));
             xmlStr.Append("</course>");
             xmlStr.Append("<gps_valid>");
             xmlStr.Append(gpsValid ? 1 : 0);
