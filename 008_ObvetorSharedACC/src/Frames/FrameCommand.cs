@@ -108,7 +108,7 @@ namespace Obvetor.Shared.ACC.Frames
 
         public override string ToString()
         {
-            // Throws when any text array is null, as on a frame built with the default constructor
+            // A null text array is shown as empty, as on a frame built with the default constructor
             // and no texts set.
             return "Ramka Command: " +
                 "int1: " + int1 +
@@ -123,10 +123,10 @@ namespace Obvetor.Shared.ACC.Frames
                 " textLength2: " + textLength2 +
                 " textLength3: " + textLength3 +
                 " textLength4: " + textLength4 +
-                " text1: " + System.Text.Encoding.Default.GetString(text1) +
-                " text2: " + System.Text.Encoding.Default.GetString(text2) +
-                " text3: " + System.Text.Encoding.Default.GetString(text3) +
-                " text4: " + System.Text.Encoding.Default.GetString(text4);
+                " text1: " + System.Text.Encoding.Default.GetString(text1 ?? new byte[0]) +
+                " text2: " + System.Text.Encoding.Default.GetString(text2 ?? new byte[0]) +
+                " text3: " + System.Text.Encoding.Default.GetString(text3 ?? new byte[0]) +
+                " text4: " + System.Text.Encoding.Default.GetString(text4 ?? new byte[0]);
         }
         public override object Clone()
         {
