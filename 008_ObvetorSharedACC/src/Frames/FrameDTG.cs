@@ -88,7 +88,9 @@ namespace Obvetor.Shared.ACC.Frames
 		/// <returns>Zwraca skopiowaną ramkę</returns>
 		public override Object Clone()
 		{
-			return new FrameDTG() { Header = (FrameHeader)this.Header.Clone(), Text = _text };
+			FrameDTG clone = new FrameDTG() { Header = (FrameHeader)this.Header.Clone(), Text = _text };
+			clone._doc = (XmlDocument)this._doc.CloneNode(true);
+			return clone;
 		}
 
 		/// <summary>
