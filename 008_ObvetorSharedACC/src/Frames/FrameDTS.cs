@@ -282,11 +282,11 @@ namespace Obvetor.Shared.ACC.Frames
             w += sizeof(int);
             Array.Copy(BitConverter.GetBytes(_dataLength), 0, _data, w, sizeof(int));
             w += sizeof(int);
-            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._address), 0, _data, w, _addrLength);
+            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._address ?? string.Empty), 0, _data, w, _addrLength);
             w += _addrLength;
-            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._resp), 0, _data, w, _respLength);
+            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._resp ?? string.Empty), 0, _data, w, _respLength);
             w += _respLength;
-            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._dane), 0, _data, w, _dataLength);
+            Array.Copy(Encoding.GetEncoding(1250).GetBytes(this._dane ?? string.Empty), 0, _data, w, _dataLength);
             w += _dataLength;
 
             return _data;
