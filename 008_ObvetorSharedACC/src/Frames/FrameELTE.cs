@@ -66,16 +66,17 @@ namespace Obvetor.Shared.ACC.Frames
         }
 
         /// <summary>
-        /// The clone sets Text but does not parse it, so the copy's Doc stays an empty document and
-        /// its getters return defaults.
+        /// The clone sets Text and carries a deep copy of Doc, so the copy's getters read the same values.
         /// </summary>
         public override object Clone()
         {
-            return new FrameELTE
+            var clone = new FrameELTE
             {
                 Header = (FrameHeader)Header.Clone(),
                 Text = _text
             };
+            clone._doc = (XmlDocument)_doc.Clone();
+            return clone;
         }
 
         public double GetID_BSIS()
