@@ -93,7 +93,9 @@ namespace Obvetor.Shared.ACC.Frames
 		{
 			// The header is cloned so the two frames can change it independently. The text string
 			// is shared.
-			return new FrameERemiza() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+			FrameERemiza copy = new FrameERemiza() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+			copy._doc = (XmlDocument)this._doc.Clone();
+			return copy;
 		}
 
         /// <summary>
