@@ -16,6 +16,7 @@ namespace Obvetor.Shared.ACC.Frames
         {
             _header = (FrameHeader)header.Clone();
 
+            _text = string.Empty;
             SetFrame(buffer);
         }
 
@@ -61,8 +62,8 @@ namespace Obvetor.Shared.ACC.Frames
             _textLength = byteStream.Length - 14;
             for (int i = 0; i < _textLength; i++)
             {
-                // Characters are appended to any text already set, including what the base
-                // constructor set.
+                // Characters are appended to any text already set, so the constructor clears the
+                // text that the base constructor set before reading the buffer again.
                 _text += ((char)byteStream[14 + i]).ToString();
             }
         }
