@@ -70,6 +70,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameISIWCPR result = new FrameISIWCPR();
             result.Header = (FrameHeader)Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.CloneNode(true);
             return result;
         }
 
