@@ -91,7 +91,9 @@ namespace Obvetor.Shared.ACC.Frames
         /// <returns>Zwraca skopiowaną ramkę</returns>
         public override Object Clone()
         {
-            return new FrameMap() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            var clone = new FrameMap() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            clone._doc = (XmlDocument)this._doc.Clone();
+            return clone;
         }
 
         /// <summary>
@@ -110,7 +112,7 @@ namespace Obvetor.Shared.ACC.Frames
             XmlNode node = _doc.SelectSingleNode("MapaST_Frame/LayerNameList");
             if (node != null)
             {
-                return node.SelectNodes("//LayerName").OfType<XmlNode>().Select(n => n.InnerText).ToList();
+                return node.SelectNodes(".//LayerName").OfType<XmlNode>().Select(n => n.InnerText).ToList();
             }
             return null;
         }
