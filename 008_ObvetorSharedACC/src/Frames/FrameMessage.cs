@@ -62,6 +62,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameMessage result = new FrameMessage();
             result.Header = (FrameHeader)Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.CloneNode(true);
             return result;
         }
         //==============================
