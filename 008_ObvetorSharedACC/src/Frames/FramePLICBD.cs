@@ -88,7 +88,9 @@ namespace Obvetor.Shared.ACC.Frames
         /// <returns>Zwraca skopiowaną ramkę</returns>
         public override Object Clone()
         {
-            return new FramePLICBD() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            FramePLICBD frame = new FramePLICBD() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            frame._doc = (XmlDocument)this._doc.CloneNode(true);
+            return frame;
         }
 
         public string GetCaller()
