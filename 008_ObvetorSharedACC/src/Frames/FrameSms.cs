@@ -277,17 +277,19 @@ namespace Obvetor.Shared.ACC.Frames
 		/// </summary>
 		public override long GetMsgId()
 		{
-			return Convert.ToInt64(_doc.SelectSingleNode("smsmessage/msgId").InnerText);
+			// The root is matched by any name: a message built here is written under smsstatus, a
+			// received one under smsmessage.
+			return Convert.ToInt64(_doc.SelectSingleNode("*/msgid").InnerText);
 		}
 
 		public string GetMsgNumber()
 		{
-			return _doc.SelectSingleNode("smsmessage/number").InnerText;
+			return _doc.SelectSingleNode("*/number").InnerText;
 		}
 
 		public string GetMsgBody()
 		{
-			return _doc.SelectSingleNode("smsmessage/messagebody").InnerText;
+			return _doc.SelectSingleNode("*/messagebody").InnerText;
 		}
 	}
 
