@@ -70,6 +70,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameTeleadresy result = new FrameTeleadresy();
             result.Header = (FrameHeader)this.Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.Clone();
             return result;
         }
 
