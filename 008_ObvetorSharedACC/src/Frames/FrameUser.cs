@@ -69,6 +69,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameUser result = new FrameUser();
             result.Header = (FrameHeader)this.Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.Clone();
             return result;
         }
 
