@@ -45,10 +45,13 @@ namespace Obvetor.Shared.Licencing.Management
             // Steps past the wrapping element the serializer positions the reader on, so the next
             // read lands on ConfigParams.
             reader.Read();
+            reader.MoveToContent();
+            bool isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement("ConfigParams");
+            reader.MoveToContent();
             // Loops until the closing ConfigParams tag; MoveToContent skips whitespace so the end
             // tag is seen.
-            while (reader.NodeType != XmlNodeType.EndElement)
+            while (!isEmpty && reader.NodeType != XmlNodeType.EndElement)
             {
                 reader.ReadStartElement("param");
                 String key = reader.ReadElementString("key");
@@ -58,7 +61,9 @@ namespace Obvetor.Shared.Licencing.Management
                 // Add throws on a repeated key, so a document with duplicate keys fails to load.
                 this.Add(key, value);
             }
-            reader.ReadEndElement(); 
+            if (!isEmpty)
+                reader.ReadEndElement();
+            reader.ReadEndElement();
         }
         #endregion
     }
