@@ -263,10 +263,9 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             for (int i = 0; i < this.capabilities.Count; i++)
             {
                 isCapabilityValid = this.capabilities[i].ValidateCapability();
-                // Offset 2 relies on the main page sitting at index 0 and the IO ports page at
-                // index 1, ahead of every capability tab, so capabilities[i] is drawn on tab i +
-                // 2.
-                xtraTabControl.TabPages[i + 2].Appearance.Header.ForeColor = (isCapabilityValid ? System.Drawing.Color.Black : System.Drawing.Color.Red);
+                // Each capability control sits directly on its own tab page, so its parent is the
+                // tab that gets colored.
+                ((DevExpress.XtraTab.XtraTabPage)((UserControl)this.capabilities[i]).Parent).Appearance.Header.ForeColor = (isCapabilityValid ? System.Drawing.Color.Black : System.Drawing.Color.Red);
                 // The non-short-circuit &= keeps the loop going after a failure, so every tab is
                 // validated and colored, not only the first bad one.
                 isValid &= isCapabilityValid;
