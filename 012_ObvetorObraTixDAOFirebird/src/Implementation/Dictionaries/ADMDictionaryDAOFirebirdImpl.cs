@@ -60,7 +60,10 @@ namespace Obvetor.ObraTix.DAOFirebird.Implementation.Dictionaries
 				{
 					reader.Dispose();
 				}
-				command.Dispose();
+				if (command != null)
+				{
+					command.Dispose();
+				}
 				connection.Dispose();
 			}
 		}
