@@ -89,12 +89,15 @@ namespace Obvetor.ObraTix.DAOFirebird.Implementation.OU
 			finally
 			{
 				// The reader stays null if the command failed before GetReader returned, hence the
-				// check; the command and connection are disposed without one.
+				// check; the command is checked likewise, and the connection is disposed without one.
 				if (reader != null)
 				{
 					reader.Dispose();
 				}
-				command.Dispose();
+				if (command != null)
+				{
+					command.Dispose();
+				}
 				connection.Dispose();
 			}
 		}
