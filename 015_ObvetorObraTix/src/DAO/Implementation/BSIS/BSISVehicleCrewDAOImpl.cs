@@ -32,14 +32,15 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             var cmd = DBAccess.GetCommand(transaction, procedure);
             try
             {
-                return ExecuteIOUProcedure(o, transaction, true, AddProcedureParams, cmd);
-            }
-            finally
-            {
+                bool result = ExecuteIOUProcedure(o, transaction, true, AddProcedureParams, cmd);
                 // The id is reset to -1 first, so if reading p_id throws the entity does not keep
                 // its old id.
                 o.Id = -1;
                 o.Id = DBAccess.ReadParameter<long>("p_id", cmd);
+                return result;
+            }
+            finally
+            {
                 cmd.Dispose();
             }
         }
