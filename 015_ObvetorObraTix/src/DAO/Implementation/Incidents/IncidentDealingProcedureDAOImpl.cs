@@ -58,7 +58,10 @@ namespace Obvetor.ObraTix.DAO.Implementation.Incidents
                     rdr.Dispose();
                 }
                 // command is created inside try, so if GetCommand throws it is still null here.
-                command.Dispose();
+                if (command != null)
+                {
+                    command.Dispose();
+                }
                 connection.Dispose();
             }
         }
