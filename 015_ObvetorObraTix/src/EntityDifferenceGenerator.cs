@@ -194,12 +194,12 @@ namespace Obvetor.ObraTix
                     continue;
 
                 // Any IList property is treated as a list of StandardPersistentEntity; the Cast
-                // throws if an element is of another type, and a null list on either side throws
-                // on the cast call.
+                // throws if an element is of another type, and a null list on either side is
+                // treated as empty.
                 if (property.PropertyType.GetInterface("IList") != null)
                 {
-                    List<StandardPersistentEntity> oldList = (property.GetValue(oldEntity, null) as IList).Cast<StandardPersistentEntity>().ToList();
-                    List<StandardPersistentEntity> newList = (property.GetValue(newEntity, null) as IList).Cast<StandardPersistentEntity>().ToList();
+                    List<StandardPersistentEntity> oldList = (property.GetValue(oldEntity, null) as IList ?? new List<StandardPersistentEntity>()).Cast<StandardPersistentEntity>().ToList();
+                    List<StandardPersistentEntity> newList = (property.GetValue(newEntity, null) as IList ?? new List<StandardPersistentEntity>()).Cast<StandardPersistentEntity>().ToList();
 
                     result.AddRange(GenericCompareEntitiesList(newList, oldList, newEntity, property, ignoreFieldDict, formatterMethod, getNameMethod, customCompareMethod, listDifferenceDict));
 
