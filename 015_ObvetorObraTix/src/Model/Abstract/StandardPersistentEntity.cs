@@ -117,15 +117,15 @@ namespace Obvetor.ObraTix.Model.Abstract
 		{
 			get
 			{
-				// Deleted and ActiveTransfer take priority over the stored state and overwrite it,
+				// Deleted and ActiveTransfer take priority over the stored state without overwriting it,
 				// so deleted wins over transfer and both hide esModified or esNew.
 				if (Deleted)
 				{
-					state = EntityState.esDeleted;
+					return EntityState.esDeleted;
 				}
 				else if (ActiveTransfer)
 				{
-					state = EntityState.esActiveTransfer;
+					return EntityState.esActiveTransfer;
 				}
 
 				return state;
