@@ -544,8 +544,8 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                             else
                                 return false;
                         case BSISParameterType.String:
-                            // A null ValueString throws here when Value1 is a string.
-                            return (value1 is String) ? param.ValueString.Equals(value1) : false;
+                            // A null ValueString does not match a string in Value1.
+                            return (value1 is String) ? value1.Equals(param.ValueString) : false;
                         case BSISParameterType.UnsignedInteger:
                         case BSISParameterType.Float2:
                         case BSISParameterType.UnsignedFloat2:
