@@ -818,8 +818,16 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 foreach (ContactObject2ContactObject co2co in result.ContactObject2ContactObjectList)
                 {
                     co2co.Id = -1L;
-                    co2co.PersonContactObjectId = result.Id;
-                    co2co.PersonContactObject = result;
+                    if (result.ContactObjectKind == ContactObjectKinds.Institution)
+                    {
+                        co2co.InstitutionContactObjectId = result.Id;
+                        co2co.InstitutionContactObject = result;
+                    }
+                    else
+                    {
+                        co2co.PersonContactObjectId = result.Id;
+                        co2co.PersonContactObject = result;
+                    }
                 }
             }
 
