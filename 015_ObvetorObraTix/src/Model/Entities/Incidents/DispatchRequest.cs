@@ -337,7 +337,7 @@ namespace Obvetor.ObraTix.Model.Entities.Incidents
         {
             if (this.RequestKind == DispatchRequestKind.CatSSRequest)
             {
-                this.incident.SetDispatchRequestHandled(this);
+                this.Incident.SetDispatchRequestHandled(this);
             }
         }
 
