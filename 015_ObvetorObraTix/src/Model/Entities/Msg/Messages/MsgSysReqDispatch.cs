@@ -494,13 +494,13 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
         /// dla żądań typu ODWOD
         /// szerokość geograficzna
         /// </summary>
-        public double? ReserveLatitidue { get { return Attributes["reserveLatitude"].DoubleVal; } set { if (value.HasValue) SetDoubleAttribute("reserveLatitude", value.Value); } }
+        public double? ReserveLatitidue { get { return Attributes.ContainsKey("reserveLatitude") ? Attributes["reserveLatitude"].DoubleVal : null; } set { if (value.HasValue) SetDoubleAttribute("reserveLatitude", value.Value); } }
 
         /// <summary>
         /// dla żądań typu ODWOD
         /// długość geograficzna
         /// </summary>
-        public double? ReserveLongitude { get { return Attributes["reserveLongitude"].DoubleVal; } set { if (value.HasValue) SetDoubleAttribute("reserveLongitude", value.Value); } }
+        public double? ReserveLongitude { get { return Attributes.ContainsKey("reserveLongitude") ? Attributes["reserveLongitude"].DoubleVal : null; } set { if (value.HasValue) SetDoubleAttribute("reserveLongitude", value.Value); } }
 
         // dodatkowe linki wiadomości
         public Dictionary<string, string> GetMsgHyperlinks()
