@@ -30,8 +30,8 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
             if (transferAccepted)
             {
                 this.MessageTitle = string.Format("Potwierdzenie przekazania właściciela otrzymane z {0}.", DataFramework.LoggedUser.OU.Name);
-                // The template holds {0}{1}{2} and is formatted below, so unit names must not
-                // contain braces or string.Format will fail.
+                // The template holds {0}{1}{2} and is formatted below, so braces in unit names
+                // are escaped before they are appended.
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 // Append is used here, so the list header follows on the same line.
                 sb.Append("W dniu {0:HH:mm dd-MM-yyyy} wysłano potwierdzenie przekazania właściciela z jednostki {1} wysłane przez {2}.");
@@ -39,7 +39,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                 // Lists every transferred unit, one per line.
                 foreach (KeyValuePair<long, string> bsis in requestMessage.BsisRecIds)
                 {
-                    sb.AppendLine(bsis.Value);
+                    sb.AppendLine((bsis.Value ?? string.Empty).Replace("{", "{{").Replace("}", "}}"));
                 }
                 content = sb.ToString();
             }
