@@ -732,8 +732,9 @@ namespace Obvetor.ObraTix.Model.Entities.OU
             }
             set
             {
-                // Unlike the other setters, this one does not call SetChanged, so changing only
-                // this value is not recorded as a change.
+                // Like the other setters, this one calls SetChanged, so changing only
+                // this value is recorded as a change.
+                SetChanged(crewSumStateWLSP, value);
                 crewSumStateWLSP = value;
             }
         }
