@@ -136,12 +136,14 @@ namespace Obvetor.ObraTix.Model.Entities.Roles
         }
 
         /// <summary>
-        /// Uses the base hash while Equals compares UserID and RoleID, so equal roles can give
-        /// different hashes and HashSet or Dictionary lookups may not find them.
+        /// Uses UserID and RoleID, the same fields Equals compares, so equal roles give the same hash.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (userID.GetHashCode() * 397) ^ roleID.GetHashCode();
+            }
         }
 
         protected override object InternalClone(bool readOnly)
