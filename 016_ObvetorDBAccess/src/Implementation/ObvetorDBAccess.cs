@@ -1123,8 +1123,8 @@ namespace Obvetor.DBAccess.Implementation
             {
                 DbParameter par = null; 
                 object parameterVal = null;
-                // When val has no value, parameterVal stays null and the parameter is sent with a
-                // null Value. Unlike the object overloads, it is not replaced by DBNull.
+                // When val has no value, parameterVal stays null and the parameter Value is
+                // replaced by DBNull below, as in the object overloads.
                 if (val.HasValue)
                 {
                     // Int64 holds every uint value. The largest, 4294967295, would overflow Int32.
@@ -1144,6 +1144,12 @@ namespace Obvetor.DBAccess.Implementation
                         break;
                     default:
                         throw new NotImplementedException("Brak implementacji prowajdera DB typu: " + this.ProviderKind);
+                }
+
+                if (parameterVal == null)
+                {
+                    par.IsNullable = true;
+                    par.Value = DBNull.Value;
                 }
 
                 par.DbType = System.Data.DbType.Int64;
@@ -1179,6 +1185,12 @@ namespace Obvetor.DBAccess.Implementation
                         break;
                     default:
                         throw new NotImplementedException("Brak implementacji prowajdera DB typu: " + this.ProviderKind);
+                }
+
+                if (parameterVal == null)
+                {
+                    par.IsNullable = true;
+                    par.Value = DBNull.Value;
                 }
 
                 par.DbType = System.Data.DbType.Int32;
@@ -1523,14 +1535,23 @@ namespace Obvetor.DBAccess.Implementation
 
                         // Only queries slower than 500 ms are logged. The file is opened in append
                         // mode for each entry.
-                        if (stopWatch.ElapsedMilliseconds > 500)
+                        try
                         {
-                            StreamWriter logFile = new StreamWriter(this.logFile, true);
-                            logFile.Write(DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"));
-                            logFile.WriteLine(" - execution time : " + ((double)stopWatch.ElapsedMilliseconds / 1000) + "[s]");
-                            logFile.WriteLine(cmd.CommandText);
-                            logFile.WriteLine(Environment.NewLine);
-                            logFile.Close();
+                            if (stopWatch.ElapsedMilliseconds > 500)
+                            {
+                                using (StreamWriter logFile = new StreamWriter(this.logFile, true))
+                                {
+                                    logFile.Write(DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"));
+                                    logFile.WriteLine(" - execution time : " + ((double)stopWatch.ElapsedMilliseconds / 1000) + "[s]");
+                                    logFile.WriteLine(cmd.CommandText);
+                                    logFile.WriteLine(Environment.NewLine);
+                                }
+                            }
+                        }
+                        catch
+                        {
+                            read.Dispose();
+                            throw;
                         }
                         reader = read;
                     }
