@@ -231,7 +231,7 @@ namespace Obvetor.DBAccess.Implementation
         {
             // The int difference handles one TickCount wrap correctly; it is widened to long only
             // after the subtraction.
-            long machineDelta = Environment.TickCount - lastMachineTime;
+            long machineDelta = unchecked(Environment.TickCount - (int)lastMachineTime);
             return lastServerTime + (machineDelta * TimeSpan.TicksPerMillisecond);
         }
     }
