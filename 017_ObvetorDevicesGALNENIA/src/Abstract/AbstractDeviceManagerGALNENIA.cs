@@ -271,10 +271,9 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                 xmlDeviceCapabilityElement.AppendChild(xmlElement);
 
                 xmlElement = xmlDoc.CreateElement("EntityKind");
-                // EntityKind.Value is read without a HasValue check. A capability with no linked
-                // entity has EntityKind null, as set by FillDeviceCapabilityConfig, and throws
-                // here.
-                xmlElement.AppendChild(xmlDoc.CreateTextNode(((short)deviceCapabilityConfig.EntityKind.Value).ToString()));
+                // A capability with no linked entity has EntityKind null, as set by
+                // FillDeviceCapabilityConfig, and gets an empty text node here.
+                xmlElement.AppendChild(xmlDoc.CreateTextNode(deviceCapabilityConfig.EntityKind.HasValue ? ((short)deviceCapabilityConfig.EntityKind.Value).ToString() : string.Empty));
                 xmlDeviceCapabilityElement.AppendChild(xmlElement);
 
                 // The TypeName element is only appended inside the Gps, Navigate and IOPort cases.
