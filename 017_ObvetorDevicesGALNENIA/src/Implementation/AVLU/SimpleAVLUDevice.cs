@@ -88,6 +88,9 @@ namespace Obvetor.Devices.GALNENIA.Implementation.AVLU
 			SimpleAVLUDevice obj;
 
 			obj = new SimpleAVLUDevice(Manager, XACC, DbAccess, ParentDevice as SimpleAVLUDevice);
+			obj.kind = kind;
+			obj.isVirtual = isVirtual;
+			obj.dbVersion = dbVersion;
 
 			CloneDevice(obj);
 
