@@ -62,7 +62,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Controls
             {
                 Cursor = Cursors.WaitCursor;
                 ClearNodes();
-                var node = AppendNode(new object[] { this.rootOU.Name, this.rootOU.Type.Name, this.rootOU.Number, this.rootOU.DbName }, null, this.rootOU);
+                var node = AppendNode(new object[] { this.rootOU.Name, this.rootOU.Type != null ? this.rootOU.Type.Name : string.Empty, this.rootOU.Number, this.rootOU.DbName }, null, this.rootOU);
                 node.HasChildren = this.rootOU.Children.Count > 0;
                 node.Expanded = true;
                 Cursor = Cursors.Default;
