@@ -62,6 +62,8 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Services
             {
                 // Only brand, model and version are copied from the loaded device. The last field
                 // is always passed as an empty string.
+                if (device.InfoData == null)
+                    return new DeviceInfoData(string.Empty, string.Empty, string.Empty, string.Empty);
                 return new DeviceInfoData(device.InfoData.Brand, device.InfoData.Model, device.InfoData.Version, string.Empty);
             }
         }
