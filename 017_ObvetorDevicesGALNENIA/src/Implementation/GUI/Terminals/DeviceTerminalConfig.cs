@@ -157,7 +157,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
         /// </summary>
         public DeviceInfoData InfoData
         {
-            get { return new DeviceInfoData(this.device.InfoData.Brand, this.device.InfoData.Model, this.device.InfoData.Version, string.Empty); }
+            get { return this.device.InfoData == null ? null : new DeviceInfoData(this.device.InfoData.Brand, this.device.InfoData.Model, this.device.InfoData.Version, string.Empty); }
         }
 
         /// <summary>
