@@ -136,6 +136,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     ioCapabilities = ioCapabilities.OrderBy(x => x.Key)
                         .Select((x, index) => new { Index = index, Config = x.Value })
                         .ToDictionary(x => x.Index, x => x.Config);
+                    this.gridViewPorts.RefreshData();
                     // Focus moves to the first row, or to -1 when the list is empty, which
                     // disables the Delete button through FocusedRowChanged.
                     this.gridViewPorts.FocusedRowHandle = this.gridViewPorts.RowCount > 0 ? 0 : -1;
