@@ -68,6 +68,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
             string  attachementPath = Path.GetTempPath() + 
                                         "ObraTix" + "\\" + 
                                         "qr_code_" + imei + ".png";
+            Directory.CreateDirectory(Path.GetDirectoryName(attachementPath));
            
 
             // Zapisz wartość przechowywaną przez kontrolke kodu QR do RAM'u
