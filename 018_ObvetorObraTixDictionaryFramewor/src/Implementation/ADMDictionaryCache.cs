@@ -226,11 +226,9 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                             }
                             DateTime startDate = (DateTime) orgUnit.Value[3];
                             DateTime? endDate = (DateTime?) orgUnit.Value[4];
-                            // An OU with an end date is skipped when either bound holds, so any OU
-                            // that has an end date is dropped here and only OUs without one reach
-                            // the matching below; only the archive flag and this test decide the
-                            // alive filter.
-                            if (endDate.HasValue && ((startDate <= bTime) || (endDate.Value >= bTime)))
+                            // An OU is skipped when it has not started yet or its end date has
+                            // passed; only the archive flag and this test decide the alive filter.
+                            if ((startDate > bTime) || (endDate.HasValue && (endDate.Value < bTime)))
                             {
                                 continue;
                             }
@@ -989,8 +987,14 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                 // Only ids already cached are refreshed; others stay absent until first requested.
                 if (this.admById.ContainsKey(admId))
                 {
+                    ADM updated = this.admDictionaryService.GetByID(admId);
+                    if (updated == null)
+                    {
+                        this.Kill();
+                        return;
+                    }
                     this.admById.Remove(admId);
-                    this.admById.Add(admId, this.admDictionaryService.GetByID(admId));
+                    this.admById.Add(admId, updated);
                 }
             }
         }
