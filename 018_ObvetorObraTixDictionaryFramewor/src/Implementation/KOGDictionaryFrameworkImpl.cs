@@ -47,13 +47,19 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 			switch( data.CommandNumber )
 			{
 				case 1:
-					this.AddKOGElement( data.RecordID );
+					lock( this )
+					{
+						this.AddKOGElement( data.RecordID );
+					}
 					break;
 				case 2:
 					this.UpdateKOGElement( data.RecordID );
 					break;
 				case 3:
-					this.RemoveKOGElement( data.RecordID );
+					lock( this )
+					{
+						this.RemoveKOGElement( data.RecordID );
+					}
 					break;
 				case 4:
 					// Command 4 drops the whole cache, and later reads reload it from the service
@@ -81,10 +87,11 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 
 		public KOGElement GetKOGElementByIdEditable( long kogId )
 		{
-			if( elementsById.ContainsKey( kogId ) )
+			KOGElement cached;
+			if( elementsById.TryGetValue( kogId, out cached ) )
 			{
 				// Reads hand out clones, so callers never change the cached instance.
-				return ( KOGElement ) elementsById[kogId].Clone();
+				return ( KOGElement ) cached.Clone();
 			}
 			else
 			{
@@ -94,7 +101,13 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 					// Deleted elements are returned to the caller but never cached, so each
 					// request for one goes back to the service.
 					if( !kog.Deleted )
-						elementsById.Add( kogId, kog );
+					{
+						lock( this )
+						{
+							if( !elementsById.ContainsKey( kogId ) )
+								elementsById.Add( kogId, kog );
+						}
+					}
 					return ( KOGElement ) kog.Clone();
 				}
 				else
@@ -104,99 +117,108 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 
 		public KOGElement GetKOGElementById( long kogId )
 		{
-			if( elementsById.ContainsKey( kogId ) )
-				return ( KOGElement ) elementsById[kogId].CloneReadOnly();
-			else
+			lock( this )
 			{
-				KOGElement kog = kogDictionaryService.GetKOGElementById( kogId );
-				if( kog != null )
-				{
-					if( !kog.Deleted )
-						elementsById.Add( kogId, kog );
-					return ( KOGElement ) kog.CloneReadOnly();
-				}
+				if( elementsById.ContainsKey( kogId ) )
+					return ( KOGElement ) elementsById[kogId].CloneReadOnly();
 				else
-					return null;
+				{
+					KOGElement kog = kogDictionaryService.GetKOGElementById( kogId );
+					if( kog != null )
+					{
+						if( !kog.Deleted )
+							elementsById.Add( kogId, kog );
+						return ( KOGElement ) kog.CloneReadOnly();
+					}
+					else
+						return null;
+				}
 			}
 		}
 
 		public List<KOGElement> GetKOGElementsByADMId(long admId)
 		{
-			if( !elementByADMId.ContainsKey( admId ) )
+			lock( this )
 			{
-				List<KOGElement> admComponents = kogDictionaryService.GetKOGElementsByADMId( admId );
-				// An empty result is not cached, so each later call for this unit asks the service
-				// again.
-				if( admComponents.Count > 0 )
+				if( !elementByADMId.ContainsKey( admId ) )
 				{
-					elementByADMId.Add( admId, new List<long>() );
-					foreach( KOGElement kog in admComponents )
+					List<KOGElement> admComponents = kogDictionaryService.GetKOGElementsByADMId( admId );
+					// An empty result is not cached, so each later call for this unit asks the service
+					// again.
+					if( admComponents.Count > 0 )
 					{
-						if( elementsById.ContainsKey( kog.Id ) )
+						elementByADMId.Add( admId, new List<long>() );
+						foreach( KOGElement kog in admComponents )
 						{
-							lock( this )
+							if( elementsById.ContainsKey( kog.Id ) )
 							{
-								// The fresh copy from the service replaces the cached element, so
-								// the unit list and the element stay consistent.
-								elementsById.Remove( kog.Id );
+								lock( this )
+								{
+									// The fresh copy from the service replaces the cached element, so
+									// the unit list and the element stay consistent.
+									elementsById.Remove( kog.Id );
+									elementsById.Add( kog.Id, kog );
+								}
+							}
+							else
+							{
 								elementsById.Add( kog.Id, kog );
 							}
+							elementByADMId[admId].Add( kog.Id );
 						}
-						else
-						{
-							elementsById.Add( kog.Id, kog );
-						}
-						elementByADMId[admId].Add( kog.Id );
 					}
+					else
+						return new List<KOGElement>();
 				}
-				else
-					return new List<KOGElement>();
-			}
 
-			List<KOGElement> list = new List<KOGElement>();
-			foreach( long admComponentId in elementByADMId[admId] )
-			{
-				// This throws if an id is listed here but has been removed from elementsById.
-				list.Add( ( KOGElement ) elementsById[admComponentId].CloneReadOnly() );
+				List<KOGElement> list = new List<KOGElement>();
+				foreach( long admComponentId in elementByADMId[admId] )
+				{
+					// This throws if an id is listed here but has been removed from elementsById.
+					list.Add( ( KOGElement ) elementsById[admComponentId].CloneReadOnly() );
+				}
+				return list;
 			}
-			return list;
 		}
 
 		public List<KOGElement> GetKOGElementsByADMIdRecurrent(long admId)
 		{
-			if( !allElementsByADMId.ContainsKey( admId ) )
+			lock( this )
 			{
-				List<KOGElement> admComponents = kogDictionaryService.GetKOGElementsByADMIdRecurrent( admId );
-				if( admComponents.Count > 0 )
+				if( !allElementsByADMId.ContainsKey( admId ) )
 				{
-					allElementsByADMId.Add( admId, new List<long>() );
-					foreach( KOGElement kog in admComponents )
+					List<KOGElement> admComponents = kogDictionaryService.GetKOGElementsByADMIdRecurrent( admId );
+					if( admComponents.Count > 0 )
 					{
-						if( elementsById.ContainsKey( kog.Id ) )
+						allElementsByADMId.Add( admId, new List<long>() );
+						foreach( KOGElement kog in admComponents )
 						{
-							lock( this )
+							if( elementsById.ContainsKey( kog.Id ) )
 							{
-								elementsById.Remove( kog.Id );
+								lock( this )
+								{
+									elementsById.Remove( kog.Id );
+									elementsById.Add( kog.Id, kog );
+								}
+							}
+							else
+							{
 								elementsById.Add( kog.Id, kog );
 							}
+							allElementsByADMId[admId].Add( kog.Id );
 						}
-						else
-						{
-							elementsById.Add( kog.Id, kog );
-						}
-						allElementsByADMId[admId].Add( kog.Id );
 					}
+					else
+						return new List<KOGElement>();
 				}
-				else
-					return new List<KOGElement>();
-			}
 
-			List<KOGElement> list = new List<KOGElement>();
-			foreach( long admComponentId in allElementsByADMId[admId] )
-			{
-				list.Add( ( KOGElement ) elementsById[admComponentId].CloneReadOnly() );
+				List<KOGElement> list = new List<KOGElement>();
+				foreach( long admComponentId in allElementsByADMId[admId] )
+				{
+					list.Add( ( KOGElement ) elementsById[admComponentId].CloneReadOnly() );
+				}
+				return list;
 			}
-			return list;
 		}
 
 		public void AddKOGElement(long kogId)
@@ -268,9 +290,15 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
 				// Remove and add value to cashe memory
 				lock( this )
 				{
+					KOGElement kog = kogDictionaryService.GetKOGElementById( kogId );
+					// If the service returns null here, the element is removed from the cache.
+					if( kog == null )
+					{
+						RemoveKOGElement( kogId );
+						return;
+					}
 					elementsById.Remove( kogId );
-					// If the service returns null here, a null entry is cached.
-					elementsById.Add( kogId, kogDictionaryService.GetKOGElementById( kogId ) );
+					elementsById.Add( kogId, kog );
 				}
 			}
 		}
