@@ -154,7 +154,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     // Cache 2: ousByService
                     foreach (OUServiceDictionaryValue service in ousByService.Keys)
                     {
-                        if (ousByService[service].Contains(ou.Id) && service != ou.OUService)
+                        if (ousByService[service].Contains(ou.Id))
                         {
                             ousByService[service].Remove(ou.Id);
                             break;
@@ -163,7 +163,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     // Cache 3: ousByServiceTypes
                     foreach (OUTypeDictionaryValue type in ousByServiceTypes.Keys)
                     {
-                        if (ousByServiceTypes[type].Contains(ou.Id) && type != ou.Type)
+                        if (ousByServiceTypes[type].Contains(ou.Id))
                         {
                             ousByServiceTypes[type].Remove(ou.Id);
                             break;
@@ -651,7 +651,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                         {
                             OrganizationUnit ou = GetOUById(ouId, true);
 
-                            if (ou != null)
+                            if (ou != null && (!aliveValuesOnly || ou.IsAlive))
                             {
                                 ous.Add(ou);
                             }
