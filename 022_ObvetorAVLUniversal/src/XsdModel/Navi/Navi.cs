@@ -503,7 +503,7 @@ namespace Obvetor.AVLUniversal.XsdModel.Navi
         private object itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("Item", typeof(AddressFreeTextType))]
+        [System.Xml.Serialization.XmlElementAttribute("addressFreeText", typeof(AddressFreeTextType))]
         [System.Xml.Serialization.XmlElementAttribute("addressFull", typeof(AddressFullType))]
         [System.Xml.Serialization.XmlElementAttribute("wgs84GeoPos", typeof(WGS84GeoPosType))]
         public object Item {
