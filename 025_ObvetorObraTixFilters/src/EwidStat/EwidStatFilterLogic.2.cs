@@ -508,7 +508,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             // The first member of a group has no operator. A nested group with an operator emits
             // it before its own bracket, for example " AND NOT (". The parent loop therefore
             // appends the child's SQL without adding an operator itself.
-            if (this.FilterOperator != null)
+            if (this.FilterOperator != null && (this.filterElementList.Count > 0 || this.filterLogicList.Count > 0))
             {
                 conditionSQL.Append(" ");
                 conditionSQL.Append(this.FilterOperator.Value.ToString());
@@ -544,7 +544,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                 }
             }
             // This closes the bracket opened above. It is guarded by the same list-count test, so
-            // an operator-only group with no members is left with an unclosed "(".
+            // an operator-only group with no members emits nothing.
             if (this.filterElementList.Count > 0 || this.filterLogicList.Count > 0)
                 conditionSQL.Append(")");
 
