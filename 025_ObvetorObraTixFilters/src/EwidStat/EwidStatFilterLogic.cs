@@ -54,12 +54,11 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                             }
                             if (j == 0)
                                 filterTextList += "( ";
-                            // A filter element gets both its bracketed and its unbracketed text
-                            // appended, because the second check falls through to the else branch
-                            // for non-logic children.
+                            // A filter element gets its bracketed text; any other child gets its
+                            // unbracketed text.
                             if (orderListElement is EwidStatFilterElement || orderListElement is EwidStatDateFilterElement)
                                 filterTextList += (orderListElement as dynamic).UserFriendlyName;
-                            if (orderListElement is EwidStatFilterLogic)
+                            else if (orderListElement is EwidStatFilterLogic)
                                 filterTextList += (orderListElement as dynamic).UserFriendlyNameWithoutBrackets;
                             else
                                 filterTextList += (orderListElement as dynamic).UserFriendlyNameWithoutBrackets;
@@ -107,13 +106,13 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                             }
                             if (j == 0)
                                 filterTextList += "( ";
-                            // For EwidStatDateFilterElement both this branch and the next one
-                            // match, so its text is appended twice.
+                            // An EwidStatDateFilterElement is a filter element too, so its text is
+                            // appended once, by the first branch.
                             if (orderListElement is EwidStatFilterElement)
                             {
                                 filterTextList += (orderListElement as EwidStatFilterElement).UserFriendlyNameWithoutBrackets;
                             }
-                            if (orderListElement is EwidStatDateFilterElement)
+                            else if (orderListElement is EwidStatDateFilterElement)
                                 filterTextList += (orderListElement as dynamic).UserFriendlyNameWithoutBrackets;
                             else if (orderListElement is EwidStatFilterLogic)
                                 filterTextList += (orderListElement as dynamic).UserFriendlyNameWithoutBrackets;
