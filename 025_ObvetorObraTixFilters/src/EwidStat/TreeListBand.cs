@@ -33,6 +33,10 @@ namespace Obvetor.ObraTix.Filters.EwidStat
 
         #region Public proprties
 
+        public TreeListBand()
+        {
+        }
+
         public TreeListBand( int level, string caption )
         {
             this.level = level;
