@@ -778,6 +778,7 @@ namespace Obvetor.ObraTix.Dictionaries
                 TreeListColOUNumber.Width = 200;
 
                 // subskrybcja nasłuchu na frame'y - modyfikacja jednostki
+                Framework.XACC.RemoveSubscription(this.ProcessOUFrame);
                 Framework.XACC.AddSubscription(XCommandClass.Entity, this.ProcessOUFrame);
             }
         }
@@ -1119,6 +1120,11 @@ namespace Obvetor.ObraTix.Dictionaries
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+
+            if (disposing && view == ADMTreeListView.IncludeUnits && Framework.XACC != null)
+            {
+                Framework.XACC.RemoveSubscription(this.ProcessOUFrame);
             }
 
             base.Dispose(disposing);
