@@ -20,6 +20,7 @@ namespace Obvetor.ObraTix.Dictionaries
         #region Variables
         private bool showIdColumn;
         private bool showOuColumn = true;
+        private bool dictFrameSubscribed;
         private SimpleDictionary dictionary;
         private List<AbstractSimpleDictionaryValue> primaryDataSource;
         private TreeListColumn nameColumn;
@@ -510,7 +511,11 @@ namespace Obvetor.ObraTix.Dictionaries
 
             // Subscribes to dictionary frames so the bound list follows creates, updates and
             // deletes made elsewhere.
-            Framework.XACC.AddSubscription(Obvetor.XACCv3.Frames.XCommandClass.XDictionaryFrame, ProcessDictFrame);
+            if (!dictFrameSubscribed)
+            {
+                Framework.XACC.AddSubscription(Obvetor.XACCv3.Frames.XCommandClass.XDictionaryFrame, ProcessDictFrame);
+                dictFrameSubscribed = true;
+            }
         }
 
         private void ProcessDictFrame(object sender, Obvetor.XACCv3.FrameDataEventArgs eventArgs)
@@ -629,6 +634,11 @@ namespace Obvetor.ObraTix.Dictionaries
             {
                 if (components != null)
                     components.Dispose();
+                if (dictFrameSubscribed && Framework.XACC != null)
+                {
+                    Framework.XACC.RemoveSubscription(ProcessDictFrame);
+                    dictFrameSubscribed = false;
+                }
             }
             base.Dispose(disposing);
         }
