@@ -933,7 +933,7 @@ namespace Obvetor.ObraTix.Dictionaries
             idColumn.SortOrder = SortOrder.Ascending;
 
             // The subscription is made unconditionally, so XACC must exist when the control is
-            // constructed. The finalizer removes it only when XACC is still present.
+            // constructed. Dispose and the finalizer remove it only when XACC is still present.
             Framework.XACC.AddSubscription(XCommandClass.Jednostka, new ACCNewFrameEventHandler(this.ProcessOUFrame));
         }
 
@@ -972,7 +972,7 @@ namespace Obvetor.ObraTix.Dictionaries
                                 TreeListNode newNode = FindNodeByTag(organizationUnit);
                                 if (newNode != null)
                                 {
-                                    parentNode.Nodes.Remove(newNode);
+                                    (newNode.ParentNode != null ? newNode.ParentNode.Nodes : this.Nodes).Remove(newNode);
                                     newNode = AppendNode(new object[] { organizationUnit.Name, organizationUnit.Type != null ? organizationUnit.Type.Name : string.Empty, organizationUnit.Number, organizationUnit.DbName }, 
                                         parentNode, organizationUnit);
                                     newNode.HasChildren = NodeHasChildren(organizationUnit);
@@ -1258,6 +1258,8 @@ namespace Obvetor.ObraTix.Dictionaries
             {
                 components.Dispose();
             }
+            if (disposing && Framework.XACC != null)
+                Framework.XACC.RemoveSubscription(new ACCNewFrameEventHandler(this.ProcessOUFrame));
             base.Dispose(disposing);
         }
 
