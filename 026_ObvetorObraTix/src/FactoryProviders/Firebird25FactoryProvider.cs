@@ -156,6 +156,10 @@ namespace Obvetor.ObraTix.FactoryProviders
                 cs.UserID = dbaUser;
                 cs.Password = dbaPass;
                 cs.Database = string.Format("{0}:{1}", dbaIpAddress, dbaPath);
+                if (dbaPort != 0)
+                {
+                    cs.Port = dbaPort;
+                }
                 cs.Pooling = true;
                 // SemafornaAplikacija clients wait up to 180 seconds to connect, and all others
                 // wait 30.
