@@ -1016,6 +1016,8 @@ namespace Obvetor.ObraTix.GUIFramework
                 if (getFrameFunc == null)
                     return;
                 List<ACCNewFrameEventHandler> lstFrameHandlers;
+                lock (subscriptionDict)
+                {
                 if (subscriptionDict.ContainsKey(cmdClass))
                 {
                     subscriptionDict.TryGetValue(cmdClass, out lstFrameHandlers);
@@ -1041,6 +1043,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     lstFrameHandlers.Add(getFrameFunc);
                     subscriptionDict.Add(cmdClass, lstFrameHandlers);
                 }
+                }
             }
             /// <summary>
             /// Each class gets its own call, so a context-keeping handler is wrapped separately for
@@ -1062,6 +1065,8 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 if (getFrameFunc == null)
                     return;
+                lock (subscriptionDict)
+                {
                 if (subscriptionDict.ContainsKey(cmdClass))
                 {
                     List<ACCNewFrameEventHandler> lstFrameHandlers;
@@ -1087,6 +1092,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         subscriptionDict.Remove(cmdClass);
                     }
                 }
+                }
             }
 
             public void RemoveSubscription(ACCNewFrameEventHandler getFrameFunc)
@@ -1096,6 +1102,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 // The matching classes are collected first and removed afterwards, because
                 // removing a dictionary entry during the foreach would invalidate the enumerator.
                 List<XCommandClass> lstCommandClassToRemove = new List<XCommandClass>();
+                lock (subscriptionDict)
                 foreach (KeyValuePair<XCommandClass, List<ACCNewFrameEventHandler>> item in subscriptionDict)
                 {
                     for (int i = 0; i < item.Value.Count; i++)
@@ -1122,10 +1129,13 @@ namespace Obvetor.ObraTix.GUIFramework
             public void OnNewFrameReceived(Shared.ACC.CFrame frame, Shared.ACC.FrameListEventArgs e)
             {
                 XCommandClass? xCmdClass = CmdClass2XCommandClass(frame.Header.CmdClass, frame.Header.CmdNo);
-                if (xCmdClass.HasValue && subscriptionDict.ContainsKey(xCmdClass.Value))
+                if (xCmdClass.HasValue)
                 {
                     List<ACCNewFrameEventHandler> lstFrameHandlers = null;
-                    if (subscriptionDict.TryGetValue(xCmdClass.Value, out lstFrameHandlers))
+                    bool found;
+                    lock (subscriptionDict)
+                        found = subscriptionDict.TryGetValue(xCmdClass.Value, out lstFrameHandlers);
+                    if (found)
                     {
                         // The handler list is locked while the frame is decoded and while every
                         // handler runs. A subscription change for the same class from another
