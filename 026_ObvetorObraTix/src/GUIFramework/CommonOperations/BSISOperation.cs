@@ -136,7 +136,7 @@ namespace Obvetor.ObraTix.GUIFramework.CommonOperations
 
             // A null message id means the transfer service refused the whole list; nothing is then
             // sent to XACC and false is returned.
-            var msgId = Framework.ServicesFactory.GetTransfersService().BSISTemporaryTransfer(newTmpUser, newOperator, bsisIds, personsInCrew, Framework.LoggedUser.UserId, 10, deletePersonsFromCrew, deleteVehicleCrewOnly);
+            var msgId = Framework.ServicesFactory.GetTransfersService().BSISTemporaryTransfer(newTmpUser, newOperator, bsisIds, personsInCrew, Framework.LoggedUser.UserId, expirationTime, deletePersonsFromCrew, deleteVehicleCrewOnly);
             if (msgId != null)
             {
                 List<string> bsisList = new List<string>();
