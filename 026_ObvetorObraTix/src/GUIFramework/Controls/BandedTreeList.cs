@@ -532,7 +532,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls {
 		private void TreeListMain_MouseWheel( object sender, MouseEventArgs e ) {
 			// The wheel scrolls the outer control, since the tree is as tall as all its rows. The
 			// new value is clamped to between 0 and the tree height minus the viewport height.
-			int maxVerticalScroll = ( this.treeListMain.Height - this.xtraScrollableControlMain.ClientSize.Height );
+			int maxVerticalScroll = Math.Max( 0, this.treeListMain.Height - this.xtraScrollableControlMain.ClientSize.Height );
 			int currentVerticalScroll = ( this.xtraScrollableControlMain.VerticalScroll.Value );
 
 			if ( currentVerticalScroll - e.Delta <= 0 ) {
