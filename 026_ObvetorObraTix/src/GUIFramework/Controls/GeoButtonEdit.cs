@@ -89,6 +89,13 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                         this.Properties.Mask.EditMask = @"([0-9]{1,2}|1[0-7][0-9])[" + separator + "][0-9]{1,6}";
                     }
 
+                    // Rebuild the displayed text from the stored double in the new mode. An empty
+                    // editor stays empty.
+                    if (base.EditValue != null)
+                    {
+                        this.GeoEditValue = this.geoEditValue;
+                    }
+
                     if (this.boundGeoButtonEdit != null)
                     {
                         // Propagation runs one way only, from this editor to the bound one.
@@ -236,6 +243,7 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
             this.Properties.Buttons[0].Kind = DevExpress.XtraEditors.Controls.ButtonPredefines.DropDown;
             this.Properties.Buttons[0].ToolTip = "Zmiana formatu wyświetlania współrzędnych";
 
+            this.degreesMode = CoordinatesMode.DMF;
             this.DegreesMode = CoordinatesMode.DMS;
         }
 
