@@ -1188,6 +1188,10 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
         /// </summary>
         private void PopupContainerEditShowGeoHint_Popup(object sender, EventArgs e)
         {
+            if (this.addresses.Count == 0)
+            {
+                return;
+            }
             if (this.admLookUp != null)
             {
                 this.admLookUp.LockEvents();
@@ -1410,9 +1414,16 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 Contact main = this.GetMainAddress();
+                if (main == null)
+                {
+                    return;
+                }
                 Contact tmp = (Contact)main.Clone();
                 this.CopyAddress(this.addresses[this.activeIndex], main);
                 this.CopyAddress(tmp, this.addresses[this.activeIndex]);
+                Contact2KOG mainKog = this.contact2kog[main.Id];
+                this.contact2kog[main.Id] = this.RebindContact2KOG(this.contact2kog[this.addresses[this.activeIndex].Id], main.Id);
+                this.contact2kog[this.addresses[this.activeIndex].Id] = this.RebindContact2KOG(mainKog, this.addresses[this.activeIndex].Id);
                 tmp = null;
                 // The button shows only on a non-main entry, so there are at least two addresses
                 // here and the right arrow can be enabled.
@@ -1465,6 +1476,19 @@ namespace Obvetor.ObraTix.GUIFramework.Controls
                 contact2KOG.KogLinkDictId = source.Contact2KOG.KogLinkDictId;
                 target.Contact2KOG = contact2KOG;
             }
+        }
+
+        private Contact2KOG RebindContact2KOG(Contact2KOG link, long contactId)
+        {
+            if (link == null)
+            {
+                return null;
+            }
+            Contact2KOG copy = new Contact2KOG();
+            copy.ContactId = contactId;
+            copy.KogId = link.KogId;
+            copy.KogLinkDictId = link.KogLinkDictId;
+            return copy;
         }
 
         private void TextEditPopupBuildingNumber_TextChanged(object sender, EventArgs e)
