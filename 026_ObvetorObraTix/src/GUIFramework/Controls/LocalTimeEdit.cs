@@ -195,6 +195,9 @@ namespace Obvetor.ObraTix.GUIFramework.Controls {
         }
 
         private void BoundDateChanged() {
+            if (!(base.EditValue is DateTime)) {
+                return;
+            }
             // Snapshot before reassigning, so daylight status on the old and new dates can be
             // compared.
             DateTime tempLocal = localEditValue;
