@@ -74,7 +74,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
             {
                 PrintSettings newSettings = new PrintSettings();
                 newSettings.Kind = printKind;
-                newSettings.PageSettings = pageSettings;
+                newSettings.PageSettings = (ObvetorPageSettings) pageSettings.Clone();
                 this.PrintSettingsList.Add(newSettings);
             }
 
