@@ -333,8 +333,9 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                     }
 
                     using (System.IO.MemoryStream memStream = new System.IO.MemoryStream(Convert.FromBase64String(imageData)))
+                    using (System.Drawing.Bitmap streamBitmap = new System.Drawing.Bitmap(memStream))
                     {
-                        this.fileIcon = new System.Drawing.Bitmap(memStream);
+                        this.fileIcon = new System.Drawing.Bitmap(streamBitmap);
                     }
                 }
             }
