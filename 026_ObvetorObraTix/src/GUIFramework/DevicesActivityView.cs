@@ -214,6 +214,14 @@ namespace Obvetor.ObraTix.GUIFramework
                 // was added, so this removes the original subscription.
                 Framework.DeviceManager.OnDeviceChanged -= new DeviceChangedEventHandler(this.DeviceManager_OnDeviceChanged);
                 Framework.DeviceManager.OnRequestChanged -= new RequestChangedEventHandler(this.DeviceManager_OnRequestChanged);
+                foreach (IDevice device in Framework.DeviceManager.DeviceList)
+                {
+                    this.RemoveHandlingDeviceEvents(device);
+                    foreach (IDevice subDevice in device.ChildDevices)
+                    {
+                        this.RemoveHandlingDeviceEvents(subDevice);
+                    }
+                }
             }
         }
 
