@@ -355,7 +355,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     }
                     this.rootFilterLogic.DateFilterElement = this.dateFilterElement;
                 }
-                else if ( this.rootFilterLogic.FilterElementList.Count == 0 && !this.rootFilterLogic.AddAccidentFilterLogic && this.rootFilterLogic.FilterLogicList.Count == 0 )
+                else if ( this.rootFilterLogic != null && this.rootFilterLogic.FilterElementList.Count == 0 && !this.rootFilterLogic.AddAccidentFilterLogic && this.rootFilterLogic.FilterLogicList.Count == 0 )
                 {
                     // With no time frame, a root holding no conditions, no groups and no accident
                     // switch carries nothing, so it is dropped.
