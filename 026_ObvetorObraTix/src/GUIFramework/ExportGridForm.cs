@@ -429,6 +429,8 @@ namespace Obvetor.ObraTix.GUIFramework
 
                 this.grid.EndUpdate();
 
+                try
+                {
                 String filePath = this.GetExportFilePath();
 
                 // The mode switch must happen before the export call and be reverted after it,
@@ -442,6 +444,8 @@ namespace Obvetor.ObraTix.GUIFramework
                     this.SetExportMode(ExportMode.DisplayText, ExportMode.Value);
                 }
 
+                try
+                {
                 switch (this.radioGroupFormat.Properties.Items[this.radioGroupFormat.SelectedIndex].Value.ToString())
                 {
                     case "csv":
@@ -495,7 +499,9 @@ namespace Obvetor.ObraTix.GUIFramework
                         exporter.Export(this.grid, filePath);
                         break;
                 }
-
+                }
+                finally
+                {
                 if (this.IsDisplayValueMode())
                 {
                     this.RevertExportMode(ExportMode.Value);
@@ -504,7 +510,10 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     this.RevertExportMode(ExportMode.DisplayText);
                 }
-
+                }
+                }
+                finally
+                {
                 this.grid.BeginUpdate();
 
                 // spowrotem chowamy wszystkie kolumny jak byly schowane
@@ -534,6 +543,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 }
 
                 this.grid.EndUpdate();
+                }
 
                 return true;
             }
@@ -565,6 +575,8 @@ namespace Obvetor.ObraTix.GUIFramework
 
                 this.tree.EndUpdate();
 
+                try
+                {
                 String filePath = this.GetExportFilePath();
 
                 if (this.IsDisplayValueMode())
@@ -576,6 +588,8 @@ namespace Obvetor.ObraTix.GUIFramework
                     this.SetExportMode(ExportMode.DisplayText, ExportMode.Value);
                 }
 
+                try
+                {
                 switch (this.radioGroupFormat.Properties.Items[this.radioGroupFormat.SelectedIndex].Value.ToString())
                 {
                     case "csv":
@@ -614,7 +628,9 @@ namespace Obvetor.ObraTix.GUIFramework
                         exporter.Export(this.tree, filePath);
                         break;
                 }
-
+                }
+                finally
+                {
                 if (this.IsDisplayValueMode())
                 {
                     this.RevertExportMode(ExportMode.Value);
@@ -623,7 +639,10 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     this.RevertExportMode(ExportMode.DisplayText);
                 }
-
+                }
+                }
+                finally
+                {
                 this.tree.BeginUpdate();
                 // spowrotem chowamy wszystkie kolumny jak byly schowane
                 if (this.radioGroupColumns.SelectedIndex == 1)
@@ -638,6 +657,7 @@ namespace Obvetor.ObraTix.GUIFramework
                     this.VisibleColumns(this.hideColumns, false);
 
                 this.tree.EndUpdate();
+                }
 
                 return true;
             }
