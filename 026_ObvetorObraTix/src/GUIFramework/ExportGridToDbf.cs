@@ -60,7 +60,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 table.Columns.Add(column);
             }
             // Each row of the view is read through row handle i.
-            for (int i = 0; i < gridView.RowCount; i++)
+            for (int i = 0; i < gridView.DataRowCount; i++)
             {
                 object[] objTab = new object[visibleColumns.Count];
                 int x = 0;
@@ -68,7 +68,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     object val = gridView.GetRowCellValue(i, col);
                     string nameColumn = this.GetUniqueColumnName(col);
-                    if (val == null)
+                    if (val == null || val == DBNull.Value)
                     {
                         objTab[x++] = null;
                     }
