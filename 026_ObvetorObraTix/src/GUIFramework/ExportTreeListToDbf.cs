@@ -70,7 +70,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     object val = allNodes[i].GetValue(col);
                     string nameColumn = this.GetUniqueColumnName(col);
-                    if (val == null)
+                    if (val == null || val is DBNull)
                     {
                         objTab[x++] = null;
                     }
