@@ -523,7 +523,7 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 // A fresh token is requested for each file.
                 string tokenVal = this.GetToken("swd://FileDB/PSP/" + Framework.DBProd + "/", "upload");
-                string link = fileDBPath + "/UploadFile?fileName=" + Path.GetFileName(args.Link.LinkValue) + 
+                string link = fileDBPath + "/UploadFile?fileName=" + Uri.EscapeDataString(Path.GetFileName(args.Link.LinkValue)) + 
                     "&fileDT=" + File.GetCreationTime(args.Link.LinkValue).ToString("dd-MM-yy-HH-mm-ss") + 
                     "&temporary=false&private=false";
 
