@@ -443,6 +443,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 			// unchecked children or just the checked children.
 			List<TreeListNode> checkedChildren = new List<TreeListNode>();
 			List<TreeListNode> uncheckedChildren = new List<TreeListNode>();
+			bool hasIndeterminateChildren = false;
 			
 			if (parentNode.Nodes == null)
 				return;
@@ -473,6 +474,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 						// Indeterminate children are not counted in either list below; they add
 						// their own entries.
 						CheckNodesTree(parentNode.Nodes[i]);
+						hasIndeterminateChildren = true;
 					}
 					else
 					{
@@ -484,7 +486,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
 				// Example: 4 checked and 1 unchecked child give the parent plus a removal of that
 				// one child; 2 and 2 give the 2 checked children.
-				if (uncheckedChildren.Count < checkedChildren.Count)
+				if (!hasIndeterminateChildren && uncheckedChildren.Count < checkedChildren.Count)
 				{
 					uncheckedNodes.AddRange(uncheckedChildren);
 					checkedNodes.Add(parentNode);
@@ -634,6 +636,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 				if (searchADMs.Count > 1)
 				{
 					this.simpleButtonNext.Enabled = true;
+				}
+				else
+				{
+					this.simpleButtonNext.Enabled = false;
 				}
 			}
 		}
