@@ -1047,6 +1047,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 findSiSVal[0].Selected = true;
                 findSiSVal[0].TreeList.FocusedNode = findSiSVal[0];
                 actualSearchIndex = 0;
+                simpleButtonPrev.Enabled = false;
                 simpleButonClearFilter.Enabled = true;
                 if (findSiSVal.Count > 1)
                 {
