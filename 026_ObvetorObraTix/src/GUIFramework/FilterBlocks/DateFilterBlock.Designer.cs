@@ -25,7 +25,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             this.dateEditDateFrom = new DevExpress.XtraEditors.DateEdit();
             this.localTimeEditTimeTo = new Obvetor.ObraTix.GUIFramework.Controls.LocalTimeEdit();
             this.localTimeEditTimeFrom = new Obvetor.ObraTix.GUIFramework.Controls.LocalTimeEdit();
-            this.ticker = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.ticker = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.radioGroupDateRange.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditCount.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxDateRange.Properties)).BeginInit();
