@@ -328,8 +328,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             
             SetupComponent(false);
 
-            comboBoxDateType.SelectedIndex = (int)type;
-            comboBoxDateRange.SelectedIndex = (int)range;
+            comboBoxDateType.SelectedItem = GetComboValue(type);
+            comboBoxDateRange.SelectedItem = GetComboValue(range);
 
             // Last combined with Shift is never left selected: the type is switched to Previous.
             // The type handler is detached around the change so it does not run GetDates a second
@@ -394,10 +394,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
                 this.radioGroupDateRange.SelectedIndex = ageSettings.RadioSelectedIndex;
 
-                // The saved enum values are used as list positions. This matches only when the
-                // lists hold every enum name in enum order.
-                comboBoxDateType.SelectedIndex = ageSettings.ComboDateTypeSelected;
-                comboBoxDateRange.SelectedIndex = ageSettings.ComboDateRangeSelected;
+                // The saved enum values are turned back into their display texts.
+                comboBoxDateType.SelectedItem = GetComboValue((DateType)ageSettings.ComboDateTypeSelected);
+                comboBoxDateRange.SelectedItem = GetComboValue((DateRange)ageSettings.ComboDateRangeSelected);
                 this.spinEditCount.EditValue = ageSettings.SpinEditCount;
 
                 if (this.comboBoxDateRange.SelectedItem != null && this.comboBoxDateRange.SelectedItem.Equals(this.GetComboValue(DateRange.Shift)) &&
@@ -420,6 +419,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
                 ActualizeGUI();
                 FillDates();
+                this.ticker.Enabled = radioGroupDateRange.SelectedIndex == 0;
 
                 this.radioGroupDateRange.SelectedIndexChanged += this.RadioGroupDateRange_SelectedIndexChanged;
                 this.comboBoxDateRange.SelectedIndexChanged += this.ComboBoxDateRange_SelectedIndexChanged;
@@ -894,12 +894,12 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         }
 
         /// <summary>
-        /// Returns the day offset to this week's Monday: 1 minus DayOfWeek. A Wednesday gives -2. A
-        /// Sunday (DayOfWeek 0) gives +1, which points to the following day.
+        /// Returns the day offset to this week's Monday. A Wednesday gives -2. A
+        /// Sunday (DayOfWeek 0) gives -6, which points to the Monday before it.
         /// </summary>
         private int GetStartOfWeekDiff(DateTime date)
         {
-            return 0 - date.DayOfWeek + 1;
+            return 0 - ((int)date.DayOfWeek + 6) % 7;
         }
 
 
@@ -1263,7 +1263,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
             private int GetStartOfWeekDiff(DateTime date)
             {
-                return 0 - date.DayOfWeek + 1;
+                return 0 - ((int)date.DayOfWeek + 6) % 7;
             }
             
 
