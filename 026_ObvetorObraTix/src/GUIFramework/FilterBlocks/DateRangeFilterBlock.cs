@@ -317,9 +317,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 DateTime d1 = localTimeEditTimeRange.Time;
                 dateFrom = new DateTime(d1.Year, 1, 1, 0, 0, 0, 0);
                 // The last DateTime argument is milliseconds, so every upper bound here ends at
-                // second 59 plus 59 ms. For example, the year range ends on 31 December at
-                // 23:59:59.059.
-                dateTo = new DateTime(d1.Year, 12, 31, 23, 59, 59, 59);
+                // second 59 plus 999 ms. For example, the year range ends on 31 December at
+                // 23:59:59.999.
+                dateTo = new DateTime(d1.Year, 12, 31, 23, 59, 59, 999);
             }
             else if (filterType == EnumFilterType.Month || (filterType == EnumFilterType.Combo && (ComboValue)Enum.Parse(typeof(ComboValue), comboValue) == ComboValue.Month))
             {
@@ -327,27 +327,27 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 dateFrom = new DateTime(d2.Year, d2.Month, 1, 0, 0, 0, 0);
                 // DaysInMonth supplies the last day, e.g. 29 for February in a leap year and 28
                 // otherwise. The range then runs from the 1st at 00:00:00.000 to that day at
-                // 23:59:59.059.
-                dateTo = new DateTime(d2.Year, d2.Month, DateTime.DaysInMonth(d2.Year, d2.Month), 23, 59, 59, 59);
+                // 23:59:59.999.
+                dateTo = new DateTime(d2.Year, d2.Month, DateTime.DaysInMonth(d2.Year, d2.Month), 23, 59, 59, 999);
             }
             else if (filterType == EnumFilterType.Day || (filterType == EnumFilterType.Combo && (ComboValue)Enum.Parse(typeof(ComboValue), comboValue) == ComboValue.Day))
             {
                 DateTime d3 = localTimeEditTimeRange.Time;
                 dateFrom = new DateTime(d3.Year, d3.Month, d3.Day, 0, 0, 0, 0);
-                dateTo = new DateTime(d3.Year, d3.Month, d3.Day, 23, 59, 59, 59);
+                dateTo = new DateTime(d3.Year, d3.Month, d3.Day, 23, 59, 59, 999);
             }
             else if (filterType == EnumFilterType.Hour || (filterType == EnumFilterType.Combo && (ComboValue)Enum.Parse(typeof(ComboValue), comboValue) == ComboValue.Hour))
             {
                 DateTime d4 = localTimeEditTimeRange.Time;
-                // For example, a Time of 14:37 gives 14:00:00.000 to 14:59:59.059.
+                // For example, a Time of 14:37 gives 14:00:00.000 to 14:59:59.999.
                 dateFrom = new DateTime(d4.Year, d4.Month, d4.Day, d4.Hour, 0, 0, 0);
-                dateTo = new DateTime(d4.Year, d4.Month, d4.Day, d4.Hour, 59, 59, 59);
+                dateTo = new DateTime(d4.Year, d4.Month, d4.Day, d4.Hour, 59, 59, 999);
             }
             else if (filterType == EnumFilterType.Minute || (filterType == EnumFilterType.Combo && (ComboValue)Enum.Parse(typeof(ComboValue), comboValue) == ComboValue.Minute))
             {
                 DateTime d5 = localTimeEditTimeRange.Time;
                 dateFrom = new DateTime(d5.Year, d5.Month, d5.Day, d5.Hour, d5.Minute, 0, 0);
-                dateTo = new DateTime(d5.Year, d5.Month, d5.Day, d5.Hour, d5.Minute, 59, 59);
+                dateTo = new DateTime(d5.Year, d5.Month, d5.Day, d5.Hour, d5.Minute, 59, 999);
             }
         }
 
