@@ -72,11 +72,11 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
             filter.SetObjectSeparator(this.separator);
 
-            // Both texts must hold the full masked form of seven digits, a dash and four digits,
-            // or Substring throws. For example, "0012345-0007" gives "0012345" here and "0007"
-            // below.
-            string valueFrom = this.textEditFrom.Text.Substring(0, 7);
-            string valueTo = this.textEditTo.Text.Substring(0, 7);
+            // The full masked form is seven digits, a dash and four digits; a part that is not
+            // fully present counts as all zeros. For example, "0012345-0007" gives "0012345" here
+            // and "0007" below.
+            string valueFrom = GetPart(this.textEditFrom.Text, 0, 7);
+            string valueTo = GetPart(this.textEditTo.Text, 0, 7);
 
             // An all-zero part means no bound on that side. If both sides are zero, this part adds
             // no phrase.
@@ -102,8 +102,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
             // Index 8 skips the dash. SQL substr counts from 1, so the same four digits start at
             // position 9.
-            string valueFrom1 = this.textEditFrom.Text.Substring(8, 4);
-            string valueTo1 = this.textEditTo.Text.Substring(8, 4);
+            string valueFrom1 = GetPart(this.textEditFrom.Text, 8, 4);
+            string valueTo1 = GetPart(this.textEditTo.Text, 8, 4);
 
             // Each part is bounded on its own. From 0000100-0002 to 0000200-0005 keeps second
             // parts in 0002..0005 whatever the first part.
@@ -128,6 +128,15 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             filterList.Add(filter, true);
 
             return filterList;
+        }
+
+        private static string GetPart(string text, int start, int length)
+        {
+            if (text == null || text.Length < start + length)
+            {
+                return new string('0', length);
+            }
+            return text.Substring(start, length);
         }
 
         public override void Clear()
