@@ -145,10 +145,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             List<OUTypeDictionaryValue> oUTypelist = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(OU_TYPE_DICTIONARY_ID);
             List<OUTypeDictionaryValue> resultlist = new List<OUTypeDictionaryValue>();
 
-            // This shortcut returns the whole dictionary, including types of other services, and
-            // it ignores showOnlyOsp. Every other flag combination drops all types outside the
+            // This shortcut returns the whole dictionary, including types of other services, when
+            // showOnlyOsp is not set. Every other flag combination drops all types outside the
             // fire service.
-            if (showOnlyFireBrigade == false && showKG == true && showKW == true) {
+            if (showOnlyFireBrigade == false && showOnlyOsp == false && showKG == true && showKW == true) {
                 return oUTypelist;
             }
 
@@ -156,10 +156,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // When showOnlyOsp is false, every fire-service type passes this check.
                     if (!showOnlyOsp || (long)item.PSPOUType == 694100001L || (long)item.PSPOUType == 704100001L || (long)item.PSPOUType == 6764100001L || (long)item.PSPOUType == 6774100001L) {
-                        // KG and KW are matched on Id here, while the Load methods match on
-                        // PSPOUType.
-                        if (showKG || item.Id != 614100001L) {
-                            if (showKW || item.Id != 624100001L) {
+                        // KG and KW are matched on PSPOUType, as in the Load methods.
+                        if (showKG || (long)item.PSPOUType != 614100001L) {
+                            if (showKW || (long)item.PSPOUType != 624100001L) {
                                 resultlist.Add(item);
                             }
                         }
