@@ -141,6 +141,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             checkEditAvailable.Checked = false;
             checkEditWithdraw.Checked = false;
 
+            checkedListBoxControl.Items.Clear();
             InitiateValues();
         }
 
@@ -231,7 +232,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 else
                 {
                     filter.Prefix = "manag.";
-                    filter.Add(value.Id, "value3", "'", false);
+                    filter.Add(value.Id, "id", string.Empty, false);
                 }
             }
 
@@ -690,7 +691,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             for (int i = 0; i < items.Count; i++)
             {
-                if ((status != null) && (status[i]))
+                if ((status != null) && (i < status.Count) && (status[i]))
                 {
                     items[i].CheckState = CheckState.Checked;
                 }
