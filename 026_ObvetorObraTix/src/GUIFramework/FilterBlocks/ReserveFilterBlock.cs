@@ -194,13 +194,16 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             ReserveTreeListFilterBlockSettings blockSettings = (ReserveTreeListFilterBlockSettings)settings;
 
-            // Only roots and their direct children are collected. Deeper levels get their state
-            // from the cascade below.
+            // Nodes at every level are collected, each parent before its children, so a child's
+            // own saved state is applied after its parent's cascade.
             List<TreeListNode> nodeList = new List<TreeListNode>();
             foreach (TreeListNode node in reserveTreeList.Nodes)
             {
                 nodeList.Add(node);
-                foreach (TreeListNode childNode in node.Nodes)
+            }
+            for (int i = 0; i < nodeList.Count; i++)
+            {
+                foreach (TreeListNode childNode in nodeList[i].Nodes)
                 {
                     nodeList.Add(childNode);
                 }
