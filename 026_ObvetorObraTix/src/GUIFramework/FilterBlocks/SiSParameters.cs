@@ -187,7 +187,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         public DateTime? GetRawDataTime(bool val1)
         {
             if (this.type == BSISParameterType.Date)
-                return val1 ? (DateTime)value1 : (DateTime)value2;
+                return val1 ? (DateTime?)value1 : (DateTime?)value2;
             return null;
         }
         
