@@ -69,10 +69,12 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             get
             {
-                // Only stored states are counted. The box of a leaf toggled through the handlers,
-                // or through CheckAll and UncheckAll, is not written to the dictionary.
-                if (this.nodesStates != null && this.nodesStates.Any(s => 
-                    s.Value == NodeState.CheckedAll || s.Value == NodeState.CheckedChildrenNot || s.Value == NodeState.CheckedSomeChildrenChecked))
+                // Stored states and the boxes of the loaded nodes are both counted. The box of a leaf
+                // toggled through the handlers, or through CheckAll and UncheckAll, is not written to the dictionary.
+                if ((this.nodesStates != null && this.nodesStates.Any(s => 
+                    s.Value == NodeState.CheckedAll || s.Value == NodeState.CheckedChildrenNot || s.Value == NodeState.CheckedSomeChildrenChecked
+                    || s.Value == NodeState.UncheckedSomeChildrenChecked || s.Value == NodeState.UncheckedAllChildrenChecked))
+                    || this.HasCheckedNode(this.treeListFilter.FilterTree.Nodes))
                 {
                     return true;
                 }
@@ -207,11 +209,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             {
                 if (raiseEvent)
                 {
-                    // The Before handler is called for its side effect on the stored state of a
-                    // node with children. The e.State it computes is discarded and the requested
-                    // checkState is assigned instead. Both handlers return at once when
-                    // HandleNodeEvents is false.
-                    this.TreeList_BeforeCheckNode(this, new CheckNodeEventArgs(node, node.CheckState, checkState));
+                    // For a node with children, the node's own half of the stored state is set to
+                    // match the requested checkState, and the requested checkState is assigned.
+                    // Nothing is stored when HandleNodeEvents is false.
+                    if (this.isNormalCheckStyle)
+                    {
+                        node.CheckState = checkState;
+                        this.TreeList3_AfterCheckNode(this, new NodeEventArgs(node));
+                        return;
+                    }
+
+                    if (this.HandleNodeEvents && node.HasChildren
+                        && (this.SetCheckBoxState(node) == CheckState.Checked) != (checkState == CheckState.Checked))
+                    {
+                        this.InvertCheckNodeState(node);
+                    }
+
                     node.CheckState = checkState;
                     this.TreeList_AfterCheckNode(this, new NodeEventArgs(node));
                 }
@@ -750,6 +763,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             }
 
             return hasCheckedChildren;
+        }
+
+        /// <summary>
+        /// Proverava da li je neki ucitani cvor cekiran ili neodredjen
+        /// </summary>
+        private bool HasCheckedNode(TreeListNodes nodes)
+        {
+            foreach (TreeListNode node in nodes)
+            {
+                if (node.CheckState != CheckState.Unchecked || this.HasCheckedNode(node.Nodes))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         /// <summary>
