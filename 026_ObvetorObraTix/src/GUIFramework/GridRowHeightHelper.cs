@@ -24,7 +24,10 @@ namespace Obvetor.ObraTix.GUIFramework
         public int GetBestHeight(string text, int width)
         {
             vi.SetDisplayText(text);
-            return vi.CalcHeight(new GraphicsCache(editor.CreateGraphics()), width);
+            using (var g = editor.CreateGraphics())
+            {
+                return vi.CalcHeight(new GraphicsCache(g), width);
+            }
         }
 
         public int GetBestHeight(string text, int width, int minLineCount, int maxLineCount)
