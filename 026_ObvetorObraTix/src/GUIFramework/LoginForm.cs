@@ -188,6 +188,21 @@ namespace Obvetor.ObraTix.GUIFramework
               else
               {
                 SendSessionLogoutRequest();
+
+                try
+                {
+                  //Jezeli trwa wymuszone logowanie to losowanie sesji musi sie udac w przeciwnym wypadku
+                  //wyjatek i wylogowanie
+                  DataFramework.LoggedUser = usersService.LoginUserDetails(this.textEditLogin.Text, this.textEditPassword.Text, clientType.ToString(), true, Application.ProductVersion);
+                }
+                catch (Exception exc) //Nieznany wyjątek
+                {
+                  DataFramework.LoggedUser = null;
+                  ErrorForm ef = new ErrorForm(exc);
+                  ef.ShowDialog();
+                }
+
+                Close();
               }
             }
             else
