@@ -247,7 +247,7 @@ namespace Obvetor.ObraTix.GUIFramework
       {
         // Panels may already be closed by the owning window. Disposed or disposing ones are
         // skipped so they are not touched.
-        if ((!abr.ProgressPanel.IsDisposed) && (!abr.ProgressPanel.Disposing))
+        if (abr.ProgressPanel != null && (!abr.ProgressPanel.IsDisposed) && (!abr.ProgressPanel.Disposing))
           abr.ProgressPanel.CheckProgressPanelVisibility();
 
       }
