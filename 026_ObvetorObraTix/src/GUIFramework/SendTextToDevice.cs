@@ -268,11 +268,15 @@ namespace Obvetor.ObraTix.GUIFramework
         }
 
         /// <summary>
-        /// Runs after every tracked change. The status is judged over the devices that have
-        /// reported at least one change so far.
+        /// Runs after every tracked change. The status is judged only once every sent request
+        /// has reported at least one change.
         /// </summary>
         private void CheckSendStatus()
         {
+            if (sendRequestIdDict.Values.Any(v => v.Count == 0))
+            {
+                return;
+            }
 
             List<IRequest> requestList = GetDistinctLastRequests();
 
