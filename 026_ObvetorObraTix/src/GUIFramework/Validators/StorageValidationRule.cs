@@ -73,6 +73,12 @@ namespace Obvetor.ObraTix.GUIFramework.Validators
             // Values of any other type throw an exception instead of failing validation.
             if (storage == null)
             {
+                if (value == null)
+                {
+                    this.ErrorText = "Nie wybrano magazynu!";
+                    control.ForeColor = Color.Red;
+                    return false;
+                }
                 throw new NotImplementedException("Brak implementacji wartości combo typu: " + value.GetType().ToString());
             }
            else if (storage.Deleted)
