@@ -172,12 +172,13 @@ namespace Obvetor.LogWriter.LogDestinations
                         logDispatcher.Add(log, maxFileSize, maxDirSize, fileAmount, dayAmount, directoryPath);
                     }
 
-                    // GetLogArray empties each list but leaves the list entry in place, so file
-                    // names seen before stay in the dispatcher for its whole life.
+                    // After each pass the list entries are removed, so only file names with
+                    // new entries are written on the next pass.
                     foreach (var logListWithFilename in logDispatcher.GetLogLists())
                     {
                         Write(logListWithFilename.GetLogArray(), logListWithFilename.LogFileName);
                     }
+                    logDispatcher.GetLogLists().Clear();
                 }
                 Thread.Sleep(1000);
             }
@@ -201,14 +202,14 @@ namespace Obvetor.LogWriter.LogDestinations
             // Only the directory part of the value is kept: "C:\logs\app.log" gives "C:\logs", so
             // the value must end with a file name or a trailing separator.
             directoryPath = Path.GetDirectoryName(parameters[ParamDirectory]);
-            if (!Directory.Exists(directoryPath))
-            {
-                Directory.CreateDirectory(directoryPath);
-            }
-
             if (string.IsNullOrEmpty(directoryPath))
             {
                 return false;
+            }
+
+            if (!Directory.Exists(directoryPath))
+            {
+                Directory.CreateDirectory(directoryPath);
             }
 
             // Any value other than "multi" or "perDay", and any change in letter case, selects
