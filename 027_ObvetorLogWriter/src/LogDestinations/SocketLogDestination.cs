@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -69,6 +71,14 @@ namespace Obvetor.LogWriter.LogDestinations
                 writer.Serialize(networkStream, logData);
             }
             catch (SocketException ex)
+            {
+                OnError(new LogErrorEventArgs(new LogDestinationException("Wyjątek SocketLogDestination: " + ex.Message, ex), logData));
+            }
+            catch (ArgumentNullException ex)
+            {
+                OnError(new LogErrorEventArgs(new LogDestinationException("Wyjątek SocketLogDestination: " + ex.Message, ex), logData));
+            }
+            catch (IOException ex)
             {
                 OnError(new LogErrorEventArgs(new LogDestinationException("Wyjątek SocketLogDestination: " + ex.Message, ex), logData));
             }
