@@ -21,6 +21,7 @@ namespace Obvetor.LogWriter
         /// </summary>
         int currentDay = 1;
         int fileIndex = 1;
+        string currentFileName = string.Empty;
         object lockObj = new object();
 
         public LogFilenameResolver(LogFileMultiplicity multiplicity, string extension, LogEventHandler logMethod)
@@ -62,6 +63,7 @@ namespace Obvetor.LogWriter
                         break;
                 }
 
+                currentFileName = fileName;
                 var absolutePath = string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", path, fileName);
 
                 // A maxFileSize of zero turns off size-based rollover.
@@ -135,8 +137,23 @@ namespace Obvetor.LogWriter
         }
 
         /// <summary>
-        /// Only rolled files matching *N???[_source]_obvetor.ext are touched; the live "aktualny"
-        /// file never matches the pattern.
+        /// Returns the rolled files and, in PerDay mode, the past daily files; the live file is excluded.
+        /// </summary>
+        private FileInfo[] GetRolledFiles(DirectoryInfo logDirectory, string searchPattern)
+        {
+            var files = logDirectory.GetFiles(searchPattern);
+            if (fileMultiplicity != LogFileMultiplicity.PerDay)
+            {
+                return files;
+            }
+            var dailyFiles = logDirectory.GetFiles(TemporaryLogFilename + "_????????_obvetor." + fileExtension)
+                                         .Where(f => !string.Equals(f.Name, currentFileName, StringComparison.OrdinalIgnoreCase));
+            return files.Concat(dailyFiles).ToArray();
+        }
+
+        /// <summary>
+        /// Only rolled files matching *N???[_source]_obvetor.ext, plus past daily files in PerDay
+        /// mode for the day and size limits, are touched; the live "aktualny" file is never included.
         /// </summary>
         private void DeleteOldFiles(string path, string fileExtension, string additionalFileName, int fileAmount, int dayAmount, long maxDirSize)
         {
@@ -150,7 +167,7 @@ namespace Obvetor.LogWriter
                 // Skasowanie po dniach
                 if (dayAmount > 0)
                 {
-                    var files = logDirectory.GetFiles(searchPattern).OrderBy(f => f.LastWriteTimeUtc);
+                    var files = GetRolledFiles(logDirectory, searchPattern).OrderBy(f => f.LastWriteTimeUtc);
                     foreach (var file in files)
                     {
                         var ts = DateTime.UtcNow - file.LastWriteTimeUtc;
@@ -216,7 +233,7 @@ namespace Obvetor.LogWriter
                 // Skasowanie po rozmiarze
                 if (maxDirSize > 0)
                 {
-                    var files = logDirectory.GetFiles(searchPattern).OrderBy(f => f.LastWriteTimeUtc);
+                    var files = GetRolledFiles(logDirectory, searchPattern).OrderBy(f => f.LastWriteTimeUtc);
                     var dirSize = files.Sum(f => f.Length);
                     if (dirSize > maxDirSize)
                     {
