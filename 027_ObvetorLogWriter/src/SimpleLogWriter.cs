@@ -108,7 +108,7 @@ namespace Obvetor.LogWriter
                 string mesg = ex.Message + System.Environment.NewLine + System.Environment.NewLine;
                 foreach (object i in ex.Data.Keys)
                 {
-                    mesg += i.ToString() + ex.Data[i].ToString() + System.Environment.NewLine;
+                    mesg += i.ToString() + Convert.ToString(ex.Data[i]) + System.Environment.NewLine;
                 }
                 mesg += System.Environment.NewLine + ex.StackTrace;
                 
