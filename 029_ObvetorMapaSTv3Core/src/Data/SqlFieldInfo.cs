@@ -79,12 +79,12 @@ namespace Obvetor.MapaSTv3.Core.Data
 
 			foreach (object value in valueList)
 			{
-				IEnumerable valueList2 = value as IEnumerable;
+				IEnumerable valueList2 = value is string ? null : value as IEnumerable;
 				if (valueList2 == null)
 				{
 					// Values are inserted as their text with no quoting, so callers must pass text
-					// that is already in SQL form. Strings are IEnumerable and would take the
-					// tuple branch instead.
+					// that is already in SQL form. Strings are handled here as scalar values even
+					// though they are IEnumerable.
 					sqlConditions.Add(this.names[0] + " = " + value.ToString());
 				}
 				else
