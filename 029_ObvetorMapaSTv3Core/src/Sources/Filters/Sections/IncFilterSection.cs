@@ -172,12 +172,14 @@ namespace Obvetor.MapaSTv3.Core.Sources.Filters.Sections
 
         /// <summary>
         /// Relies on base.CloneDeep returning an IncFilterSection. A different type would make the
-        /// cast yield null and the next line throw. Only typeIds gets a new list here.
+        /// cast yield null and the next line throw. The three id lists get new lists here.
         /// </summary>
         public override SwdFilterSection CloneDeep()
         {
             IncFilterSection result = base.CloneDeep() as IncFilterSection;
             result.typeIds = new List<long>(this.typeIds);
+            result.subtypeIds = new List<long>(this.subtypeIds);
+            result.flagIds = new List<long>(this.flagIds);
             return result;
         }
 
