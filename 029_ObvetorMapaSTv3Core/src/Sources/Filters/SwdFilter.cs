@@ -87,6 +87,11 @@ namespace Obvetor.MapaSTv3.Core.Sources.Filters
 		{
 			get
 			{
+				if (this.filterSections == null)
+				{
+					this.BuildFilterSections();
+				}
+
 				return this.filterSections.AsReadOnly();
 			}
 		}
@@ -153,6 +158,8 @@ namespace Obvetor.MapaSTv3.Core.Sources.Filters
 			SwdFilter result = this.MemberwiseClone() as SwdFilter;
 			result.generalSection = this.generalSection.CloneDeep() as GeneralFilterSection;
 			result.ids = new List<long>(this.ids);
+			// The section list is rebuilt from the copy's own sections on first use.
+			result.filterSections = null;
 
 			return result;
 		}
@@ -212,6 +219,18 @@ namespace Obvetor.MapaSTv3.Core.Sources.Filters
 			if (this.Modified != null)
 			{
 				this.Modified(this, args);
+			}
+		}
+
+		private void BuildFilterSections()
+		{
+			this.filterSections = new List<SwdFilterSection>();
+			this.FillFilterSections(this.filterSections);
+
+			foreach (SwdFilterSection item in this.filterSections)
+			{
+				item.Modifying += new EventHandler(this.FilterSection_Modifying);
+				item.Modified += new EventHandler(this.FilterSection_Modified);
 			}
 		}
 
