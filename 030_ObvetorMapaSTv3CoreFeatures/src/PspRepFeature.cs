@@ -79,7 +79,7 @@ namespace Obvetor.MapaSTv3.Core.Features
         {
             // The report number is left-padded with zeros to four characters: "37" becomes "0037",
             // while "12345" stays unchanged. A null report number throws here.
-            return string.Format("{0} - {1}", ouNr, repNr.Value.PadLeft(4, '0'));
+            return string.Format("{0} - {1}", ouNr.Value, repNr.Value.PadLeft(4, '0'));
         }
     }
 }
