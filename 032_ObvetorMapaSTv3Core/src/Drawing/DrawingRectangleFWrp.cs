@@ -61,8 +61,9 @@ namespace Obvetor.MapaSTv3.Core.Drawing
 
         public override bool Equals(object obj)
         {
-            // Compares the inner rectangle with obj as given, so another wrapper is compared
-            // against the rectangle, not unwrapped.
+            // Another wrapper is unwrapped so that its inner rectangle is compared.
+            DrawingRectangleFWrp other = obj as DrawingRectangleFWrp;
+            if (!ReferenceEquals(other, null)) obj = other.drawingRectangleCore;
             return drawingRectangleCore.Equals(obj);
         }
 
@@ -146,16 +147,16 @@ namespace Obvetor.MapaSTv3.Core.Drawing
         }
 
         /// <summary>
-        /// Both operators dereference their operands, so comparing with null throws instead of
-        /// returning a result.
+        /// Both operators compare the inner rectangles; a null operand equals only null.
         /// </summary>
         public static bool operator !=(DrawingRectangleFWrp rectangleF1, DrawingRectangleFWrp rectangleF2)
         {
-            return rectangleF1.drawingRectangleCore != rectangleF2.drawingRectangleCore;
+            return !(rectangleF1 == rectangleF2);
         }
 
         public static bool operator ==(DrawingRectangleFWrp rectangleF1, DrawingRectangleFWrp rectangleF2)
         {
+            if (ReferenceEquals(rectangleF1, null) || ReferenceEquals(rectangleF2, null)) return ReferenceEquals(rectangleF1, rectangleF2);
             return rectangleF1.drawingRectangleCore == rectangleF2.drawingRectangleCore;
         }
 
