@@ -66,8 +66,13 @@ namespace Obvetor.MapaSTv3.Core.Drawing
 
         public override bool Equals(object obj)
         {
-            // The inner colour is compared with obj directly, so a wrapper argument is not
-            // unwrapped first.
+            // A wrapper argument is unwrapped first; any other object is compared with the
+            // inner colour directly.
+            GeoColorWrp other = obj as GeoColorWrp;
+            if (other != null)
+            {
+                return colorCore.Equals(other.colorCore);
+            }
             return colorCore.Equals(obj);
         }
 
