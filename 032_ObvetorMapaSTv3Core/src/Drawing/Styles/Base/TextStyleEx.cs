@@ -26,6 +26,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles.Base
          : base(textColumnName, textFont, textSolidBrush)
       {
          textColumnsNames.CollectionChanged += TextColumnsNames_CollectionChanged;
+         if (!string.IsNullOrEmpty(textColumnName))
+            textColumnsNames.Add(textColumnName);
       }
 
       /// <summary>
@@ -105,10 +107,10 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles.Base
       private void SetTargetFeatureColumnsValues(Feature sourceFeature, Feature targetFeature)
       {
          string separator = multilineText ? Environment.NewLine : ", ";
-         // The values are joined in the order of the feature's ColumnValues, not the order of
-         // TextColumnsNames. Aggregate throws if no column matches, because it has no seed value.
+         // The values are joined in the order of TextColumnsNames. If no column matches, the
+         // label text is empty.
          string labelText = sourceFeature.ColumnValues != null && sourceFeature.ColumnValues.Count > 0 ?
-            sourceFeature.ColumnValues.Where(item => textColumnsNames.Contains(item.Key)).Select(item => item.Value).Aggregate((item1, item2) => item1 + separator + item2)
+            string.Join(separator, textColumnsNames.Where(name => name != null && sourceFeature.ColumnValues.ContainsKey(name)).Select(name => sourceFeature.ColumnValues[name]).ToArray())
             : string.Empty;
          targetFeature.ColumnValues.Clear();
          targetFeature.ColumnValues.Add(MERGED_COLUMN_NAME, labelText);
