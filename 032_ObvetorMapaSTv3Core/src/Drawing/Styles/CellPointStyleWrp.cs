@@ -130,9 +130,9 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     public override StyleWrp CloneDeep()
     {
       CellPointStyleWrp copy = base.CloneDeep() as CellPointStyleWrp;
-      copy.singlePointStyle = singlePointStyle.CloneDeep() as PointStyleWrp;
-      copy.groupPointStyle = groupPointStyle.CloneDeep() as PointStyleWrp;
-      copy.textStyle = textStyle.CloneDeep() as TextStyleWrp;
+      copy.SinglePointStyle = singlePointStyle.CloneDeep() as PointStyleWrp;
+      copy.GroupPointStyle = groupPointStyle.CloneDeep() as PointStyleWrp;
+      copy.TextStyle = textStyle.CloneDeep() as TextStyleWrp;
       return copy;
     }
     /// <summary>
@@ -274,8 +274,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
     /// <summary>
     /// When the core itself is replaced, the child wrappers are rebuilt from the new core's
-    /// children with fresh ids. The fields are set directly, so old children stay unsubscribed and
-    /// the new ones are not subscribed.
+    /// children with fresh ids. The properties are set, so old children are unhooked and the new
+    /// ones are hooked.
     /// </summary>
     protected override void OnStyleCoreChanged(EventArgs args)
     {
@@ -283,9 +283,9 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        singlePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.SinglePointStyle);
-        groupPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.GroupPointStyle);
-        textStyle = TextStyleWrp.CreateStyle(Guid.NewGuid(), CellPointStyleCore.TextStyle);
+        SinglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.SinglePointStyle);
+        GroupPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.GroupPointStyle);
+        TextStyle = TextStyleWrp.CreateStyle(Guid.NewGuid(), CellPointStyleCore.TextStyle);
       }
     }
 
