@@ -92,8 +92,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     public override StyleWrp CloneDeep()
     {
       DirectionPointStyleWrp copy = base.CloneDeep() as DirectionPointStyleWrp;
-      copy.anglePointStyle = anglePointStyle.CloneDeep() as PointStyleWrp;
-      copy.failurePointStyle = failurePointStyle.CloneDeep() as PointStyleWrp;
+      copy.AnglePointStyle = anglePointStyle.CloneDeep() as PointStyleWrp;
+      copy.FailurePointStyle = failurePointStyle.CloneDeep() as PointStyleWrp;
       return copy;
     }
     public override void UpdateStyle(IEnumerable<StyleModification> modifiedStyles, IEnumerable<StyleWrp> defaultStyles)
@@ -177,7 +177,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     }
 
     /// <summary>
-    /// A new core gets freshly wrapped children with new ids. Subscriptions are not moved across.
+    /// A new core gets freshly wrapped children with new ids. The old children are unsubscribed and the new ones subscribed.
     /// </summary>
     protected override void OnStyleCoreChanged(EventArgs args)
     {
@@ -185,8 +185,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        anglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.AnglePointStyle);
-        failurePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.FailurePointStyle);
+        AnglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.AnglePointStyle);
+        FailurePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.FailurePointStyle);
       }
     }
 
