@@ -80,7 +80,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
     public override StyleWrp CloneDeep()
     {
       DriveDirectionPointStyleWrp copy = base.CloneDeep() as DriveDirectionPointStyleWrp;
-      copy.stopPointStyle = stopPointStyle.CloneDeep() as PointStyleWrp;
+      copy.StopPointStyle = stopPointStyle.CloneDeep() as PointStyleWrp;
       return copy;
     }
     /// <summary>
@@ -151,7 +151,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        stopPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DriveDirectionPointStyleCore.StopPointStyle);
+        StopPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DriveDirectionPointStyleCore.StopPointStyle);
       }
     }
 
