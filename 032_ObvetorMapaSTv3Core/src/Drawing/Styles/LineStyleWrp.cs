@@ -314,6 +314,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                     StyleCore.CustomLineStyles.Clear();
                     break;
                 case GeoListAction.Replace:
+                    StyleCore.CustomLineStyles[args.Index] = (LineStyle) args.Items.First();
                     break;
                 default:
                     break;
