@@ -97,14 +97,14 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 		}
 
 		/// <summary>
-		/// The copy starts with its own built-in styles. Every item here, built-in or user, is then
-		/// deep-copied and passed to Add.
+		/// The copy is of the same list type and starts with its own built-in styles. Every user item
+		/// here is then deep-copied and passed to Add.
 		/// </summary>
 		public override PredefinedGeoList<StyleWrp> CloneDeep()
 		{
-			var result = new StylesList<StyleType>();
+			var result = (StylesList<StyleType>)Activator.CreateInstance(this.GetType(), true);
 			
-			foreach (StyleWrp item in this)
+			foreach (StyleWrp item in this.UserItems)
 			{
 				result.Add(item.CloneDeep());
 			}
