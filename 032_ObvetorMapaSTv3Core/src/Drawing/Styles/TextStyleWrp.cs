@@ -30,6 +30,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
         private bool suppressCustomStylesEvents = false;
         private bool suppressTextColumnsNamesEvents = false;
+        private bool sampleTextColumnAdded = false;
 
         #endregion
 
@@ -717,19 +718,23 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
             //for drawing sample "Tekst", need fake a text column, if not, the ForceHorizontalLabelForLine will not work.
             if (!TextColumnsNames.Any())
+            {
                 TextColumnsNames.Add(DEFAULT_SAMPLE_TEXT);
+                sampleTextColumnAdded = true;
+            }
         }
 
         /// <summary>
         /// The placeholder is removed before the base finishes the refresh, so it does not remain
-        /// in the user's column list. A column the user really named "Tekst" is removed too.
+        /// in the user's column list. A column the user really named "Tekst" is kept.
         /// </summary>
         protected override void OnSampleImageRefreshed(EventArgs args)
         {
 
             //sample drawed, remvoe the fake text column named "Tekst", because user didn't assign it.
-            if (TextColumnsNames.Contains(DEFAULT_SAMPLE_TEXT))
+            if (sampleTextColumnAdded && TextColumnsNames.Contains(DEFAULT_SAMPLE_TEXT))
                 TextColumnsNames.Remove(DEFAULT_SAMPLE_TEXT);
+            sampleTextColumnAdded = false;
 
             base.OnSampleImageRefreshed(args);
         }
@@ -737,8 +742,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
         #region Private Methods
         /// <summary>
-        /// Mirrors changes of the wrapper list into the core list. Reset does nothing, so after a
-        /// reset the two lists can differ.
+        /// Mirrors changes of the wrapper list into the core list.
         /// </summary>
         private void CustomTextStyles_ListChanged(object sender, GeoListChangedEventArgs<TextStyleWrp> args)
         {
@@ -764,6 +768,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                         StyleCore.CustomTextStyles.Remove((TextStyleEx)(Style)item);
                     break;
                 case GeoListAction.Replace:
+                    StyleCore.CustomTextStyles[args.Index] = (TextStyleEx)args.Items.First();
                     break;
                 default:
                     break;
@@ -797,6 +802,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
                         StyleCore.TextColumnsNames.Remove(item);
                     break;
                 case GeoListAction.Replace:
+                    StyleCore.TextColumnsNames[args.Index] = args.Items.First();
                     break;
                 default:
                     break;
