@@ -45,9 +45,8 @@ namespace Obvetor.MapaSTv3.Core.EqualityComparers
 
         public int GetHashCode(Feature item)
         {
-            // The hash comes from the object itself, not the Id, so hashed collections may treat
-            // two features with equal Ids as different.
-            return item.GetHashCode();
+            // The hash comes from the Id, matching Equals.
+            return item.Id == null ? 0 : item.Id.GetHashCode();
         }
 
         #endregion
