@@ -44,9 +44,11 @@ namespace Obvetor.MapaSTv3.Core.EqualityComparers
 
         public int GetHashCode(FeatureSourceColumn item)
         {
-            // The hash comes from the object, not from the compared fields, so hashed collections
-            // may not group columns that Equals treats as equal.
-            return item.GetHashCode();
+            // The hash combines the compared fields, so hashed collections group columns that
+            // Equals treats as equal.
+            return unchecked(((item.ColumnName == null ? 0 : item.ColumnName.GetHashCode()) * 31 +
+                (item.TypeName == null ? 0 : item.TypeName.GetHashCode())) * 31 +
+                item.MaxLength.GetHashCode());
         }
 
         #endregion
