@@ -243,10 +243,11 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
                 shapeSide = ShapeSide.Right;
             }
 
-            // Reached only for mixed-parity ranges from the second filter pass.
+            // Reached only for mixed-parity ranges from the second filter pass; the left side is
+            // taken when it is the mixed-parity range that holds the number.
             if (shapeSide == ShapeSide.None)
             {
-                shapeSide = (((buildingNumber < leftFromValue) || (buildingNumber > leftToValue))
+                shapeSide = (((leftFromValue % 2 != leftToValue % 2) && buildingNumber.IsBetween(leftFromValue, leftToValue))
                     ? ShapeSide.Left : ShapeSide.Right);
             }
 
