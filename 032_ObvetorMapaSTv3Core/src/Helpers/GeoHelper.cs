@@ -106,8 +106,8 @@ namespace Obvetor.MapaSTv3.Core.Helpers
                 case GeographyUnitEx.Feet:
                 case GeographyUnitEx.Meter:
                     // For Meter and Feet the same value is returned for width and height. The
-                    // distance is always converted to metres, even when the unit is Feet.
-                    var distance = ConvertDistance(mapDistance, distanceUnit, DistanceUnitEx.Meter);
+                    // distance is converted to the map's own unit, metres or feet.
+                    var distance = ConvertDistance(mapDistance, distanceUnit, geographyUnit == GeographyUnitEx.Feet ? DistanceUnitEx.Feet : DistanceUnitEx.Meter);
                     return new GeoSize(distance, distance);
                 case GeographyUnitEx.DecimalDegree:
                     // A degree of longitude shrinks with latitude, so the width needs the point's
