@@ -56,8 +56,8 @@ namespace Obvetor.MapaSTv3.Core.Info
                                         BindingFlags.Public | BindingFlags.Instance);
                     if (displayMemberProperty != null)
                     {
-                        // Throws if the property value is null.
-                        string v = displayMemberProperty.GetValue(value, null).ToString();
+                        // A null property value gives empty text.
+                        string v = Convert.ToString(displayMemberProperty.GetValue(value, null));
                         return formatter.FormatElement(elementKind, v, appearance);
                     }
                 }
