@@ -455,7 +455,10 @@ namespace Obvetor.MapaSTv3.Core.Layers
         protected virtual void DisposeCore()
         {
             // Zamykanie podkładu
-            this.Close();
+            if (this.layerCore != null)
+            {
+                this.Close();
+            }
 
             this.layerCore = null;
             this.overlay = null;
