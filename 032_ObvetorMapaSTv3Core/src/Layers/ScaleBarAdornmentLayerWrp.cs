@@ -210,9 +210,11 @@ namespace Obvetor.MapaSTv3.Core.Layers
             UnitFamily = (UnitSystemEx)UnitSystemEx.Parse(typeof(UnitSystemEx), xmlElement.Element("unitFamily").Value);
             NumberFormat = xmlElement.Element("numberFormat").Value;
             // Font and text colour are read into the existing wrapper objects, so their setters do
-            // not run, and nothing here copies them into the core text style.
+            // not run; the change handlers are called to copy them into the core text style.
             Font.ReadXml(xmlElement.Element("font"));
             TextColor.ReadXml(xmlElement.Element("textColor"));
+            OnFontChanged(EventArgs.Empty);
+            OnTextColorChanged(EventArgs.Empty);
             Thickness = int.Parse(xmlElement.Element("thickness").Value);
             MaxWidth = int.Parse(xmlElement.Element("maxWidth").Value);
             HasMask = xmlElement.Element("hasMask").Value.ToBool();
