@@ -77,7 +77,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                         if (nearestFeatures.Count() == 0)
                         {
                             var minTimeDifference = features.Where(f => f.ColumnValues.ContainsKey(TsLogFeature.Instance.Time.ColumnName))
-                                        .Min(f => Math.Abs(DateTime.Parse(f.ColumnValues[TsLogFeature.Instance.Time.ColumnName]).Ticks - nearestDate.Value.Ticks));
+                                        .Min(f => (long?)Math.Abs(DateTime.Parse(f.ColumnValues[TsLogFeature.Instance.Time.ColumnName]).Ticks - nearestDate.Value.Ticks));
                             nearestFeatures = features.Where(f => f.ColumnValues.ContainsKey(TsLogFeature.Instance.Time.ColumnName) &&
                                      Math.Abs(DateTime.Parse(f.ColumnValues[TsLogFeature.Instance.Time.ColumnName]).Ticks - nearestDate.Value.Ticks) == minTimeDifference);
                         }
