@@ -21,7 +21,7 @@ namespace Obvetor.MapaSTv3.Core.Mlp.Converters
 
             centerPoint = converter.Convert(centerPoint) as PointShape;
 
-            BaseShape ellipseShape = new EllipseShape(centerPoint, mlpEllipticalArea.SemiMinor / 2, mlpEllipticalArea.SemiMajor / 2, GeographyUnit.Meter, distanceUnit);
+            BaseShape ellipseShape = new EllipseShape(centerPoint, mlpEllipticalArea.SemiMinor, mlpEllipticalArea.SemiMajor, GeographyUnit.Meter, distanceUnit);
 
             // A zero-distance buffer turns the ellipse into a polygon outline, and that outline is
             // what gets rotated.
