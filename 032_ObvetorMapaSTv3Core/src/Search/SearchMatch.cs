@@ -45,7 +45,7 @@ namespace Obvetor.MapaSTv3.Core.Search
         public string ColumnsNamesSequence
         {
             // Joins the names with ", ", so A, B and C become "A, B, C".
-            get { return columnsNames.Aggregate((current, next) => current + ", " + next); }
+            get { return columnsNames == null ? String.Empty : String.Join(", ", columnsNames.ToArray()); }
         }
 
         public string GetDisplayColumnValue()
