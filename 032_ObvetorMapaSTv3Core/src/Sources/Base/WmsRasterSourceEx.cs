@@ -14,7 +14,7 @@ namespace Obvetor.MapaSTv3.Core.Sources.Base
 
     public WmsRasterSourceEx(WmsClient wmsClient)
     {
-      this.wmsClient = wmsClient;
+      WmsClient = wmsClient;
     }
 
     public WmsClient WmsClient
