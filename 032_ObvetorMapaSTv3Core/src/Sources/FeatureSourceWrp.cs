@@ -353,7 +353,9 @@ namespace Obvetor.MapaSTv3.Core.Sources
             {
                 this.CheckIsOpen();
                 this.UpdateFeaturesCore(features);
-                // The buffer is not touched on update.
+                // The buffer replaces the updated features only after the commit succeeds.
+                featureBuffer.Remove(features.Select(feature => feature.Id).ToList());
+                featureBuffer.Add(features);
                 this.OnFeaturesModified(new FeaturesModifiedEventArgs(features, FeatureSourceModificationKind.Update));
             }
         }
