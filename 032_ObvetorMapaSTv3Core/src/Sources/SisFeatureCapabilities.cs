@@ -234,8 +234,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
 			}
 
 			// This also runs when the new list is empty but the old one held GPS capabilities. In
-			// that case the loop body never executes, though, so a device that disappears is not
-			// reflected here.
+			// that case the loop body never executes, so the feature is reset separately below.
 			if (deviceCapabilities != null && deviceCapabilities.Count > 0 && deviceCapabilities.All(c => c is IGPS) ||
 				containsCapability && deviceCapabilitiesOld != null && deviceCapabilitiesOld.Count > 0 && deviceCapabilitiesOld.All(c => c is IGPS))
 			{
@@ -245,6 +244,11 @@ namespace Obvetor.MapaSTv3.Core.Sources
 					// GpsData. It also keeps GpsOutdated unchanged, since that data is not a fresh
 					// update.
 					this.AssignGpsData(null, deviceCapability != null && deviceCapability.ParentDevice != null && deviceCapability.ParentDevice.IsAvailable);
+				}
+
+				if (deviceCapabilities.Count == 0)
+				{
+					this.AssignGpsData(null, false);
 				}
 			}
 
@@ -256,6 +260,11 @@ namespace Obvetor.MapaSTv3.Core.Sources
 					// The IOPortData is used as given. The capability's ParentDevice availability
 					// decides whether the fields are cleared when no data is present.
 					this.AssignIOPortData((deviceCapability as IIOPort).IOPortData, deviceCapability != null && deviceCapability.ParentDevice != null && deviceCapability.ParentDevice.IsAvailable, deviceCapability.IOPortId);
+				}
+
+				if (deviceCapabilities.Count == 0)
+				{
+					this.AssignIOPortData(null, false, null);
 				}
 			}
 
