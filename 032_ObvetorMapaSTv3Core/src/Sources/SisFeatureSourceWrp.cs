@@ -213,10 +213,14 @@ namespace Obvetor.MapaSTv3.Core.Sources
 		{
 			var sisCapabilities = sender as SisFeatureCapabilities;
 
-			// A unit whose position became current is shown again; an outdated one stays excluded.
+			// A unit whose position became current is shown again; an outdated one is excluded while outdated units are hidden.
 			if (!sisCapabilities.SisFeature.GpsOutdated.Value)
 			{
 				FeatureIdsToExclude.Remove(sisCapabilities.SisFeature.Id.Value.ToString());
+			}
+			else if (!outdatedSisEnabled && !FeatureIdsToExclude.Contains(sisCapabilities.SisFeature.Id.Value.ToString()))
+			{
+				FeatureIdsToExclude.Add(sisCapabilities.SisFeature.Id.Value.ToString());
 			}
 
 			UpdateFeature(sisCapabilities.SisFeature.ToFeature());
@@ -274,12 +278,11 @@ namespace Obvetor.MapaSTv3.Core.Sources
 			{
 				// RefreshInterval is in milliseconds and the timer ticks once a second, so 5000
 				// gives rti = 5, a refresh check every fifth tick. Intervals under 1000 give rti =
-				// 0.
-				int rti = sisCapabilities.RefreshInterval / 1000;
+				// 1.
+				int rti = Math.Max(1, sisCapabilities.RefreshInterval / 1000);
 
 				// The RefreshInterval > 0 test comes before the modulo so an interval of zero
-				// never reaches TickCount % rti; an interval from 1 to 999 still yields rti = 0
-				// here.
+				// never triggers a refresh; rti is always at least 1 here.
 				if (sisCapabilities.Gps != null && sisCapabilities.Gps.Count > 0 &&
 					sisCapabilities.Gps[0].ParentDevice != null &&
 					sisCapabilities.Gps[0].ParentDevice.Kind == DeviceKind.DTSTerm &&
