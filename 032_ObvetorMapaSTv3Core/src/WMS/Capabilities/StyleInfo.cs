@@ -50,9 +50,8 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             name = xmlElement.ElementByName("Name").Value;
             var xtitle = xmlElement.ElementByName("Title");
             title = xtitle != null ? xtitle.Value : null;
-            // Reads an element named Summary, not Abstract as LayerInfo and ServiceInfo do, so a
-            // style abstract stays null here.
-            var xs = xmlElement.ElementByName("Summary");
+            // Reads the element named Abstract, as LayerInfo and ServiceInfo do, into Summary.
+            var xs = xmlElement.ElementByName("Abstract");
             summary = xs != null ? xs.Value : null;
 
             legendURLs.Clear();
