@@ -39,12 +39,15 @@ namespace Obvetor.MapaSTv3.Core.WMS.Common
         #region --- Protected methods ---
 
         /// <summary>
-        /// The bitmap keeps reading from the stream it was built from. This works only as long as
-        /// the base class leaves that stream usable.
+        /// The bitmap is copied into its own memory, so it does not depend on the stream it was
+        /// read from once this method returns.
         /// </summary>
         protected override void LoadCore(Stream responseStream)
         {
-            this.image = new Bitmap(responseStream);
+            using (Bitmap streamImage = new Bitmap(responseStream))
+            {
+                this.image = new Bitmap(streamImage);
+            }
         }
 
         /// <summary>
