@@ -64,16 +64,15 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 			IDbCommand cmd = this.DBAccess.GetCommand(transaction, procName);
 			try
 			{
-				return this.ExecuteIOUProcedure(o, transaction, true, this.AddProcedureParams, cmd);
-			}
-			finally
-			{
+				bool result = this.ExecuteIOUProcedure(o, transaction, true, this.AddProcedureParams, cmd);
 				// The id is reset to -1 first, so if reading the output parameter throws the
 				// object does not keep its old id.
 				o.Id = -1;
-				// The new id is read from the p_id output parameter in the finally block, so it is
-				// read even when the procedure fails.
 				o.Id = this.DBAccess.ReadParameter<long>("p_id", cmd);
+				return result;
+			}
+			finally
+			{
 				cmd.Dispose();
 			}
 		}
