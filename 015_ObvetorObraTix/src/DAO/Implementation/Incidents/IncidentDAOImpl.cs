@@ -1224,6 +1224,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Incidents
                  FROM SWD_INC_DISPATCHED_BSIS DB_MAIN
                  LEFT JOIN SWD_BSIS_STATES BS ON BS.BSIS_ID = DB_MAIN.BSIS_ID
                  WHERE DB_MAIN.DISPATCHED_BSIS_PARENT IS NULL
+                   AND DB_MAIN.F_DELETED = 'N'
                    AND DB_MAIN.DISPATCH_ID = D.ID) DISPATCH_STATE_1,
                 D.EX_SID_N_1 AS EX_SID_N_1_1,
                 D.EX_SID_N_2 AS EX_SID_N_2_1,
@@ -1415,7 +1416,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Incidents
                              ELSE 2 END
                     FROM SWD_INC_DISPATCHED_BSIS DB_MAIN
                     JOIN SWD_BSIS_STATES BS ON BS.BSIS_ID = DB_MAIN.BSIS_ID
-                    WHERE DB_MAIN.DISPATCHED_BSIS_PARENT IS NULL AND DB_MAIN.DISPATCH_ID = D.ID), 0) DISPATCH_STATE_1,
+                    WHERE DB_MAIN.DISPATCHED_BSIS_PARENT IS NULL AND DB_MAIN.F_DELETED = 'N' AND DB_MAIN.DISPATCH_ID = D.ID), 0) DISPATCH_STATE_1,
                 D.EX_SID_N_1 AS EX_SID_N_1_1,
                 D.EX_SID_N_2 AS EX_SID_N_2_1,
                 D.EX_SID_S_1 AS EX_SID_S_1_1,
