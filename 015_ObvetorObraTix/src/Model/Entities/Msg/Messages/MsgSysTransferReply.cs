@@ -45,9 +45,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                 sbReply.AppendLine(" Przekazano następujące siły i środki: ");
                 foreach (var item in requestMessage.BsisRecIds)
                 {
-                    // Item names are appended as plain text; a name containing braces would be
-                    // treated as a format placeholder by the later string.Format.
-                    sbReply.AppendLine(item.Value);
+                    // Braces in item names are escaped, so the later string.Format leaves them as
+                    // text.
+                    sbReply.AppendLine((item.Value ?? string.Empty).Replace("{", "{{").Replace("}", "}}"));
                 }
 
                 timeStamp = sbReply.ToString();
