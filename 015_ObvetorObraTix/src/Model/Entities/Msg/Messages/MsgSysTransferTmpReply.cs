@@ -37,11 +37,11 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                 // business time.
                 sb.Append("W dniu {0:HH:mm dd-MM-yyyy} otrzymano potwierdzenie przekazania tymczasowego z jednostki {1} wysłane przez {2} w dniu {3:HH:mm:ss yyyy-MM-dd}.");
                 // AppendLine puts the item list on new lines; each transferred item is written as
-                // its dictionary text value, one per line.
+                // its dictionary text value, one per line, with braces escaped for the Format below.
                 sb.AppendLine(" Przekazano następujące siły i środki: ");
                 foreach (var item in requestMessage.BsisRecIds)
                 {
-                    sb.AppendLine(item.Value);
+                    sb.AppendLine((item.Value ?? string.Empty).Replace("{", "{{").Replace("}", "}}"));
                 }
 
                 msg = sb.ToString();
