@@ -62,5 +62,35 @@ namespace Obvetor.Tests.ObraTix
                 }
             }
         }
+
+        [Fact]
+        public void Dispatch_MainUnitReplaced_ReadsBackWithTheNewMainUnit()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                DataFramework.DAOFactory = new DAOFactoryImpl(access);
+                try
+                {
+                    Dispatch dispatch = new Dispatch { IncidentId = 77, FromServiceId = 594100001 };
+                    DispatchedBSIS first = new DispatchedBSIS { DispatchId = dispatch.Id, BsisName = "GBA 2,5/16" };
+                    dispatch.DispatchedBSISList = new List<DispatchedBSIS> { first };
+                    Assert.True(dispatch.SaveNet());
+                    // The main unit is exchanged: its row is deleted and a new main row is added.
+                    Assert.True(first.Delete());
+                    Assert.True(new DispatchedBSIS { DispatchId = dispatch.Id, BsisName = "GCBA 5/32" }.Save());
+
+                    Dispatch read = new Dispatch();
+                    read.Id = dispatch.Id;
+                    Assert.True(read.Read());
+                    Assert.Equal(new[] { "GCBA 5/32" }, read.DispatchedBSISList.ConvertAll(u => u.BsisName).ToArray());
+                }
+                finally
+                {
+                    access.Close();
+                    FbConnection.ClearAllPools();
+                }
+            }
+        }
     }
 }
