@@ -35,6 +35,16 @@ namespace Obvetor.Tests.ObraTix
         }
 
         [Fact]
+        public void Entity_TransferEnds_StateIsNoLongerActiveTransfer()
+        {
+            User user = new User { Login = "jan" };
+            user.ActiveTransferId = 5;
+            Assert.Equal(AbstractPersistentEntityWithLifeTime.EntityState.esActiveTransfer, user.State);
+            user.ActiveTransferId = null;
+            Assert.Equal(AbstractPersistentEntityWithLifeTime.EntityState.esNew, user.State);
+        }
+
+        [Fact]
         public void AdmName_FollowsLookupFlags()
         {
             ADM street = new ADM { AdmLevel = ADMLevel.Street, Name = "Długa", StreetPrefix = "ul.", FullStreetName = "ulica Długa", StreetCityPart = "Śródmieście" };
