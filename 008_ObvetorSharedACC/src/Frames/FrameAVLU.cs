@@ -89,7 +89,9 @@ namespace Obvetor.Shared.ACC.Frames
         /// <returns>Zwraca skopiowaną ramkę</returns>
         public override Object Clone()
         {
-            return new FrameAVLU() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            FrameAVLU clone = new FrameAVLU() { Header = (FrameHeader)this.Header.Clone(), Text = this._text };
+            clone._doc = (XmlDocument)this._doc.CloneNode(true);
+            return clone;
         }
 
         public Nullable<long> GetDeviceId()
