@@ -70,6 +70,8 @@ namespace Obvetor.Shared.ACC.Frames
             FrameActe newFrame = new FrameActe();
             newFrame.Header = (FrameHeader)this.Header.Clone();
             newFrame.Text = this._text;
+            newFrame._doc = (XmlDocument)this._doc.CloneNode(true);
+            newFrame._doc.XmlResolver = null;
             return newFrame;
         }
 
