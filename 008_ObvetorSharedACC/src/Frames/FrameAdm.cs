@@ -68,6 +68,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameAdm result = new FrameAdm();
             result.Header = (FrameHeader)this.Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.CloneNode(true);
             return result;
         }
 
