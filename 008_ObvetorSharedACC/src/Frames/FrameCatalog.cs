@@ -71,6 +71,7 @@ namespace Obvetor.Shared.ACC.Frames
             FrameCatalog result = new FrameCatalog();
             result.Header = (FrameHeader)Header.Clone();
             result.Text = this._text;
+            result._doc = (XmlDocument)this._doc.CloneNode(true);
             return result;
         }
 
