@@ -87,8 +87,10 @@ namespace Obvetor.Shared.ACC.Frames
 		/// <returns>Zwraca skopiowaną ramkę</returns>
 		public override Object Clone()
 		{
-			// Only a copy of the header and the text string are passed to the new frame.
-			return new FrameFileDB() { Header = (FrameHeader)this.Header.Clone(), Text = _text };
+			// The new frame gets a copy of the header, the text string and a deep copy of Doc.
+			FrameFileDB clone = new FrameFileDB() { Header = (FrameHeader)this.Header.Clone(), Text = _text };
+			clone._doc = (XmlDocument)this._doc.CloneNode(true);
+			return clone;
 		}
 	}
 }
