@@ -211,7 +211,8 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
             {
                 if (reader != null)
                     reader.Dispose();
-                cmd.Dispose();
+                if (cmd != null)
+                    cmd.Dispose();
                 conn.Dispose();
             }
         }
