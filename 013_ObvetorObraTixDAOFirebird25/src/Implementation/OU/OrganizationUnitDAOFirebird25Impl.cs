@@ -150,8 +150,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.OU
                 WHERE OU.ID = @id ORDER BY ID_1, ID_2, ID_3, ID_4";
 
             // The command and reader start as null so the finally block can tell how far setup
-            // got. The command is disposed without a null check, so a failure inside GetCommand
-            // would fault again in the finally block.
+            // got and dispose only what was created.
             var conn = DBAccess.GetConnection();
             IDbCommand cmd = null;
             IDataReader reader = null;
@@ -221,7 +220,8 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.OU
             {
                 if (reader != null)
                     reader.Dispose();
-                cmd.Dispose();
+                if (cmd != null)
+                    cmd.Dispose();
                 conn.Dispose();
             }
         }
