@@ -122,7 +122,10 @@ namespace Obvetor.ObraTix.DAOOracle.Implementation.Dictionaries
                 {
                     dr.Dispose();
                 }
-                cmd.Dispose();
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
                 c.Dispose();
             }
         }
