@@ -224,13 +224,16 @@ namespace Obvetor.ObraTix.DAOOracle.Implementation.OU
             }
             finally
             {
-                // The reader may be null if building the command or executing it threw; cmd is
-                // disposed unconditionally here.
+                // The reader, and the command too, may be null if building the command or
+                // executing it threw.
                 if (dr != null)
                 {
                     dr.Dispose();
                 }
-                cmd.Dispose();
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
                 c.Dispose();
             }
         }
