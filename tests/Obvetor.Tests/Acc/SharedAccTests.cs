@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml;
 using Obvetor.Shared.ACC;
 using Obvetor.Shared.ACC.Frames;
 using Xunit;
@@ -74,6 +75,44 @@ namespace Obvetor.Tests.Acc
             Assert.Same(text, Assert.Single(got));
             Assert.Null(queueIn.Dequeue());
             Assert.Same(text, queueOut.Dequeue());
+        }
+
+        [Fact]
+        public void MapFrame_LayerNameList_HoldsOnlyTheListedLayers()
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml("<MapaST_Frame><LayerName>roads</LayerName><LayerNameList><LayerName>rivers</LayerName><LayerName>towns</LayerName></LayerNameList></MapaST_Frame>");
+            FrameMap sent = FrameFactory.CreateFrameMap(CmdNoMap.MapRefresh, To, From, xml);
+
+            FrameMap back = Assert.IsType<FrameMap>(FrameFactory.CreateFrame(sent.GetByteStream()));
+
+            Assert.Equal("roads", back.GetLayerName());
+            Assert.Equal(new[] { "rivers", "towns" }, back.GetLayerNameList());
+        }
+
+        [Fact]
+        public void GuardFrame_Received_KeepsItsTextOnce()
+        {
+            byte[] bytes = new byte[16];
+            new FrameHeader("SwD2".ToCharArray(), bytes.Length, From, To, CmdClass.ccGuard, 1).GetByteStream().CopyTo(bytes, 0);
+            bytes[14] = (byte)'o';
+            bytes[15] = (byte)'k';
+
+            FrameGuard back = Assert.IsType<FrameGuard>(FrameFactory.CreateFrame(bytes));
+
+            Assert.Equal("ok", back.Text);
+        }
+
+        [Fact]
+        public void SmsMessageFrame_BuiltHere_ReadsBackAndClones()
+        {
+            FrameSmsMessage sms = FrameFactory.CreateFrameSmsMessage(0, To, From, 5L, "600100200", "Pożar, ul. Długa 1");
+
+            FrameSmsMessage copy = Assert.IsType<FrameSmsMessage>(sms.Clone());
+
+            Assert.Equal(5L, copy.GetMsgId());
+            Assert.Equal("600100200", copy.GetMsgNumber());
+            Assert.Equal("Pożar, ul. Długa 1", copy.GetMsgBody());
         }
     }
 }
