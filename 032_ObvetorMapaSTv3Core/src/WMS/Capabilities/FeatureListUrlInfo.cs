@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -62,7 +63,9 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         {
             // Format and OnlineResource are both required child elements.
             format = xmlElement.ElementByName("Format").Value;
-            onlineResource = xmlElement.ElementByName("OnlineResource").Value;
+            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
+            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
+            onlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
         }
     }
 }
