@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -65,7 +66,8 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         {
             // A missing OnlineResource child leaves the value null rather than failing.
             XElement xmlChild = xmlElement.ElementByName("OnlineResource");
-            this.onlineResource = (xmlChild != null) ? xmlChild.Value : null;
+            XAttribute xmlHref = (xmlChild != null) ? xmlChild.Attributes().FirstOrDefault(a => a.Name.LocalName == "href") : null;
+            this.onlineResource = (xmlHref != null) ? xmlHref.Value : (xmlChild != null) ? xmlChild.Value : null;
 
             // The name is an attribute here, not a child element, and is null when absent.
             XAttribute xmlAttribute = xmlElement.Attribute("name");
