@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -51,7 +52,9 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         protected override void ReadXmlCore(XElement xmlElement)
         {
             // OnlineResource is required; a missing child fails the read.
-            onlineResource = xmlElement.ElementByName("OnlineResource").Value;
+            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
+            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
+            onlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
         }
     }
 }
