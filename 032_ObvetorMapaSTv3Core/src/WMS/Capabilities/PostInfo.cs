@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 
@@ -28,7 +29,9 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
 
         protected override void ReadXmlCore(XElement xmlElement)
         {
-            OnlineResource = xmlElement.ElementByName("OnlineResource").Value;
+            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
+            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
+            OnlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
         }
 
         #endregion
