@@ -1,7 +1,11 @@
 using System.Data;
 using Obvetor.DBAccess.Facade;
 using Obvetor.DBAccess.Implementation;
+using Obvetor.Geo.Mlp;
 using Obvetor.MapaSTv3.Core.Features;
+using Obvetor.MapaSTv3.Core.Mlp.Converters;
+using Obvetor.MapaSTv3.Core.Projection;
+using Obvetor.MapaSTv3.Core.Search;
 using ThinkGeo.MapSuite.Core;
 using Xunit;
 
@@ -37,6 +41,27 @@ namespace Obvetor.Tests.Map
             var point = (PointShape)feature.GetShape();
             Assert.Equal(500000.0, point.X, 1);
             Assert.Equal(459309.2, point.Y, 1);
+        }
+
+        [Fact]
+        public void MlpEllipticalArea_IsDrawnWithItsSemiAxesAsRadii()
+        {
+            var ellipse = (MlpEllipticalArea)MlpShapeFactory.CreateShape(
+                "<EllipticalArea><coord><X>52N</X><Y>19E</Y></coord><angle>0</angle><semiMajor>200</semiMajor><semiMinor>100</semiMinor></EllipticalArea>");
+
+            // Measured in the map's metres: the minor axis across, the major axis north-south.
+            var box = ShapeSridConverter.DefaultConverter.Convert(new MlpEllipticalAreaConverter().Convert(ellipse)).GetBoundingBox();
+            Assert.InRange(box.Width, 195, 205);
+            Assert.InRange(box.Height, 390, 410);
+        }
+
+        [Fact]
+        public void SearchMatch_WithoutColumnNames_HasAnEmptyColumnList()
+        {
+            // The layer search builds its matches without column names; the results grid shows them.
+            var match = new SearchMatch(new Feature(new PointShape(1, 2)), null);
+            Assert.Equal(string.Empty, match.ColumnsNamesSequence);
+            Assert.Equal("A, B", new SearchMatch(new Feature(new PointShape(1, 2)), null, new[] { "A", "B" }).ColumnsNamesSequence);
         }
     }
 }
