@@ -63,7 +63,13 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void ExportGridToDbf_WritesTheVisibleColumnsAndRows()
         {
-            Assert.Equal("2 Ilosc:N Nazwa:C |5abc|7def", InDomain(r => r.ExportDbf()));
+            Assert.Equal("2 Ilosc:N Nazwa:C |5abc|7def", InDomain(r => r.ExportDbf(5)));
+        }
+
+        [Fact]
+        public void ExportGridToDbf_KeepsTheLaterValues_WhenTheFirstRowHoldsADatabaseNull()
+        {
+            Assert.Equal("2 Ilosc:C Nazwa:C |abc|7def", InDomain(r => r.ExportDbf(DBNull.Value)));
         }
     }
 
@@ -144,13 +150,13 @@ namespace Obvetor.Tests.Gui
             }
         }
 
-        public string ExportDbf()
+        public string ExportDbf(object firstQty)
         {
             DataTable table = new DataTable();
             table.Columns.Add("qty", typeof(int));
             table.Columns.Add("name", typeof(string));
             table.Columns.Add("hidden", typeof(string));
-            table.Rows.Add(5, "abc", "x");
+            table.Rows.Add(firstQty, "abc", "x");
             table.Rows.Add(7, "def", "y");
             GridControl grid = new GridControl();
             GridView view = new GridView(grid);
