@@ -14,6 +14,7 @@ using Obvetor.DBAccess.Implementation;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
 using Obvetor.ObraTix.GUIFramework;
+using Obvetor.ObraTix.GUIFramework.Controls;
 using Obvetor.ObraTix.GUIFramework.SystemSequence;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.ServicesFirebird25.Factory;
@@ -70,6 +71,17 @@ namespace Obvetor.Tests.Gui
         public void ExportGridToDbf_KeepsTheLaterValues_WhenTheFirstRowHoldsADatabaseNull()
         {
             Assert.Equal("2 Ilosc:C Nazwa:C |abc|7def", InDomain(r => r.ExportDbf(DBNull.Value)));
+        }
+
+        [Fact]
+        public void GeoButtonEdit_ShowsTheValueInTheNewFormat_WhenTheFormatChanges()
+        {
+            using (GeoButtonEdit edit = new GeoButtonEdit())
+            {
+                edit.GeoEditValue = 52.5;
+                edit.DegreesMode = GeoButtonEdit.CoordinatesMode.DMF;
+                Assert.Equal(52.5.ToString(), edit.Text);
+            }
         }
     }
 
