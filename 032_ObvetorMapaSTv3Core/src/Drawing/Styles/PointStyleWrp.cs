@@ -439,6 +439,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 					}
 				case GeoListAction.Replace:
 					{
+						this.StyleCore.CustomPointStyles[args.Index] = (PointBaseStyle)(PointStyle)args.Items.First();
 						break;
 					}
 				case GeoListAction.Clear:
