@@ -31,6 +31,21 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void IncFilter_CloneTakesItsOwnSectionEditsAndLeavesTheOriginal()
+        {
+            var filter = new IncFilter();
+            filter.IncSection.SubtypeField.Set("inc.incident_subtype");
+            filter.IncSection.SubtypeIds.Add(4);
+            filter.IncSection.SubtypeFilterEnabled = true;
+
+            var copy = (IncFilter)filter.CloneDeep();
+            copy.IncSection.SubtypeIds.Add(9);
+
+            Assert.Equal("(inc.incident_subtype = 4 OR inc.incident_subtype = 9)", copy.GetSqlCondition(DbProviderKind.Firebird));
+            Assert.Equal("(inc.incident_subtype = 4)", filter.GetSqlCondition(DbProviderKind.Firebird));
+        }
+
+        [Fact]
         public void SisFilter_SectionsComeBackFromTheirXml()
         {
             var filter = new SisFilter();
