@@ -58,6 +58,19 @@ namespace Obvetor.Tests.Base
         }
 
         [Fact]
+        public void ErrorWithNullDataValue_IsLoggedWithoutThrowing()
+        {
+            SimpleLogWriter writer = new SimpleLogWriter("MapTest");
+            Exception ex = new InvalidOperationException("save failed");
+            ex.Data["unit"] = null;
+
+            Exception thrown = Record.Exception(() => writer.Error(ex));
+            writer.Destroy();
+
+            Assert.Null(thrown);
+        }
+
+        [Fact]
         public void FileName_RollsOverTheCurrentFileWhenTooLarge()
         {
             string dir = NewDir();
