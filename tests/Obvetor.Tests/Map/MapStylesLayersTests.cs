@@ -48,6 +48,18 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void TextStyle_KeepsAChosenColumnNamedLikeTheSampleTextAfterTheSampleIsDrawn()
+        {
+            var style = new TextStyleWrp();
+            style.TextColumnsNames.Add(TextStyleWrp.DEFAULT_SAMPLE_TEXT);
+
+            style.RefreshSampleImage();
+
+            Assert.Equal(new[] { "Tekst" }, style.TextColumnsNames);
+            Assert.Equal(new[] { "Tekst" }, ((Obvetor.MapaSTv3.Core.Drawing.Styles.Base.TextStyleEx)style).TextColumnsNames);
+        }
+
+        [Fact]
         public void PrintedLayer_DrawsItsFeaturesWithTheStyleOfItsZoomLevel()
         {
             var square = new RectangleShape(0, 100, 100, 0).ToPolygon();
