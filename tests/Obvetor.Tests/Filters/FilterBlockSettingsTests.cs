@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Obvetor.ObraTix.Filters;
 using Obvetor.ObraTix.GUIFramework.FilterBlocks;
 using Xunit;
 
@@ -45,6 +47,33 @@ namespace Obvetor.Tests.Filters
             Assert.Contains("s.STATUS_ID", where);
             Assert.Contains("20", where);
             Assert.DoesNotContain("10", where);
+        }
+
+        [Fact]
+        public void Date_SavedDayRangeComesBackAsDayWhenOnlyDatesAreShown()
+        {
+            DateFilterBlock block = new DateFilterBlock();
+            block.ShowOnlyDate = true;
+            block.Clear();
+
+            DateFilterBlock.DateFilterBlockSettings saved = new DateFilterBlock.DateFilterBlockSettings();
+            saved.ComboDateTypeSelected = (int)DateType.Current;
+            saved.ComboDateRangeSelected = (int)DateRange.Day;
+            block.RestoreComponent(saved);
+
+            DateFilterBlock.DateFilterBlockSettings restored = (DateFilterBlock.DateFilterBlockSettings)block.GetUpdatedSettings();
+            Assert.Equal((int)DateRange.Day, restored.ComboDateRangeSelected);
+        }
+
+        [Fact]
+        public void DateRange_DayRangeEndsAtTheLastMillisecondOfTheDay()
+        {
+            DateRangeFilterBlock block = new DateRangeFilterBlock();
+            block.FilterType = DateRangeFilterBlock.EnumFilterType.Day;
+
+            List<FilterParameter> bounds = block.GetFilterWithParams("x.").GetParametersList();
+            DateTime from = (DateTime)bounds[0].ParamValue;
+            Assert.Equal(from.AddDays(1).AddMilliseconds(-1), (DateTime)bounds[1].ParamValue);
         }
     }
 }
