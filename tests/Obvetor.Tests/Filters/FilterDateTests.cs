@@ -4,6 +4,7 @@ using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.ObraTix.Filters;
+using Obvetor.ObraTix.Filters.EwidStat;
 using Obvetor.Tests.Database;
 using Xunit;
 
@@ -65,6 +66,41 @@ namespace Obvetor.Tests.Filters
                 }
                 // 3 is deleted; 4 (no flag) lies on the upper bound.
                 Assert.Equal(new[] { 2, 4 }, ids);
+            }
+        }
+
+        [Fact]
+        public void EwidStatFilter_WithAnEmptyGroupAdded_StillRunsAsItsOtherConditions()
+        {
+            // Reports without an ONZ row, and a group added with its operator but nothing in it yet.
+            EwidStatFilterLogic root = new EwidStatFilterLogic();
+            root.AddFilterElement(new EwidStatFilterElement { ParameterId = 32410100001, Condition = EwidStatFilterElement.EwidStatFilterCondition.IsNull });
+            root.AddFilterLogic(new EwidStatFilterLogic { FilterOperator = EwidStatFilterElement.EwidStatFilterOperator.AND });
+
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                FbConnectionStringBuilder cs = db.Builder();
+                cs.Database = string.Format("{0}:{1}", TestDatabase.Host, db.Path);
+                cs.DataSource = null;
+                ObvetorDBAccess access = new ObvetorDBAccess(ObvetorDBProviderKind.Firebird25, cs, true);
+                access.Initialize();
+                try
+                {
+                    using (IDbConnection cn = access.GetConnection())
+                    {
+                        IDbCommand cmd = access.GetCommand(cn);
+                        cmd.CommandText = "SELECT COUNT(*) FROM SWD_REP_MELDUNEK M WHERE " + root.GetFilterSQL(access, cmd);
+                        using (IDataReader rdr = access.GetReader(cmd))
+                        {
+                            Assert.True(rdr.Read());
+                            Assert.Equal(0, Convert.ToInt32(rdr.GetValue(0)));
+                        }
+                    }
+                }
+                finally
+                {
+                    access.Close();
+                }
             }
         }
     }
