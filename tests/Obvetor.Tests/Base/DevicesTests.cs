@@ -51,6 +51,17 @@ namespace Obvetor.Tests.Base
         }
 
         [Fact]
+        public void CapabilityConfig_SavedBeforeAnIdWasSet_LoadsWithoutAnId()
+        {
+            XmlElement config = new StatusCapability { Description = "nowa" }.GetConfig(new XmlDocument());
+
+            StatusCapability loaded = new StatusCapability();
+            loaded.LoadConfig(config);
+            Assert.Null(loaded.Id);
+            Assert.Equal("nowa", loaded.Description);
+        }
+
+        [Fact]
         public void StatusData_IsKeptOnlyWhileLinkedToTheSameEntity()
         {
             StatusCapability cap = new StatusCapability();
