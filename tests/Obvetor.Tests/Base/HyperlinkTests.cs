@@ -64,5 +64,16 @@ namespace Obvetor.Tests.Base
             Manager manager = new Manager { Enabled = true };
             Assert.Throws<NotImplementedException>(() => manager.Open("swd://KOG?subaction=View"));
         }
+
+        [Fact]
+        public void Open_AfterALinkWithNothingRegistered_RunsTheNextLink()
+        {
+            executed.Clear();
+            Manager manager = new Manager { Enabled = true };
+            Assert.Throws<NotImplementedException>(() => manager.Open("swd://KOG?subaction=View"));
+
+            manager.Open("swd://Dial");
+            Assert.Equal(HyperlinkAction.Dial, Assert.Single(executed).Action);
+        }
     }
 }
