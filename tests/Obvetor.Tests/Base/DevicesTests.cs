@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using Obvetor.Devices.Abstract;
 using Obvetor.Devices.Enums;
 using Obvetor.Devices.Extensions;
+using Obvetor.Devices.Facade;
 using Obvetor.Devices.Implementation;
 using Xunit;
 
@@ -22,6 +24,34 @@ namespace Obvetor.Tests.Base
 
         class OtherStatusCapability : StatusCapability
         {
+        }
+
+        class Device : AbstractDevice
+        {
+            public override object Clone() => new Device();
+            public override bool IsLeaf => true;
+            public override bool IsVirtual => false;
+            public override DeviceKind Kind => DeviceKind.DTGTerm;
+            public override bool MakeConfig(List<IDevice> otherDevices) => true;
+            public override void LoadExtraConfig(XmlDocument publicXmlConfig, XmlDocument privateXmlConfig) { }
+            protected override void ReadCapabilitiesTemplates() { }
+            protected override void ReadChildDevicesTemplates() { }
+            protected override void FillDeviceExtraPublicConfig(XmlDocument configXML, XmlElement rootElement) { }
+            protected override void FillDeviceExtraPrivateConfig(XmlDocument configXML, XmlElement rootElement) { }
+        }
+
+        [Fact]
+        public void ChildDevice_EnabledWhileItsParentIsUnconfigured_IsConfiguredOnceTheParentIs()
+        {
+            Device parent = new Device();
+            Device child = new Device { ParentDevice = parent };
+            parent.IsConfigured = false;
+            child.IsEnabled = false;
+            child.IsEnabled = true;
+
+            parent.IsConfigured = true;
+            Assert.True(child.IsConfigured);
+            Assert.True(child.IsEnabled);
         }
 
         [Fact]
