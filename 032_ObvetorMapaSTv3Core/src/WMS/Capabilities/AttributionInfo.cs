@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -78,8 +77,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             this.title = (xmlChild != null) ? xmlChild.Value : null;
 
             xmlChild = xmlElement.ElementByName("OnlineResource");
-            XAttribute xmlHref = (xmlChild != null) ? xmlChild.Attributes().FirstOrDefault(a => a.Name.LocalName == "href") : null;
-            this.onlineResource = (xmlHref != null) ? xmlHref.Value : (xmlChild != null) ? xmlChild.Value : null;
+            this.onlineResource = (xmlChild != null) ? xmlChild.HrefOrValue() : null;
 
             xmlChild = xmlElement.ElementByName("LogoURL");
             // A missing LogoURL yields an empty LogoUrlInfo instead of null, so callers need not

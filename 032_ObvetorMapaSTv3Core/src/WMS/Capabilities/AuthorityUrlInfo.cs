@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -66,8 +65,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         {
             // A missing OnlineResource child leaves the value null rather than failing.
             XElement xmlChild = xmlElement.ElementByName("OnlineResource");
-            XAttribute xmlHref = (xmlChild != null) ? xmlChild.Attributes().FirstOrDefault(a => a.Name.LocalName == "href") : null;
-            this.onlineResource = (xmlHref != null) ? xmlHref.Value : (xmlChild != null) ? xmlChild.Value : null;
+            this.onlineResource = (xmlChild != null) ? xmlChild.HrefOrValue() : null;
 
             // The name is an attribute here, not a child element, and is null when absent.
             XAttribute xmlAttribute = xmlElement.Attribute("name");

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -63,9 +62,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         {
             // Both Format and OnlineResource are required; a missing child element fails here.
             format = xmlElement.ElementByName("Format").Value;
-            var onlineResourceElement = xmlElement.ElementByName("OnlineResource");
-            var hrefAttribute = onlineResourceElement.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            onlineResource = hrefAttribute != null ? hrefAttribute.Value : onlineResourceElement.Value;
+            onlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -63,9 +62,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         {
             // Format and OnlineResource are both required child elements.
             format = xmlElement.ElementByName("Format").Value;
-            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
-            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            onlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
+            onlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
         }
     }
 }

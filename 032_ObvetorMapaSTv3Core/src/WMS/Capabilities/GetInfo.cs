@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 
 namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
@@ -52,9 +51,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         protected override void ReadXmlCore(XElement xmlElement)
         {
             // OnlineResource is required; a missing child fails the read.
-            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
-            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            onlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
+            onlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 
@@ -35,9 +34,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         protected override void ReadXmlCore(XElement xmlElement)
         {
             Format = xmlElement.ElementByName("Format").Value;
-            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
-            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            OnlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
+            OnlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
             var xWidth = xmlElement.Attribute("width");
             Width = xWidth != null ? int.Parse(xWidth.Value) : (int?)null;
             var xHeight = xmlElement.Attribute("height");

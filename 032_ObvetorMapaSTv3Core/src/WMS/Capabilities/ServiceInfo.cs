@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 
@@ -68,9 +67,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
                 foreach (var item2 in xka.ElementsByName("Keyword"))
                     keywords.Add(item2.Value);
             }
-            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
-            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            onlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
+            onlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
             var xci = xmlElement.ElementByName("ContactInformation");
             contactInformation = xci != null ? new ContactInfo(this, xci) : new ContactInfo(this);
             var xff = xmlElement.ElementByName("Fees");

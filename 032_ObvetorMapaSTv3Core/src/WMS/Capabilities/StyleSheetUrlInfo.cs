@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 using Obvetor.Geo.Common.Helpers;
 
@@ -29,9 +28,7 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
         protected override void ReadXmlCore(XElement xmlElement)
         {
             Format = xmlElement.ElementByName("Format").Value;
-            var xOnlineResource = xmlElement.ElementByName("OnlineResource");
-            var xHref = xOnlineResource.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
-            OnlineResource = xHref != null ? xHref.Value : xOnlineResource.Value;
+            OnlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace System.Xml.Linq
 {
@@ -29,6 +30,17 @@ namespace System.Xml.Linq
         {
             XName name = GetNamespaceName(thisElement, localName);
             return thisElement.Elements(name);
+        }
+
+        /// <summary>
+        /// Gets the address a link element holds: its href attribute (as xlink:href), else its text.
+        /// </summary>
+        /// <param name="thisElement"><see cref="T:System.Xml.Linq.XElement"/>.</param>
+        /// <returns><see cref="T:System.String"/>.</returns>
+        public static String HrefOrValue(this XElement thisElement)
+        {
+            XAttribute href = thisElement.Attributes().FirstOrDefault(a => a.Name.LocalName == "href");
+            return (href != null) ? href.Value : thisElement.Value;
         }
 
         private static XName GetNamespaceName(XElement xmlElement, String localName)
