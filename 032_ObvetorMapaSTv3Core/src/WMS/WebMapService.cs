@@ -216,7 +216,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
 
         /// <summary>
         /// Returns null when no layers are given. The same layer list goes into both layers and
-        /// query_layers, and i/j carry the clicked pixel inside a width x height image.
+        /// query_layers, and i/j (x/y for WMS 1.1.1) carry the clicked pixel inside a width x height image.
         /// </summary>
         public WmsFeatureInfoResult GetFeatureInfo(IEnumerable<string> layersNames, string crs, GeoRectangle boundingBox, int width, int height, int xPixel, int yPixel, string infoFormat)
         {
@@ -235,6 +235,7 @@ namespace Obvetor.MapaSTv3.Core.WMS
             {
                 infoFormat = this.GetCapabilities().CapabilitiesInfo.Capability.Request.GetFeatureInfo.Formats[0];
             }
+            bool ver111 = this.capabilitiesResult != null && this.capabilitiesResult.CapabilitiesInfo.Version == WmsVersion.Ver111;
 
             string layers = layersNames.Aggregate((item1, item2) => item1 + "," + item2);
 
@@ -250,8 +251,8 @@ namespace Obvetor.MapaSTv3.Core.WMS
                                 "bbox=" + boundingBoxText,
                                 "width=" + width,
                                 "height=" + height,
-                                "i=" + xPixel,
-                                "j=" + yPixel,
+                                (ver111 ? "x=" : "i=") + xPixel,
+                                (ver111 ? "y=" : "j=") + yPixel,
                                 "info_format=" + infoFormat);
             }
             else
@@ -266,8 +267,8 @@ namespace Obvetor.MapaSTv3.Core.WMS
                                 "bbox=" + boundingBoxText,
                                 "width=" + width,
                                 "height=" + height,
-                                "i=" + xPixel,
-                                "j=" + yPixel,
+                                (ver111 ? "x=" : "i=") + xPixel,
+                                (ver111 ? "y=" : "j=") + yPixel,
                                 "info_format=" + infoFormat);
             }
             HttpWebRequest hwrFeatureInfo = CreateHttpRequest(url);
