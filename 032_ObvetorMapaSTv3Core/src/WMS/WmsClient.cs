@@ -500,6 +500,10 @@ namespace Obvetor.MapaSTv3.Core.WMS
 				string tileId = String.Empty;
 				lock (syncRoot)
 				{
+					if (layersNames.Count == 0)
+					{
+						return new List<BitmapTile>();
+					}
 					var layers = layersNames.Aggregate((item1, item2) => item1 + "," + item2);
 					// The single-image id uses the lower-left corner scaled by 1000 as row and
 					// column, so extents differing by less than 0.001 units at the same integer
@@ -625,8 +629,8 @@ namespace Obvetor.MapaSTv3.Core.WMS
 					.ToList();
 			}
 
-            // Scale is computed in meters here regardless of boundingBoxUnit.
-            double mapScale = ExtentHelper.GetScale(worldExtent, canvasWidth, GeographyUnit.Meter);
+            // Scale is computed in the client's bounding box unit.
+            double mapScale = ExtentHelper.GetScale(worldExtent, canvasWidth, boundingBoxUnit);
 
 			List<string> layers = new List<string>();
 			foreach (var layersName in layersToProcess)
@@ -939,8 +943,11 @@ namespace Obvetor.MapaSTv3.Core.WMS
 					// transient errors are silently retried.
 					if (tryCounter == 0)
 					{
-						// This list is changed outside syncRoot while other workers may read it.
-						tilesFailed.Add(tile);
+						// This list is shared with other workers, so it is changed under syncRoot.
+						lock (syncRoot)
+						{
+							tilesFailed.Add(tile);
+						}
 						CoreFramework.Logger.Error(new IOException("Błąd pobierania kafla o ID = " + tile.UniqueId + Environment.NewLine + ex.Message, ex));
 					}
 				}
