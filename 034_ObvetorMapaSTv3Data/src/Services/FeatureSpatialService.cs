@@ -476,7 +476,7 @@ namespace Obvetor.MapaSTv3.Data.Services
             break;
 
           case DbColumnType.Decimal:
-            builder.AppendFormat("{0}, ", FormatNumber(value == null ? null : value.Replace(',', '.'), NumberStyles.Float));
+            builder.AppendFormat("{0}, ", FormatNumber(string.IsNullOrEmpty(value) ? "0" : value.Replace(',', '.'), NumberStyles.Float));
             break;
 
           case DbColumnType.Int:
