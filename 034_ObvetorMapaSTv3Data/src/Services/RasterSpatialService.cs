@@ -447,8 +447,8 @@ namespace Obvetor.MapaSTv3.Data.Services
         /// <param name="srid">Identyfikator srid dla wstawianej kolumny spatial / geometrycznej</param>
         public virtual void InsertTile(string tableName, string idColumn, string scaleColumn, string tileImageColumn, string spatialColumn, double scale, GeoBitmapTile tile, GeoRectangle boundingBox, int srid)
         {
-            // Wstawiany kafelek otrzymuje identyfikator o wartości 1
-            int id = 1;
+            // Wstawiany kafelek otrzymuje identyfikator przekazanego kafelka
+            int id = tile.Id;
 
             // Query do wstawienia teo obrazu
             StringBuilder queryTemplate = new StringBuilder("INSERT INTO {tableName} ({idColumn}, {scaleColumn}, {tileImageColumn}, {spatialColumn}) " +
@@ -479,7 +479,7 @@ namespace Obvetor.MapaSTv3.Data.Services
             polygonTemplate.Replace("{yMin}", boundingBox.YMin.ToString(CultureInfo.InvariantCulture));
             polygonTemplate.Replace("{yMax}", boundingBox.YMax.ToString(CultureInfo.InvariantCulture));
 
-            // This runs outside any transaction. The id parameter is always 1, whatever tile is
+            // This runs outside any transaction. The id parameter is taken from the tile that is
             // passed.
             IDbCommand dbCommand = null;
 
