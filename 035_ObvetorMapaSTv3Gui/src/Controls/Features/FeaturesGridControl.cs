@@ -402,9 +402,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
             this.FillDataColumns(table, layersToFeatures, auxColumnsNames);
             this.FillDataRows(table, layersToFeatures);
             this.gridFeatures.DataSource = table;
-            // Columns are aligned only on the first successful bind, so later rebinds keep
-            // whatever order and visibility the user set.
-            this.PresetBuiltInColumns(!this.presetColumnsAligned);
+            // Columns are aligned on the first successful bind and whenever they were recreated;
+            // otherwise later rebinds keep whatever order and visibility the user set.
+            this.PresetBuiltInColumns(!this.presetColumnsAligned || !this.initialColumns.Any());
             this.presetColumnsAligned = true;
             // With a single layer, overlay and layer grouping are turned off, since one group
             // level per value would add nothing.
@@ -526,14 +526,14 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
                 columnsNames.AddRange(columnsCaptions);
             } else if (this.autoPopulateColumns) {
                 // Column names from several layers may repeat; DataTable rejects duplicate names,
-                // so layers with shared columns need care here.
+                // so they are taken once below.
                 var usedColumnsNames = layersToFeatures.SelectMany(item => this.GetColumnsNames(item));
                 columnsNames.AddRange(usedColumnsNames);
                 if (auxColumnsNames != null && auxColumnsNames.Any()) {
                     columnsNames.AddRange(auxColumnsNames);
                 }
             }
-            var columns = columnsNames.Select(item => new DataColumn(item)).ToArray();
+            var columns = columnsNames.Distinct().Select(item => new DataColumn(item)).ToArray();
             table.Columns.AddRange(columns);
         }
 
@@ -724,7 +724,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
                     break;
                 case GeoListAction.Insert:
                     this.PresetBuiltInColumns(true);
-                    this.viewFeatures.Columns.Insert(args.Index, args.Items.First());
+                    this.viewFeatures.Columns.Insert(args.Index + FeaturesGridControl.AUX_DISPLAY_FIELD_COLUMN_INDEX + 1, args.Items.First());
                     break;
                 case GeoListAction.Remove:
                     foreach (GridColumn column in args.Items) {
