@@ -248,6 +248,17 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config
             res.gui = this.gui.CloneDeep() as MapGuiConfig;
             res.swd = this.swd.CloneDeep() as MapSwdConfig;
 
+            res.modifiedSections = new List<IMapConfigSection>();
+            res.configChangedDelayTimer = new TimerSafe("MapConfigChangedTimer", 500);
+            res.configChangedDelayTimer.Tick += res.ConfigChangedDelayTimer_Tick;
+
+            res.sections = new List<IMapConfigSection>(res.GetConfigSections());
+            foreach (var section in res.sections)
+            {
+                section.ConfigSectionChanged -= this.ConfigSection_ConfigSectionChanged;
+                section.ConfigSectionChanged += res.ConfigSection_ConfigSectionChanged;
+            }
+
             return res;
         }
 
