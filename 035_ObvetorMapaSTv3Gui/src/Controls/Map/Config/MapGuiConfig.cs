@@ -251,6 +251,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 			xmlElement.Add(new XElement("guiMode", (int) mode));
 			// Booleans are written with ToString(true) and parsed back with ToBool in ReadXmlCore,
 			// so the two must stay paired.
+			xmlElement.Add(new XElement("fullScreenEnabled", fullScreenEnabled.ToString(true)));
 			xmlElement.Add(new XElement("invertLayersOrder", invertLayersOrder.ToString(true)));
 			xmlElement.Add(new XElement("showFormOnFileLayerAdding", showFormOnFileLayerAdding.ToString(true)));
 			xmlElement.Add(new XElement("showFormOnSwdLayerAdding", showFormOnSwdLayerAdding.ToString(true)));
@@ -281,6 +282,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.Config {
 
 			// The element text is taken as is, so an empty element gives an empty skin name.
 			skinName = xmlElement.Element("skinName").Value;
+
+			if(xmlElement.Element("fullScreenEnabled") != null) {
+				fullScreenEnabled = xmlElement.Element("fullScreenEnabled").Value.ToBool();
+			}
 
 			// The quick-access elements are optional. Files without them keep the field defaults:
 			// true and "Rejony_operacyjne;Hydranty".
