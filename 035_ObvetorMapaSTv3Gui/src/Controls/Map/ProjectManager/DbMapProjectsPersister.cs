@@ -58,10 +58,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 // owner's projects are written back under that owner's own id rather than all
                 // under the logged-in user.
                 if (CoreFramework.LoggedUser.IsServiceUser && projectKind == MapProjectKind.UserProject &&
-                    projects.Any(p => p.UserId.HasValue))
+                    modifiedProjects.Any(p => p.ProjectKind == projectKind && p.UserId.HasValue))
                 {
                     Dictionary<long, List<MapProject>> users = new Dictionary<long, List<MapProject>>();
-                    foreach (MapProject mapProject in projects)
+                    foreach (MapProject mapProject in modifiedProjects.Where(item => item.ProjectKind == projectKind))
                     {
                         // Projects without an owner id are the service user's own and go under the
                         // logged-in user's id.
@@ -71,7 +71,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                             users.Add(userId, new List<MapProject>());
                         }
 
-                        users[userId].Add(mapProject);
+                        if (mapProject.PersistenceState != Core.Data.PersistenceState.Deleted)
+                        {
+                            users[userId].Add(mapProject);
+                        }
                     }
 
                     foreach (var user in users)
