@@ -220,7 +220,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 // is replaced, so the flag ends up directly after "textColumnsNames".
                 textColumnNameElement.AddAfterSelf(new XElement("multilineText", true));
                 var textColumnsNamesElement = new XElement("textColumnsNames");
-                textColumnsNamesElement.Add("item", textColumnNameElement.Value);
+                textColumnsNamesElement.Add(new XElement("item", textColumnNameElement.Value));
                 textColumnNameElement.ReplaceWith(textColumnsNamesElement);
             }
             //dodanie filtra i struktury zapisu dla typów jednostego
@@ -837,12 +837,12 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                     if (Global.UrlsGlobalConfigEntry.ObvetorWmsConfig.Id.ToString().Equals(urlConfigIdElement.Value))
                     {
                         var layerItems = GetXmlElements(tileSetConfigsElement, "[]item");
-                        // The loop runs from the end of the list. The list still holds items that
-                        // were already removed from the XML.
+                        // The loop runs from the end of the list. Items already removed from the
+                        // XML stay in the list without a parent and no longer count as copies.
                         for (int i = layerItems.Count - 1; i >= 0; i--)
                         {
                             //jeżeli jest więcej niż jedna konfiguracja tej samej warstwy, pozostaje pierwsza, pozostałe są usuwane
-                            if (layerItems.Any(li => li != layerItems[i] && li.Element("layers").Value.Equals(layerItems[i].Element("layers").Value) && li.Element("format").Value.Equals(layerItems[i].Element("format").Value)))
+                            if (layerItems.Any(li => li != layerItems[i] && li.Parent != null && li.Element("layers").Value.Equals(layerItems[i].Element("layers").Value) && li.Element("format").Value.Equals(layerItems[i].Element("format").Value)))
                             {
                                 layerItems[i].Remove();
                             }
