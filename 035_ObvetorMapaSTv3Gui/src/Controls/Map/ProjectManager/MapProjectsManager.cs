@@ -321,6 +321,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
 
                     this.projects.Add(mapProject);
                     this.activeProject = mapProject;
+                    this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
                     this.mapViewer.ShowMessage(GeoMessageKind.Information, "Utworzony został projekt: " + this.activeProject.Name);
                 }
                 // zapis do nowo utworzonego projektu w przypadku załadowanego szablonu
@@ -332,7 +333,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                     this.UpdateProjectXmlNode(mapProject);
 
                     this.projects.Add(mapProject);
+                    this.activeProject.PersistenceStateChanged -= new EventHandler(this.ActiveProject_PersistenceStateChanged);
                     this.activeProject = mapProject;
+                    this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
                     this.mapViewer.ShowMessage(GeoMessageKind.Information, "Na podstawie załadowanego szablonu utworzony został projekt: " + mapProject.Name);
                 }
                 // zapis do aktualnego projektu
@@ -366,9 +369,12 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
 
                 // aktywujemy zapisany projekt
                 this.projects.Add(mapProject);
-                // The active project is set directly, so the activation events do not fire and no
-                // PersistenceStateChanged handler is attached to the new project.
+                // The active project is set directly, so the activation events do not fire; the
+                // PersistenceStateChanged handler is moved to the new project here.
+                if (this.activeProject != null)
+                    this.activeProject.PersistenceStateChanged -= new EventHandler(this.ActiveProject_PersistenceStateChanged);
                 this.activeProject = mapProject;
+                this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
 
                 this.OnProjectSaved(EventArgs.Empty);
             }
