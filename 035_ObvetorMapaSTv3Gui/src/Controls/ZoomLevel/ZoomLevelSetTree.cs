@@ -392,7 +392,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                         {
                             // The first remaining child becomes the new group head, so it gets its
                             // own copy of the old group's styles.
-                            ZoomLevelWrp firstChildZoomLevel = args.DragNode.NextVisibleNode.Tag as ZoomLevelWrp;
+                            ZoomLevelWrp firstChildZoomLevel = (dragParentNode == args.DragNode ? args.DragNode.Nodes.FirstNode : args.DragNode.NextVisibleNode).Tag as ZoomLevelWrp;
                             firstChildZoomLevel.CustomStyles.Clear();
                             foreach (StyleWrp style in dragParentZoomLevel.CustomStyles)
                             {
