@@ -359,11 +359,11 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Common
 		{
 			this.OnParentFormClosing(sender, e);
 
-			// Only an OK or Yes result re-runs validation. "&=" can keep a close that a handler
-			// already cancelled, and it can cancel a close on failed validation, but it never
+			// Only an OK or Yes result re-runs validation. "|=" keeps a close that a handler
+			// already cancelled, and it cancels a close on failed validation, but it never
 			// allows a close that a handler cancelled.
 			if (ParentForm.DialogResult.IsOneOf(DialogResult.OK, DialogResult.Yes))
-				e.Cancel &= ! this.ValidateControls();
+				e.Cancel |= ! this.ValidateControls();
 		}
 
 		private void ParentForm_FormClosed(object sender, FormClosedEventArgs e)
