@@ -111,8 +111,8 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         public bool TestDbConnection()
         {
             // This tests the config as currently bound, which holds the other fields typed into
-            // the frame but not a password typed since the last read of DbConnectionConfig.
-            IDbClient dbClient = dbConnectionConfig.GetDbClient();
+            // the frame; reading DbConnectionConfig first brings in the typed password as well.
+            IDbClient dbClient = DbConnectionConfig.GetDbClient();
 
             try
             {
