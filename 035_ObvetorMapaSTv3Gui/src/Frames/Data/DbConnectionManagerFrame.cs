@@ -242,6 +242,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
             // 
             this.repoChckVisible.AutoHeight = false;
             this.repoChckVisible.Name = "repoChckVisible";
+            this.repoChckVisible.EditValueChanged += new System.EventHandler(this.RepoVisible_EditValueChanged);
             // 
             // colName
             // 
