@@ -178,9 +178,11 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
 
         protected override bool EditElement()
         {
-            // Assumes a focused row exists; with an empty grid this is null and the next line
-            // throws.
+            // With an empty grid there is no focused row and nothing is edited.
             var selectedDbLayerManagerGridRow = this.viewDbLayerManagerEntries.GetFocusedRow() as DbLayerManagerGridRow;
+
+            if (selectedDbLayerManagerGridRow == null)
+                return false;
 
             var f = GuiFramework.FormFactory.GetForm<DbLayerEditFrame>();
 
@@ -254,12 +256,14 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         }
 
         /// <summary>
-        /// Starts the save in the background only when the last grid repaint found no invalid or
+        /// Starts the save in the background only when the current rows have no invalid or
         /// duplicate table names. It always returns false; the state is reset by the completion
         /// handler rather than by the caller.
         /// </summary>
         protected override bool PersistConfigCore()
         {
+            hasErrors = HasTableNameErrors();
+
             if (!hasErrors)
             {
                 var dbLayerManagerEntries = dbLayerManagerGridRows.Select(item => item.ManagerEntry);
@@ -305,8 +309,15 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         [RequiresGuiThread]
         public override bool ValidateControls()
         {
-            // Saving is also blocked by invalid table names found during the last grid paint.
+            // Saving is also blocked by invalid or duplicate table names in the current rows.
+            hasErrors = HasTableNameErrors();
             return base.ValidateControls() && !hasErrors;
+        }
+
+        private bool HasTableNameErrors()
+        {
+            var tableNames = dbLayerManagerGridRows.Where(item => !item.ManagerEntry.LayerConfig.RemoveFlag).Select(item => item.ManagerEntry.LayerConfig.TableName).ToList();
+            return tableNames.Any(name => !ValidationHelper.ValidateDbTableName(name)) || tableNames.Distinct().Count() != tableNames.Count;
         }
 
         private void CmbDbConnection_EditValueChanged(object sender, System.EventArgs e)
@@ -442,8 +453,8 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Data
         {
             // The grid raises CustomDrawCell for every visible cell on each repaint; the first
             // cell of the first row resets the flag so each full repaint recomputes hasErrors from
-            // scratch. The flag therefore reflects only cells drawn so far, and it stays stale
-            // until the grid has painted.
+            // scratch. Only drawn cells count here, so the save and ValidateControls recompute the
+            // flag from all rows first.
             if (e.Column.AbsoluteIndex == 0 && e.RowHandle == 0)
             {
                 hasErrors = false;
