@@ -118,8 +118,9 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
         protected override void OnFeatureSourceChanged(EventArgs args)
         {
             base.OnFeatureSourceChanged(args);
-            // Each call appends the source's columns to the existing list. AddRange raises
+            // Each call replaces the existing list with the source's columns. AddRange raises
             // ListChanged, which refreshes both the combo and the grid.
+            featureSourceColumns.Clear();
             featureSourceColumns.AddRange(FeatureSource.GetColumns());
         }
 
@@ -172,12 +173,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
         /// </summary>
         private void DeleteFocusedRow()
         {
-            // The bounds check against TextColumnsNames covers a negative index when no row is
-            // focused, and an index past the end of the list.
-            int focusedRowIndex = viewTextStyleColumns.GetFocusedDataSourceRowIndex();
-            if (focusedRowIndex >= 0 && focusedRowIndex < GeoStyle.TextColumnsNames.Count)
+            // The column name is taken from the focused row itself, so nothing is removed when no
+            // row is focused.
+            var focusedRow = viewTextStyleColumns.GetFocusedRow() as TextStyleColumnsGridRow;
+            if (focusedRow != null)
             {
-                GeoStyle.TextColumnsNames.RemoveAt(focusedRowIndex);
+                GeoStyle.TextColumnsNames.Remove(focusedRow.FeatureSourceColumn.ColumnName);
                 RefreshColumnsGridDataSource();
             }
         }
@@ -225,9 +226,10 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
         private void RepoCmbFeatureSourceColumns_EditValueChanging(object sender,
             ChangingEventArgs e)
         {
-            // The focused grid row index is used directly as an index into TextColumnsNames, so it
-            // only hits the right name while grid rows and names line up one to one.
-            int focusedRowIndex = viewTextStyleColumns.GetFocusedDataSourceRowIndex();
+            // The name is found by the focused row's column, since grid rows skip names missing
+            // from the source and need not line up with TextColumnsNames.
+            var focusedRow = viewTextStyleColumns.GetFocusedRow() as TextStyleColumnsGridRow;
+            int focusedRowIndex = focusedRow != null ? GeoStyle.TextColumnsNames.IndexOf(focusedRow.FeatureSourceColumn.ColumnName) : -1;
             if (focusedRowIndex >= 0 && focusedRowIndex < GeoStyle.TextColumnsNames.Count)
             {
                 // This runs while the value is still changing, so the style is updated before the
