@@ -131,6 +131,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
                     HighlightMatch(selectedRow.Match);
                 }
             }
+            else
+            {
+                gridResults.RefreshDataSource();
+                RefreshSelectedRow();
+                BtnOkSettings.Enabled = selectedRow != null;
+            }
         }
 
         /// <summary>
