@@ -160,6 +160,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Layers
                 this.treeFeatures.DataSource = this.featureLayer;
             }
 
+            var editableFeatureLayer = this.featureLayer as EditableFeatureLayerWrp;
+            if (this.allowEditing && editableFeatureLayer != null)
+            {
+                editableFeatureLayer.ColumnsModificationBuffer.BeginModifications();
+            }
+
             EventHandler evt = this.FeatureLayerChanged;
             if (evt != null)
             {
