@@ -286,6 +286,10 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Search
             }
             else
             {
+                gridMatches.RefreshDataSource();
+                RefreshSelectedRow();
+                BtnOkSettings.Enabled = selectionMode && (selectedRow != null);
+
                 GeoMessageBox.ShowInformation("Wyszukiwanie nie zwróciło wyników.");
             }
         }
