@@ -87,7 +87,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
                         int indexFrom = layer.Summary.IndexOf("[");
                         int indexTo = layer.Summary.IndexOf("]");
 
-                        if (indexFrom >= 0 && indexTo >= 0)
+                        if (indexFrom >= 0 && indexTo > indexFrom)
                         {
                             // The group is the text between the first "[" and the first "]" of the
                             // layer summary, e.g. "Orto [Foto] opis" gives "Foto". A summary
