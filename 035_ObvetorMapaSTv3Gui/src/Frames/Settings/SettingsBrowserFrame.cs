@@ -209,9 +209,11 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings {
                     this.navMenu.Groups.Add(this.navGrpTools);
 
                     this.settingsGroupsToNavGroups.Clear();
-                    // This also removes the tools layout control from the container, so the tools
-                    // panel has no control to show after a clear.
+                    this.settingsPageToNavItem.Clear();
+                    // This also removes the tools layout control from the container, so it is
+                    // added back for the tools panel to show after a clear.
                     this.navPagesContainer.Controls.Clear();
+                    this.navPagesContainer.Controls.Add(this.layoutControlTools);
                     break;
             }
         }
