@@ -155,6 +155,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
                     HighlightMatch(selectedRow.Match);
                 }
             }
+            else
+            {
+                gridResults.RefreshDataSource();
+                RefreshSelectedRow();
+                this.BtnOkSettings.Enabled = (selectedRow != null);
+            }
         }
 
         public void LoadGeoAddress(GeoAddress address)
