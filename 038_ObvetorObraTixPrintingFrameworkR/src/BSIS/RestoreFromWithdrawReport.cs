@@ -124,7 +124,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.BSIS
                 cityDate.Append(withdraw.Modified.ToString("dd-MM-yyyy"));
                 cityDate.Append("r.");
                 description.CityDate = cityDate.ToString();
-                description.Creator = withdraw.Modifier.BSISUser != null ? withdraw.Modifier.BSISUser.Name : withdraw.Modifier.Login;
+                description.Creator = withdraw.Modifier == null ? string.Empty : withdraw.Modifier.BSISUser != null ? withdraw.Modifier.BSISUser.Name : withdraw.Modifier.Login;
                 description.Title1 = string.Empty;
                 description.Title2 = string.Empty;
 
