@@ -31,7 +31,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
         public void SetColumnsCount(int columnCount)
         {
             // Needs an existing first row; otherwise the call does nothing.
-            if ((Rows != null) && (Rows[0] != null) && (Rows[0].Cells != null))
+            if ((Rows != null) && (Rows.Count > 0) && (Rows[0] != null) && (Rows[0].Cells != null))
             {
                 BeginInit();
                 // Stops at index 1, so the first cell is kept and reused.
