@@ -581,14 +581,14 @@ namespace Obvetor.ObraTix.PrintingFramework {
       // assignment below swaps in the stored settings and would lose the page range the user just
       // chose in the print dialog.
       int currentToPage = e.PrintDocument.PrinterSettings.ToPage;
+      PrintRange currentPrintRange = e.PrintDocument.PrinterSettings.PrintRange;
       if (settings != null) {
         e.PrintDocument.PrinterSettings = settings.PageSettings.PrinterSettings;
-        // The chosen range is carried over only when the stored settings say AllPages; any other
-        // stored range is kept as it is.
-        if (e.PrintDocument.PrinterSettings.PrintRange == PrintRange.AllPages) {
-          e.PrintDocument.PrinterSettings.FromPage = currentFromPage;
-          e.PrintDocument.PrinterSettings.ToPage = currentToPage;
-        }
+        // The stored settings keep no page range of their own, so the range chosen in the print
+        // dialog is carried over on every print, and one print's range does not stay for the next.
+        e.PrintDocument.PrinterSettings.PrintRange = currentPrintRange;
+        e.PrintDocument.PrinterSettings.FromPage = currentFromPage;
+        e.PrintDocument.PrinterSettings.ToPage = currentToPage;
       }
     }
   }
