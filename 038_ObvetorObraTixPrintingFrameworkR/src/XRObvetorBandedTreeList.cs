@@ -65,6 +65,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports
                 //Рисуем строки
                 DrawBands(panels, table);
                 DrawRows(table);
+                table.ResumeLayout();
                 this.Controls.Add(table);
                 #endregion
 
