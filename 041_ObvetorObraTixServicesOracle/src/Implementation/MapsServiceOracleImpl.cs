@@ -263,7 +263,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                 // Oracle SQL
                 string sql = @"SELECT *
                     FROM
-                    (SELECT
+                    (SELECT DISTINCT
                         kog.id AS kog_id,
                         dv.name AS kog_type_name,
                         kog.object_name AS kog_name,
@@ -1288,7 +1288,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                             WHERE idsp.incident_id = inc.id
                                 AND idsp.f_deleted = 'N'
                         ) AS inc_unit_dispatched,
-                        COUNT(dspsisact.id) AS inc_unit_in_action
+                        COUNT(DISTINCT dspsisact.id) AS inc_unit_in_action
                     FROM swd_inc_incidents inc
                         LEFT JOIN swd_geo_adm dsadm
                             ON dsadm.id = swd_geo_get_parent_id_by_level(inc.loc_adm_id, 40)
