@@ -305,7 +305,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     // because only the alive-only statements reference it. A caller passing true
                     // with a statement that has no @current_date, or false with one that has it,
                     // gets a statement and parameter list that do not match.
-                    DBAccess.AddParameter("current_date", GetBusinessTime(), DbType.Time, cmd);
+                    DBAccess.AddParameter("current_date", GetBusinessTime(), DbType.DateTime, cmd);
                 }
 
                 rdr = DBAccess.GetReader(cmd);	// reads
