@@ -380,7 +380,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Dictionaries
         public override List<OrganizationUnit> GetOUsByNameOrNumber(string name, string number, bool aliveValuesOnly, bool cprOnly)
         {
             //Zamiana znaków innych niż litery i cyfry na '%'
-            char[] chars= name.ToCharArray();
+            char[] chars= (name ?? string.Empty).ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
                 if (!char.IsLetter(chars[i]) && !char.IsDigit(chars[i]))
