@@ -144,6 +144,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation.Roles
                 {
                     DataFramework.Logger.Error(ex.Message + "\n\n" + ex.StackTrace);
                     trans.Rollback();
+                    throw;
                 }
                 finally
                 {
