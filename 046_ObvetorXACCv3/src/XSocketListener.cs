@@ -81,6 +81,8 @@ namespace Obvetor.XACCv3
         private byte[] mainBuf = new byte[MainBufferSize];
         private int readed = 0;
         private int frameLength = 0;
+        private int nextReadSize = 20;
+        private int nextReadOffset = 0;
         #endregion
 
         private AutoResetEvent checkerThreadBlocker;
@@ -130,7 +132,7 @@ namespace Obvetor.XACCv3
             shouldStop = false;
             while (!shouldStop)
             {
-                WaitForData(20, 0);
+                WaitForData(nextReadSize, nextReadOffset);
             }
         }
 
@@ -150,6 +152,7 @@ namespace Obvetor.XACCv3
         {
             state = ReadState.SYNCH_STRING_WAIT;
             readed = 0;
+            ScheduleRead(20, 0);
         }
 
         private ReadState ReadSychStr(byte[] bufSych, int funcReaded)
@@ -265,13 +268,13 @@ namespace Obvetor.XACCv3
                 case ReadState.SYNCH_STRING_WAIT:
                 case ReadState.SYNCH_STRING_READ:
                     if ((state = ReadSychStr(mainBuf, funcReaded)) == ReadState.HEADER_READ)
-                        WaitForData(XFrame.XFHeaderSize, readed);
+                        ScheduleRead(XFrame.XFHeaderSize, readed);
                     else
-                        WaitForData(20 - readed, readed);
+                        ScheduleRead(20 - readed, readed);
                     break;
                 case ReadState.HEADER_READ:
                     if ((state = ReadHeader(mainBuf, funcReaded)) == ReadState.HEADER_READ)
-                        WaitForData((XFrame.XFHeaderSize + 20) - readed, readed);
+                        ScheduleRead((XFrame.XFHeaderSize + 20) - readed, readed);
                     else
                     {
                         if (frameLength < XFrame.XFHeaderSize + 20)
@@ -286,13 +289,13 @@ namespace Obvetor.XACCv3
                             EnlargeMainBuffer(frameLength);
                         }
 
-                        WaitForData(frameLength - readed, readed);
+                        ScheduleRead(frameLength - readed, readed);
                     }
 
                     break;
                 case ReadState.FRAME_READ:
                     if ((state = ReadFrame(mainBuf, funcReaded)) == ReadState.FRAME_READ)
-                        WaitForData(frameLength - readed, readed);
+                        ScheduleRead(frameLength - readed, readed);
                     break;
             }
         }
@@ -303,6 +306,12 @@ namespace Obvetor.XACCv3
             byte[] tmpBuf = mainBuf;
             mainBuf = new byte[newBufferSize];
             Array.Copy(tmpBuf, mainBuf, currBufferSize);
+        }
+
+        private void ScheduleRead(int numBytes, int offset)
+        {
+            nextReadSize = numBytes;
+            nextReadOffset = offset;
         }
         #endregion
 
