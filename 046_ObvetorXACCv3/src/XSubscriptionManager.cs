@@ -26,6 +26,7 @@ namespace Obvetor.XACCv3
         public void AddSubscription(XCommandClass cmdClass, ACCNewFrameEventHandler getFrameFunc, Boolean useCallerContext)
         {
             if (getFrameFunc == null) return;
+            lock (subscriptionDict)
             if (subscriptionDict.ContainsKey(cmdClass))
             {
                 List<ACCNewFrameEventHandler> delList;
@@ -101,6 +102,7 @@ namespace Obvetor.XACCv3
         public void RemoveSubscription(XCommandClass cmdClass, ACCNewFrameEventHandler getFrameFunc)
         {
             if (getFrameFunc == null) return;
+            lock (subscriptionDict)
             if (subscriptionDict.ContainsKey(cmdClass))
             {
                 List<ACCNewFrameEventHandler> delList;
@@ -145,6 +147,7 @@ namespace Obvetor.XACCv3
         {
             if (getFrameFunc == null) return;
             List<XCommandClass> xCmdLst = new List<XCommandClass>();
+            lock (subscriptionDict)
             foreach (KeyValuePair<XCommandClass, List<ACCNewFrameEventHandler>> item in subscriptionDict)
             {
                 for (int i = 0; i < item.Value.Count; i++)
@@ -176,16 +179,23 @@ namespace Obvetor.XACCv3
         public void OnNewFrameReceived(object sender, FrameDataEventArgs eventArgs)
         {
             XCommandClass xCmdClass = eventArgs.FrameData.CommandClass;
-            if (subscriptionDict.ContainsKey(xCmdClass))
+            ACCNewFrameEventHandler[] handlers = null;
+            lock (subscriptionDict)
             {
                 List<ACCNewFrameEventHandler> delList;
-                subscriptionDict.TryGetValue(xCmdClass, out delList);
-                lock (delList)
+                if (subscriptionDict.TryGetValue(xCmdClass, out delList))
                 {
-                    foreach (ACCNewFrameEventHandler item in delList)
+                    lock (delList)
                     {
-                        item(sender, eventArgs);
+                        handlers = delList.ToArray();
                     }
+                }
+            }
+            if (handlers != null)
+            {
+                foreach (ACCNewFrameEventHandler item in handlers)
+                {
+                    item(sender, eventArgs);
                 }
             }
         }
