@@ -117,6 +117,32 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void WebMapService_FeatureInfoOnA111Server_SendsThePixelAsXAndY()
+        {
+            using (var server = new TestWmsServer())
+            {
+                var service = new WebMapService(new WmsUrlConfig(Guid.NewGuid(), "test", server.Url));
+                service.GetCapabilities();
+                // The test server answers with a PNG, which the result cannot read: only the request counts here.
+                Record.Exception(() => service.GetFeatureInfo(new[] { "base" }, "EPSG:2180", new GeoRectangle(0, 512, 0, 512), 256, 256, 10, 20, "text/xml"));
+
+                string[] featureInfo = server.Requests.Single(item => item.Contains("request=GetFeatureInfo")).TrimStart('?').Split('&');
+                Assert.Contains("x=10", featureInfo);
+                Assert.Contains("y=20", featureInfo);
+            }
+        }
+
+        [Fact]
+        public void WmsClient_NotTiledWithNoLayers_GetsNoImage()
+        {
+            var config = new WmsUrlConfig(Guid.NewGuid(), "test", "http://127.0.0.1:9/wms");
+            using (var client = new WmsClient(new WebMapService(config), GeographyUnit.Meter))
+            {
+                Assert.Empty(client.GetMap(new RectangleShape(0, 512, 512, 0), 256, 256));
+            }
+        }
+
+        [Fact]
         public void ShapeFileLayer_WritesFeaturesAndReadsThemBack()
         {
             string directory = Path.Combine(Path.GetTempPath(), "obvetor-shp-" + Guid.NewGuid().ToString("N"));
