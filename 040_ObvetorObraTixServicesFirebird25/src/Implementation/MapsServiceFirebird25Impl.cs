@@ -1405,7 +1405,7 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
                                 AND dsp.incident_id_prod = inc.id_prod 
                                 AND dsp.f_deleted = 'N'
                         ) AS inc_unit_dispatched,
-                        COUNT(dspsisact.id) AS inc_unit_in_action
+                        COUNT(DISTINCT dspsisact.id) AS inc_unit_in_action
                     FROM inc_incidents inc
                         LEFT JOIN ADM_OF_LEVEL(inc.loc_adm_id, 5) cmadm
                             ON 1 = 1
