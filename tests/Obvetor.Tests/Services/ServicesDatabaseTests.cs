@@ -1,11 +1,14 @@
 using System.Collections.Generic;
+using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.DBAccess.Implementation;
+using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DAO.Factory;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
 using Obvetor.ObraTix.Model.Entities.OU;
+using Obvetor.ObraTix.Services.Facade;
 using Obvetor.ObraTix.Services.Facade.Users;
 using Obvetor.ObraTix.ServicesFirebird25.Factory;
 using Obvetor.Tests.Database;
@@ -116,6 +119,35 @@ namespace Obvetor.Tests.Services
                     Assert.Equal("POL", factory.GetADMDictionaryService().GetCountries()[0].CountryCode);
                     Assert.Equal(1L, Assert.Single(factory.GetADMDictionaryService().GetByName("olsk", ADMLevel.Country, false, false)).Id);
                     Assert.Empty(factory.GetADMDictionaryService().GetByName("olsk niemcy", null, false, false));
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void MapsService_CountsAnIncidentsVehiclesInActionOnce_WhateverItsFlags()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // Two set flags on the seed's first incident, whose dispatch has two vehicles.
+                    using (IDbConnection cn = access.GetConnection())
+                        foreach (string sql in new[] {
+                            "INSERT INTO SWD_INC_FLAGS (ID, INCIDENT_ID, FLAG_ID, F_SET) VALUES (41000001, 31000001, 41000001, 'Y')",
+                            "INSERT INTO SWD_INC_FLAGS (ID, INCIDENT_ID, FLAG_ID, F_SET) VALUES (42000001, 31000001, 42000001, 'Y')" })
+                            using (IDbCommand cmd = access.GetCommand(cn, sql))
+                                cmd.ExecuteNonQuery();
+
+                    IncFilter filter = new IncFilter();
+                    filter.Mode = SwdFilterMode.Identifiers;
+                    filter.Ids.Add(31000001);
+                    IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
+                    Assert.Equal(2, Assert.Single(maps.GetIncFeatures(filter)).UnitInAction.Value);
                 }
                 finally
                 {
