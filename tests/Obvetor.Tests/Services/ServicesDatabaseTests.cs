@@ -155,5 +155,24 @@ namespace Obvetor.Tests.Services
                 }
             }
         }
+
+        [Fact]
+        public void OUDictionaryService_FindsAUnitByItsNumberAlone()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // As the unit search does with only its number box checked: no name.
+                    ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
+                    Assert.Equal("KM PSP", Assert.Single(factory.GetOUDictionaryService().GetOUsByNameOrNumber(null, "1", true, false)).Name);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
     }
 }
