@@ -220,6 +220,28 @@ namespace Obvetor.Tests.MapGui
             Assert.Equal("Hydrant 7", layer.FeatureSource.GetAllFeatures().Single().ColumnValues["NAZWA"]);
         }
 
+        [Fact]
+        public void FeaturesListFrame_LayersSharingAColumnAreListed_ARebindKeepsTheHelperColumnsCaption()
+        {
+            var overlay = new LayerOverlayWrp { Name = "Powłoka" };
+            var columns = new[] { new FeatureSourceColumn("NAZWA", "String", 50) };
+            var roads = new InMemoryFeatureLayerWrp(columns, new[] { new Feature(new PointShape(1, 2), new Dictionary<string, string> { { "NAZWA", "A2" } }) }) { Name = "Drogi" };
+            var rivers = new InMemoryFeatureLayerWrp(columns, new[] { new Feature(new PointShape(3, 4), new Dictionary<string, string> { { "NAZWA", "Wisła" } }) }) { Name = "Rzeki" };
+            overlay.Layers.Add(roads);
+            overlay.Layers.Add(rivers);
+            roads.FeatureSource.DisplayColumn = rivers.FeatureSource.DisplayColumn = "NAZWA";
+            // As "Obiekty" of the analysis tab hands it the layers picked in the layers tree, each time.
+            var frame = new FeatureLayerColumnValuesFrameN { Dock = DockStyle.Fill };
+            form.Controls.Add(frame);
+            form.Show();
+            frame.FeaturesGrid.DataSource = new[] { roads, rivers };
+            frame.FeaturesGrid.DataSource = new[] { rivers };
+
+            Assert.Equal(1, frame.FeaturesGrid.TotalDataRowsCount);
+            // The helper column stands in for the display column once that is grouped, under its caption.
+            Assert.Equal("ATRYBUT", frame.FeaturesGrid.GridView.Columns["AUX_ATRYBUT"].Caption);
+        }
+
         private static TreeListNode NodeOf(TreeList tree, object tag)
         {
             return tree.AllNodes().Single(node => node.Tag == tag);
