@@ -1,10 +1,17 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Obvetor.Geo.Common.Framework;
+using Obvetor.MapaSTv3.Core.Drawing.Styles;
+using Obvetor.MapaSTv3.Core.Drawing.ZoomLevel;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Gui.Controls.Sources;
+using Obvetor.MapaSTv3.Gui.Controls.ZoomLevel;
 using Obvetor.MapaSTv3.Gui.Frames.Settings;
 using Obvetor.MapaSTv3.Gui.Frames.Settings.Common;
 using Obvetor.MapaSTv3.Gui.Frames.Settings.Manager;
@@ -78,6 +85,31 @@ namespace Obvetor.Tests.MapGui
             Assert.False(toolTips.Saved);
             Assert.Equal(new[] { "ID" }, layer.ColumnsVisibility[FeatureLayerColumnsVisibilityScope.ToolTips].ToArray());
             Assert.Equal(new ISettingsPage[] { general, info }, saved);
+        }
+
+        [Fact]
+        public void ZoomLevelsTree_AGroupDroppedOnTheLevelAboveIt_LeavesItsStylesAndRangeToItsFirstLevel()
+        {
+            // Levels 1 to 4 of the appearance page's tree: level 2 heads a group of 3 and 4, shown folded.
+            var set = new ZoomLevelSetWrp();
+            set.CustomZoomLevels.Clear();
+            var levels = Enumerable.Range(1, 4).Select(i => new ZoomLevelWrp(1000 * i) { Name = "Poziom " + i }).ToArray();
+            set.CustomZoomLevels.AddRange(levels);
+            levels[1].ApplyUntilZoomLevel = ApplyUntilZoomLevelEx.Level04;
+            levels[1].CustomStyles.Add(PointStyleWrp.CreateStyle(Guid.NewGuid(), "Hydranty", PointSymbolType.Circle, 8, GeoColor.StandardColors.Red));
+            var tree = new ZoomLevelSetTree { Dock = DockStyle.Fill };
+            form.Controls.Add(tree);
+            form.Show();
+            tree.ZoomLevelSet = set;
+
+            // Level 2 dragged with the mouse onto level 1.
+            TreeListNode target = tree.Nodes[0];
+            Point point = tree.PointToScreen(new Point(20, tree.GetVisibleIndexByNode(target) * TreeList.RowHeight + TreeList.RowHeight / 2 + (tree.OptionsView.ShowColumns ? TreeList.RowHeight : 0)));
+            var drop = new DragEventArgs(new DataObject(tree.Nodes[1]), 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { drop });
+
+            Assert.Equal("Hydranty", levels[2].CustomStyles.Single().Name);
+            Assert.Equal(ApplyUntilZoomLevelEx.Level04, levels[2].ApplyUntilZoomLevel);
         }
     }
 }
