@@ -5,10 +5,13 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using Obvetor.Geo.Common;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Common.Geocode;
 using Obvetor.Geo.Common.Threading;
 using Obvetor.Geo.Gui.Controls.Grid;
+using Obvetor.MapaSTv3.Core.Configuration.Manager;
 using Obvetor.MapaSTv3.Core.Framework;
 using Obvetor.MapaSTv3.Core.Geocoding;
 using Obvetor.MapaSTv3.Core.Layers;
@@ -84,6 +87,32 @@ namespace Obvetor.Tests.MapGui
         }
 
         [Fact]
+        public void DbPersister_ServiceUserDeletesAnotherUsersLastProject_TheirStoredListIsRewrittenEmpty()
+        {
+            IMapUser previousUser = CoreFramework.LoggedUser;
+            IUserParameterPersister previousPersister = CoreFramework.UserConfig.Persister;
+            var persister = new UserParameters();
+            CoreFramework.LoggedUser = new MapUser { IsServiceUser = true };
+            CoreFramework.UserConfig.Persister = persister;
+            try
+            {
+                // As the service user's load gives the other users' projects.
+                Guid id = Guid.NewGuid();
+                map.ProjectsManager.DbPersister.ReadXml(XElement.Parse("<mapProjects><mapProject id=\"" + id +
+                    "\" name=\"Trasy\" description=\"\" projectKind=\"UserProject\" /></mapProjects>"), new NamedValue<long>("jan", 2));
+                map.ProjectsManager.DeleteProject(id);
+                map.ProjectsManager.DbPersister.Save();
+
+                Assert.DoesNotContain("<mapProject ", persister.Saved[2]);
+            }
+            finally
+            {
+                CoreFramework.UserConfig.Persister = previousPersister;
+                CoreFramework.LoggedUser = previousUser;
+            }
+        }
+
+        [Fact]
         public void GeocodingFrame_ShowsTheStreetsMatchingTheAddress()
         {
             // A street layer of the map, geocodable by its name column, as the layer settings make it.
@@ -147,10 +176,20 @@ namespace Obvetor.Tests.MapGui
             public bool AlreadyLogged => false;
             public string UserSessionHash => null;
             public bool IsAdministrator => false;
-            public bool IsServiceUser => false;
-            public bool IsAdministratorOrServiceUser => false;
+            public bool IsServiceUser { get; set; }
+            public bool IsAdministratorOrServiceUser => IsServiceUser;
             public bool HasCertificate(MapModule module) => false;
             public IEnumerable<IMapUser> GetAllUsers() => new IMapUser[0];
+        }
+
+        private sealed class UserParameters : IUserParameterPersister
+        {
+            public readonly Dictionary<long, string> Saved = new Dictionary<long, string>();
+
+            public void SaveParameter(long userId, string parameterName, string xml) => Saved[userId] = xml;
+            public string LoadParameter(long userId, string parameterName) => null;
+            public Dictionary<NamedValue<long>, string> LoadParameters(string parameterName) => new Dictionary<NamedValue<long>, string>();
+            public bool IsPersisted(long userId, string parameterName) => Saved.ContainsKey(userId);
         }
 
         private sealed class MainWindowBusyState : IBackgroundOperationSupporter
