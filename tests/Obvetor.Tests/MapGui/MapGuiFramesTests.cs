@@ -17,6 +17,7 @@ using Obvetor.MapaSTv3.Core.Geocoding;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Overlays;
 using Obvetor.MapaSTv3.Gui.Controls.Map;
+using Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager;
 using Obvetor.MapaSTv3.Gui.Frames.Geocoding;
 using ThinkGeo.MapSuite.Core;
 using Xunit;
@@ -110,6 +111,19 @@ namespace Obvetor.Tests.MapGui
                 CoreFramework.UserConfig.Persister = previousPersister;
                 CoreFramework.LoggedUser = previousUser;
             }
+        }
+
+        [Fact]
+        public void ProjectUpdater_KeepsTheFirstOfTwoIdenticalTileSetsOfTheBuiltInWmsLayer()
+        {
+            string item = "<item><layers>osm:Hydranty_active</layers><format>image/png8</format></item>";
+            string xml = "<mapProjects><productVersion>3.2.2.9</productVersion><mapProject><overlaysManager><overlay><layers><layer>" +
+                "<urlConfigId>f6d957b4-217e-4c3b-973e-c10a694343bd</urlConfigId><tileSetConfigs>" + item + item +
+                "</tileSetConfigs></layer></layers></overlay></overlaysManager></mapProject></mapProjects>";
+
+            var items = XElement.Parse(MapProjectUpdater.UpdateProject(xml)).Descendants("tileSetConfigs").Single().Elements("item");
+
+            Assert.Equal(new[] { "osm:Hydranty_active" }, items.Select(element => element.Element("layers").Value));
         }
 
         [Fact]
