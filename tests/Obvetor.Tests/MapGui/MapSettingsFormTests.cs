@@ -69,6 +69,28 @@ namespace Obvetor.Tests.MapGui
         }
 
         [Fact]
+        public void MapConfigEntry_FullScreenOnStartupIsStoredForTheUserAndReadBack()
+        {
+            IMapUser previousUser = CoreFramework.LoggedUser;
+            var persister = new MemoryPersister();
+            CoreFramework.LoggedUser = new MapUser();
+            try
+            {
+                var entry = new MapConfigEntry { Persister = persister };
+                entry.MapConfig.Gui.FullScreenEnabled = true;
+                entry.Save();
+
+                var stored = new MapConfigEntry { Persister = persister };
+                stored.Load();
+                Assert.True(stored.MapConfig.Gui.FullScreenEnabled);
+            }
+            finally
+            {
+                CoreFramework.LoggedUser = previousUser;
+            }
+        }
+
+        [Fact]
         public void ProxyPage_StoresTheAddressAndCredentialsThatTheWebServicesUse()
         {
             IMapUser previousUser = CoreFramework.LoggedUser;
