@@ -165,6 +165,24 @@ namespace Obvetor.Tests.MapGui
         }
 
         [Fact]
+        public void GeocodingFrame_AFailedSearchAfterMatchesLeavesNoMatchSelected()
+        {
+            var frame = new GeocodingFrame { Dock = DockStyle.Fill };
+            using (var frameForm = new Form())
+            {
+                frameForm.Controls.Add(frame);
+                frameForm.Show();
+                frame.LoadMatchList(new List<GeocoderMatch> { new GeocoderMatch("1"), new GeocoderMatch("2") }, string.Empty);
+                Assert.NotNull(frame.SelectedMatch);
+
+                // A geocoder error gives no match list.
+                frame.LoadMatchList(null, string.Empty);
+
+                Assert.Null(frame.SelectedMatch);
+            }
+        }
+
+        [Fact]
         public void GeocodingManager_ForestAddressOnTheLocalGeocoding_TellsItNeedsTheServer()
         {
             // Without the map server's geocoding the main window hands the manager the local one,
