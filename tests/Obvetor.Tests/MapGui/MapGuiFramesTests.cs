@@ -92,7 +92,7 @@ namespace Obvetor.Tests.MapGui
         {
             IMapUser previousUser = CoreFramework.LoggedUser;
             IUserParameterPersister previousPersister = CoreFramework.UserConfig.Persister;
-            var persister = new UserParameters();
+            var persister = new MapSettingsFormTests.MemoryPersister();
             CoreFramework.LoggedUser = new MapUser { IsServiceUser = true };
             CoreFramework.UserConfig.Persister = persister;
             try
@@ -104,7 +104,7 @@ namespace Obvetor.Tests.MapGui
                 map.ProjectsManager.DeleteProject(id);
                 map.ProjectsManager.DbPersister.Save();
 
-                Assert.DoesNotContain("<mapProject ", persister.Saved[2]);
+                Assert.DoesNotContain("<mapProject ", persister.Saved[(2, "MapProjectsManager")]);
             }
             finally
             {
@@ -212,16 +212,6 @@ namespace Obvetor.Tests.MapGui
             public bool IsAdministratorOrServiceUser => IsServiceUser;
             public bool HasCertificate(MapModule module) => false;
             public IEnumerable<IMapUser> GetAllUsers() => new IMapUser[0];
-        }
-
-        private sealed class UserParameters : IUserParameterPersister
-        {
-            public readonly Dictionary<long, string> Saved = new Dictionary<long, string>();
-
-            public void SaveParameter(long userId, string parameterName, string xml) => Saved[userId] = xml;
-            public string LoadParameter(long userId, string parameterName) => null;
-            public Dictionary<NamedValue<long>, string> LoadParameters(string parameterName) => new Dictionary<NamedValue<long>, string>();
-            public bool IsPersisted(long userId, string parameterName) => Saved.ContainsKey(userId);
         }
 
         private sealed class MainWindowBusyState : IBackgroundOperationSupporter

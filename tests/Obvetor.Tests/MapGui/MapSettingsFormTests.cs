@@ -121,7 +121,7 @@ namespace Obvetor.Tests.MapGui
                 var proxy = (WebProxy)stored.Config.GetProxy();
                 Assert.Equal(new Uri("http://localhost:3128"), proxy.Address);
                 Assert.Equal("tajne", ((NetworkCredential)proxy.Credentials).Password);
-                Assert.DoesNotContain("tajne", persister.Saved["ProxyConfig"]);
+                Assert.DoesNotContain("tajne", persister.Saved[(1, "ProxyConfig")]);
             }
             finally
             {
@@ -156,14 +156,14 @@ namespace Obvetor.Tests.MapGui
             }
         }
 
-        private sealed class MemoryPersister : IUserParameterPersister
+        internal sealed class MemoryPersister : IUserParameterPersister
         {
-            public readonly Dictionary<string, string> Saved = new Dictionary<string, string>();
+            public readonly Dictionary<(long, string), string> Saved = new Dictionary<(long, string), string>();
 
-            public void SaveParameter(long userId, string parameterName, string xml) => Saved[parameterName] = xml;
-            public string LoadParameter(long userId, string parameterName) => Saved.TryGetValue(parameterName, out string xml) ? xml : null;
+            public void SaveParameter(long userId, string parameterName, string xml) => Saved[(userId, parameterName)] = xml;
+            public string LoadParameter(long userId, string parameterName) => Saved.TryGetValue((userId, parameterName), out string xml) ? xml : null;
             public Dictionary<NamedValue<long>, string> LoadParameters(string parameterName) => new Dictionary<NamedValue<long>, string>();
-            public bool IsPersisted(long userId, string parameterName) => Saved.ContainsKey(parameterName);
+            public bool IsPersisted(long userId, string parameterName) => Saved.ContainsKey((userId, parameterName));
         }
 
         private sealed class MapUser : IMapUser
