@@ -320,8 +320,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                     this.UpdateProjectXmlNode(mapProject);
 
                     this.projects.Add(mapProject);
-                    this.activeProject = mapProject;
-                    this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
+                    this.SetActiveProjectQuietly(mapProject);
                     this.mapViewer.ShowMessage(GeoMessageKind.Information, "Utworzony został projekt: " + this.activeProject.Name);
                 }
                 // zapis do nowo utworzonego projektu w przypadku załadowanego szablonu
@@ -333,9 +332,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                     this.UpdateProjectXmlNode(mapProject);
 
                     this.projects.Add(mapProject);
-                    this.activeProject.PersistenceStateChanged -= new EventHandler(this.ActiveProject_PersistenceStateChanged);
-                    this.activeProject = mapProject;
-                    this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
+                    this.SetActiveProjectQuietly(mapProject);
                     this.mapViewer.ShowMessage(GeoMessageKind.Information, "Na podstawie załadowanego szablonu utworzony został projekt: " + mapProject.Name);
                 }
                 // zapis do aktualnego projektu
@@ -369,12 +366,8 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
 
                 // aktywujemy zapisany projekt
                 this.projects.Add(mapProject);
-                // The active project is set directly, so the activation events do not fire; the
-                // PersistenceStateChanged handler is moved to the new project here.
-                if (this.activeProject != null)
-                    this.activeProject.PersistenceStateChanged -= new EventHandler(this.ActiveProject_PersistenceStateChanged);
-                this.activeProject = mapProject;
-                this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
+                // The active project is set directly, so the activation events do not fire.
+                this.SetActiveProjectQuietly(mapProject);
 
                 this.OnProjectSaved(EventArgs.Empty);
             }
@@ -597,6 +590,18 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Map.ProjectManager
                 this.activeProject.PersistenceState = PersistenceState.Modified;
             else
                 this.emptyProjectModified = true;
+        }
+
+        /// <summary>
+        /// Makes a newly saved project active without the activation events, and moves the
+        /// PersistenceStateChanged handler from the previous active project to it.
+        /// </summary>
+        private void SetActiveProjectQuietly(MapProject mapProject)
+        {
+            if (this.activeProject != null)
+                this.activeProject.PersistenceStateChanged -= new EventHandler(this.ActiveProject_PersistenceStateChanged);
+            this.activeProject = mapProject;
+            this.activeProject.PersistenceStateChanged += new EventHandler(this.ActiveProject_PersistenceStateChanged);
         }
 
         private void ActiveProject_PersistenceStateChanged(object sender, EventArgs e)
