@@ -64,7 +64,7 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void MapClient_ShowsItsMainWindow_AfterLogin()
         {
-            // The program's own start: the map client's main window and form types (issue 17).
+            // The program's own start: the map client's main window and form types.
             // The domain is left loaded: unloading it once the map's core has run in it crashes mono
             // (SIGSEGV) in the next test that runs the map's core.
             AppDomain domain = AppDomain.CreateDomain("map", null, AppDomain.CurrentDomain.SetupInformation);

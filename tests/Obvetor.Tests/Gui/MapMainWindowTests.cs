@@ -88,7 +88,7 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void FileLayerAndProjectCommands_RunFromTheirItems()
         {
-            // Issue 22: the designer joined none of these items to their handlers.
+            // The designer joined none of these items to their handlers.
             string[] results = session.Run.FileLayerAndProjects();
 
             Assert.Equal("layer on the map: kwadraty (2 features, visible)", results[0]);
@@ -232,8 +232,8 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void Selection_EachKindOfItsDropDown_FindsTheIncidentDrawnAbout()
         {
-            // Issue 30: the drop-down offered a point and a line, which the selection reads as an area
-            // (the program ended). Issue 31: the features manager's mode buttons checked each other back
+            // The drop-down offered a point and a line, which the selection reads as an area
+            // (the program ended). The features manager's mode buttons checked each other back
             // without end (the process died of a stack overflow on every selection), and the grid's count
             // was never told its data source changed.
             string[] results = session.Run.SelectAboutIncident("31000001");
@@ -275,7 +275,7 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void SearchCondition_ChosenInTheRibbon_DecidesWhatTheSearchFinds()
         {
-            // Issue 35: the ribbon's look-up editor, made on a tool strip without a parent, listed no
+            // The ribbon's look-up editor, made on a tool strip without a parent, listed no
             // condition: every search used the default one.
             Assert.Equal(new[] { "Równy JRG: ", "Zaczyna się JRG: JRG1, JRG2, JRG3", "Różny JRG2: JRG1, JRG3" }, session.Run.SearchWithEachCondition());
         }
@@ -283,14 +283,14 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void PrintCopies_TypedAndAcceptedWithEnter_ReachThePrintingConfiguration()
         {
-            // Issue 35: the spin editor kept the number it had before the typing until it lost the focus.
+            // The spin editor kept the number it had before the typing until it lost the focus.
             Assert.Equal(3, session.Run.PrintWithCopiesTyped("3"));
         }
 
         [Fact]
         public void ServiceAreaTime_OneDigitTypedInTheRibbon_IsTheTimeAskedFor()
         {
-            // Issue 39: mono's picker kept a digit typed into a part until the part was full; the button
+            // Mono's picker kept a digit typed into a part until the part was full; the button
             // asked for the time the editor had before.
             Assert.Equal("w czasie 3min.", session.Run.ServiceAreaWithTimeTyped('3'));
         }
@@ -298,7 +298,7 @@ namespace Obvetor.Tests.Gui
         [Fact]
         public void About_OpenedTwice_ShowsItsButtonsWithTheDetailsHidden()
         {
-            // Issue 35: the restored split state showed the details over the buttons.
+            // The restored split state showed the details over the buttons.
             string[] opening = { "Zamknij, Szczegóły >>; details hidden", "Szczegóły <<: details shown" };
             Assert.Equal(opening.Concat(opening), session.Run.OpenAboutTwice());
         }
