@@ -45,7 +45,7 @@ INSERT INTO USERS_UPR (ID_UZYTKOWNIKA, ID_PROD_UZYTKOWNIKA, MAPY) VALUES (1, 1, 
 
 COMMIT;
 
-/* The SWD layers, the GPS panel and the forces of an incident or a unit (issue 25): the unit's
+/* The SWD layers, the GPS panel and the forces of an incident or a unit: the unit's
    PSP data with a daily shift system (ShiftSystems.ThreeShifts24_48; the map's SWD filters take
    the current shift, from 08:00, as their default time range), the incident types and one SiS
    category (vehicles, BSISElementKind 2), four vehicles of the unit (SiS states: the unit is
