@@ -3,7 +3,7 @@
 // ParentFieldName), expanding and collapsing with their events, focusing through RaiseFocusedNodeChanged,
 // selection, visible rows and hit tests (rows of a fixed height), the view, behaviour,
 // selection and menu options, as 026's dictionary trees (ADM, OU, dictionary values) and ObvetorTreeList
-// call them. The drawing and the mouse and keys are in XtraTreeList.h021.cs.
+// call them. The drawing and the mouse and keys are in XtraTreeList.DrawingAndInput.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;

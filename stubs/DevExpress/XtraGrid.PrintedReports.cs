@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraGrid (DevExpress WinForms suite, not served): what the printed reports
 // (038) set on their grids: print appearances and options, display formats, repository items, a view
 // taking another view's columns. The cell merge, cell style and column display text events are
-// declared; the grid raises the cell style and display text events as it draws (XtraGrid.h021.cs), not the merge.
+// declared; the grid raises the cell style and display text events as it draws (XtraGrid.DrawingAndInput.cs), not the merge.
 using System;
 using System.Collections.Generic;
 using System.Linq;
