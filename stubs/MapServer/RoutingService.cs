@@ -96,10 +96,10 @@ namespace MapServer
             if (from.Distance > MaxSnapDistance || to.Distance > MaxSnapDistance)
                 return Answer(answer, "ERROR: Punkt trasy poza siecią dróg");
 
-            double[] cost0 = Distances(from, cost, double.PositiveInfinity, out Edge[] previous);
+            double[] reach = Distances(from, cost, double.PositiveInfinity, out Edge[] previous);
             // The end is reached over either node of its edge, or straight along the start's edge.
-            double viaFrom = cost0[to.Edge.From] + to.Fraction * cost(to.Edge);
-            double viaTo = cost0[to.Edge.To] + (1 - to.Fraction) * cost(to.Edge);
+            double viaFrom = reach[to.Edge.From] + to.Fraction * cost(to.Edge);
+            double viaTo = reach[to.Edge.To] + (1 - to.Fraction) * cost(to.Edge);
             var pieces = new List<Tuple<Edge, double, double>>();
             if (from.Edge == to.Edge && Math.Abs(from.Fraction - to.Fraction) * cost(from.Edge) <= Math.Min(viaFrom, viaTo))
             {
