@@ -63,65 +63,65 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             // The numbers are the registered window type identifiers. A new frame needs its own
             // entry here, and the number must match the one the window manager expects for that
             // window.
-            frameTypeToFormType.Add(typeof(AppAboutFrame), 51);
-            frameTypeToFormType.Add(typeof(CoordsFrame), 57);
-            frameTypeToFormType.Add(typeof(TelephoneCoordsFrame), 59);
+            frameTypeToFormType.Add(typeof(AppAboutFrame), GalneniaGeoFormType.MapAboutForm);
+            frameTypeToFormType.Add(typeof(CoordsFrame), GalneniaGeoFormType.CoordsForm);
+            frameTypeToFormType.Add(typeof(TelephoneCoordsFrame), GalneniaGeoFormType.TelephoneCoordsForm);
 
-            frameTypeToFormType.Add(typeof(ExtentEditFrame), 42);
-            frameTypeToFormType.Add(typeof(ExtentManagerFrame), 43);
+            frameTypeToFormType.Add(typeof(ExtentEditFrame), GalneniaGeoFormType.ExtentEditForm);
+            frameTypeToFormType.Add(typeof(ExtentManagerFrame), GalneniaGeoFormType.ExtentManagerForm);
 
-            frameTypeToFormType.Add(typeof(PageSetupFrame), 38);
-            frameTypeToFormType.Add(typeof(PrintSetupFrame), 39);
+            frameTypeToFormType.Add(typeof(PageSetupFrame), GalneniaGeoFormType.PageSetupForm);
+            frameTypeToFormType.Add(typeof(PrintSetupFrame), GalneniaGeoFormType.PrintSetupForm);
 
-            frameTypeToFormType.Add(typeof(GeoPenEditFrame), 31);
-            frameTypeToFormType.Add(typeof(GeoBrushEditFrame), 32);
-            frameTypeToFormType.Add(typeof(GeoFontEditFrame), 33);
+            frameTypeToFormType.Add(typeof(GeoPenEditFrame), GalneniaGeoFormType.GeoPenEditForm);
+            frameTypeToFormType.Add(typeof(GeoBrushEditFrame), GalneniaGeoFormType.GeoBrushEditForm);
+            frameTypeToFormType.Add(typeof(GeoFontEditFrame), GalneniaGeoFormType.GeoFontEditForm);
             
-            frameTypeToFormType.Add(typeof(PointStyleEditFrame), 27);
-            frameTypeToFormType.Add(typeof(LineStyleEditFrame), 28);
-            frameTypeToFormType.Add(typeof(AreaStyleEditFrame), 29);
-            frameTypeToFormType.Add(typeof(TextStyleEditFrame), 30);
-            frameTypeToFormType.Add(typeof(TextStyleColumnsEditFrame), 54);
-            frameTypeToFormType.Add(typeof(ValueStyleEditFrame), 12);
-            frameTypeToFormType.Add(typeof(CellPointStyleEditFrame), 47);
-            frameTypeToFormType.Add(typeof(DirectionPointStyleEditFrame), 13);
-            frameTypeToFormType.Add(typeof(DrivePointStyleEditFrame), 14);
+            frameTypeToFormType.Add(typeof(PointStyleEditFrame), GalneniaGeoFormType.PointStyleEditForm);
+            frameTypeToFormType.Add(typeof(LineStyleEditFrame), GalneniaGeoFormType.LineStyleEditForm);
+            frameTypeToFormType.Add(typeof(AreaStyleEditFrame), GalneniaGeoFormType.AreaStyleEditForm);
+            frameTypeToFormType.Add(typeof(TextStyleEditFrame), GalneniaGeoFormType.TextStyleEditForm);
+            frameTypeToFormType.Add(typeof(TextStyleColumnsEditFrame), GalneniaGeoFormType.TextStyleColumnsEditForm);
+            frameTypeToFormType.Add(typeof(ValueStyleEditFrame), GalneniaGeoFormType.ValueStyleEditForm);
+            frameTypeToFormType.Add(typeof(CellPointStyleEditFrame), GalneniaGeoFormType.CellPointStyleEditForm);
+            frameTypeToFormType.Add(typeof(DirectionPointStyleEditFrame), GalneniaGeoFormType.DirectionPointStyleEditForm);
+            frameTypeToFormType.Add(typeof(DrivePointStyleEditFrame), GalneniaGeoFormType.DrivePointStyleEditForm);
 
-            frameTypeToFormType.Add(typeof(StylesManagerFrame), 34);
+            frameTypeToFormType.Add(typeof(StylesManagerFrame), GalneniaGeoFormType.StylesManagerForm);
 
-            frameTypeToFormType.Add(typeof(FeaturesSearchFrame), 8);
+            frameTypeToFormType.Add(typeof(FeaturesSearchFrame), GalneniaGeoFormType.FeaturesSearchForm);
 
-            frameTypeToFormType.Add(typeof(GeocodingFrame), 9);
-            frameTypeToFormType.Add(typeof(GalneniaGeocodingFrame), 60);
+            frameTypeToFormType.Add(typeof(GeocodingFrame), GalneniaGeoFormType.GeocodingForm);
+            frameTypeToFormType.Add(typeof(GalneniaGeocodingFrame), GalneniaGeoFormType.GalneniaGeocodingForm);
 
-            frameTypeToFormType.Add(typeof(DimensionsAnalysisFrame), 15);
-            frameTypeToFormType.Add(typeof(RelativeAnalysisFrame), 16);
-            frameTypeToFormType.Add(typeof(StatisticalAnalysisFrame), 17);
+            frameTypeToFormType.Add(typeof(DimensionsAnalysisFrame), GalneniaGeoFormType.DimensionsAnalysisForm);
+            frameTypeToFormType.Add(typeof(RelativeAnalysisFrame), GalneniaGeoFormType.RelativeAnalysisForm);
+            frameTypeToFormType.Add(typeof(StatisticalAnalysisFrame), GalneniaGeoFormType.StatisticalAnalysisForm);
 
-            frameTypeToFormType.Add(typeof(FeatureLayerColumnValuesFrame), 41);
-            frameTypeToFormType.Add(typeof(FeatureLayerColumnValuesFrameN), 44);
-            frameTypeToFormType.Add(typeof(FeatureSourceColumnMappingFrame), 45);
-            frameTypeToFormType.Add(typeof(LayerSelectionFrame), 1);
-            frameTypeToFormType.Add(typeof(LayerProcessReportFrame), 52);
-            frameTypeToFormType.Add(typeof(LayerTemplateEditFrame), 56);
-            frameTypeToFormType.Add(typeof(LayerTemplatesManagerFrame), 55);
+            frameTypeToFormType.Add(typeof(FeatureLayerColumnValuesFrame), GalneniaGeoFormType.FeatureLayerColumnValuesForm);
+            frameTypeToFormType.Add(typeof(FeatureLayerColumnValuesFrameN), GalneniaGeoFormType.FeatureLayerColumnValuesFormN);
+            frameTypeToFormType.Add(typeof(FeatureSourceColumnMappingFrame), GalneniaGeoFormType.FeatureSourceColumnMappingForm);
+            frameTypeToFormType.Add(typeof(LayerSelectionFrame), GalneniaGeoFormType.LayerSelectionForm);
+            frameTypeToFormType.Add(typeof(LayerProcessReportFrame), GalneniaGeoFormType.LayerProcessReportForm);
+            frameTypeToFormType.Add(typeof(LayerTemplateEditFrame), GalneniaGeoFormType.LayerTemplateEditForm);
+            frameTypeToFormType.Add(typeof(LayerTemplatesManagerFrame), GalneniaGeoFormType.LayerTemplatesManagerForm);
 
-            frameTypeToFormType.Add(typeof(MapProjectEditFrame), 35);
-            frameTypeToFormType.Add(typeof(MapProjectsManagerFrame), 36);
+            frameTypeToFormType.Add(typeof(MapProjectEditFrame), GalneniaGeoFormType.MapProjectEditForm);
+            frameTypeToFormType.Add(typeof(MapProjectsManagerFrame), GalneniaGeoFormType.MapProjectsManagerForm);
 
-            frameTypeToFormType.Add(typeof(WmsUrlEditFrame), 49);
+            frameTypeToFormType.Add(typeof(WmsUrlEditFrame), GalneniaGeoFormType.UrlEditForm);
 
-            frameTypeToFormType.Add(typeof(UrlManagerFrame), 22);
+            frameTypeToFormType.Add(typeof(UrlManagerFrame), GalneniaGeoFormType.UrlManagerForm);
 
-            frameTypeToFormType.Add(typeof(DbLayerSelectionFrame), 2);
-            frameTypeToFormType.Add(typeof(DbConnectionEditFrame), 21);
-            frameTypeToFormType.Add(typeof(DbConnectionManagerFrame), 20);
-            frameTypeToFormType.Add(typeof(DbLayerEditFrame), 25);
-            frameTypeToFormType.Add(typeof(DbLayerManagerFrame), 24);
+            frameTypeToFormType.Add(typeof(DbLayerSelectionFrame), GalneniaGeoFormType.DbLayerSelectionForm);
+            frameTypeToFormType.Add(typeof(DbConnectionEditFrame), GalneniaGeoFormType.DbConnectionEditForm);
+            frameTypeToFormType.Add(typeof(DbConnectionManagerFrame), GalneniaGeoFormType.DbConnectionManagerForm);
+            frameTypeToFormType.Add(typeof(DbLayerEditFrame), GalneniaGeoFormType.DbLayerEditForm);
+            frameTypeToFormType.Add(typeof(DbLayerManagerFrame), GalneniaGeoFormType.DbLayerManagerForm);
             
-            frameTypeToFormType.Add(typeof(SettingsBrowserFrame), 3);
+            frameTypeToFormType.Add(typeof(SettingsBrowserFrame), GalneniaGeoFormType.SettingsBrowserForm);
 
-            frameTypeToFormType.Add(typeof(RasterLayerPreviewFrame), 58);
+            frameTypeToFormType.Add(typeof(RasterLayerPreviewFrame), GalneniaGeoFormType.RasterLayerPreviewForm);
         }
 
         /// <summary>
