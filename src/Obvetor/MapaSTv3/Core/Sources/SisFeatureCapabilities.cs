@@ -419,16 +419,16 @@ namespace Obvetor.MapaSTv3.Core.Sources
 			{
 				// These port ids are fixed and select which feature flag the port value drives.
 				// Ports with any other id are ignored, and the other flags stay as they were.
-				if (ioPortId.Value == 19234100001L)
+				if (ioPortId.Value == (long)IOPortConstants.IGNITION)
 				{
 					// Convert.ToBoolean treats a nonzero numeric value as true.
 					this.sisFeature.IgnitionActive.Value = Convert.ToBoolean(ioPortData.Value);
 				}
-				else if (ioPortId.Value == 19214100001L)
+				else if (ioPortId.Value == (long)IOPortConstants.SIREN)
 				{
 					this.sisFeature.SirenActive.Value = Convert.ToBoolean(ioPortData.Value);
 				}
-				else if (ioPortId.Value == 30194100001L)
+				else if (ioPortId.Value == (long)IOPortConstants.SENSORS_WORKING)
 				{
 					this.sisFeature.SensorsWorking.Value = Convert.ToBoolean(ioPortData.Value);
 				}
