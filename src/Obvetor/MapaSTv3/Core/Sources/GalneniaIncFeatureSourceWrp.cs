@@ -4,6 +4,7 @@ using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
+using Obvetor.ObraTix.Model.Entities.Incidents;
 using static Obvetor.ObraTix.Framework;
 using ThinkGeo.MapSuite.Core;
 
@@ -32,7 +33,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
                 {
                     IncFilter filter = this.Filter;
                     return (filter.IncSection.OngoingState == IncOngoingState.Ongoing || filter.IncSection.OngoingState == IncOngoingState.Both) && 
-                           (filter.IncSection.TypeIds.Count == 0 || filter.IncSection.TypeIds.Contains(1464100001L) || filter.IncSection.TypeIds.Contains(1474100001L) || filter.IncSection.TypeIds.Contains(1484100001L));
+                           (filter.IncSection.TypeIds.Count == 0 || filter.IncSection.TypeIds.Contains((long)IncidentType.Fire) || filter.IncSection.TypeIds.Contains((long)IncidentType.LocalThreat) || filter.IncSection.TypeIds.Contains((long)IncidentType.Excersices));
                 }
                 return false;
             }
