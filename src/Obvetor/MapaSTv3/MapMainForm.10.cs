@@ -91,7 +91,7 @@ namespace Obvetor.MapaSTv3
                     // With three or more layers the user is asked once whether to open a settings
                     // dialog for every layer; declining turns the dialogs off for the whole batch,
                     // while one or two layers never prompt.
-                    showSettingsForm &= layers.Count() < 3 || (GeoMessageBox.ShowQuestion("Dodawana jest duża ilość warstw przy włączonej opcji wyświetlania okien konfiguracyjnych,<BR>czy na pewno wyświetlać okno konfiguracyjne dla każdej warstwy?") == System.Windows.Forms.DialogResult.OK);
+                    showSettingsForm &= layers.Count() < MAX_LAYERS_COUNT_CONFIG_OPEN || (GeoMessageBox.ShowQuestion("Dodawana jest duża ilość warstw przy włączonej opcji wyświetlania okien konfiguracyjnych,<BR>czy na pewno wyświetlać okno konfiguracyjne dla każdej warstwy?") == System.Windows.Forms.DialogResult.OK);
                 }
 
                 List<LayerWrp> notifiedLayers = new List<LayerWrp>();
