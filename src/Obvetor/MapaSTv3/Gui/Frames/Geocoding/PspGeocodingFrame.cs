@@ -345,7 +345,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
                 }
                 else
                 {
-                    var sd = ObraTix.Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId(463100001L);
+                    var sd = ObraTix.Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_ADM_ATTRIBUTES);
 
                     foreach (var item in sd)
                     {
