@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using System.Linq;
 
 using Obvetor.Geo.Common.Helpers;
+using Obvetor.ObraTix.GUIFramework.FilterBlocks;
 
 using Obvetor.MapaSTv3.Core.Helpers;
 using Obvetor.MapaSTv3.Core.Data;
@@ -160,8 +161,8 @@ namespace Obvetor.MapaSTv3.Core.Sources.Filters.Sections
             string[] sqlConditions = new string[2];
             // IsBetween(3, 4) is used as the range for the first group; state 5 alone forms the
             // second group.
-            long[] includeDescendantIds = this.idsState.Where(item => item.Value.IsBetween(3, 4)).Select(item => item.Key).ToArray();
-            long[] nearestIds = this.idsState.Where(item => item.Value == 5).Select(item => item.Key).ToArray();
+            long[] includeDescendantIds = this.idsState.Where(item => item.Value.IsBetween((int)NodeState.CheckedChildrenNot, (int)NodeState.CheckedSomeChildrenChecked)).Select(item => item.Key).ToArray();
+            long[] nearestIds = this.idsState.Where(item => item.Value == (int)NodeState.CheckedAll).Select(item => item.Key).ToArray();
             switch (dbProvider)
             {
                 case DbProviderKind.Oracle:
