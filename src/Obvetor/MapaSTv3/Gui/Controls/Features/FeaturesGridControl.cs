@@ -747,7 +747,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
         #region Public methods
 
         public void Test() {
-            this.viewFeatures.Columns[3].Visible = false;
+            this.viewFeatures.Columns[FeaturesGridControl.AUX_DISPLAY_FIELD_COLUMN_INDEX].Visible = false;
         }
 
         #endregion
