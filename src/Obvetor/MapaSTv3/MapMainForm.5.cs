@@ -87,7 +87,7 @@ namespace Obvetor.MapaSTv3
                 {
                     case 2: //Dodanie
                     case 5: //Aktualizacja
-                    case 6: //Aktualizacja stanu
+                    case (int)XBSISData.XBSISCommands.SendChange: //Aktualizacja stanu
                         modifiedIds.Add(data.RecordID);
                         break;
                     case 3: //Usunięcie
