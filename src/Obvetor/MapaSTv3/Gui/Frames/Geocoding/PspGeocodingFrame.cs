@@ -182,14 +182,14 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Geocoding
                 // Items are matched by case-insensitive substring of the road name, so several
                 // entries can qualify; the first one that passes a length test below wins and
                 // stops the search.
-                var methods =
+                var matchingRoads =
                     from object s in cmbRoad.Properties.Items
                     where s.ToString().ToLower().Contains(address.RoadName.ToLower())
                     select s;
 
-                if (methods.Count() > 0)
+                if (matchingRoads.Count() > 0)
                 {
-                    foreach (object res in methods)
+                    foreach (object res in matchingRoads)
                     {
                         string value = res.ToString();
 
