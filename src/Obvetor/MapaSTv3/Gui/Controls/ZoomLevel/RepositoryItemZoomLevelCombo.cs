@@ -160,10 +160,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
             Columns.Clear();
             Columns.Add(new LookUpColumnInfo("Name", 15, "Poziom"));
             Columns.Add(new LookUpColumnInfo("Scale", 20, "Skala"));
-            var count = DataSource as IEnumerable;
-            if (count != null)
+            var dataSourceItems = DataSource as IEnumerable;
+            if (dataSourceItems != null)
             {
-                count.Cast<object>().Count();
+                dataSourceItems.Cast<object>().Count();
                 // Shows every row, including "Brak", without scrolling.
                 DropDownRows = items.Count;
             }
