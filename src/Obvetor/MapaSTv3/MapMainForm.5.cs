@@ -407,8 +407,8 @@ namespace Obvetor.MapaSTv3
             var allLayers = this.mapViewer.OverlaysManager.GetLayers();
             // Every predefined-layer button on the ribbon is synced to the loaded project. A
             // button shows as pressed only when its layer exists in the project and is visible.
-            var layers = rbnPgPredefinedLayers.Groups.Cast<RibbonPageGroup>().SelectMany(item => item.ItemLinks.Cast<BarItemLink>());
-            foreach (var link in layers)
+            var predefinedLayerLinks = rbnPgPredefinedLayers.Groups.Cast<RibbonPageGroup>().SelectMany(item => item.ItemLinks.Cast<BarItemLink>());
+            foreach (var link in predefinedLayerLinks)
             {
                 // Sprawdzenie, czy kod nakładki jest pusty, co się może zdarzyć, kiedy projekt nie
                 // zawiera definicji, którą nakładkę wprowadzono do mapy w trybie "Warstwy predefiniowane".
