@@ -229,10 +229,10 @@ namespace Obvetor.MapaSTv3.Gui.Controls.ZoomLevel
                 // Wyszukiwanie poziomu nadrzędnego:
                 for (int i = 0; i < index; i++)
                 {
-                    int g = zoomLevelSet.CustomZoomLevels[i].ApplyUntilZoomLevel.GetZoomLevelIndex();
+                    int untilIndex = zoomLevelSet.CustomZoomLevels[i].ApplyUntilZoomLevel.GetZoomLevelIndex();
                     // The range is inclusive: a level at index 4 is covered by an until-index of
                     // 4.
-                    if (g > -1 && index <= g)
+                    if (untilIndex > -1 && index <= untilIndex)
                     {
                         return zoomLevelSet.CustomZoomLevels[i];
                     }
