@@ -44,8 +44,8 @@ namespace Obvetor.MapaSTv3.Core.WMS
         {
             // An unknown id or a non-WMS config yields null, which is passed on as the config of
             // the new service.
-            IWmsUrlConfig ie = this.urlConfigManager.GetConfigById(urlConfigId) as IWmsUrlConfig;
-            return this.GetWebMapService(ie);
+            IWmsUrlConfig urlConfig = this.urlConfigManager.GetConfigById(urlConfigId) as IWmsUrlConfig;
+            return this.GetWebMapService(urlConfig);
         }
 
         public IWebMapService GetWebMapService(IWmsUrlConfig urlConfig)
