@@ -381,9 +381,9 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Drawing.Styles
             {
                 // A swapped text style keeps the label columns of the style it replaces.
                 var newTextStyle = newStyle as TextStyleWrp;
-                var tt = (oldStyle as TextStyleWrp).TextColumnsNames;
+                var oldTextColumnsNames = (oldStyle as TextStyleWrp).TextColumnsNames;
                 newTextStyle.TextColumnsNames.Clear();
-                newTextStyle.TextColumnsNames.AddRange(tt);
+                newTextStyle.TextColumnsNames.AddRange(oldTextColumnsNames);
             }
 
             if (node.ParentNode == null)
