@@ -81,7 +81,7 @@ namespace Obvetor.XACCv3
         private byte[] mainBuf = new byte[MainBufferSize];
         private int readed = 0;
         private int frameLength = 0;
-        private int nextReadSize = 20;
+        private int nextReadSize = XFrameUtil.SynchStringSize;
         private int nextReadOffset = 0;
         #endregion
 
@@ -152,16 +152,16 @@ namespace Obvetor.XACCv3
         {
             state = ReadState.SYNCH_STRING_WAIT;
             readed = 0;
-            ScheduleRead(20, 0);
+            ScheduleRead(XFrameUtil.SynchStringSize, 0);
         }
 
         private ReadState ReadSychStr(byte[] bufSych, int funcReaded)
         {
-            string synchCheck = new System.Text.UTF8Encoding(false).GetString(bufSych, 0, 20);
+            string synchCheck = new System.Text.UTF8Encoding(false).GetString(bufSych, 0, XFrameUtil.SynchStringSize);
             for (int i = 0; i < funcReaded; i++)
             {
-                if (readed < 20)
-                    if (synchCheck[readed] != "XACS_SynchStr_v02.00"[readed])
+                if (readed < XFrameUtil.SynchStringSize)
+                    if (synchCheck[readed] != XFrameUtil.SynchString[readed])
                     {
                         readed = 0;
                         state = ReadState.SYNCH_STRING_WAIT;
@@ -172,7 +172,7 @@ namespace Obvetor.XACCv3
                         readed++;
                     }
             }
-            if (readed == 20)
+            if (readed == XFrameUtil.SynchStringSize)
                 state = ReadState.HEADER_READ;
 
             return state;
@@ -181,9 +181,9 @@ namespace Obvetor.XACCv3
         private ReadState ReadHeader(byte[] bufHeader, int funcReaded)
         {
             readed += funcReaded;
-            if (readed == XFrame.XFHeaderSize + 20)
+            if (readed == XFrame.XFHeaderSize + XFrameUtil.SynchStringSize)
             {
-                frameLength = BitConverter.ToInt32(bufHeader, 20);
+                frameLength = BitConverter.ToInt32(bufHeader, XFrameUtil.SynchStringSize);
                 state = ReadState.FRAME_READ;
             }
             return state;
@@ -270,14 +270,14 @@ namespace Obvetor.XACCv3
                     if ((state = ReadSychStr(mainBuf, funcReaded)) == ReadState.HEADER_READ)
                         ScheduleRead(XFrame.XFHeaderSize, readed);
                     else
-                        ScheduleRead(20 - readed, readed);
+                        ScheduleRead(XFrameUtil.SynchStringSize - readed, readed);
                     break;
                 case ReadState.HEADER_READ:
                     if ((state = ReadHeader(mainBuf, funcReaded)) == ReadState.HEADER_READ)
-                        ScheduleRead((XFrame.XFHeaderSize + 20) - readed, readed);
+                        ScheduleRead((XFrame.XFHeaderSize + XFrameUtil.SynchStringSize) - readed, readed);
                     else
                     {
-                        if (frameLength < XFrame.XFHeaderSize + 20)
+                        if (frameLength < XFrame.XFHeaderSize + XFrameUtil.SynchStringSize)
                         {
                             if (!shouldStop)
                                 OnExceptionOccured(new InvalidDataException("Invalid frame length: " + frameLength));
