@@ -44,7 +44,7 @@ namespace Obvetor.Shared.ACC.Frames
             // One byte more than Header.Length is allocated, so the stream is one byte longer than
             // the header states.
             var bs = new byte[this.Header.Length + 1];
-            Array.Copy(headerByteStream, 0, bs, 0, 14);
+            Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
 
             Array.Copy(BitConverter.GetBytes(int1), 0, bs, i, 4);
             i += 4;

@@ -82,7 +82,7 @@ namespace Obvetor.Shared.ACC.Frames
             int w = 16;
             Byte[] _data = new Byte[Header.Length];
 
-            Array.Copy(rawBytes, 0, _data, 0, 14);
+            Array.Copy(rawBytes, 0, _data, 0, FrameHeader.HeaderLength);
             Array.Copy(BitConverter.GetBytes(_id_session), 0, _data, w, sizeof(double));
             w += sizeof(double);
             Array.Copy(BitConverter.GetBytes(_id_prod_session), 0, _data, w, sizeof(int));

@@ -45,7 +45,7 @@ namespace Obvetor.Shared.ACC.Frames
 
             byte[] result = new byte[TotalFrameSize];
             // Bytes 14 and 15 are never written and stay zero.
-            Array.Copy(headerByteStream, 0, result, 0, 14);
+            Array.Copy(headerByteStream, 0, result, 0, FrameHeader.HeaderLength);
             Array.Copy(BitConverter.GetBytes(addrLength), 0, result, resPos, BitConverter.GetBytes(addrLength).Length); resPos += 4;
             Array.Copy(BitConverter.GetBytes(Resp), 0, result, resPos, BitConverter.GetBytes(Resp).Length); resPos += 4;
             Array.Copy(BitConverter.GetBytes(Err), 0, result, resPos, BitConverter.GetBytes(Err).Length); resPos += 4;

@@ -262,7 +262,7 @@ namespace Obvetor.Shared.ACC.Frames
             int w = 16;
             Byte[] _data = new Byte[Header.Length];
 
-            Array.Copy(rawBytes, 0, _data, 0, 14);
+            Array.Copy(rawBytes, 0, _data, 0, FrameHeader.HeaderLength);
             Array.Copy(BitConverter.GetBytes(_id), 0, _data, w, sizeof(double));
 
             w += sizeof(double);

@@ -43,7 +43,7 @@ namespace Obvetor.Shared.ACC.Frames
         {
             // The buffer is four bytes longer than header plus text; the extra bytes stay zero.
             var bs = new byte[18 + _text.Length];
-            System.Array.Copy(Header.GetByteStream(), 0, bs, 0, 14);
+            System.Array.Copy(Header.GetByteStream(), 0, bs, 0, FrameHeader.HeaderLength);
 
             for (int i = 0; i < _text.Length; i++)
             {

@@ -39,7 +39,7 @@ namespace Obvetor.Shared.ACC.Frames
             var headerByteStream = Header.GetByteStream();
             var i = 16;
             var bs = new byte[Header.Length];
-            Array.Copy(headerByteStream, 0, bs, 0, 14);
+            Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
 
             Array.Copy(BitConverter.GetBytes(_id_jedn), 0, bs, i, 8);
             i += 8;

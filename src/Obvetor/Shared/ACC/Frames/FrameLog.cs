@@ -51,7 +51,7 @@ namespace Obvetor.Shared.ACC.Frames
             // The stored length is the encoded byte count, which can differ from the character
             // count; Header.Length must cover 30 plus that count.
             var str = System.Text.Encoding.GetEncoding(1250).GetBytes(_txt);
-            Array.Copy(headerByteStream, 0, bs, 0, 14);
+            Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
             Array.Copy(BitConverter.GetBytes(_log_type), 0, bs, i, 2);
             Array.Copy(BitConverter.GetBytes(_timestamp.ToOADate()), 0, bs, i + 2, 8);
             Array.Copy(BitConverter.GetBytes(str.Length), 0, bs, i + 10, 4);

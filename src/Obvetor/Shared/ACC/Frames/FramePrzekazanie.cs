@@ -102,7 +102,7 @@ namespace Obvetor.Shared.ACC.Frames
             // The buffer size comes from Header.Length, which must be at least 88 or the copies
             // below throw.
             var bs = new byte[this.Header.Length];
-            Array.Copy(headerByteStream, 0, bs, 0, 14);
+            Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
 
             // BitConverter uses machine byte order, little-endian on the usual .NET hosts.
             Array.Copy(BitConverter.GetBytes(id_zd), 0, bs, i, 8);

@@ -32,7 +32,7 @@ namespace Obvetor.Shared.ACC.Frames
             // The single 8-byte id sits at offset 16, so Header.Length must be at least 24.
             var i = 16;
             var bs = new byte[this.Header.Length];
-            Array.Copy(headerByteStream, 0, bs, 0, 14);
+            Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
 
             Array.Copy(BitConverter.GetBytes(_id_mon_alarm), 0, bs, i, 8); //id_mon_alarm
             return bs;

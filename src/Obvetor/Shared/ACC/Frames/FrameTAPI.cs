@@ -40,7 +40,7 @@ namespace Obvetor.Shared.ACC.Frames
             Byte[] rawBytes = Header.GetByteStream();
             int w = 16;
             Byte[] _data = new Byte[w + sizeof(int) * 5 + TelNumberLength + NameLength];
-            Array.Copy(rawBytes, 0, _data, 0, 14);
+            Array.Copy(rawBytes, 0, _data, 0, FrameHeader.HeaderLength);
             Array.Copy(BitConverter.GetBytes(this.UserId), 0, _data, w, sizeof(int));
             w += sizeof(int);
             Array.Copy(BitConverter.GetBytes(this.LinePID), 0, _data, w, sizeof(UInt32));

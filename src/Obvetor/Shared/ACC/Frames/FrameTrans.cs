@@ -18,7 +18,7 @@ namespace Obvetor.Shared.ACC.Frames
             var headerByteStream = Header.GetByteStream();
             var bs = new byte[this.Header.Length];
             // Only the 14 header bytes are written; the rest up to Header.Length stays zero.
-            System.Array.Copy(headerByteStream, 0, bs, 0, 14);
+            System.Array.Copy(headerByteStream, 0, bs, 0, FrameHeader.HeaderLength);
             return bs;
         }
 
