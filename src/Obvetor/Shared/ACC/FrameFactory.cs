@@ -1481,7 +1481,7 @@ namespace Obvetor.Shared.ACC {
             // must match the cases in CreateFrame; a class added to one switch and not the other
             // is either dropped before parsing or accepted and then rejected by CreateFrame's
             // exception.
-            switch ((CmdClass)buffer[12])
+            switch ((CmdClass)buffer[FrameHeader.CmdClassPos])
             {
                 case CmdClass.ccHandShaking:
                     return true;
