@@ -65,22 +65,22 @@ namespace Obvetor.Shared.ACC {
                 deliveredE.AppendChild(deliveredT);
             }
             if (uanswer1 != null) {
-                XmlElement deliveredE = xml.CreateElement("UAnswer1");
-                XmlText deliveredT = xml.CreateTextNode((uanswer1 != null) ? uanswer1.Value.ToString() : null);
-                actFrameE.AppendChild(deliveredE);
-                deliveredE.AppendChild(deliveredT);
+                XmlElement uanswer1E = xml.CreateElement("UAnswer1");
+                XmlText uanswer1T = xml.CreateTextNode((uanswer1 != null) ? uanswer1.Value.ToString() : null);
+                actFrameE.AppendChild(uanswer1E);
+                uanswer1E.AppendChild(uanswer1T);
             }
             if (uanswer2 != null) {
-                XmlElement deliveredE = xml.CreateElement("UAnswer2");
-                XmlText deliveredT = xml.CreateTextNode((uanswer2 != null) ? uanswer2.Value.ToString() : null);
-                actFrameE.AppendChild(deliveredE);
-                deliveredE.AppendChild(deliveredT);
+                XmlElement uanswer2E = xml.CreateElement("UAnswer2");
+                XmlText uanswer2T = xml.CreateTextNode((uanswer2 != null) ? uanswer2.Value.ToString() : null);
+                actFrameE.AppendChild(uanswer2E);
+                uanswer2E.AppendChild(uanswer2T);
             }
             if (uanswer3 != null) {
-                XmlElement deliveredE = xml.CreateElement("UAnswer3");
-                XmlText deliveredT = xml.CreateTextNode((uanswer3 != null) ? uanswer3.Value.ToString() : null);
-                actFrameE.AppendChild(deliveredE);
-                deliveredE.AppendChild(deliveredT);
+                XmlElement uanswer3E = xml.CreateElement("UAnswer3");
+                XmlText uanswer3T = xml.CreateTextNode((uanswer3 != null) ? uanswer3.Value.ToString() : null);
+                actFrameE.AppendChild(uanswer3E);
+                uanswer3E.AppendChild(uanswer3T);
             }
 
             frm.SetTextFromXML(xml);
