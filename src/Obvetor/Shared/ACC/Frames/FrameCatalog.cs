@@ -77,10 +77,10 @@ namespace Obvetor.Shared.ACC.Frames
 
         public double GetCatalogID()
         {
-            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/ID_CATALOG");
-            if (force != null)
+            XmlNode node = _doc.SelectSingleNode("Catalog_Frame/ID_CATALOG");
+            if (node != null)
             {
-                double x = GetDouble(force.InnerText);
+                double x = GetDouble(node.InnerText);
                 return x;
             }
             return 0;
@@ -88,10 +88,10 @@ namespace Obvetor.Shared.ACC.Frames
 
         public double GetSenderID()
         {
-            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID");
-            if (force != null)
+            XmlNode node = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID");
+            if (node != null)
             {
-                double x = GetDouble(force.InnerText);
+                double x = GetDouble(node.InnerText);
                 return x;
             }
             return 0;
@@ -99,10 +99,10 @@ namespace Obvetor.Shared.ACC.Frames
 
         public int GetSenderID_PROD()
         {
-            XmlNode force = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID_PROD");
-            if (force != null)
+            XmlNode node = _doc.SelectSingleNode("Catalog_Frame/SENDER_ID_PROD");
+            if (node != null)
             {
-                int x = Convert.ToInt32(force.InnerText);
+                int x = Convert.ToInt32(node.InnerText);
                 return x;
             }
             return 0;
