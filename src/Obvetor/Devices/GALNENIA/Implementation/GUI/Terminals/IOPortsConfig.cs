@@ -42,10 +42,10 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
         /// </summary>
         public void UpdatePorts(Obvetor.Devices.Implementation.LinkedEntity entity)
         {
-            foreach (KeyValuePair<int, IOPortCapabilityConfig> tap in ioCapabilities)
+            foreach (KeyValuePair<int, IOPortCapabilityConfig> entry in ioCapabilities)
             {
-                tap.Value.UpdateCapability();
-                tap.Value.DeviceCapability.LinkedEntity = entity;
+                entry.Value.UpdateCapability();
+                entry.Value.DeviceCapability.LinkedEntity = entity;
             }
         }
 
@@ -75,9 +75,9 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
             bool result = true;
             // Uses &= instead of stopping early, so every port page runs its validation even after
             // one has failed.
-            foreach (KeyValuePair<int, IOPortCapabilityConfig> tap in ioCapabilities)
+            foreach (KeyValuePair<int, IOPortCapabilityConfig> entry in ioCapabilities)
             {
-                result &= tap.Value.ValidateCapability();
+                result &= entry.Value.ValidateCapability();
             }
             return result;
         }
