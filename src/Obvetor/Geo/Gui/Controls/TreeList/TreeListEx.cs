@@ -64,12 +64,11 @@ namespace Obvetor.Geo.Gui.Controls.TreeList
 
         public TreeListColumn AddColumn(string caption, int visibleIndex, bool allowEdit = true, RepositoryItem editor = null)
         {
-            RepositoryItem columnEdit = editor;
             TreeListColumn column = Columns.Add();
             column.Caption = caption;
             column.FieldName = caption;
             column.OptionsColumn.AllowEdit = allowEdit;
-            column.ColumnEdit = columnEdit;
+            column.ColumnEdit = editor;
             column.VisibleIndex = visibleIndex;
             return column;
         }
