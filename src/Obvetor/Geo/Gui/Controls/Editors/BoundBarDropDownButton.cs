@@ -386,14 +386,14 @@ namespace Obvetor.Geo.Gui.Controls.Editors {
             dropDownMenu.BeginUpdate();
             IEnumerable sourceItems = this.dataSource is IListSource ? ((IListSource)this.dataSource).GetList() : this.dataSource as IEnumerable;
             foreach (object item in sourceItems) {
-                DataSourceMemberValueExtractEventArgs args1 = new DataSourceMemberValueExtractEventArgs(item);
-                OnDisplayMemberValueExtract(args1);
-                String displayValue = args1.MemberValue != null ? args1.MemberValue.ToString() : ReflectionHelper.GetObjectMemberValue(item, displayMember).ToString();
+                DataSourceMemberValueExtractEventArgs args = new DataSourceMemberValueExtractEventArgs(item);
+                OnDisplayMemberValueExtract(args);
+                String displayValue = args.MemberValue != null ? args.MemberValue.ToString() : ReflectionHelper.GetObjectMemberValue(item, displayMember).ToString();
 
                 // Reset so a value left by the display handler is not taken as the item's value.
-                args1.MemberValue = null;
-                OnValueMemberValueExtract(args1);
-                object value = args1.MemberValue != null ? args1.MemberValue : ReflectionHelper.GetObjectMemberValue(item, valueMember);
+                args.MemberValue = null;
+                OnValueMemberValueExtract(args);
+                object value = args.MemberValue != null ? args.MemberValue : ReflectionHelper.GetObjectMemberValue(item, valueMember);
                 BarButtonItem menuItem = new BarButtonItem {
                     ButtonStyle = BarButtonStyle.Default,
                     Caption = displayValue,
