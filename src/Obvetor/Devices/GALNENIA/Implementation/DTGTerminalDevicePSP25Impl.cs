@@ -107,7 +107,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         {
             // Frames with this device's own ClientID are skipped, so requests it sends itself are
             // never processed as reports.
-            if (eventArgs.FrameData.CommandNumber == 3
+            if (eventArgs.FrameData.CommandNumber == TerminalDeviceCommandNumber.Response
                 && eventArgs.FrameData.SenderID != XACC.ClientID
                 && IsAvailable)
             {

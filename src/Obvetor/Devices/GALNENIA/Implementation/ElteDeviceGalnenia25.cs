@@ -289,7 +289,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
         {
             // Command 3 is the incoming position report; frames this client sent itself are
             // skipped so its own requests are not handled as reports.
-            if (eventArgs.FrameData.CommandNumber == 3
+            if (eventArgs.FrameData.CommandNumber == TerminalDeviceCommandNumber.Response
                 && eventArgs.FrameData.SenderID != XACC.ClientID
                 && this.IsAvailable)
             {
