@@ -178,7 +178,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
 
                 // Command 5 marks an outgoing request; incoming frames use 1 to 4, and command 6
                 // is filtered out in ProcessFrame.
-                frameData.CommandNumber = 5; //dedykowany numer dla serii urządzeń AVLU
+                frameData.CommandNumber = XAVLUFrame.XcnAVLURequest; //dedykowany numer dla serii urządzeń AVLU
                 frameData.DataNamespace = reqTo.RequestNamespace;  //przestzreń nazw dostarczana z Requestem
                 frameData.RecordID = reqTo.Id;  //id w zależności od typu - texty mają swoje numeracje, requesty czy cokolwiek innego swoją
 
@@ -214,7 +214,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
         protected void ProcessFrame(object sender, FrameDataEventArgs eventArgs)
         {
             //warunki rozpoczęcia opracowywania ramki
-            if (eventArgs.FrameData.SenderID != XACC.ClientID && eventArgs.FrameData.CommandNumber != 6 && IsAvailable)
+            if (eventArgs.FrameData.SenderID != XACC.ClientID && eventArgs.FrameData.CommandNumber != XAVLUFrame.XcnAVLUPing && IsAvailable)
             {
                 //deserializacja ramki
                 XAVLUData frameData = eventArgs.FrameData as XAVLUData;
@@ -226,16 +226,16 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                     // notice.
                     switch (eventArgs.FrameData.CommandNumber)
                     {
-                        case 1:
+                        case XAVLUFrame.XcnAVLUGPS:
                             ProcessGpsFrame(frameData);
                             break;
-                        case 2:
+                        case XAVLUFrame.XcnAVLUIOData:
                             ProcessIODataFrame(frameData);
                             break;
-                        case 3:
+                        case XAVLUFrame.XcnAVLUStatus:
                             ProcessStatusFrame(frameData);
                             break;
-                        case 4:
+                        case XAVLUFrame.XcnAVLUText:
                             ProcessTextFrame(frameData);
                             break;
                     }
