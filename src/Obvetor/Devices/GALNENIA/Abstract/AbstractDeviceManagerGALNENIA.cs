@@ -48,7 +48,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
             DictionaryFramework.XACC.AddSubscription(XCommandClass.AVLU, ProcessAVLUFrame);
 
             XAVLUFrame.XAVLUData frameData = new XAVLUFrame.XAVLUData();
-            frameData.CommandNumber = 8;
+            frameData.CommandNumber = XAVLUFrame.XcnAVLUClientAvaibilityAsk;
             DictionaryFramework.XACC.Send(frameData);
         }
 
@@ -707,7 +707,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
             // Command 7 carries an XML list of available clients. Every listed client is handed to
             // every AVLU device in DeviceList, so the work grows with clients times devices. A
             // null result from deserialization is skipped silently.
-            if (eventArgs.FrameData.CommandNumber == 7)
+            if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLUClientAvaibility)
             {
                 AvaibleClientList avaibleClientList = XMLSerializationUtility.DeserializeObject<AvaibleClientList>(frameData.XmlData);
 
@@ -722,7 +722,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                     }
                 }
             }
-            else if (eventArgs.FrameData.CommandNumber == 5 && eventArgs.FrameData.SenderID != DictionaryFramework.XACC.ClientID)
+            else if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLURequest && eventArgs.FrameData.SenderID != DictionaryFramework.XACC.ClientID)
             {
                 if (!RequestList.Any(r => r.Id == frameData.RecordID))
                 {
@@ -736,7 +736,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                     }
                 }
             }
-            else if (eventArgs.FrameData.CommandNumber == 13)
+            else if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLURequestChanged)
             {
                 if (!RequestList.Any(r => r.Id == frameData.RecordID))
                 {
@@ -779,7 +779,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                     }
                 }
             }
-            else if (eventArgs.FrameData.CommandNumber == 9)
+            else if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLUReloadConfig)
             {
                 if (eventArgs.FrameData.SenderID != DictionaryFramework.XACC.ClientID)
                 {
