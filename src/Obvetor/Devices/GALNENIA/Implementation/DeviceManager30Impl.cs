@@ -149,7 +149,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 var frmData = (eventArgs.FrameData as XAVLUFrame.XAVLUData);
                 
                 //Добавление устройства при появлении фрейма
-                if (eventArgs.FrameData.CommandNumber == 10)
+                if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLUDeviceAdded)
                 {
                     //Добавляем только те устройства, которых еще нет в списке
                     if (!this.DeviceList.Any(d => d.Id == frmData.DeviceId))
@@ -181,7 +181,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 }
                     
                 //Изменение конфигурации устройства
-                else if (eventArgs.FrameData.CommandNumber == 11)
+                else if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLUDeviceModified)
                 {
                     // Only a device already in the list is updated; an update frame for an unknown
                     // device adds nothing.
@@ -228,7 +228,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 }
                 
                 //Удаление устройства из списка
-                else if (eventArgs.FrameData.CommandNumber == 12)
+                else if (eventArgs.FrameData.CommandNumber == XAVLUFrame.XcnAVLUDeviceRemoved)
                 {
                     var device = this.DeviceList.FirstOrDefault(d => d.Id == frmData.DeviceId);
                     // Only SimpleAVLUDevice entries can be removed by a frame; other devices with
