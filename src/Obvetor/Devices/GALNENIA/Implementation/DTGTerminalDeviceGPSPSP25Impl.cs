@@ -32,7 +32,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             if (ParentDevice.IsAvailable && LinkedEntity != null)
             {
                 XTerminalDeviceData frameData = new XTerminalDeviceData();
-                frameData.CommandNumber = 0x02;
+                frameData.CommandNumber = XcnTerminalRefreshGPSRequest;
                 frameData.TermKind = XTerminalDeviceData.TerminalKind.DTG;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;

@@ -29,7 +29,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                  && ParentDevice.IsAvailable && LinkedEntity != null)
             {
                 XTerminalDeviceData frameData = new XTerminalDeviceData();
-                frameData.CommandNumber = 0x07;
+                frameData.CommandNumber = XcnTerminalNavigate;
                 frameData.TermKind = XTerminalDeviceData.TerminalKind.DTG;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;

@@ -33,7 +33,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 XTerminalDeviceFrame.XTerminalDeviceData gpsFrameData = new XTerminalDeviceFrame.XTerminalDeviceData();
 
-                gpsFrameData.CommandNumber = 2;
+                gpsFrameData.CommandNumber = XTerminalDeviceFrame.XcnTerminalRefreshGPSRequest;
                 gpsFrameData.TermKind = XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.DTS;
                 gpsFrameData.EntityId = LinkedEntity.Id;
                 gpsFrameData.EntityExtraId = LinkedEntity.ExtraId;

@@ -107,7 +107,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData frameData
                     = new XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData();
-                frameData.CommandNumber = 2;
+                frameData.CommandNumber = XTerminalDeviceFrame.XcnTerminalRefreshGPSRequest;
                 frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;
@@ -152,7 +152,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData frameData
                     = new XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData();
-                frameData.CommandNumber = 7;
+                frameData.CommandNumber = XTerminalDeviceFrame.XcnTerminalNavigate;
                 frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;
