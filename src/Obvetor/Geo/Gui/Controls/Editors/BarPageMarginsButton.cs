@@ -250,7 +250,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
             GalleryDropDown.Gallery.ShowItemText = true;
             GalleryDropDown.Gallery.ShowScrollBar = ShowScrollBar.Hide;
             selectedMargins = GeoMargins.Custom;
-            GalleryDropDown.Gallery.SetItemCheck(galleryItems[0], true);
+            GalleryDropDown.Gallery.SetItemCheck(galleryItems[CUSTOM], true);
             ((System.ComponentModel.ISupportInitialize)(this.GalleryDropDown)).EndInit();
             GalleryDropDown.Gallery.ItemCheckedChanged += GalleryDropDown_Gallery_ItemCheckedChanged;
             GalleryDropDown.BeforePopup += GalleryDropDown_BeforePopup;
