@@ -121,7 +121,6 @@ namespace Obvetor.XACCv3
             if (eventArgs.FrameData != null && eventArgs.FrameData.CommandNumber == 19)
             {
                 string data = ((XSystemFrame.XSystemData) eventArgs.FrameData).CheckData;
-                long memReceived = xaccInstance.NoFramesRecived;
                 if (!string.IsNullOrEmpty(data))
                 {
                     string returnedData = null;
