@@ -176,12 +176,12 @@ namespace Obvetor.MapaSTv3
             {
                 // ScaleBar
                 MapScaleBarConfig cnf = GuiFramework.MapConfigEntry.MapConfig.ScaleBar;         
-                ((LayerWrp) mapViewer.ScaleBarLayer).IsVisible = cnf.Visible;
-                ((LayerWrp) mapViewer.ScaleBarLayer).IsPrintable = cnf.Printable;
+                mapViewer.ScaleBarLayer.IsVisible = cnf.Visible;
+                mapViewer.ScaleBarLayer.IsPrintable = cnf.Printable;
                 mapViewer.ScaleBarLayer.UnitFamily = cnf.UnitFamily;
-                ((AdornmentLayerWrp) mapViewer.ScaleBarLayer).Location = cnf.Location;
-                ((AdornmentLayerWrp) mapViewer.ScaleBarLayer).XOffsetInPixel = cnf.XOffset;
-                ((AdornmentLayerWrp) mapViewer.ScaleBarLayer).YOffsetInPixel = cnf.YOffset;
+                mapViewer.ScaleBarLayer.Location = cnf.Location;
+                mapViewer.ScaleBarLayer.XOffsetInPixel = cnf.XOffset;
+                mapViewer.ScaleBarLayer.YOffsetInPixel = cnf.YOffset;
                 mapViewer.ScaleBarLayer.Thickness = cnf.Thickness;
             }
 
@@ -189,12 +189,12 @@ namespace Obvetor.MapaSTv3
             {
                 // Legend
                 MapLegendConfig cnf = GuiFramework.MapConfigEntry.MapConfig.Legend;{   
-                ((LayerWrp) mapViewer.LegendLayer).IsVisible = cnf.Visible;
-                ((LayerWrp) mapViewer.LegendLayer).IsPrintable = cnf.Printable;
-                ((AdornmentLayerWrp) mapViewer.LegendLayer).Location = cnf.Location;
-                ((AdornmentLayerWrp) mapViewer.LegendLayer).XOffsetInPixel = cnf.XOffset;
-                ((AdornmentLayerWrp) mapViewer.LegendLayer).YOffsetInPixel = cnf.YOffset;
-                ((AdornmentLayerWrp) mapViewer.LegendLayer).BackgroundMask = CoreFramework.GlobalConfig.MapStylesEntry.AreaStyles.GetById(cnf.BackgroundStyleId, true).CloneDeep() as AreaStyleWrp;
+                mapViewer.LegendLayer.IsVisible = cnf.Visible;
+                mapViewer.LegendLayer.IsPrintable = cnf.Printable;
+                mapViewer.LegendLayer.Location = cnf.Location;
+                mapViewer.LegendLayer.XOffsetInPixel = cnf.XOffset;
+                mapViewer.LegendLayer.YOffsetInPixel = cnf.YOffset;
+                mapViewer.LegendLayer.BackgroundMask = CoreFramework.GlobalConfig.MapStylesEntry.AreaStyles.GetById(cnf.BackgroundStyleId, true).CloneDeep() as AreaStyleWrp;
                 RefreshLegend(); }
             }
 

@@ -280,7 +280,7 @@ namespace Obvetor.MapaSTv3
             {
                 // Templates are grouped by category name, producing one ribbon group per distinct
                 // category in the order it is first met.
-                var groups = ((CollectionGlobalConfigEntry<ILayerTemplateConfig>)CoreFramework.GlobalConfig.LayerTemplatesEntry).Configs
+                var groups = CoreFramework.GlobalConfig.LayerTemplatesEntry.Configs
                     .GroupBy(predefinedLayer => predefinedLayer.CategoryName)
                     .Select(g => new { CategoryName = g.Key, TemplatesConfigs = g.Cast<ILayerTemplateConfig>() });
 

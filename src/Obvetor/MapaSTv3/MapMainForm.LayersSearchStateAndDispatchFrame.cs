@@ -541,7 +541,7 @@ public partial class MapMainForm : Obvetor.ObraTix.GUIFramework.MainForm, Obveto
                 // only when none exists.
                 if (layerOverlay == null || layerOverlay.GetType() != typeof(T))
                 {
-                    layerOverlay = this.mapViewer.OverlaysManager.Overlays.OfType<T>().FirstOrDefault() as T;
+                    layerOverlay = this.mapViewer.OverlaysManager.Overlays.OfType<T>().FirstOrDefault();
 
                     if (layerOverlay == null)
                     {

@@ -102,7 +102,7 @@ namespace Obvetor.MapaSTv3
                     // collection saved to the database. Reversing the order would save the state
                     // from before the last map changes.
                     this.mapViewer.ProjectsManager.SaveMapToProject();
-                    ((MapProjectsPersister)this.mapViewer.ProjectsManager.DbPersister).Save();
+                    this.mapViewer.ProjectsManager.DbPersister.Save();
                 }
             }
 

@@ -28,7 +28,7 @@ namespace Obvetor.MapaSTv3.Core.Framework
         {
             var resultList = new List<IMapUser>();
 
-            foreach (var user in ((ISharedServicesFactory)ServicesFactory).GetUsersService().GetAllUsers())
+            foreach (var user in ServicesFactory.GetUsersService().GetAllUsers())
             {
                 // A missing BSIS user or OU gives an empty name rather than null.
                 IMapUser mapUser = new GalneniaMapUser(user.Id, user.OUId, user.BSISUser != null ? user.BSISUser.Name : string.Empty, user.OU != null ? user.OU.Name : string.Empty,

@@ -94,7 +94,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
             notice = string.Empty;
             List<GeocoderMatch> results = new List<GeocoderMatch>();
 
-            int? buildingNumber = (!string.IsNullOrEmpty(address.BuildingNumber) ? (int?)Convert.ToInt32(address.BuildingNumber) : null);
+            int? buildingNumber = (!string.IsNullOrEmpty(address.BuildingNumber) ? Convert.ToInt32(address.BuildingNumber) : null);
 
             foreach (IGeocodable source in sources)
             {
@@ -120,7 +120,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
                     result.BoundingBox = feature.GetBoundingBox();
                     // After interpolation the shape is a point, so the centre point is the
                     // interpolated position itself.
-                    result.Location = (PointShape)feature.GetShape().GetCenterPoint();
+                    result.Location = feature.GetShape().GetCenterPoint();
 
                     results.Add(result);
                 }

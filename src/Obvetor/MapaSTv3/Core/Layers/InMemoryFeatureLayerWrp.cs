@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
             // OnLayerCoreChanged, which fills them.
             columns = new GeoList<FeatureSourceColumn>();
             base.LayerCore = new InMemoryFeatureLayer(featureSourceColumns, shapes);
-            FeatureSource = new InMemoryFeatureSourceWrp((LayerCore as InMemoryFeatureLayer).FeatureSource as InMemoryFeatureSource, this);
+            FeatureSource = new InMemoryFeatureSourceWrp(LayerCore.FeatureSource as InMemoryFeatureSource, this);
             // The handler is attached only after the initial fill, so that fill is not copied back
             // into the core.
             columns.ListChanged += new GeoListChangedEventHandler<FeatureSourceColumn>(Columns_ListChanged);
@@ -41,7 +41,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
         {
             columns = new GeoList<FeatureSourceColumn>();
             base.LayerCore = new InMemoryFeatureLayer(featureSourceColumns, features);
-            FeatureSource = new InMemoryFeatureSourceWrp((LayerCore as InMemoryFeatureLayer).FeatureSource as InMemoryFeatureSource, this);
+            FeatureSource = new InMemoryFeatureSourceWrp(LayerCore.FeatureSource as InMemoryFeatureSource, this);
             columns.ListChanged += new GeoListChangedEventHandler<FeatureSourceColumn>(Columns_ListChanged);
         }
 

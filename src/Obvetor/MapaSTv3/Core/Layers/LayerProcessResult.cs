@@ -48,7 +48,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
         /// </summary>
         LayerWrp ILayerProcessResult.Layer
         {
-            get { return layer as LayerWrp; }
+            get { return layer; }
         }
         public TLayer Layer
         {

@@ -110,7 +110,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
             if (threadData.HasError)
                 conversionResult.SetError(threadData.ErrorException);
             else
-                conversionResult.OutputLayer = threadData.Result as EditableFeatureLayerWrp;
+                conversionResult.OutputLayer = threadData.Result;
 
             return conversionResult;
         }

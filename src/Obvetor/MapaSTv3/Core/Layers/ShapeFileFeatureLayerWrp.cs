@@ -54,7 +54,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
         public ShapeFileFeatureLayerWrp(string filePath, string indexFilePath, ShapeFileReadWriteMode readWriteMode, Encoding encoding)
         {
             base.LayerCore = new ShapeFileFeatureLayer(filePath, indexFilePath, readWriteMode, encoding);
-            FeatureSource = new ShapeFileFeatureSourceWrp(((LayerCore as ShapeFileFeatureLayer).FeatureSource as ShapeFileFeatureSource), this);
+            FeatureSource = new ShapeFileFeatureSourceWrp((LayerCore.FeatureSource as ShapeFileFeatureSource), this);
         }
 
         #endregion

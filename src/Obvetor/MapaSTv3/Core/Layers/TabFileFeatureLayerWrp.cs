@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
             base.LayerCore = new TabFeatureLayer(filePath, readWriteMode);
             // The wrapper source is built over the core layer's own source, so both refer to the
             // same TabFeatureSource.
-            FeatureSource = new TabFileFeatureSourceWrp(((LayerCore as TabFeatureLayer).FeatureSource as TabFeatureSource), this);
+            FeatureSource = new TabFileFeatureSourceWrp((LayerCore.FeatureSource as TabFeatureSource), this);
         }
 
         #endregion

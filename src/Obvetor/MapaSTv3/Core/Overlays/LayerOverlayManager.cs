@@ -91,7 +91,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays
 
 		public IEnumerable<LayerWrp> GetLayers()
 		{
-			return this.GetLayers<LayerWrp>((Func<LayerOverlayWrp, bool>)null, null);
+			return this.GetLayers<LayerWrp>(null, null);
 		}
 
 		public IEnumerable<LayerWrp> GetLayers(Func<LayerWrp, bool> layerPredicate)
@@ -101,7 +101,7 @@ namespace Obvetor.MapaSTv3.Core.Overlays
 
 		public IEnumerable<LayerT> GetLayers<LayerT>() where LayerT : LayerWrp
 		{
-			return this.GetLayers<LayerT>((Func<LayerOverlayWrp, bool>)null, null);
+			return this.GetLayers<LayerT>(null, null);
 		}
 
 		public IEnumerable<LayerT> GetLayers<LayerT>(Func<LayerT, bool> layerPredicate) where LayerT : LayerWrp

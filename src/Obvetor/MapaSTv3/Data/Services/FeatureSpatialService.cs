@@ -365,8 +365,8 @@ namespace Obvetor.MapaSTv3.Data.Services
 
         DbClient.AddDbParameter(dbCmd, "@tableName", DbType.AnsiString, 100, tableName);
         DbClient.AddDbParameter(dbCmd, "@speedColumn", DbType.AnsiString, 100, speedColumn);
-        DbClient.AddDbParameter(dbCmd, "@speedMultiplier", DbType.Decimal, (byte)5, (byte)10, speedMultiplier);
-        DbClient.AddDbParameter(dbCmd, "@speedOffset", DbType.Decimal, (byte)5, (byte)10, speedOffset);
+        DbClient.AddDbParameter(dbCmd, "@speedMultiplier", DbType.Decimal, 5, 10, speedMultiplier);
+        DbClient.AddDbParameter(dbCmd, "@speedOffset", DbType.Decimal, 5, 10, speedOffset);
 
         Double maxSpeed = (Double)(Decimal)dbCmd.ExecuteScalar();
         return maxSpeed;
@@ -391,8 +391,8 @@ namespace Obvetor.MapaSTv3.Data.Services
         DbClient.AddDbParameter(dbCmd, "@spatialColumn", DbType.AnsiString, 50, spatialColumn);
         DbClient.AddDbParameter(dbCmd, "@idColumn", DbType.AnsiString, 50, idColumn);
         DbClient.AddDbParameter(dbCmd, "@speedColumn", DbType.AnsiString, 50, speedColumn);
-        DbClient.AddDbParameter(dbCmd, "@speedMultiplier", DbType.Decimal, (byte)5, (byte)10, speedMultiplier);
-        DbClient.AddDbParameter(dbCmd, "@speedOffset", DbType.Decimal, (byte)5, (byte)10, speedOffset);
+        DbClient.AddDbParameter(dbCmd, "@speedMultiplier", DbType.Decimal, 5, 10, speedMultiplier);
+        DbClient.AddDbParameter(dbCmd, "@speedOffset", DbType.Decimal, 5, 10, speedOffset);
         DbClient.AddDbParameter(dbCmd, "@areaAsWkt", DbType.AnsiString, 4000, area.GetWellKnownText());
         DbClient.AddDbParameter(dbCmd, "@srid", DbType.Int32, srid);
 

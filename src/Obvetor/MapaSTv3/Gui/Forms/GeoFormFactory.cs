@@ -31,7 +31,7 @@ namespace Obvetor.MapaSTv3.Gui.Forms
             IGeoForm<FrameType> form = GetFormCore<FrameType>();
             // The form title starts as the frame caption; GetSettingsForm overwrites it afterwards
             // for known target types.
-            form.Text = ((GeoFrame)form.Frame).Caption;
+            form.Text = form.Frame.Caption;
             return form;
         }
 

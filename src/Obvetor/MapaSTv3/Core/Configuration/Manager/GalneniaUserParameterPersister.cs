@@ -37,7 +37,7 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Manager
                 // Users whose setting is null or empty are left out, so the result holds only
                 // users who have a value.
                 if (!string.IsNullOrEmpty(cx))
-                    res.Add(new NamedValue<long>(user.BSISUser != null ? ((BSISElement)user.BSISUser).Name : user.Login, user.Id), cx);
+                    res.Add(new NamedValue<long>(user.BSISUser != null ? user.BSISUser.Name : user.Login, user.Id), cx);
             }
 
             return res;

@@ -283,8 +283,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        SinglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.SinglePointStyle);
-        GroupPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)CellPointStyleCore.GroupPointStyle);
+        SinglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), CellPointStyleCore.SinglePointStyle);
+        GroupPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), CellPointStyleCore.GroupPointStyle);
         TextStyle = TextStyleWrp.CreateStyle(Guid.NewGuid(), CellPointStyleCore.TextStyle);
       }
     }

@@ -185,8 +185,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        AnglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.AnglePointStyle);
-        FailurePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DirectionPointStyleCore.FailurePointStyle);
+        AnglePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), DirectionPointStyleCore.AnglePointStyle);
+        FailurePointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), DirectionPointStyleCore.FailurePointStyle);
       }
     }
 

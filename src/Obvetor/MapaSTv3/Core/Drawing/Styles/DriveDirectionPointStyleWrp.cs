@@ -151,7 +151,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 
       if (StyleCore != null)
       {
-        StopPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), (PointBaseStyle)DriveDirectionPointStyleCore.StopPointStyle);
+        StopPointStyle = PointStyleWrp.CreateStyle(Guid.NewGuid(), DriveDirectionPointStyleCore.StopPointStyle);
       }
     }
 

@@ -420,26 +420,26 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 					{
 						foreach (var item in args.Items)
 						{
-							this.StyleCore.CustomPointStyles.Add((PointBaseStyle)(PointStyle)item);
+							this.StyleCore.CustomPointStyles.Add((PointStyle)item);
 						}
 						break;
 					}
 				case GeoListAction.Insert:
 					{
-						this.StyleCore.CustomPointStyles.Insert(args.Index, (PointBaseStyle)(PointStyle)args.Items.First());
+						this.StyleCore.CustomPointStyles.Insert(args.Index, (PointStyle)args.Items.First());
 						break;
 					}
 				case GeoListAction.Remove:
 					{
 						foreach (var item in args.Items)
 						{
-							this.StyleCore.CustomPointStyles.Remove((PointBaseStyle)(PointStyle)item);
+							this.StyleCore.CustomPointStyles.Remove((PointStyle)item);
 						}
 						break;
 					}
 				case GeoListAction.Replace:
 					{
-						this.StyleCore.CustomPointStyles[args.Index] = (PointBaseStyle)(PointStyle)args.Items.First();
+						this.StyleCore.CustomPointStyles[args.Index] = (PointStyle)args.Items.First();
 						break;
 					}
 				case GeoListAction.Clear:

@@ -174,7 +174,7 @@ namespace Obvetor.MapaSTv3.Core.Drawing.Styles
 				foreach (var styleElement in predefinedStylesElement.Elements("style"))
 				{
 					Guid id = new Guid(styleElement.Element("id").Value);
-					StyleWrp style = (StyleWrp)this[id];
+					StyleWrp style = this[id];
 					if (style != null)
 					{
 						style.IsVisible = ConvertHelper.ToBool(styleElement.Element("isVisible").Value);

@@ -129,9 +129,9 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             
             // Resolution attributes are optional and stay null when absent.
             XAttribute xmlAttribut = xmlElement.Attribute("resx");
-            resx = xmlAttribut != null ? (double?)xmlAttribut.Value.ToDouble() : null;
+            resx = xmlAttribut != null ? xmlAttribut.Value.ToDouble() : null;
             xmlAttribut = xmlElement.Attribute("resy");
-            resy = xmlAttribut != null ? (double?)xmlAttribut.Value.ToDouble() : null;
+            resy = xmlAttribut != null ? xmlAttribut.Value.ToDouble() : null;
         }
     }
 }

@@ -136,11 +136,11 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             xmlAttribut = xmlElement.Attribute("multipleValues");
             // The flags are three-state: null means the attribute was absent, which the standard
             // treats as false.
-            multipleValues = xmlAttribut != null ? (bool?)xmlAttribut.Value.ToBool() : null;
+            multipleValues = xmlAttribut != null ? xmlAttribut.Value.ToBool() : null;
             xmlAttribut = xmlElement.Attribute("nearestValue");
-            nearestValue = xmlAttribut != null ? (bool?)xmlAttribut.Value.ToBool() : null;
+            nearestValue = xmlAttribut != null ? xmlAttribut.Value.ToBool() : null;
             xmlAttribut = xmlElement.Attribute("current");
-            current = xmlAttribut != null ? (bool?)xmlAttribut.Value.ToBool() : null;
+            current = xmlAttribut != null ? xmlAttribut.Value.ToBool() : null;
         }
     }
 }

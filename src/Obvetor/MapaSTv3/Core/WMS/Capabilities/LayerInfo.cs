@@ -195,19 +195,19 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
 
             // atributy
             var xQueryable = xmlElement.Attribute("queryable");
-            Queryable = xQueryable != null ? ConvertHelper.ToBool(xQueryable.Value) : (bool?)null;
+            Queryable = xQueryable != null ? ConvertHelper.ToBool(xQueryable.Value) : null;
             var xCascaded = xmlElement.Attribute("cascaded");
             // int.Parse throws on a non-integer attribute value. This applies to the three integer
             // attributes here.
-            Cascaded = xCascaded != null ? int.Parse(xCascaded.Value) : (int?)null;
+            Cascaded = xCascaded != null ? int.Parse(xCascaded.Value) : null;
             var xOpaque = xmlElement.Attribute("opaque");
-            Opaque = xOpaque != null ? ConvertHelper.ToBool(xOpaque.Value) : (bool?)null;
+            Opaque = xOpaque != null ? ConvertHelper.ToBool(xOpaque.Value) : null;
             var xNoSubsets = xmlElement.Attribute("noSubsets");
-            NoSubsets = xNoSubsets != null ? ConvertHelper.ToBool(xNoSubsets.Value) : (bool?)null;
+            NoSubsets = xNoSubsets != null ? ConvertHelper.ToBool(xNoSubsets.Value) : null;
             var xFixedWidth = xmlElement.Attribute("fixedWidth");
-            FixedWidth = xFixedWidth != null ? int.Parse(xFixedWidth.Value) : (int?)null;
+            FixedWidth = xFixedWidth != null ? int.Parse(xFixedWidth.Value) : null;
             var xFixedHeight = xmlElement.Attribute("fixedHeight");
-            FixedHeight = xFixedHeight != null ? int.Parse(xFixedHeight.Value) : (int?)null;
+            FixedHeight = xFixedHeight != null ? int.Parse(xFixedHeight.Value) : null;
         }
 
         public override string ToString() => name;

@@ -35,9 +35,9 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             Format = xmlElement.ElementByName("Format").Value;
             OnlineResource = xmlElement.ElementByName("OnlineResource").HrefOrValue();
             var xWidth = xmlElement.Attribute("width");
-            Width = xWidth != null ? int.Parse(xWidth.Value) : (int?)null;
+            Width = xWidth != null ? int.Parse(xWidth.Value) : null;
             var xHeight = xmlElement.Attribute("height");
-            Height = xHeight != null ? int.Parse(xHeight.Value) : (int?)null;
+            Height = xHeight != null ? int.Parse(xHeight.Value) : null;
         }
 
         #endregion

@@ -77,11 +77,11 @@ namespace Obvetor.MapaSTv3.Core.WMS.Capabilities
             // The limits are parsed with int.Parse, so a non-integer value throws. An absent
             // element leaves the limit null, meaning no limit is declared.
             var xll = xmlElement.ElementByName("LayerLimit");
-            layerLimit = xll != null ? int.Parse(xll.Value) : (int?)null;
+            layerLimit = xll != null ? int.Parse(xll.Value) : null;
             var xmax = xmlElement.ElementByName("MaxWidth");
-            maxWidth = xmax != null ? int.Parse(xmax.Value) : (int?)null;
+            maxWidth = xmax != null ? int.Parse(xmax.Value) : null;
             var xmxh = xmlElement.ElementByName("MaxHeight");
-            maxHeight = xmxh != null ? int.Parse(xmxh.Value) : (int?)null;
+            maxHeight = xmxh != null ? int.Parse(xmxh.Value) : null;
         }
 
         #endregion

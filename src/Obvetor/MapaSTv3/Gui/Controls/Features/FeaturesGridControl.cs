@@ -603,7 +603,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Features {
                 var sampleFeatureInfo = layerToFeatures.Value.FirstOrDefault();
                 // Without a layer, the first feature's keys stand for the whole group; other
                 // features may hold columns it lacks.
-                names = sampleFeatureInfo != null ? (IEnumerable<string>)sampleFeatureInfo.Feature.ColumnValues.Keys : new string[] { };
+                names = sampleFeatureInfo != null ? sampleFeatureInfo.Feature.ColumnValues.Keys : new string[] { };
             }
             names = names
                 .Distinct()

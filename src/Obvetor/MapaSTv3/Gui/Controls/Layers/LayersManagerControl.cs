@@ -364,7 +364,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
             }
 
             ObvetorMstsGuiFrms.IGeoForm<ObvetorMstsGuiStng.SettingsBrowserFrame> settingsForm = GuiFramework.FormFactory
-                .GetSettingsForm((layer == null) ? (Object)overlay : (Object)layer, guiMode, mapViewer.CurrentExtent);
+                .GetSettingsForm((layer == null) ? overlay : layer, guiMode, mapViewer.CurrentExtent);
 
             if (settingsForm != null)
             {
@@ -424,7 +424,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                 // The pressed state is persisted in three values: true means expanded, false means
                 // collapsed, null means neither. Un-pressing a button stores null, and the project
                 // is saved after every click.
-                mapViewer.OverlaysManager.LayersTreeExpanded = btnCollapse.Down ? false : (bool?)null;
+                mapViewer.OverlaysManager.LayersTreeExpanded = btnCollapse.Down ? false : null;
                 mapViewer.ProjectsManager.SaveMapToProject();
             }
             else if (e.Item == btnExpand)
@@ -432,7 +432,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                 if (btnExpand.Down) treeLayers.ExpandAll();
 
                 btnCollapse.Down = false;
-                mapViewer.OverlaysManager.LayersTreeExpanded = btnExpand.Down ? true : (bool?)null;
+                mapViewer.OverlaysManager.LayersTreeExpanded = btnExpand.Down ? true : null;
                 mapViewer.ProjectsManager.SaveMapToProject();
             }
         }

@@ -54,13 +54,13 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
             // list.
             this.affectedOverlaysIds = (affectedOverlaysIds != null
                                   ? new List<Guid>(affectedOverlaysIds)
-                                  : this.affectedOverlays.Where(item => (object)item != null).Select(item => ((OverlayWrp)item).Id).ToList());
+                                  : this.affectedOverlays.Where(item => item != null).Select(item => item.Id).ToList());
             this.affectedLayers = (affectedLayers != null
                                   ? new List<LayerWrp>(affectedLayers)
                                   : new List<LayerWrp>());
             this.affectedLayersIds = (affectedLayersIds != null
                                   ? new List<Guid>(affectedLayersIds)
-                                  : this.affectedLayers.Where(item => (object)item != null).Select(item => item.Id).ToList());
+                                  : this.affectedLayers.Where(item => item != null).Select(item => item.Id).ToList());
         }
 
         #endregion
@@ -101,7 +101,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                 if (allAffectedOverlays == null)
                 {
                     allAffectedOverlays =
-                        affectedLayers.Where(item => (object)item != null && (object)item.Overlay != null)
+                        affectedLayers.Where(item => item != null && item.Overlay != null)
                                       .Select(item => item.Overlay)
                                       .Concat(affectedOverlays)
                                       .Distinct()
@@ -122,7 +122,7 @@ namespace Obvetor.MapaSTv3.Gui.Controls.Layers
                 if (allAffectedLayers == null)
                 {
                     allAffectedLayers =
-                        affectedOverlays.Where(item => (object)item != null && (object)item.Layers != null)
+                        affectedOverlays.Where(item => item != null && item.Layers != null)
                                         .SelectMany(item => item.Layers)
                                         .Concat(affectedLayers)
                                         .Distinct()

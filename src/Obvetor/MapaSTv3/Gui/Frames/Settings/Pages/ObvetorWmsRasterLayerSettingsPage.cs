@@ -122,7 +122,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Settings.Pages
                 // stays checked.
                 foreach (WmsTileSetGridRow tileSetRow in tileSets.Where(ts => ts.Enabled && !string.IsNullOrEmpty(ts.Group)))
                 {
-                    if (tileSets.Any(ts => ts.Enabled && tileSetRow.Group.Equals(ts.Group) && !string.IsNullOrEmpty(tileSetRow.Layers) && !tileSetRow.Layers.Equals((string)ts.Layers)))
+                    if (tileSets.Any(ts => ts.Enabled && tileSetRow.Group.Equals(ts.Group) && !string.IsNullOrEmpty(tileSetRow.Layers) && !tileSetRow.Layers.Equals(ts.Layers)))
                     {
                         tileSetRow.Enabled = false;
                     }
