@@ -86,7 +86,7 @@ namespace Obvetor.ObraTix.Extensions
 
             foreach (EnumType en in enumList)
             {
-                returnList.Add(new EnumTunnelObject<EnumType>((EnumType) en));
+                returnList.Add(new EnumTunnelObject<EnumType>(en));
             }
 
             return returnList;

@@ -465,7 +465,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // translation choose the Eltrak, Trakmedia or Statex command class, because
             // XTerminalDeviceFrame alone maps to nothing.
             XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind? terminalKind = (frameData is XTerminalDeviceFrame.XTerminalDeviceData) ?
-                (frameData as XTerminalDeviceFrame.XTerminalDeviceData).TermKind : (XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind?)null;
+                (frameData as XTerminalDeviceFrame.XTerminalDeviceData).TermKind : null;
 
             // A frame is sent only when its class translates to an ACC command class and
             // GetNewFrameData builds a frame for it. Otherwise the call returns without sending
@@ -601,83 +601,83 @@ namespace Obvetor.ObraTix.GUIFramework
                     switch (frameData.CommandNumber)
                     {
                             // Dodaj
-                        case (byte)1:
+                        case 1:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Add;
                             }
                             break;
                         // Odśwież
-                        case (byte)2:
+                        case 2:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Refresh;
                             }
                             break;
                         // Zmien
-                        case (byte)5:
+                        case 5:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Change;
                             }
                             break;
                         // Usuń
-                        case (byte)3:
+                        case 3:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Delete;
                             }
                             break;
                         // Eksportuj
-                        case (byte)4:
+                        case 4:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Export;
                             }
                             break;
                         // ImportZUlicamiTerytycznymi
-                        case (byte)14:
+                        case 14:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.ImportZUlicamiTerytycznymi;
                             }
                             break;
                         // Wypisz
-                        case (byte)6:
+                        case 6:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Print;
                             }
                             break;
                         // Eksportuj
-                        case (byte)13:
+                        case 13:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.XMLExport;
                             }
                             break;
                         // Kasuj
-                        case (byte)9:
+                        case 9:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.Dispose;
                             }
                             break;
                         //NotificationAssign
-                        case (byte)7:
+                        case 7:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.NotificationAssign;
                             }
                             break;
                         //NotificationUnassign
-                        case (byte)8:
+                        case 8:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.NotificationUnassign;
                             }
                             break;
                         //StatusChange
-                        case (byte)10:
+                        case 10:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.StatusChange;
                             }
                             break;
-                        case (byte)11:
+                        case 11:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.SetUnsubscribe;
                             }
                             break;
-                        case (byte)12:
+                        case 12:
                             {
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoAVLU.SetSubscribe;
                             }
@@ -701,75 +701,75 @@ namespace Obvetor.ObraTix.GUIFramework
                         switch (frameData.CommandNumber)
                         {
                             // Map_refresh
-                            case (byte)1:
+                            case 1:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.MapRefresh;
                                 break;
-                            case (byte)2:
+                            case 2:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.LayerUnassign;
                                 break;
-                            case (byte)3:
+                            case 3:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.LayerAssign;
                                 break;
-                            case (byte)4:
+                            case 4:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.PlotLayerRefresh;
                                 break;
-                            case (byte)5:
+                            case 5:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.HPlotLayerRefresh;
                                 break;
-                            case (byte)6:
+                            case 6:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisPointAdd;
                                 break;
-                            case (byte)7:
+                            case 7:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisPointModify;
                                 break;
-                            case (byte)8:
+                            case 8:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisPointDelete;
                                 break;
-                            case (byte)9:
+                            case 9:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisLineAdd;
                                 break;
-                            case (byte)10:
+                            case 10:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisLineModify;
                                 break;
-                            case (byte)11:
+                            case 11:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisLineDelete;
                                 break;
-                            case (byte)12:
+                            case 12:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisAreaAdd;
                                 break;
-                            case (byte)13:
+                            case 13:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisAreaModify;
                                 break;
-                            case (byte)14:
+                            case 14:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisAreaDelete; break;
-                            case (byte)15:
+                            case 15:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisFramesRequest;
                                 break;
-                            case (byte)16:
+                            case 16:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.GisFramesCancel;
                                 break;
-                            case (byte)17:
+                            case 17:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.XMapDataReply;
                                 break;
-                            case (byte)22:
+                            case 22:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.XMapRouteReply;
                                 break;
-                            case (byte)18:
+                            case 18:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.MapRequest;
                                 break;
-                            case (byte)19:
+                            case 19:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.MapCancel;
                                 break;
-                            case (byte)20:
+                            case 20:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.LayerRequest;
                                 break;
-                            case (byte)21:
+                            case 21:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.LayerCancel;
                                 break;
-                            case (byte)23:
+                            case 23:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.XMapDataRequest;
                                 break;
-                            case (byte)24:
+                            case 24:
                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoMap.XMapRouteRequest;
                                 break;
                             default:
@@ -791,7 +791,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                     switch (frameData.CommandNumber)
                                     {
                                             // Refresh data
-                                        case (byte)2: //odpowiada bajtowi nr (Ramka: ELTE_REFRESH)
+                                        case 2: //odpowiada bajtowi nr (Ramka: ELTE_REFRESH)
                                             {
                                                 // EntityExtraId.Value throws when it is null, and
                                                 // int.Parse throws when TermId is not a number.
@@ -807,8 +807,8 @@ namespace Obvetor.ObraTix.GUIFramework
                                         // For Eltrak, commands 6 and 7 both send ScreenText as an
                                         // XML data frame. Trakmedia gives 7 its own Assign
                                         // command.
-                                        case (byte)6: //odpowiada bajtowi nr (Ramka: ELTE_OUT)
-                                        case (byte)7:
+                                        case 6: //odpowiada bajtowi nr (Ramka: ELTE_OUT)
+                                        case 7:
                                             try
                                             {
                                                 XmlDocument doc = new XmlDocument();
@@ -834,7 +834,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                     switch (frameData.CommandNumber)
                                     {
                                             // Refresh data
-                                        case (byte)2:
+                                        case 2:
                                             {
                                                 // Refresh requests use command number 2, while a
                                                 // received RefreshData frame reaches subscribers as
@@ -846,7 +846,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                                 frm.Header.CmdNo = (byte)Shared.ACC.Frames.CmdNoDTG.RefreshData;
                                             }
                                             break;
-                                        case (byte)6:
+                                        case 6:
                                             try
                                             {
 
@@ -859,7 +859,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                                 Framework.Logger.Error(ex);
                                             }
                                             break;
-                                        case (byte)7:
+                                        case 7:
                                             try
                                             {
                                                 XmlDocument doc = new XmlDocument();
@@ -889,7 +889,7 @@ namespace Obvetor.ObraTix.GUIFramework
                                     switch (frameData.CommandNumber)
                                     {
                                         // Refresh data
-                                        case (byte)2:
+                                        case 2:
                                             // Command 2 sets the DataFrame command on the refresh
                                             // frame, while a received RefreshData frame reaches
                                             // subscribers as 1.

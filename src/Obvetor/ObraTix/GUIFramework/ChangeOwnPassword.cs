@@ -21,7 +21,7 @@ namespace Obvetor.ObraTix.GUIFramework
         public ChangeOwnPassword()
         {
             InitializeComponent();
-            userService = ((ISharedServicesFactory)Framework.ServicesFactory).GetUsersService();
+            userService = Framework.ServicesFactory.GetUsersService();
             base.ToolBarCaption = this.Text;
             base.ToolBarVisible = true;
         }

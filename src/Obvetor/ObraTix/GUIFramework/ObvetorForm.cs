@@ -392,7 +392,7 @@ namespace Obvetor.ObraTix.GUIFramework
     {
       // No DockManager is passed here. An override that builds its own StateManager must subscribe
       // to UserSettingsRestored itself, or OnUserSettingsRestored is never called.
-      this.stateManager = new StateManager(this, (DockManager)null);
+      this.stateManager = new StateManager(this, null);
       this.stateManager.UserSettingsRestored += new EventHandler(StateManager_UserSettingsRestored);
     }
     #endregion

@@ -319,7 +319,7 @@ namespace Obvetor.ObraTix.GUIFramework
             List<ObvetorForm> forms = new List<ObvetorForm>();
             foreach (ToolBarItem i in formList)
             {
-                if (!((System.Windows.Forms.Form)i.Form).Disposing && !((System.Windows.Forms.Form)i.Form).IsDisposed)
+                if (!i.Form.Disposing && !i.Form.IsDisposed)
                     forms.Add(i.Form);
             }
             forms.Add(mainForm);
@@ -336,8 +336,8 @@ namespace Obvetor.ObraTix.GUIFramework
             {
                 // The main form is included as well when its FormType matches.
                 if (obvetorForm.FormType == formType && 
-                    !((System.Windows.Forms.Form)obvetorForm).Disposing && 
-                    !((System.Windows.Forms.Form)obvetorForm).IsDisposed)
+                    !obvetorForm.Disposing && 
+                    !obvetorForm.IsDisposed)
                     forms.Add(obvetorForm);
             }
             return forms;
@@ -443,7 +443,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // With multiplicity 3 and two open, a third is created. Only the first form in the
             // list is brought forward.
             if (testList.Count > 0 && testList.Count >= ObvetorExtensions.GetFormMultiplicity<FormTypesConsts>(formType) &&
-                !((System.Windows.Forms.Form)testList[0]).Disposing && !((System.Windows.Forms.Form)testList[0]).IsDisposed)
+                !testList[0].Disposing && !testList[0].IsDisposed)
             {
                 if (testList[0].WindowState == FormWindowState.Minimized)
                 {
@@ -495,7 +495,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 paramsList = new object[1];
             List<ObvetorForm> testList = GetOpenFormsOfType(formType);
             if (testList.Count > 0 && testList.Count >= ObvetorExtensions.GetFormMultiplicity<FormTypesConsts>(formType) &&
-                !((System.Windows.Forms.Form)testList[0]).Disposing && !((System.Windows.Forms.Form)testList[0]).IsDisposed)
+                !testList[0].Disposing && !testList[0].IsDisposed)
             {
                 if (testList[0].WindowState == FormWindowState.Minimized)
                 {

@@ -841,7 +841,7 @@ namespace Obvetor.ObraTix.GUIFramework
         /// <summary>
         /// Resolved once per instance when the StateManager is constructed.
         /// </summary>
-        IUsersService usersService = ((ISharedServicesFactory)Framework.ServicesFactory).GetUsersService();
+        IUsersService usersService = Framework.ServicesFactory.GetUsersService();
 
         #endregion
 
@@ -917,7 +917,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 var customObject = new CustomStateObject();
                 // Settings are stored per user under the custom object type's name as a key. Form
                 // layouts use the same store keyed by form name.
-                var xml = ((ISharedServicesFactory)Framework.ServicesFactory).GetUsersService().LoadUserSettings(userId, customObject.GetCustomStateObjectType().ToString());                
+                var xml = Framework.ServicesFactory.GetUsersService().LoadUserSettings(userId, customObject.GetCustomStateObjectType().ToString());                
                 return XMLSerializationUtility.DeserializeObject<CustomStateObject>(xml);
             }
             catch (Exception e)
@@ -956,7 +956,7 @@ namespace Obvetor.ObraTix.GUIFramework
             try
             {
                 var xml = XMLSerializationUtility.SerializeObject<CustomStateObject>(customObject);
-                var serv = ((ISharedServicesFactory)Framework.ServicesFactory).GetUsersService();
+                var serv = Framework.ServicesFactory.GetUsersService();
                 // Returns false instead of throwing. The error is logged when a logger exists.
                 serv.SaveUserSettings(userId, customObject.GetCustomStateObjectType().ToString(), xml);
 

@@ -905,7 +905,7 @@ namespace Obvetor.ObraTix.LookUpManager
                                     .Cast<ADMCitiesWithDelegates>()
                                     .Where(c =>
                                         c.GetMunicipalityId() ==
-                                        (Int64)s.GetMunicipality().Id)
+                                        s.GetMunicipality().Id)
                                     .First()
                             ))
                              .Cast<object>();

@@ -350,7 +350,7 @@ namespace Obvetor.ObraTix.PrintingFramework {
               }
               frm.LoadContent(report, frm.ReportImage);
             } else {
-              frm.LoadContent((TreeList)(objectToPrint as BandedTreeList).TreeList);
+              frm.LoadContent((objectToPrint as BandedTreeList).TreeList);
             }
             break;
           default:

@@ -87,7 +87,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             /// </summary>
             public override bool Equals(object obj)
             {
-                if ((object)this == obj)
+                if (this == obj)
                     return true;
                 if (!(obj is EwidStatFilterElement.ValueNameEncapsulator))
                     return false;

@@ -798,7 +798,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         private void DoUpdateData( object sender, DoWorkEventArgs e )
         {
             // This runs on the background worker and counts matching reports for the whole root.
-            e.Result = ( (ISharedServicesFactory)Framework.ServicesFactory ).GetEwidStatService().CountMeldunekByFilter( this.rootFilterLogic );
+            e.Result = Framework.ServicesFactory.GetEwidStatService().CountMeldunekByFilter( this.rootFilterLogic );
         }
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
         {
             get
             {
-                return (int)ObvetorFormType.EwidStatFilterWizard;
+                return ObvetorFormType.EwidStatFilterWizard;
             }
         }
 

@@ -1302,7 +1302,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 
                 // The count is not bounded here. In the control, the spin editor limits it to
                 // 1..2000.
-                count = (int)this.spinEditCount;
+                count = this.spinEditCount;
                 
                 switch (typ)
                 {

@@ -608,18 +608,18 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // Keeps an existing "HHa" prefix and only switches between hours alone, when Hour is
             // selected, and hours with minutes for any other item. The choice follows the combo's
             // selected item in every FilterType.
-            if (((RepositoryItem)((LocalTimeEdit)sender).Properties).DisplayFormat.FormatString.StartsWith("HHa"))
+            if (((LocalTimeEdit)sender).Properties.DisplayFormat.FormatString.StartsWith("HHa"))
             {
                 // Enum.Parse throws if the selected text matches no ComboValue label.
                 if ((ComboValue)Enum.Parse(typeof(ComboValue), GetFieldNameInEnumComboValues(comboBoxDateRange.SelectedItem.ToString())) == ComboValue.Hour)
                 {
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).DisplayFormat.FormatString = "HHa";
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).EditFormat.FormatString = "HHa";
+                    ((LocalTimeEdit)sender).Properties.DisplayFormat.FormatString = "HHa";
+                    ((LocalTimeEdit)sender).Properties.EditFormat.FormatString = "HHa";
                 }
                 else
                 {
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).DisplayFormat.FormatString = "HHa:mm";
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).EditFormat.FormatString = "HHa:mm";
+                    ((LocalTimeEdit)sender).Properties.DisplayFormat.FormatString = "HHa:mm";
+                    ((LocalTimeEdit)sender).Properties.EditFormat.FormatString = "HHa:mm";
 
                 }
             }
@@ -627,13 +627,13 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             {
                 if ((ComboValue)Enum.Parse(typeof(ComboValue), GetFieldNameInEnumComboValues(comboBoxDateRange.SelectedItem.ToString())) == ComboValue.Hour)
                 {
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).DisplayFormat.FormatString = "HH";
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).EditFormat.FormatString = "HH";
+                    ((LocalTimeEdit)sender).Properties.DisplayFormat.FormatString = "HH";
+                    ((LocalTimeEdit)sender).Properties.EditFormat.FormatString = "HH";
                 }
                 else
                 {
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).DisplayFormat.FormatString = "HH:mm";
-                    ((RepositoryItem)((LocalTimeEdit)sender).Properties).EditFormat.FormatString = "HH:mm";
+                    ((LocalTimeEdit)sender).Properties.DisplayFormat.FormatString = "HH:mm";
+                    ((LocalTimeEdit)sender).Properties.EditFormat.FormatString = "HH:mm";
 
                 }
             }

@@ -237,7 +237,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 "                                AND bsis.f_deleted = 'N'\r\n" +
                                 "                                AND bsis.bsis_type > 1\r\n" +
                                 "                                WHERE ";
-            fl.Add((IFilter)fbsis);
+            fl.Add(fbsis);
             fl.AddSelectIn(select, prefix);
 
             return fl;

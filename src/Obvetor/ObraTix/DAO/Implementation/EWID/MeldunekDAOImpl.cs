@@ -1686,11 +1686,11 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
             o.UzytSp27 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_27" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             // This flag, f_uzyt_sp_32 and f_zabytek are nullable. IsDBNull is checked first so
             // that a database null stays null and is not turned into false.
-            o.UzytSp28 = !rdr.IsDBNull(rdr.GetOrdinal("f_uzyt_sp_28" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_28" + columnSuffix), StringComparison.OrdinalIgnoreCase) : (bool?)null;
+            o.UzytSp28 = !rdr.IsDBNull(rdr.GetOrdinal("f_uzyt_sp_28" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_28" + columnSuffix), StringComparison.OrdinalIgnoreCase) : null;
             o.UzytSp29 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_29" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.UzytSp30 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_30" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.UzytSp31 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_31" + columnSuffix), StringComparison.OrdinalIgnoreCase);
-            o.UzytSp32 = !rdr.IsDBNull(rdr.GetOrdinal("f_uzyt_sp_32" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_32" + columnSuffix), StringComparison.OrdinalIgnoreCase) : (bool?)null;
+            o.UzytSp32 = !rdr.IsDBNull(rdr.GetOrdinal("f_uzyt_sp_32" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_uzyt_sp_32" + columnSuffix), StringComparison.OrdinalIgnoreCase) : null;
             o.MiejDz1 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_miej_dz_1" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.MiejDz2 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_miej_dz_2" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.MiejDz3 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_miej_dz_3" + columnSuffix), StringComparison.OrdinalIgnoreCase);
@@ -1769,7 +1769,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
             o.Dost4 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_dost_4" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.Dost5 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_dost_5" + columnSuffix), StringComparison.OrdinalIgnoreCase);
             o.Dost6 = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_dost_6" + columnSuffix), StringComparison.OrdinalIgnoreCase);
-            o.Zabytek = !rdr.IsDBNull(rdr.GetOrdinal("f_zabytek" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_zabytek" + columnSuffix), StringComparison.OrdinalIgnoreCase) : (bool?)null;
+            o.Zabytek = !rdr.IsDBNull(rdr.GetOrdinal("f_zabytek" + columnSuffix)) ? "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_zabytek" + columnSuffix), StringComparison.OrdinalIgnoreCase) : null;
             o.MiejsceSporzadzenia = DBAccess.GetColumnValue<string>(rdr, "miejsce1" + columnSuffix);
             // Nullable short to nullable enum: a null column leaves Druk null.
             o.Druk = (MeldunekPrintType?)DBAccess.GetColumnValue<short?>(rdr, "druk" + columnSuffix);

@@ -42,10 +42,10 @@ namespace Obvetor.ObraTix.DAO.Implementation.Msg
 
                 // Priority and sender unit are read as non-nullable longs, unlike the nullable
                 // type, version and original-message columns read next to them.
-                o.PriorityId = (long)DBAccess.GetColumnValue<long>(rdr, "priority" + columnSuffix);
+                o.PriorityId = DBAccess.GetColumnValue<long>(rdr, "priority" + columnSuffix);
                 o.MessageTypeId = DBAccess.GetColumnValue<long?>(rdr, "message_type" + columnSuffix);
                 o.MessageVersion = DBAccess.GetColumnValue<long?>(rdr, "message_version" + columnSuffix);
-                o.SenderOuId = (long)DBAccess.GetColumnValue<long>(rdr, "sender_ou" + columnSuffix);
+                o.SenderOuId = DBAccess.GetColumnValue<long>(rdr, "sender_ou" + columnSuffix);
                 o.OriginalMessageId = DBAccess.GetColumnValue<long?>(rdr, "original_message_id" + columnSuffix);
 
                 // Flag columns hold 'Y' for true, compared case-insensitively; a NULL or any other
@@ -58,7 +58,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Msg
                 // The property ExecutionTo is filled from the column EXECUTION_TILL.
                 o.ExecutionTo = DBAccess.GetColumnValue<DateTime?>(rdr, "EXECUTION_TILL" + columnSuffix);
                 o.Done = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "F_DONE" + columnSuffix), StringComparison.OrdinalIgnoreCase);
-                o.MaxState = (long)DBAccess.GetColumnValue<long>(rdr, "max_state" + columnSuffix);
+                o.MaxState = DBAccess.GetColumnValue<long>(rdr, "max_state" + columnSuffix);
                 // Content is never loaded by this mapping, so its id is reset to null;
                 // GetMessageContent is the separate route for content.
                 o.MessageContentId = null;

@@ -35,9 +35,9 @@ namespace Obvetor.ObraTix.DAO.Implementation.Msg
                 ReadEntityFromReader(o, rdr, columnSuffix);
 
                 // All three columns are required; they are read as non-nullable longs.
-                o.RecipientTypeId = (long)DBAccess.GetColumnValue<long>(rdr, "recipient_type" + columnSuffix);
-                o.RecipientOuId = (long)DBAccess.GetColumnValue<long>(rdr, "recipient_ou_id" + columnSuffix);
-                o.MessageId = (long)DBAccess.GetColumnValue<long>(rdr, "message_id" + columnSuffix);
+                o.RecipientTypeId = DBAccess.GetColumnValue<long>(rdr, "recipient_type" + columnSuffix);
+                o.RecipientOuId = DBAccess.GetColumnValue<long>(rdr, "recipient_ou_id" + columnSuffix);
+                o.MessageId = DBAccess.GetColumnValue<long>(rdr, "message_id" + columnSuffix);
 
                 return true;
             }

@@ -36,9 +36,9 @@ namespace Obvetor.ObraTix.DAO.Implementation.OU
             if (!initialRead || rdr.Read())
             {
                 ReadEntityFromReader(o, rdr, columnSuffix);							
-                o.OuId = (long)DBAccess.GetColumnValue<long>(
+                o.OuId = DBAccess.GetColumnValue<long>(
                     rdr, "ou_id" + columnSuffix);
-                o.ContactObjectId = (long)DBAccess.GetColumnValue<long>(
+                o.ContactObjectId = DBAccess.GetColumnValue<long>(
                     rdr, "contact_object_id" + columnSuffix);				
 				// Only the foreign key is read here, and the linked contact object is left
 				// unloaded so that a stale reference is never carried over from earlier data in o.

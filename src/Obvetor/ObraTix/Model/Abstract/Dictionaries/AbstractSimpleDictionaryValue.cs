@@ -119,7 +119,7 @@ public abstract class AbstractSimpleDictionaryValue : AbstractGenericDictionaryV
 		    
 		foreach(DictionaryValue2DictionaryValue dv2dv in DictionaryValue2DictionaryValueList) 
 		{
-			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById((long)dv2dv.DetailDictValId);
+			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById(dv2dv.DetailDictValId);
 		    
 			// The type test is an exact match, so a value whose class only derives from
 			// ListDictionaryValueType is left out.
@@ -143,7 +143,7 @@ public abstract class AbstractSimpleDictionaryValue : AbstractGenericDictionaryV
 		    
 		foreach(DictionaryValue2DictionaryValue dv2dv in DictionaryValue2DictionaryValueList) 
 		{
-			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById((long)dv2dv.DetailDictValId);
+			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById(dv2dv.DetailDictValId);
 		    
 			if(val.IsValid && val.DictionaryId == DictionaryId && val.GetType().Equals(typeof(ListDictionaryValueType)) && !valueList.Contains((ListDictionaryValueType)(object)val))
 			{
@@ -164,7 +164,7 @@ public abstract class AbstractSimpleDictionaryValue : AbstractGenericDictionaryV
 		    
 		foreach(DictionaryValue2DictionaryValue dv2dv in DictionaryValue2DictionaryValueList) 
 		{
-			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById((long)dv2dv.DetailDictValId);
+			AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById(dv2dv.DetailDictValId);
 		    
 			if(val.IsValid && val.GetType().Equals(typeof(ListDictionaryValueType)) && !valueList.Contains(dv2dv))
 			{

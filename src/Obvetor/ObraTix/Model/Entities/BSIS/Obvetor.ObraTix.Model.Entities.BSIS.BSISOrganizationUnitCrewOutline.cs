@@ -89,7 +89,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shift0dn;
             set
             {
-                base.SetChanged((object) this.shift0dn, (object) value);
+                base.SetChanged(this.shift0dn, value);
                 this.shift0dn = value;
             }
         }
@@ -106,7 +106,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shiftId;
             set
             {
-                base.SetChanged((object) this.shiftId, (object) value);
+                base.SetChanged(this.shiftId, value);
                 this.shiftId = value;
             }
         }
@@ -117,7 +117,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shiftNo;
             set
             {
-                base.SetChanged((object) this.shiftNo, (object) value);
+                base.SetChanged(this.shiftNo, value);
                 this.shiftNo = value;
             }
         }
@@ -128,7 +128,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shiftStart;
             set
             {
-                base.SetChanged((object) this.shiftStart, (object) value);
+                base.SetChanged(this.shiftStart, value);
                 this.shiftStart = value;
             }
         }
@@ -152,7 +152,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.ouId;
             set
             {
-                base.SetChanged((object) this.ouId, (object) value);
+                base.SetChanged(this.ouId, value);
                 this.ouId = value;
             }
         }

@@ -122,7 +122,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.bsisId;
             set
             {
-                base.SetChanged((object) this.bsisId, (object) value);
+                base.SetChanged(this.bsisId, value);
                 this.bsisId = value;
             }
         }
@@ -164,7 +164,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.crewFxId;
             set
             {
-                base.SetChanged((object) this.crewFxId, (object) value);
+                base.SetChanged(this.crewFxId, value);
                 this.crewFxId = value;
             }
         }
@@ -226,7 +226,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.outlineId;
             set
             {
-                base.SetChanged((object) this.outlineId, (object) value);
+                base.SetChanged(this.outlineId, value);
                 this.outlineId = value;
             }
         }
@@ -237,7 +237,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.workSince;
             set
             {
-                base.SetChanged((object) this.workSince, (object) value);
+                base.SetChanged(this.workSince, value);
                 this.workSince = value;
             }
         }
@@ -248,7 +248,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.workTill;
             set
             {
-                base.SetChanged((object) this.workTill, (object) value);
+                base.SetChanged(this.workTill, value);
                 this.workTill = value;
             }
         }

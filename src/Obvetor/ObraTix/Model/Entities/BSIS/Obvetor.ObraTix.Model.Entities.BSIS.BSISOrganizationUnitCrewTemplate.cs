@@ -92,7 +92,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.bsisId;
             set
             {
-                base.SetChanged((object) this.bsisId, (object) value);
+                base.SetChanged(this.bsisId, value);
                 this.bsisId = value;
             }
         }
@@ -133,7 +133,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.crewFxId;
             set
             {
-                base.SetChanged((object) this.crewFxId, (object) value);
+                base.SetChanged(this.crewFxId, value);
                 this.crewFxId = value;
             }
         }
@@ -150,7 +150,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shiftId;
             set
             {
-                base.SetChanged((object) this.shiftId, (object) value);
+                base.SetChanged(this.shiftId, value);
                 this.shiftId = value;
             }
         }
@@ -161,7 +161,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.shiftNo;
             set
             {
-                base.SetChanged((object) this.shiftNo, (object) value);
+                base.SetChanged(this.shiftNo, value);
                 this.shiftNo = value;
             }
         }

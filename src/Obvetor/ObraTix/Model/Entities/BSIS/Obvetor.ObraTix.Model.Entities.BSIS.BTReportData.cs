@@ -67,7 +67,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.catBtId;
             set
             {
-                base.SetChanged((object) this.catBtId, (object) value);
+                base.SetChanged(this.catBtId, value);
                 this.catBtId = value;
             }
         }
@@ -78,7 +78,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.catBtRecVerNo;
             set
             {
-                base.SetChanged((object) this.catBtRecVerNo, (object) value);
+                base.SetChanged(this.catBtRecVerNo, value);
                 this.catBtRecVerNo = value;
             }
         }
@@ -89,7 +89,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.noBt;
             set
             {
-                base.SetChanged((object) this.noBt, (object) value);
+                base.SetChanged(this.noBt, value);
                 this.noBt = value;
             }
         }
@@ -100,7 +100,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.noNormative;
             set
             {
-                base.SetChanged((object) this.noNormative, (object) value);
+                base.SetChanged(this.noNormative, value);
                 this.noNormative = value;
             }
         }
@@ -111,7 +111,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.noWithdraw;
             set
             {
-                base.SetChanged((object) this.noWithdraw, (object) value);
+                base.SetChanged(this.noWithdraw, value);
                 this.noWithdraw = value;
             }
         }
@@ -128,7 +128,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.ouId;
             set
             {
-                base.SetChanged((object) this.ouId, (object) value);
+                base.SetChanged(this.ouId, value);
                 this.ouId = value;
             }
         }
@@ -168,7 +168,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.reportId;
             set
             {
-                base.SetChanged((object) this.reportId, (object) value);
+                base.SetChanged(this.reportId, value);
                 this.reportId = value;
             }
         }

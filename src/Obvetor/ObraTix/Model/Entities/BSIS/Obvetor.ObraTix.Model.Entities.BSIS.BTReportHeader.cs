@@ -142,7 +142,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.archBsisId;
             set
             {
-                base.SetChanged((object) this.archBsisId, (object) value);
+                base.SetChanged(this.archBsisId, value);
                 this.archBsisId = value;
             }
         }
@@ -153,7 +153,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.archDate;
             set
             {
-                base.SetChanged((object) this.archDate, (object) value);
+                base.SetChanged(this.archDate, value);
                 this.archDate = value;
             }
         }
@@ -170,7 +170,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.archOuId;
             set
             {
-                base.SetChanged((object) this.archOuId, (object) value);
+                base.SetChanged(this.archOuId, value);
                 this.archOuId = value;
             }
         }
@@ -217,7 +217,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 this.sumDate;
             set
             {
-                base.SetChanged((object) this.sumDate, (object) value);
+                base.SetChanged(this.sumDate, value);
                 this.sumDate = value;
             }
         }

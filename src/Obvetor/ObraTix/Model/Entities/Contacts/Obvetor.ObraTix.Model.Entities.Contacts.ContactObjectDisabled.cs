@@ -134,7 +134,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
             {
                 // SetChanged is given the old value, so it has to run before the field is
                 // overwritten.
-                base.SetChanged((object) this.disabledContactObjectId, (object) value);
+                base.SetChanged(this.disabledContactObjectId, value);
                 this.disabledContactObjectId = value;
             }
         }
@@ -177,7 +177,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.institutionContactObjectId;
             set
             {
-                base.SetChanged((object) this.institutionContactObjectId, (object) value);
+                base.SetChanged(this.institutionContactObjectId, value);
                 this.institutionContactObjectId = value;
             }
         }
@@ -219,7 +219,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.personContactObjectId;
             set
             {
-                base.SetChanged((object) this.personContactObjectId, (object) value);
+                base.SetChanged(this.personContactObjectId, value);
                 this.personContactObjectId = value;
             }
         }

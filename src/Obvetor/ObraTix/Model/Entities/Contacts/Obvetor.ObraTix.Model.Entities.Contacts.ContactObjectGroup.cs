@@ -117,7 +117,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.sendSms;
             set
             {
-                base.SetChanged((object) this.sendSms, (object) value);
+                base.SetChanged(this.sendSms, value);
                 this.sendSms = value;
             }
         }

@@ -108,7 +108,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.contactObjectId;
             set
             {
-                base.SetChanged((object) this.contactObjectId, (object) value);
+                base.SetChanged(this.contactObjectId, value);
                 this.contactObjectId = value;
             }
         }
@@ -126,7 +126,7 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
                 this.countryCodeId;
             set
             {
-                base.SetChanged((object) this.countryCodeId, (object) value);
+                base.SetChanged(this.countryCodeId, value);
                 this.countryCodeId = value;
             }
         }

@@ -69,7 +69,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                     // e.g. after ParentId changes from 5 to 7. If Read fails, the getter returns
                     // null instead of a half-filled object.
                     parent = new DeviceConfig();
-                    parent.Id = (long)parentId.Value;
+                    parent.Id = parentId.Value;
                     if (!parent.Read())
                     {
                         parent = null;
@@ -277,7 +277,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                     // Unlike Parent and User, loading is delegated to a factory here. The cache
                     // follows the same rule: it is refreshed when bsisId changes and cleared when
                     // bsisId is null.
-                    bsis = BSISElement.CreateAndReadBSISElement((long)bsisId.Value);
+                    bsis = BSISElement.CreateAndReadBSISElement(bsisId.Value);
                 }
                 return bsis;
             }
@@ -322,7 +322,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                 else if (user == null || (user != null && !user.Id.Equals(userId.Value)))
                 {
                     user = new User();
-                    user.Id = (long)userId.Value;
+                    user.Id = userId.Value;
                     if (!user.Read())
                     {
                         user = null;

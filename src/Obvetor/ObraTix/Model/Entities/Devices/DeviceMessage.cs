@@ -70,7 +70,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
                 this.textBody = textPrintData.TextBody;
                 // The device priority enum is stored as its numeric value, and a missing priority
                 // stays null.
-                this.textPriorityId = (textPrintData.TextPriority != null) ? (long?)(long)(TextPriority)textPrintData.TextPriority : null;
+                this.textPriorityId = (textPrintData.TextPriority != null) ? (long)(TextPriority)textPrintData.TextPriority : null;
                 this.deviceSpecificDataAsXML = textPrintData.DeviceSpecificDataAsXML;
 
                 if (!this.output)
@@ -363,7 +363,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
         {
             get
             {
-                return (textPriorityId != null) ? (TextPriority?)(TextPriority)textPriorityId : null;
+                return (textPriorityId != null) ? (TextPriority)textPriorityId : null;
             }
         }
         public long PriorityId

@@ -104,7 +104,7 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
             get
             {
                 // int.Parse throws on non-numeric text; only null or empty gives null.
-                return string.IsNullOrEmpty(this.Attribute2) ? null : (int?)int.Parse(Attribute2);
+                return string.IsNullOrEmpty(this.Attribute2) ? null : int.Parse(Attribute2);
             }
             set
             {

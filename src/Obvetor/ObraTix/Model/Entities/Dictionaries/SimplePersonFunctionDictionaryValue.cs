@@ -12,7 +12,7 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
 		{
 			get
 			{
-				return string.IsNullOrEmpty(this.Attribute0) ? null : (int?)int.Parse(Attribute0);
+				return string.IsNullOrEmpty(this.Attribute0) ? null : int.Parse(Attribute0);
 			}
 			set
 			{

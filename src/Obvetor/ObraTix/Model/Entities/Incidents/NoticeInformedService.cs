@@ -166,8 +166,8 @@ namespace Obvetor.ObraTix.Model.Entities.Incidents
 
         public NoticeInformedServiceStatus? Status
         {
-            get { return (NoticeInformedServiceStatus?)status; }
-            set { SetChanged(status, value); status = (NoticeInformedServiceStatus?)value; }
+            get { return status; }
+            set { SetChanged(status, value); status = value; }
         }
 
         public string IncidentNo

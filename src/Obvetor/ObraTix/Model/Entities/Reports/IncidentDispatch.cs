@@ -196,7 +196,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reports
                 // The start uses Event20, and falls back to Event30 only when Event20 is missing.
                 // With neither set, it is null. For example, a time of 10:05:07.250 becomes
                 // 10:05:07.
-                return (Event20 != null)?Event20.Value.GetWithoutMilliseconds():((Event30 != null)?Event30.Value.GetWithoutMilliseconds():(DateTime?)null);
+                return (Event20 != null)?Event20.Value.GetWithoutMilliseconds():((Event30 != null)?Event30.Value.GetWithoutMilliseconds():null);
 
             }
         }
@@ -206,7 +206,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reports
             get
             {
                 // The end is Event90 without milliseconds, or null when Event90 is missing.
-                return (Event90 != null)?Event90.Value.GetWithoutMilliseconds():(DateTime?)null;
+                return (Event90 != null)?Event90.Value.GetWithoutMilliseconds():null;
 
             }
         }

@@ -77,7 +77,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             {
                 // SetChanged receives the old value first, so it must run before the field is
                 // overwritten.
-                this.SetChanged((object)parentId, (object)(value));
+                this.SetChanged(parentId, value);
                 this.parentId = value;
             }
         }
@@ -136,7 +136,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)reserveType, (object)(value));
+                this.SetChanged(reserveType, value);
                 this.reserveType = value;
             }
         }
@@ -152,7 +152,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)administratorOuId, (object)(value));
+                this.SetChanged(administratorOuId, value);
                 this.administratorOuId = value;
             }
         }
@@ -181,7 +181,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)responsibleOuId, (object)(value));
+                this.SetChanged(responsibleOuId, value);
                 this.responsibleOuId = value;
             }
         }
@@ -217,7 +217,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)cooKwOuId, (object)(value));
+                this.SetChanged(cooKwOuId, value);
                 this.cooKwOuId = value;
             }
         }
@@ -299,7 +299,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)gsMainAvailable, (object)(value));
+                this.SetChanged(gsMainAvailable, value);
                 this.gsMainAvailable = value;
             }
         }
@@ -338,7 +338,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
                 {
                     this.inheritedVisibleOUList = null;
                 }
-                this.SetChanged((object)inheritPermissions, (object)(value));
+                this.SetChanged(inheritPermissions, value);
                 this.inheritPermissions = value;
             }
         }
@@ -354,7 +354,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)sortKey, (object)(value));
+                this.SetChanged(sortKey, value);
                 this.sortKey = value;
             }
         }
@@ -386,7 +386,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)docLinkId, (object)(value));
+                this.SetChanged(docLinkId, value);
                 this.docLinkId = value;
             }
         }

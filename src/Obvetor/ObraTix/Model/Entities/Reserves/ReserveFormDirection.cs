@@ -36,7 +36,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)reserveId, (object)(value));
+                this.SetChanged(reserveId, value);
                 this.reserveId = value;
             }
         }
@@ -132,7 +132,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)latitude, (object)(value));
+                this.SetChanged(latitude, value);
                 this.latitude = value;
             }
         }
@@ -148,7 +148,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)longitude, (object)(value));
+                this.SetChanged(longitude, value);
                 this.longitude = value;
             }
         }

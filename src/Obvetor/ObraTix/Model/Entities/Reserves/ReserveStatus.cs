@@ -37,7 +37,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)reserveId, (object)(value));
+                this.SetChanged(reserveId, value);
                 this.reserveId = value;
             }
         }
@@ -83,7 +83,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)gsStatusOuId, (object)(value));
+                this.SetChanged(gsStatusOuId, value);
                 this.gsStatusOuId = value;
             }
         }
@@ -110,7 +110,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)gsStatusReporterBsisId, (object)(value));
+                this.SetChanged(gsStatusReporterBsisId, value);
                 this.gsStatusReporterBsisId = value;
             }
         }
@@ -156,7 +156,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)gsAvailable, (object)(value));
+                this.SetChanged(gsAvailable, value);
                 this.gsAvailable = value;
             }
         }

@@ -29,7 +29,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)reserveId, (object)(value));
+                this.SetChanged(reserveId, value);
                 this.reserveId = value;
             }
         }
@@ -75,7 +75,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             }
             set
             {
-                this.SetChanged((object)ouId, (object)(value));
+                this.SetChanged(ouId, value);
                 this.ouId = value;
             }
         }

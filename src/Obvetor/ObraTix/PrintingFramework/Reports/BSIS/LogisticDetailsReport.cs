@@ -33,7 +33,7 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.BSIS
 
             xrLabelNameEdit.Text = logistic.Name;
             // The catalogue path is built from the item viewed as a BSISElement.
-            xrLabelKsisEdit.Text = ReportHelperFunctions.GetKsisFullPath(logistic as BSISElement);
+            xrLabelKsisEdit.Text = ReportHelperFunctions.GetKsisFullPath(logistic);
             xrLabelSerNoEdit.Text = logistic.SerialNo;
             xrLabelEwidNoEdit.Text = logistic.RegistrationNo;
         }

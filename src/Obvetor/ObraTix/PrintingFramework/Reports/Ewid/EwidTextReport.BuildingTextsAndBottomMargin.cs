@@ -82,9 +82,9 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.Ewid
       // The usable width is reduced by 2 and truncated to int. For example, 750.6 becomes 748, so
       // the line spans 748 and a 100-wide xrLabel1 starts at 648.
       int pageWidth= (int)(PrintingSystem.PageSettings.UsablePageSize.Width - 2.0f); 
-      ((XRControl) xrLineApplication).WidthF = pageWidth;
-      ((XRControl) xrLabel1).LeftF = pageWidth - ((XRControl) xrLabel1).WidthF ;
-      ((XRControl) xrLabelApplication).WidthF = ((XRControl) xrLabel1).LeftF - 10.0f; 
+      xrLineApplication.WidthF = pageWidth;
+      xrLabel1.LeftF = pageWidth - xrLabel1.WidthF ;
+      xrLabelApplication.WidthF = xrLabel1.LeftF - 10.0f; 
     }
 
     /// <summary>

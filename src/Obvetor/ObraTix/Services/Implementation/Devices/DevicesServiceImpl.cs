@@ -295,7 +295,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Devices
                 
                 command = DBAccess.GetCommand(connection, sqlCommand);
                 DBAccess.AddParameter("db_prod", DataFramework.DBProd, DbType.Int32, command);
-                DBAccess.AddParameter("deviceId", (object)deviceId, DbType.Int64, command);
+                DBAccess.AddParameter("deviceId", deviceId, DbType.Int64, command);
                 reader = DBAccess.GetReader(command);
                 while (reader.Read())
                 {

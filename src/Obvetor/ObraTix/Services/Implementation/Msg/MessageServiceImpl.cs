@@ -83,7 +83,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Msg
             {
                 DBAccess.AddParameter("p_id", messageId, DbType.Int64, command);
                 object value = command.ExecuteScalar();
-                return value == null || value == DBNull.Value ? (long?)null : Convert.ToInt64(value);
+                return value == null || value == DBNull.Value ? null : Convert.ToInt64(value);
             }
         }
 

@@ -84,10 +84,10 @@ namespace Obvetor.ObraTix.ServicesFirebird.Implementation.Users
                 {
                     DBAccess.AddParameter("string_value", valueType == SystemParameterType.stringType || valueType == SystemParameterType.dictionaryValueType ? (object)Convert.ToString(value) : null, DbType.String, c);
                     DBAccess.AddParameter("xml_value", valueType == SystemParameterType.xmlType ? (object)Convert.ToString(value) : null, DbType.String, c);
-                    DBAccess.AddParameter("numeric_value", valueType == SystemParameterType.numericType || valueType == SystemParameterType.floatingType ? (object)Convert.ToDouble(value) : null, DbType.Double, c);
-                    DBAccess.AddParameter("datetime_value", valueType == SystemParameterType.dateTimeType ? (object)Convert.ToDateTime(value) : null, DbType.DateTime, c);
+                    DBAccess.AddParameter("numeric_value", valueType == SystemParameterType.numericType || valueType == SystemParameterType.floatingType ? Convert.ToDouble(value) : null, DbType.Double, c);
+                    DBAccess.AddParameter("datetime_value", valueType == SystemParameterType.dateTimeType ? Convert.ToDateTime(value) : null, DbType.DateTime, c);
                     DBAccess.AddParameter("bool_value", valueType == SystemParameterType.boolType ? (object)(Convert.ToBoolean(value) ? "Y" : "N") : null, DbType.String, c);
-                    DBAccess.AddParameter("modifier_id", DataFramework.LoggedUser != null ? (object)DataFramework.LoggedUser.UserId : null, DbType.Int64, c);
+                    DBAccess.AddParameter("modifier_id", DataFramework.LoggedUser != null ? DataFramework.LoggedUser.UserId : null, DbType.Int64, c);
                     DBAccess.AddParameter("ou_id", ouId, DbType.Int64, c);
                     DBAccess.AddParameter("name", kind.ToString(), DbType.String, c);
                 };

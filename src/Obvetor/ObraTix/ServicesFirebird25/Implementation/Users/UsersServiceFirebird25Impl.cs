@@ -133,8 +133,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation.Users
                 if (reader.Read() && !reader.IsDBNull(reader.GetOrdinal("user_id")))
                 {
                     user = new LoggedUserRecord(DBAccess.GetColumnValue<long>(reader, "user_id"),
-                                              (long?)DBAccess.GetColumnValue<long?>(reader, "bsis_id"),
-                                              (long?)DBAccess.GetColumnValue<long?>(reader, "int_us_id"),
+                                              DBAccess.GetColumnValue<long?>(reader, "bsis_id"),
+                                              DBAccess.GetColumnValue<long?>(reader, "int_us_id"),
                                               DBAccess.GetColumnValue<long>(reader, "ou_id"),
                                               DBAccess.GetColumnValue<String>(reader, "username"),
                                               DBAccess.GetColumnValue<String>(reader, "hashcode"),

@@ -114,7 +114,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                 // separate BsisId and IncidentId attributes are used.
                 if (TypeId != IncidentTypeEnum.UNKNOWN && RecordId != -1)
                 {
-                    if ((long)TypeId == (long)IncidentTypeEnum.BSIS)
+                    if (TypeId == (long)IncidentTypeEnum.BSIS)
                     {
                         BSISElement element = new BSISElement();
                         element.Id = RecordId;

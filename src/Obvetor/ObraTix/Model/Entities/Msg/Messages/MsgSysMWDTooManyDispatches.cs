@@ -50,7 +50,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
         {
             if (SmartLinks)
             {
-                links = (Dictionary<string, string>)StandardOperations.GetLinksFromText(Content);
+                links = StandardOperations.GetLinksFromText(Content);
             }
             else
             {
