@@ -675,7 +675,7 @@ namespace Obvetor.XACCv3
         public void Send(XFrame.XFrameData frameData, List<int> receiverIDList)
         {
             // 128 is the default priority for data frames. System requests use 200.
-            Send(frameData, receiverIDList, (byte)128);
+            Send(frameData, receiverIDList, 128);
         }
 
         /// <summary>
@@ -696,7 +696,7 @@ namespace Obvetor.XACCv3
         /// <param name="frameData">Dane do wysłania</param>
         public void Send(XFrame.XFrameData frameData)
         {
-            Send(frameData, clientGrups, (byte)128);
+            Send(frameData, clientGrups, 128);
         }
 
         public void SendIDAsk()

@@ -446,7 +446,7 @@ namespace Obvetor.Devices.Abstract {
                         dataNode = publicXmlDocument.SelectSingleNode("/DeviceConfiguration/Id");
                         // An empty Id, for example when it was saved from a device with no Id,
                         // leaves the Id unset.
-                        Id = string.IsNullOrEmpty(dataNode.InnerText) ? (long?)null : long.Parse(dataNode.InnerText);
+                        Id = string.IsNullOrEmpty(dataNode.InnerText) ? null : long.Parse(dataNode.InnerText);
 
                         dataNode = publicXmlDocument.SelectSingleNode("/DeviceConfiguration/ExtId");
                         ExtId = dataNode.InnerText;
@@ -538,7 +538,7 @@ namespace Obvetor.Devices.Abstract {
                                     if (foundDevice != null && foundDevice.IsLeaf) {
                                         // Each child is cloned from its template and then loads
                                         // its own config.
-                                        IDevice readChildDevice = (IDevice)((IDevice)foundDevice).Clone();
+                                        IDevice readChildDevice = (IDevice)foundDevice.Clone();
 
                                         readChildDevice.LoadConfig(childrenPublicXmlConfig[i], childrenPrivateXmlConfig[i],
                                             childrenPublicXmlConfig, childrenPrivateXmlConfig);

@@ -20,8 +20,8 @@ namespace Obvetor.Devices.Implementation
         public NavigateAddressFreeText(string address, decimal? latitude, decimal? longitude)
         {
             this.address = address;
-            this.latitude = latitude.HasValue ? (decimal?)Math.Round(latitude.Value, 10) : (decimal?)null;
-            this.longitude = longitude.HasValue ? (decimal?)Math.Round(longitude.Value, 10) : (decimal?)null;
+            this.latitude = latitude.HasValue ? Math.Round(latitude.Value, 10) : null;
+            this.longitude = longitude.HasValue ? Math.Round(longitude.Value, 10) : null;
         }
 
         public string Address

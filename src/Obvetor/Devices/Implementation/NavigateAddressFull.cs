@@ -69,8 +69,8 @@ namespace Obvetor.Devices.Implementation
             this.locRoadChainage = locRoadChainage;
             // Rounded to 10 decimal places with banker's rounding, the same rule as
             // NavigateCoordinates. GetCoordinates then builds equal values from either source.
-            this.latitude = latitude.HasValue ? (decimal?)Math.Round(latitude.Value, 10) : (decimal?)null;
-            this.longitude = longitude.HasValue ? (decimal?)Math.Round(longitude.Value, 10) : (decimal?)null;
+            this.latitude = latitude.HasValue ? Math.Round(latitude.Value, 10) : null;
+            this.longitude = longitude.HasValue ? Math.Round(longitude.Value, 10) : null;
         }
 
         public string Country

@@ -43,7 +43,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XClientFrame.XClientData)value;
+                base.FrameData = value;
             }
         }
 

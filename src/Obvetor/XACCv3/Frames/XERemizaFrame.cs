@@ -36,7 +36,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XERemizaFrame.XERemizaData)value;
+                base.FrameData = value;
             }
         }
 

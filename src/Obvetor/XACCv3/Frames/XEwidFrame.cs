@@ -44,7 +44,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XEwidFrame.XEwidData)value;
+                base.FrameData = value;
             }
         }
 

@@ -45,7 +45,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XFileFrame.XFileData)value;
+                base.FrameData = value;
             }
         }
 

@@ -48,7 +48,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XISIWCPRFrame.XISIWCPRData)value;
+                base.FrameData = value;
             }
         }
 

@@ -42,7 +42,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XKWAPIFrame.XKWAPIData)value;
+                base.FrameData = value;
             }
         }
 

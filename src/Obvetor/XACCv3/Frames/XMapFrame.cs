@@ -63,7 +63,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XMapFrame.XMapData)value;
+                base.FrameData = value;
             }
         }
 

@@ -49,7 +49,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XSelnoVexFrame.XSelnoVexData)value;
+                base.FrameData = value;
             }
         }
 

@@ -73,7 +73,7 @@ namespace Obvetor.XACCv3.Frames
             }
             set
             {
-                base.FrameData = (XTerminalDeviceFrame.XTerminalDeviceData)value;
+                base.FrameData = value;
             }
         }
 

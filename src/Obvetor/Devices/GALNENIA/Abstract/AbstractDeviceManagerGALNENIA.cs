@@ -86,7 +86,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                     {
                         // Each device is a clone of the template, so templates are never added to
                         // DeviceList themselves.
-                        IDevice device = (IDevice)((ICloneable)template).Clone();
+                        IDevice device = (IDevice)template.Clone();
 
                         List<string> childrenPublicXmlConfig = new List<string>();
                         List<string> childrenPrivateXmlConfig = new List<string>();
@@ -286,7 +286,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                         
                         // When a device kind is not listed, TypeName is still appended but left
                         // empty.
-                        switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
+                        switch (config.Kind)
                         {
                             case Obvetor.Devices.Enums.DeviceKind.DTGTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceGPSPSP25Impl"));
@@ -321,7 +321,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                   
                     case DeviceCapabilityKind.Navigate:
 
-                        switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
+                        switch (config.Kind)
                         {
                             case Obvetor.Devices.Enums.DeviceKind.DTGTerm:
                                 xmlElement.AppendChild(xmlDoc.CreateTextNode("Obvetor.Devices.GALNENIA.Implementation.DTGTerminalDeviceNavigatePSP25Impl"));
@@ -357,7 +357,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                     
                     case DeviceCapabilityKind.IOPort:
                       
-                        switch ((Obvetor.Devices.Enums.DeviceKind)config.Kind)
+                        switch (config.Kind)
                         {
                             case Obvetor.Devices.Enums.DeviceKind.ElteAvluTerm:
                             case Obvetor.Devices.Enums.DeviceKind.DTGAvluTerm:
@@ -591,7 +591,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
             deviceConfig.Kind = device.Kind;
             // The Id of the parent device is read directly. The parent must have an Id by then, so
             // parents have to come before their children in the save list.
-            deviceConfig.ParentId = device.ParentDevice != null ? (long?) device.ParentDevice.Id : null;
+            deviceConfig.ParentId = device.ParentDevice != null ? device.ParentDevice.Id : null;
             deviceConfig.VirtualDevice = device.IsVirtual;
             deviceConfig.TypeName = device.GetType().FullName;
 
@@ -772,7 +772,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract
                                 // The payload passed on is AckRequest when it is set, and
                                 // otherwise DenyRequest. That can be null if the reply carries
                                 // neither.
-                                RaiseRequestChanged(request, reply.AutomaticChange, reply.AckRequest != null ? (object)reply.AckRequest : (object)reply.DenyRequest);
+                                RaiseRequestChanged(request, reply.AutomaticChange, reply.AckRequest != null ? reply.AckRequest : reply.DenyRequest);
                                 return;
                             }
                         }

@@ -116,7 +116,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
             {
                 //if this is new one simply copy capabilities template to instance
                 foreach (var capabilityTemplate in device.CapabilityTemplateList.Where(ct => ct.Kind != Devices.Enums.DeviceCapabilityKind.IOPort))
-                    device.CapabilityList.Add((IDeviceCapability)((ICloneable)capabilityTemplate).Clone());
+                    device.CapabilityList.Add((IDeviceCapability)capabilityTemplate.Clone());
             }
 
             else if (device.Id.HasValue && device.CapabilityList.Count != device.CapabilityTemplateList.Count)
@@ -126,7 +126,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 foreach (var capabilityTemplate in device.CapabilityTemplateList.Where(ct =>
                     ct.Kind != Devices.Enums.DeviceCapabilityKind.IOPort &&
                     !device.CapabilityList.Any(c => c.Kind == ct.Kind)))
-                    device.CapabilityList.Add((IDeviceCapability)((ICloneable)capabilityTemplate).Clone());
+                    device.CapabilityList.Add((IDeviceCapability)capabilityTemplate.Clone());
             }
             #endregion
 

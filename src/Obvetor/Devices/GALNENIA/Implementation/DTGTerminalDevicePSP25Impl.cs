@@ -129,10 +129,10 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                         GPSData gpsData = new GPSData(
                             dbAccess.GetBusinessTime()      //Czas businessowy
                             , frameData.GpsTime             //Czas UTC pozycji GPS
-                            , frameData.Bearing == null ? (int?)null : ((int)(frameData.Bearing))  //Kierunek jazdy
+                            , frameData.Bearing == null ? null : ((int)(frameData.Bearing))  //Kierunek jazdy
                             , frameData.Latitude            //Szerokość geograficzna
                             , frameData.Longitude           //Długość geograficzna
-                            , frameData.Accuracy == null ? (int?)null : ((int)(frameData.Accuracy))  //Dokładność
+                            , frameData.Accuracy == null ? null : ((int)(frameData.Accuracy))  //Dokładność
                             , frameData.Speed               //Prędkość
                             , frameData.Altitude            //Wysokość
                             , (GpsValidity)((int)(frameData.Validity))  //Ważność

@@ -114,7 +114,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 // The capability's parent is always the terminal device created in
                 // ReadCapabilitiesTemplates; any other parent type makes this cast null and the
                 // access throws.
-                frameData.TermId = ((ParentDevice as ElteTerminalDeviceGALNENIA25Impl) as AbstractDevice).ExtId;
+                frameData.TermId = (ParentDevice as ElteTerminalDeviceGALNENIA25Impl).ExtId;
 
                 List<int> reqEventActionTypes = new List<int>();
                 // The sent frame asks for event action type 83; the navigate capability requests
@@ -156,7 +156,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 frameData.TermKind = XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind.ELTE;
                 frameData.EntityId = LinkedEntity.Id;
                 frameData.EntityExtraId = LinkedEntity.ExtraId;
-                frameData.TermId = ((ParentDevice as ElteTerminalDeviceGALNENIA25Impl) as AbstractDevice).ExtId;
+                frameData.TermId = (ParentDevice as ElteTerminalDeviceGALNENIA25Impl).ExtId;
 
                 INavigateCoordinates navigationCoordinates = navigateData.GetCoordinates();
                 string lonStr = FormatWspForELTE(navigationCoordinates.Longitude);
@@ -175,7 +175,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                 // conversion itself.
                 string navigationMessage = "<?xml version=\"1.0\" encoding=\"windows-1250\"?>" +
                     "<elte>" +
-                        "<id_elte>" + ((ParentDevice as ElteTerminalDeviceGALNENIA25Impl) as AbstractDevice).ExtId + "</id_elte>" +
+                        "<id_elte>" + (ParentDevice as ElteTerminalDeviceGALNENIA25Impl).ExtId + "</id_elte>" +
                         "<wiadomosc>" + Encje(messageText) + "</wiadomosc>" +
                     "</elte>";
 
@@ -314,8 +314,8 @@ namespace Obvetor.Devices.GALNENIA.Implementation
                         DateTime gpsDateTime = frameData.GpsTime;
 
                         (c as AbstractGPS).RefreshGpsData(new GPSData(serverDate, gpsDateTime,
-                            frameData.Bearing == null ? null : (int?)frameData.Bearing, frameData.Latitude, frameData.Longitude,
-                            frameData.Accuracy == null ? null : (int?)frameData.Accuracy, frameData.Speed,
+                            frameData.Bearing == null ? null : frameData.Bearing, frameData.Latitude, frameData.Longitude,
+                            frameData.Accuracy == null ? null : frameData.Accuracy, frameData.Speed,
                             frameData.Altitude, (GpsValidity)frameData.Validity, (GpsAerialStatus)frameData.AerialStatus,
                             frameData.DeviceSpecificDataAsXML));
                     }

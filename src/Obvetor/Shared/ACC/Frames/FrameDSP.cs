@@ -97,7 +97,7 @@ namespace Obvetor.Shared.ACC.Frames
             rcpntID = BitConverter.ToDouble(byteStream, resPos); resPos += 8;
             sndrPROD = BitConverter.ToInt32(byteStream, resPos); resPos += 4;
             rcpntPROD = BitConverter.ToInt32(byteStream, resPos); resPos += 4;
-            cardNo = (byte)byteStream[resPos]; resPos += 1;            
+            cardNo = byteStream[resPos]; resPos += 1;            
             userNo = BitConverter.ToInt16(byteStream, resPos); resPos += 2;
             dispatchId = BitConverter.ToInt64(byteStream, resPos); resPos += 8;                           
             // addrLength is checked before allocating, so a corrupt length cannot cause an

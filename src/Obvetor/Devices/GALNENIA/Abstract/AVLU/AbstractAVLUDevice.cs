@@ -126,7 +126,7 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
 
             //rekurencyjne wywołanie procedury dla wszystkich AbstractDevicePSP jako child AbstractDevicePSP
             foreach (AbstractAVLUDevice chld in ChildDevices.Where(o => o is AbstractAVLUDevice))
-                (chld as AbstractAVLUDevice).ProcessClientAvaibility(client);
+                chld.ProcessClientAvaibility(client);
         }
 
         /// <summary>
@@ -303,12 +303,12 @@ namespace Obvetor.Devices.GALNENIA.Abstract.AVLU
                                 //utworzenie obiektu przechowującego dane
                                 GPSData gps = new GPSData(dbAccess.GetBusinessTime(), //czas zarejestrowania danych w bazie danych
                                                           gpsData.GpsTime,
-                                                          !string.IsNullOrEmpty(gpsData.Bearing) ? (int?)int.Parse(gpsData.Bearing) : null,
+                                                          !string.IsNullOrEmpty(gpsData.Bearing) ? int.Parse(gpsData.Bearing) : null,
                                                           Convert.ToDouble(gpsData.Latitude),
                                                           Convert.ToDouble(gpsData.Longitude),
-                                                          !string.IsNullOrEmpty(gpsData.Accuracy) ? (int?)int.Parse(gpsData.Accuracy) : null,
+                                                          !string.IsNullOrEmpty(gpsData.Accuracy) ? int.Parse(gpsData.Accuracy) : null,
                                                           !string.IsNullOrEmpty(gpsData.Speed) ? (double?)int.Parse(gpsData.Speed) : null,
-                                                          !string.IsNullOrEmpty(gpsData.Altitude) ? (int?)int.Parse(gpsData.Altitude) : null,
+                                                          !string.IsNullOrEmpty(gpsData.Altitude) ? int.Parse(gpsData.Altitude) : null,
                                                           ConvertGpsValidity(gpsData.Validity).Value,
                                                           ConvertGpsAerialStatus(gpsData.Aerial).Value,
                                                           gpsData.DevSpecyfic != null && gpsData.DevSpecyfic.Any != null ? gpsData.DevSpecyfic.Any.InnerXml : null);

@@ -16,7 +16,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
         {
             // The blank 16x16 image reserves caption space where the check box sits at (5,2), so
             // the caption text is not drawn underneath it.
-            CaptionImage = (Image)GetEmptyCaptionImage();
+            CaptionImage = GetEmptyCaptionImage();
 
             Controls.Add(checkEdit);
 

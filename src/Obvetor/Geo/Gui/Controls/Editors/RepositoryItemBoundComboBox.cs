@@ -165,7 +165,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
             // Returns the first item whose ValueMember equals the value; a null value always
             // yields null.
             if (itemValue != null)
-                return ((IEnumerable)Items).Cast<Object>().Select(entry => entry is ComboBoxItem ? ((ComboBoxItem)entry).Value : entry).OfType<BoundComboBoxItemContent>().FirstOrDefault(item => Object.Equals(ReflectionHelper.GetObjectMemberValue(item.Value, valueMember), itemValue));
+                return Items.Cast<Object>().Select(entry => entry is ComboBoxItem ? ((ComboBoxItem)entry).Value : entry).OfType<BoundComboBoxItemContent>().FirstOrDefault(item => Object.Equals(ReflectionHelper.GetObjectMemberValue(item.Value, valueMember), itemValue));
             return null;
         }
 

@@ -59,7 +59,7 @@ namespace Obvetor.Geo.Gui.Controls.Editors
         {
             // This type is added without first removing an existing entry, unlike the other
             // editors here.
-            EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo("ColorEditEx", typeof(ColorEditEx), typeof(RepositoryItemColorEditEx), typeof(ColorEditViewInfo), new ColorEditPainter(), true, (Image)null));
+            EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo("ColorEditEx", typeof(ColorEditEx), typeof(RepositoryItemColorEditEx), typeof(ColorEditViewInfo), new ColorEditPainter(), true, null));
         }
 
         public override string EditorTypeName

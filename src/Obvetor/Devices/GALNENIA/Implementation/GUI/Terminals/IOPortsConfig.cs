@@ -128,7 +128,7 @@ namespace Obvetor.Devices.GALNENIA.Implementation.GUI.Terminals
                     // The port is also removed from the device's capability list, keeping it in
                     // step with the entries added by the Add button.
                     parentDevice.CapabilityList.Remove(selected);
-                    ((CollectionBase)this.xtraTabControlPorts.TabPages).RemoveAt(this.gridViewPorts.FocusedRowHandle);
+                    this.xtraTabControlPorts.TabPages.RemoveAt(this.gridViewPorts.FocusedRowHandle);
                     // Removal runs while FocusedRowHandle still gives the removed index. The
                     // dictionary is then re-keyed, so with keys 0,1,2 and key 1 removed, the
                     // entries become 0,1 again and keep matching the grid rows.
