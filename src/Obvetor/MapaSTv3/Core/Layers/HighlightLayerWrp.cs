@@ -91,9 +91,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                 if (pointStyle != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    // The cast is redundant because value is already typed PointStyleWrp. The same
-                    // holds in the other style setters.
-                    pointStyle = value as PointStyleWrp;
+                    pointStyle = value;
                     // The style changed hook copies the new wrapper into the core layer before
                     // OnModified fires, so handlers of Modified see the core already updated.
                     OnPointStyleChanged(EventArgs.Empty);
@@ -110,7 +108,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                 if (lineStyle != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    lineStyle = value as LineStyleWrp;
+                    lineStyle = value;
                     OnLineStyleChanged(EventArgs.Empty);
                     OnModified(EventArgs.Empty);
                 }
@@ -125,7 +123,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                 if (areaStyle != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    areaStyle = value as AreaStyleWrp;
+                    areaStyle = value;
                     OnAreaStyleChanged(EventArgs.Empty);
                     OnModified(EventArgs.Empty);
                 }
@@ -140,7 +138,7 @@ namespace Obvetor.MapaSTv3.Core.Layers
                 if (addressStyle != value)
                 {
                     OnModifying(EventArgs.Empty);
-                    addressStyle = value as TextStyleWrp;
+                    addressStyle = value;
                     OnAddressStyleChanged(EventArgs.Empty);
                     OnModified(EventArgs.Empty);
                 }
