@@ -35,8 +35,7 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Search
 
         public string LayerName
         {
-            // The cast throws if the layer is not a LayerWrp.
-            get { return ((LayerWrp)searchMatch.Layer).Name; }
+            get { return searchMatch.Layer.Name; }
         }
     }
 }
