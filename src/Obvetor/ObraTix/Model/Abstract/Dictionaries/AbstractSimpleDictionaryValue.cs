@@ -99,8 +99,7 @@ public abstract class AbstractSimpleDictionaryValue : AbstractGenericDictionaryV
 		    
 		    foreach(DictionaryValue2DictionaryValue dv2dv in DictionaryValue2DictionaryValueList) 
 		    {
-		        // The cast to long throws if a link has no detail id.
-		        AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById((long)dv2dv.DetailDictValId);
+		        AbstractSimpleDictionaryValue val = DataFramework.GenericDictionaryFramework.GetValueById(dv2dv.DetailDictValId);
 		        
 		        if(val.IsValid && !valueList.Contains(val))
 		        {
