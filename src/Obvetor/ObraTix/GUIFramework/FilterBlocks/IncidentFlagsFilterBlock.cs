@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using static Obvetor.ObraTix.Framework;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.Dictionaries;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
 {
@@ -21,7 +22,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             // The constructor loads nothing, so the list stays empty until this runs. The values
             // come from one fixed dictionary id.
-            List<AbstractSimpleDictionaryValue> data = GenericDictionaryFramework.GetValuesByDictionaryId(943100001L);
+            List<AbstractSimpleDictionaryValue> data = GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.CAT_INCIDENT_FLAG);
             LoadData(data, "Id", "Name", true);
         }
     }
