@@ -2,6 +2,7 @@ namespace Obvetor.ObraTix.GUIFramework
 {
     using System;
 	using Obvetor.ObraTix.Model.Abstract.Dictionaries;
+	using Obvetor.ObraTix.Model.Entities.Dictionaries;
 	using Obvetor.ObraTix.Model.Entities.Main;
 	using Obvetor.ObraTix.GUIFramework.Validators;
 	using Obvetor.Devices.GALNENIA.Implementation.GUI.Validators;
@@ -93,7 +94,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			vrRodzaj.ErrorText = "Proszę wprowadzić prawidłowy rodzaj załącznika !";
 			dxValidationProviderURILink.SetValidationRule(boundComboBoxKind, vrRodzaj);
 
-			List<AbstractSimpleDictionaryValue> dictionaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId(513100001L);
+			List<AbstractSimpleDictionaryValue> dictionaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId(DictionaryConstants.DICT_URI_TYPES);
 			// The leading null entry gives the user an empty choice. The kind rule allows null to
 			// match it.
 			dictionaryValues.Insert(0, null);
@@ -102,7 +103,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			// chosen.
 			if (string.IsNullOrEmpty(fileDBAccess.GetFileDBUploadPath()))
 			{
-				dictionaryValues.RemoveAll(dv => dv != null && dv.Id == 30144100001L);
+				dictionaryValues.RemoveAll(dv => dv != null && dv.Id == (long)UriType.SWD);
 			}
 
 			boundComboBoxKind.DataSource = dictionaryValues;
@@ -159,16 +160,16 @@ namespace Obvetor.ObraTix.GUIFramework
 			// A link that is already saved with kind 30144100001 has its kind locked, its value
 			// locked and its browse button hidden; only a NEW link of that kind can be changed.
 			this.boundComboBoxKind.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
-				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L);
+				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == (long)UriType.SWD);
 
 			// Setting EditValue above raises EditValueChanged, which overwrites the value text and
 			// the button visibility. These lines run after it, so the stored value and the lock
 			// state win.
 			this.buttonEditValue.Text = uriLink.LinkValue;
 			this.buttonEditValue.Properties.ReadOnly = uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
-				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L);
+				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == (long)UriType.SWD);
 			this.buttonEditValue.Properties.Buttons[0].Visible = !(uriLink.State != AbstractPersistentEntityWithLifeTime.EntityState.esNew &&
-				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == 30144100001L));
+				(uriLink.TypeId.HasValue && uriLink.TypeId.Value == (long)UriType.SWD));
 
 		}
 
@@ -187,7 +188,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			{
 				if (uriLink.TypeId.HasValue)
 				{
-					if (uriLink.TypeId.Value == 30144100001L && uriLink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
+					if (uriLink.TypeId.Value == (long)UriType.SWD && uriLink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 					{
 						// Użytkownik dodaje plik - przesyłamy go na serwer i zwracamy fałsz aby przerwać zapis w ui.
 						this.fileDBAccess.UploadLinksAsync(this, null, !this.inMemory, true, new URILink[] { uriLink }, this.DoUploadLinkCompleted);
@@ -440,7 +441,7 @@ namespace Obvetor.ObraTix.GUIFramework
 				// The type check keeps Convert from running on null or on a non-long value. Those
 				// cases take the plain save path.
 				if(this.boundComboBoxKind.EditValue is long
-					&& Convert.ToInt64(this.boundComboBoxKind.EditValue) == 30144100001L
+					&& Convert.ToInt64(this.boundComboBoxKind.EditValue) == (long)UriType.SWD
 					&& this.editURILink.State == AbstractPersistentEntityWithLifeTime.EntityState.esNew)
 				{
 					// przy dodawaniu zewnętrznego pliku przyjmujemy dwa formaty linku:
@@ -505,8 +506,8 @@ namespace Obvetor.ObraTix.GUIFramework
 				// Kinds 30144100001 and 1324100001 clear the value and offer the file browser. Any
 				// other kind copies its display text into the value and hides the browser.
 				if (this.boundComboBoxKind.EditValue is long &&
-					(Convert.ToInt64(this.boundComboBoxKind.EditValue) == 30144100001L ||
-					Convert.ToInt64(this.boundComboBoxKind.EditValue) == 1324100001L))
+					(Convert.ToInt64(this.boundComboBoxKind.EditValue) == (long)UriType.SWD ||
+					Convert.ToInt64(this.boundComboBoxKind.EditValue) == (long)UriType.File))
 				{
 					this.buttonEditValue.Text = string.Empty;
 					this.buttonEditValue.Properties.Buttons[0].Visible = true;
