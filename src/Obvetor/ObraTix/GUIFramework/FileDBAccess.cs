@@ -98,7 +98,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // The upload server is the dictionary row whose first three attributes are "2", "PSP"
             // and the current DBProd. Its fourth attribute is the address, and null means none is
             // configured.
-            AbstractSimpleDictionaryValue fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId(1143100001L).FirstOrDefault(dv => "2".Equals(dv.Attribute0) && "PSP".Equals(dv.Attribute1) && Framework.DBProd.ToString().Equals(dv.Attribute2));
+            AbstractSimpleDictionaryValue fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_FILE_DB_UPLOAD_ADDRESS).FirstOrDefault(dv => "2".Equals(dv.Attribute0) && "PSP".Equals(dv.Attribute1) && Framework.DBProd.ToString().Equals(dv.Attribute2));
 
             if (fileDBServerDict == null)
             {
@@ -109,7 +109,7 @@ namespace Obvetor.ObraTix.GUIFramework
         }
         public string GetFileDBDownloadPath(ObvetorHyperlink hyperlink)
         {
-            AbstractSimpleDictionaryValue fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId(1173100001L)
+            AbstractSimpleDictionaryValue fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_FILE_DB_DOWNLOAD_ADDRESS)
                 .FirstOrDefault(dv => "2".Equals(dv.Attribute0) &&
                     hyperlink.GetNS().Equals(dv.Attribute1) &&
                     hyperlink.GetDB().Equals(dv.Attribute2) &&
@@ -119,7 +119,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // means no server is known, and every caller turns that into an exception.
             if (fileDBServerDict == null) //jesli nie ma konretnego serwera FileDB, np. PSP dla darmowej bazy archiwalnej, to szukaj takiego konfigurowanego wzorca: NS|DB|*
             {
-                fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId(1173100001L)
+                fileDBServerDict = Framework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_FILE_DB_DOWNLOAD_ADDRESS)
                     .FirstOrDefault(dv => "2".Equals(dv.Attribute0) &&
                         hyperlink.GetNS().Equals(dv.Attribute1) &&
                         hyperlink.GetDB().Equals(dv.Attribute2) &&
@@ -144,7 +144,7 @@ namespace Obvetor.ObraTix.GUIFramework
 
         public void UploadLinksAsync(ObvetorForm form, object argument, bool saveLinksToDB, bool closeFormAfterExecution, IEnumerable<URILink> links, RunWorkerCompletedEventHandler completedMethod)
         {
-            if (links.Any(l => !l.Deleted && l.TypeId.HasValue && l.TypeId.Value == 30144100001L && !l.LinkValue.StartsWith("swd://FileDB/")))
+            if (links.Any(l => !l.Deleted && l.TypeId.HasValue && l.TypeId.Value == (long)UriType.SWD && !l.LinkValue.StartsWith("swd://FileDB/")))
             {
                 worker = form.CreateBackgroundWorker(new DoWorkEventHandler(DoUploadLinks), completedMethod);
                 form.StartBackgroundWorker(worker, new UploadLinksArgument(links, saveLinksToDB, argument), "Trwa wysyłanie plików na serwer...", false, false, true, closeFormAfterExecution);
@@ -424,11 +424,11 @@ namespace Obvetor.ObraTix.GUIFramework
             string directoryGuid = Guid.NewGuid().ToString();
 
             int currentNumber = 1;
-            int uploadableLinks = argument.Links.Count(l => !l.Deleted && l.TypeId.HasValue && l.TypeId.Value == 30144100001L && !l.LinkValue.StartsWith("swd://FileDB/"));
+            int uploadableLinks = argument.Links.Count(l => !l.Deleted && l.TypeId.HasValue && l.TypeId.Value == (long)UriType.SWD && !l.LinkValue.StartsWith("swd://FileDB/"));
 
             foreach (URILink link in argument.Links)
             {
-                if (!link.Deleted && link.TypeId.HasValue && link.TypeId.Value == 30144100001L && !link.LinkValue.StartsWith("swd://FileDB/"))
+                if (!link.Deleted && link.TypeId.HasValue && link.TypeId.Value == (long)UriType.SWD && !link.LinkValue.StartsWith("swd://FileDB/"))
                 {
                     // currentNumber counts only uploaded links. The third of five uploadable files
                     // shows "[3/5]".
