@@ -1039,11 +1039,11 @@ namespace Obvetor.ObraTix
 
 							DataFramework.GenericDictionaryFramework = new ObraTix.DictionaryFrameworks.Implementation.GenericDictionaryFrameworkImpl();
 							// Przygotowanie słowników
-							DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId(473100001);
+							DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_BSIS_TYPES);
 							if (clientType == XClientType.KAS)
 							{
-								DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId(573100001);
-								DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId(963100001);
+								DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_INCIDENT_TYPE);
+								DataFramework.GenericDictionaryFramework.GetAllValuesByDictionaryId((long)DictionaryConstants.CAT_INCIDENT_SUBTYPE);
 							}
 
 							// Progress splash form
