@@ -243,7 +243,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                 {
                     // Only parameters whose table name starts with SWD_REP (compared in upper
                     // case) are listed, and one id is always left out.
-                    if ((parameter.Id != 32910100001) && parameter.DbTableName.ToUpper().StartsWith("SWD_REP"))
+                    if ((parameter.Id != (long)EwidStatParameterConstants.MeldunekCount) && parameter.DbTableName.ToUpper().StartsWith("SWD_REP"))
                     {
                         this.obvetorTreeListParams.AppendNode(new object[] { parameter.UserName }, treeListNode, parameter);
                     }
@@ -665,11 +665,11 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                     {
                                         ADM selectedElement = null;
 
-                                        if (Framework.LoggedUser.OU.TypeId == 614100001)
+                                        if (Framework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KG)
                                         {
                                             selectedElement = Framework.LoggedUser.OU.ADMElement.GetCountry();
                                         }
-                                        else if (Framework.LoggedUser.OU.TypeId == 624100001)
+                                        else if (Framework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KW)
                                         {
                                             selectedElement = Framework.LoggedUser.OU.ADMElement.GetRegion();
                                         }
@@ -896,7 +896,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                 case EwidStatParameterDataType.Integer:
                     // These two ids get a GeoButtonEdit, and GetBaseEditValue reads GeoEditValue
                     // for them.
-                    if ((this.selectedParameter.Id == 610100001) || (this.selectedParameter.Id == 710100001))
+                    if ((this.selectedParameter.Id == (long)EwidStatParameterConstants.DlGeogr) || (this.selectedParameter.Id == (long)EwidStatParameterConstants.SzGeogr))
                     {
                         this.CreateComponents<GeoButtonEdit>();
                     }
@@ -1035,7 +1035,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                     {
                         // For these four dictionaries, the ids of values not supported in the 2012
                         // report version are collected and passed to LoadDictionary.
-                        if ((this.selectedParameter.BoundDictionaryId == 1023100001) || (this.selectedParameter.BoundDictionaryId == 1033100001) || (this.selectedParameter.BoundDictionaryId == 1043100001) || (this.selectedParameter.BoundDictionaryId == 1123100001))
+                        if ((this.selectedParameter.BoundDictionaryId == (long)DictionaryConstants.CAT_SECTION) || (this.selectedParameter.BoundDictionaryId == (long)DictionaryConstants.CAT_OWNER_CODE) || (this.selectedParameter.BoundDictionaryId == (long)DictionaryConstants.CAT_INCIDENT_CAUSE) || (this.selectedParameter.BoundDictionaryId == (long)DictionaryConstants.CAT_FIRE_CAUSE_UE))
                         {
                             statusePozycjiFiltered = new List<long>();
                             foreach (MeldunekDictionaryValue dv in Framework.GenericDictionaryFramework.GetValuesByDictionaryId<MeldunekDictionaryValue>((long)this.selectedParameter.BoundDictionaryId).Where(dv => !dv.IsVersionSupported(MeldunekDataVersion.VERSION_2)))
