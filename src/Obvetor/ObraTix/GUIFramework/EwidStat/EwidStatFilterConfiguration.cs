@@ -61,7 +61,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
             this.dateFilterElement.ValueList.Add( new EwidStatFilterElement.ValueNameEncapsulator( string.Empty, Framework.GetBusinessTime() ) );
             // If no parameter with this id is in the list, the date element stays without a
             // parameter. A clone is stored rather than the list entry.
-            var parameter = Framework.EwidStatParameterList.FirstOrDefault( o => o.Id == 30410100001 );
+            var parameter = Framework.EwidStatParameterList.FirstOrDefault( o => o.Id == (long)EwidStatParameterConstants.Data );
             if ( parameter != null )
             {
                 this.dateFilterElement.ParameterId = parameter.Id;
