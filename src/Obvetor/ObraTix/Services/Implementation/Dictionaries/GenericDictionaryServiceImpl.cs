@@ -322,94 +322,94 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 	// fall back to SimpleDictionaryValue.
                 	switch (parentCatalogId)
                 	{
-                		case 423100001L:
+                		case (long)DictionaryConstants.CAT_ADM_SUBTYPES:
                 			dictValue = GetADMSubtypeDictVal(rdr);
                 			break;
-                		case 453100001L:
+                		case (long)DictionaryConstants.CAT_ADM_TYPES:
                 			dictValue = GetADMTypeDictVal(rdr);
                 			break;
-                		case 1053100001L:
+                		case (long)DictionaryConstants.CAT_ZEST:
                 			dictValue = GetReportDictVal(rdr);
                 			break;
-                		case 443100001L:
+                		case (long)DictionaryConstants.CAT_OU_TYPES:
                 			dictValue = GetOUTypeDictionaryVal(rdr);
                 			break;
-                		case 483100001L:
+                		case (long)DictionaryConstants.CAT_CONTACT_TYPES:
                 			dictValue = GetContactTypeDictionaryVal(rdr);
                 			break;
-                		case 493100001L:
+                		case (long)DictionaryConstants.CAT_CONTACT_SUBTYPES:
                 			dictValue = GetContactSubTypeDictionaryVal(rdr);
                 			break;
-                		case 433100001L:
+                		case (long)DictionaryConstants.CAT_OU_SERVICES:
                 			dictValue = GetOUServiceDictionaryVal(rdr);
                 			break;
-						case 543100001L:
+						case (long)DictionaryConstants.CAT_RANKS:
                 			dictValue = GetWorkTitleDictionaryVal(rdr);
                 			break;
-						case 583100001L:	
+						case (long)DictionaryConstants.CAT_COUNTRY_DIAL:	
                 			dictValue = GetCountryDialCodeDictionaryVal(rdr);
 							break;
-						case 653100001L:			
+						case (long)DictionaryConstants.CAT_RETIRE:			
                 			dictValue = GetWithdrawTypeDictionaryVal(rdr);
 							break;
-						case 713100001L:
+						case (long)DictionaryConstants.CAT_MEDICAL_EXAMINATION:
 							dictValue = GetPersonMedicalExaminationDictionaryVal(rdr);
 							break;
-						case 703100001L:
+						case (long)DictionaryConstants.CAT_COURSES:
 							dictValue = GetPersonCourseDictionaryVal(rdr);
 							break;
-						case 473100001L:
+						case (long)DictionaryConstants.CAT_BSIS_TYPES:
 							dictValue = GetBSISCatSSDictionaryVal(rdr);
 							break;
-						case 813100001L:
+						case (long)DictionaryConstants.CAT_BSIS_PARAMS:
 							dictValue = GetBSISCatSSParameterDictionaryVal(rdr);
 							break;
-						case 803100001L:
+						case (long)DictionaryConstants.CAT_JM:
 							dictValue = GetBSISMeasureDictionaryVal(rdr);
 							break;
-						case 823100001L:
+						case (long)DictionaryConstants.CAT_BT:
 							dictValue = GetBTDictionaryVal(rdr);
 							break;
-						case 843100001L:
+						case (long)DictionaryConstants.CAT_FUNCTION_MANAGEMENT:
 							dictValue = GetPersonFunctionDictionaryVal(rdr);
 							break;
 						// Like the case above, this catalogue and the next one build
 						// PersonFunctionDictionaryValue entries.
-						case 853100001L:
+						case (long)DictionaryConstants.CAT_FUNCTION_OCCUPATION:
 							dictValue = GetPersonFunctionDictionaryVal(rdr);
 							break;
-						case 863100001L:
+						case (long)DictionaryConstants.CAT_FUNCTION_CREW:
 							dictValue = GetPersonFunctionDictionaryVal(rdr);
 							break;	
-						case 873100001L:
+						case (long)DictionaryConstants.CAT_FUNCTION_EQ_CREW:
 							dictValue = GetSimplePersonFunctionDictionaryVal(rdr);
 							break;					
 						// This catalogue shares SimplePersonFunctionDictionaryValue with the case
 						// above it.
-						case 883100001L:
+						case (long)DictionaryConstants.CAT_FUNCTION_ACTION:
 							dictValue = GetSimplePersonFunctionDictionaryVal(rdr);
 							break;					
-						case 933100001L:
+						case (long)DictionaryConstants.CAT_FX_IN_OO:
 							dictValue = GetFunctionInOO(rdr);
 							break;	
-						case 1083100001L:
+						case (long)DictionaryConstants.CAT_TERMINAL_IO:
 							dictValue = GetDeviceIODictionaryVal(rdr);
 							break;	
 						// Four catalogues share the MeldunekDictionaryValue type, so entries from
 						// any of them are built the same way.
-						case 1023100001L:
-						case 1033100001L:
-						case 1043100001L:
-						case 1123100001L:
+						case (long)DictionaryConstants.CAT_SECTION:
+						case (long)DictionaryConstants.CAT_OWNER_CODE:
+						case (long)DictionaryConstants.CAT_INCIDENT_CAUSE:
+						case (long)DictionaryConstants.CAT_FIRE_CAUSE_UE:
 							dictValue = GetMeldunekDictionaryVal(rdr);
 							break;	
-						case 963100001L:
+						case (long)DictionaryConstants.CAT_INCIDENT_SUBTYPE:
 							dictValue = GetIncidentSubTypeDictionaryVal(rdr);
 							break;	
-                		case 1113100001L:
+                		case (long)DictionaryConstants.CAT_INC_CATEGORY:
                 			dictValue = GetIncidentSiWcprKindDictionaryVal(rdr);
                 			break;	
-						case 1003100001L:
+						case (long)DictionaryConstants.CAT_FOREIGN_LANGUAGES_TIER:
 							dictValue = GetLanguageTierDictVal(rdr);
 							break;	
 						default:
