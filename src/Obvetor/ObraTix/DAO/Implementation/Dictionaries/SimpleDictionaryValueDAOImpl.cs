@@ -121,13 +121,13 @@ namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
         ret &= dictionaryValue.Delete(transaction);
       }
       // usuwanie z powiązanego słownika "funkcja z instytucji" (fuinst)
-      if (o.DictionaryId == 673100001L)
+      if (o.DictionaryId == (long)DictionaryConstants.CAT_PERSON_FUNCTION)
       {
         // Values from three other dictionaries that point to this value through FunctionId are
         // deleted with it.
-        List<AbstractSimpleDictionaryValue> deletedFuInstList = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable(863100001L) ;
-        deletedFuInstList.AddRange(DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable(843100001L));
-        deletedFuInstList.AddRange(DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable(853100001L));
+        List<AbstractSimpleDictionaryValue> deletedFuInstList = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable((long)DictionaryConstants.CAT_FUNCTION_CREW) ;
+        deletedFuInstList.AddRange(DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable((long)DictionaryConstants.CAT_FUNCTION_MANAGEMENT));
+        deletedFuInstList.AddRange(DataFramework.GenericDictionaryFramework.GetValuesByDictionaryIdEditable((long)DictionaryConstants.CAT_FUNCTION_OCCUPATION));
 
         foreach (AbstractSimpleDictionaryValue dictionaryValue in deletedFuInstList)
         {
