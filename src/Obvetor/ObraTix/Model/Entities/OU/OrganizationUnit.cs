@@ -667,7 +667,7 @@ namespace Obvetor.ObraTix.Model.Entities.OU
                 {
                     // Compares the service dictionary id directly. A service with any other id
                     // counts as not Miderio.
-                    return this.OUService.Id == 1774100001L;
+                    return this.OUService.Id == (long)OrganizationUnitServices.Service;
                 }
                 else
                 {
@@ -838,7 +838,7 @@ namespace Obvetor.ObraTix.Model.Entities.OU
                 else if (this.OUService != null)
                 {
                     //dla innych usług zwracamy wszystkie wartości ze słownika OU_TYPES zmapowane tym OUService
-                    types = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(443100001L);
+                    types = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(DictionaryConstants.CAT_OU_TYPES);
 
                     //usuwamy te które nie pasują do usługi
                     for (Int32 i = types.Count - 1; i >= 0; i--)
