@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Obvetor.ObraTix.Model.Abstract.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.Model.Entities.Dictionaries
 {
@@ -11,7 +12,7 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
             get
             {
                 // Fixed dictionary id that identifies the PSP service.
-                return (this.Id == 594100001L);
+                return (this.Id == (long)OrganizationUnitServices.PSP);
             }
         }
 
@@ -21,7 +22,7 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
 		/// </summary>
 		public List<OUTypeDictionaryValue> GetOUTypes()
 		{
-			List<OUTypeDictionaryValue> retVal = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(443100001L);
+			List<OUTypeDictionaryValue> retVal = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<OUTypeDictionaryValue>(DictionaryConstants.CAT_OU_TYPES);
 
             for (int i = retVal.Count - 1; i >= 0; i--)
             {
