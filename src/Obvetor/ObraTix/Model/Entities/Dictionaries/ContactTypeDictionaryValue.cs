@@ -10,7 +10,7 @@ namespace Obvetor.ObraTix.Model.Entities.Dictionaries
 		{
 			// Loads every subtype from the fixed dictionary id and keeps those whose ContactTypeId
 			// equals this entry's Id.
-			List<ContactSubTypeDictionaryValue> retVal = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<ContactSubTypeDictionaryValue>(493100001L);
+			List<ContactSubTypeDictionaryValue> retVal = DataFramework.GenericDictionaryFramework.GetValuesByDictionaryId<ContactSubTypeDictionaryValue>(DictionaryConstants.CAT_CONTACT_SUBTYPES);
 
 			// Iterates backwards so RemoveAt does not shift entries that are still to be checked.
 			for (int i = retVal.Count - 1; i >= 0; i--)
