@@ -749,7 +749,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 {
                     switch (UserOU.PSPData.ShiftSystemId)
                     {
-                        case 1254100001L:
+                        case (long)ShiftSystems.ThreeShifts24_48:
                             if(workingShift.HasValue)
                             {
                                 // Under this system shifts 1 to 3 are shown as digits, so shift 2
@@ -763,7 +763,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                                 }
                             }
                             return string.Empty;
-                        case 1264100001L:
+                        case (long)ShiftSystems.FourShifts24_72:
                             if(workingShift.HasValue)
                             {
                                 // Under this system shifts 1 to 4 are shown as Roman numerals, so
@@ -777,7 +777,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                                 }
                             }
                             return string.Empty;
-                        case 1244100001L:
+                        case (long)ShiftSystems.FourShifts12_24:
                             if(workingShift.HasValue)
                             {
                                 // Under this system shifts 1 to 4 are shown as letters, so shift 4
@@ -832,7 +832,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 foreach (BSISPersonCourses bsisPersonCourses in CoursesList)
                 {
                     // Every entry must have a Course. A course with a null Course throws here.
-                    if (bsisPersonCourses.Course.DictionaryId == 713100001L)
+                    if (bsisPersonCourses.Course.DictionaryId == (long)DictionaryConstants.CAT_MEDICAL_EXAMINATION)
                         medicalExaminationList.Add(bsisPersonCourses);
                 }
 
@@ -853,7 +853,7 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
                 {
                     // Same filter as MedicalExaminationList, but keeping the other course
                     // dictionary.
-                    if (bsisPersonCourses.Course.DictionaryId == 703100001L)
+                    if (bsisPersonCourses.Course.DictionaryId == (long)DictionaryConstants.CAT_COURSES)
                         trainingList.Add(bsisPersonCourses);
                 }
 
