@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Obvetor.ObraTix.Filters;
 using System.Reflection;
 using Obvetor.ObraTix.Model.Entities.OU;
+using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Obvetor.ObraTix.GUIFramework.Validators;
 
@@ -572,7 +573,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 // is 13.5 h, so the shift is 20:00 to 07:59:59.999 the next day;
                                 // at 03:00 the gap is -5 h, so it is 20:00 the day before to
                                 // 07:59:59.999; at 10:00 it stays 08:00 to 19:59:59.999.
-                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                 {
                                     if ((now - dateFrom).TotalHours > 12)
                                         dateFrom = dateFrom.AddHours(12);
@@ -668,7 +669,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 // 08:00 start, 12-hour shifts, now 21:30 and count 3: dateTo is
                                 // 19:59:59.999, and dateFrom is 19:59:59.999 - 36 h + 1 ms, which
                                 // is 08:00 the day before.
-                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                 {
                                     if ((now - dateTo).TotalHours > 12)
                                         dateTo = dateTo.AddHours(12).AddMilliseconds(-1);
@@ -775,7 +776,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                 else
                                     dateTo = new DateTime(now.Year, now.Month, now.Day, param.Value.Hour, param.Value.Minute, param.Value.Second);
 
-                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                 {
                                     if ((now - dateTo).TotalHours > 12)
                                         dateTo = dateTo.AddHours(12).AddMilliseconds(-1);
@@ -1325,7 +1326,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                     else
                                         dateTimeFrom = new DateTime(now.Year, now.Month, now.Day, param.Value.Hour, param.Value.Minute, param.Value.Second);
 
-                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                     {
                                         if ((now - dateTimeFrom).TotalHours > 12)
                                             dateTimeFrom = dateTimeFrom.AddHours(12);
@@ -1407,7 +1408,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                     else
                                         dateTimeTo = new DateTime(now.Year, now.Month, now.Day, param.Value.Hour, param.Value.Minute, param.Value.Second);
 
-                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                     {
                                         if ((now - dateTimeTo).TotalHours > 12)
                                             dateTimeTo = dateTimeTo.AddHours(12).AddMilliseconds(-1);
@@ -1493,7 +1494,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                     else
                                         dateTimeTo = new DateTime(now.Year, now.Month, now.Day, param.Value.Hour, param.Value.Minute, param.Value.Second);
 
-                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == 1244100001L)
+                                    if (Framework.LoggedUser.OU.PSPData.ShiftSystemId.Value == (long)ShiftSystems.FourShifts12_24)
                                     {
                                         if ((now - dateTimeTo).TotalHours > 12)
                                             dateTimeTo = dateTimeTo.AddHours(12).AddMilliseconds(-1);
