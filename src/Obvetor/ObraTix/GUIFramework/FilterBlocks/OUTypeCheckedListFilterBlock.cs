@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Obvetor.ObraTix.GUIFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
     /// <summary>
@@ -58,22 +59,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             List<OUTypeDictionaryValue> resultlist = new List<OUTypeDictionaryValue>();
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
-                    // && binds tighter than ||, so showKG gates only type 614100001L and every
+                    // && binds tighter than ||, so showKG gates only type KG and every
                     // other listed type always passes. This set is LoadPsp's set plus LoadOsp's
-                    // set, plus 684100001L and 1234100001L.
-                    if ((long)item.PSPOUType == 614100001L && showKG ||
-                        (long)item.PSPOUType == 624100001L ||
-                        (long)item.PSPOUType == 634100001L ||
-                        (long)item.PSPOUType == 644100001L ||
-                        (long)item.PSPOUType == 654100001L ||
-                        (long)item.PSPOUType == 694100001L ||
-                        (long)item.PSPOUType == 6764100001L ||
-                        (long)item.PSPOUType == 704100001L ||
-                        (long)item.PSPOUType == 6774100001L ||
-                        (long)item.PSPOUType == 684100001L ||
-                        (long)item.PSPOUType == 664100001L ||
-                        (long)item.PSPOUType == 1234100001L ||
-                        (long)item.PSPOUType == 674100001L
+                    // set, plus ZSP and Other.
+                    if (item.PSPOUType == OrganizationUnitTypes.KG && showKG ||
+                        item.PSPOUType == OrganizationUnitTypes.KW ||
+                        item.PSPOUType == OrganizationUnitTypes.KM_KP ||
+                        item.PSPOUType == OrganizationUnitTypes.JRG ||
+                        item.PSPOUType == OrganizationUnitTypes.PJRG ||
+                        item.PSPOUType == OrganizationUnitTypes.OSP ||
+                        item.PSPOUType == OrganizationUnitTypes.POSP ||
+                        item.PSPOUType == OrganizationUnitTypes.OSP_KSRG ||
+                        item.PSPOUType == OrganizationUnitTypes.POSP_KSRG ||
+                        item.PSPOUType == OrganizationUnitTypes.ZSP ||
+                        item.PSPOUType == OrganizationUnitTypes.SiOS ||
+                        item.PSPOUType == OrganizationUnitTypes.Other ||
+                        item.PSPOUType == OrganizationUnitTypes.Sztab
                         ) {
 
                         resultlist.Add(item);
@@ -88,14 +89,14 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             List<OUTypeDictionaryValue> resultlist = new List<OUTypeDictionaryValue>();
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
-                    // The same precedence applies here: showKG gates only 614100001L.
-                    if ((long)item.PSPOUType == 614100001L && showKG ||
-                        (long)item.PSPOUType == 624100001L ||
-                        (long)item.PSPOUType == 634100001L ||
-                        (long)item.PSPOUType == 644100001L ||
-                        (long)item.PSPOUType == 654100001L ||
-                        (long)item.PSPOUType == 664100001L ||
-                        (long)item.PSPOUType == 674100001L
+                    // The same precedence applies here: showKG gates only KG.
+                    if (item.PSPOUType == OrganizationUnitTypes.KG && showKG ||
+                        item.PSPOUType == OrganizationUnitTypes.KW ||
+                        item.PSPOUType == OrganizationUnitTypes.KM_KP ||
+                        item.PSPOUType == OrganizationUnitTypes.JRG ||
+                        item.PSPOUType == OrganizationUnitTypes.PJRG ||
+                        item.PSPOUType == OrganizationUnitTypes.SiOS ||
+                        item.PSPOUType == OrganizationUnitTypes.Sztab
                         ) {
 
                         resultlist.Add(item);
@@ -111,10 +112,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // These are the same four types that GetOUType keeps when showOnlyOsp is set.
-                    if ((long)item.PSPOUType == 694100001L ||
-                        (long)item.PSPOUType == 704100001L ||
-                        (long)item.PSPOUType == 6764100001L ||
-                        (long)item.PSPOUType == 6774100001L) {
+                    if (item.PSPOUType == OrganizationUnitTypes.OSP ||
+                        item.PSPOUType == OrganizationUnitTypes.OSP_KSRG ||
+                        item.PSPOUType == OrganizationUnitTypes.POSP ||
+                        item.PSPOUType == OrganizationUnitTypes.POSP_KSRG) {
 
                         resultlist.Add(item);
                     }
@@ -128,9 +129,9 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             List<OUTypeDictionaryValue> resultlist = new List<OUTypeDictionaryValue>();
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
-                    // Keeps every fire-service type except 614100001L, which needs showKG. Types
+                    // Keeps every fire-service type except KG, which needs showKG. Types
                     // of other services are always kept.
-                    if ((long)item.PSPOUType != 614100001L || (long)item.PSPOUType == 614100001L && showKG) {
+                    if (item.PSPOUType != OrganizationUnitTypes.KG || item.PSPOUType == OrganizationUnitTypes.KG && showKG) {
                         resultlist.Add(item);
                     }
                 } else {
@@ -155,10 +156,10 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks {
             foreach (OUTypeDictionaryValue item in oUTypelist) {
                 if (item.OUServiceId == FIREBRIGADE_SERVICE_ID) {
                     // When showOnlyOsp is false, every fire-service type passes this check.
-                    if (!showOnlyOsp || (long)item.PSPOUType == 694100001L || (long)item.PSPOUType == 704100001L || (long)item.PSPOUType == 6764100001L || (long)item.PSPOUType == 6774100001L) {
+                    if (!showOnlyOsp || item.PSPOUType == OrganizationUnitTypes.OSP || item.PSPOUType == OrganizationUnitTypes.OSP_KSRG || item.PSPOUType == OrganizationUnitTypes.POSP || item.PSPOUType == OrganizationUnitTypes.POSP_KSRG) {
                         // KG and KW are matched on PSPOUType, as in the Load methods.
-                        if (showKG || (long)item.PSPOUType != 614100001L) {
-                            if (showKW || (long)item.PSPOUType != 624100001L) {
+                        if (showKG || item.PSPOUType != OrganizationUnitTypes.KG) {
+                            if (showKW || item.PSPOUType != OrganizationUnitTypes.KW) {
                                 resultlist.Add(item);
                             }
                         }
