@@ -241,7 +241,7 @@ namespace Obvetor.ObraTix.GUIFramework
             // The branch, and the KW_ID and KG_ID values, come from the logged-in user's unit
             // rather than from ouId. For any other unit type innerConfig stays empty and only the
             // XML is saved.
-            if (Framework.LoggedUser.OU.TypeId == 624100001L)
+            if (Framework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KW)
             {
                 innerConfig.Add("POJAZDY", config.SelectedVehiclesToCount);
                 foreach (CustomStateObjects.AvailabilityTableCustomStateObject.DynamicColumn col in config.SisDynamicColumns)
@@ -267,7 +267,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 innerConfig.Add("DNI", new List<long>() { config.CountRateForDays });
                 innerConfig.Add("KW_ID", new List<long>() { Framework.LoggedUser.OUId });
             }
-            else if (Framework.LoggedUser.OU.TypeId == 614100001L)
+            else if (Framework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KG)
             {
                 innerConfig.Add("KG_POJAZDY", config.SelectedKGVehiclesToCount);
                 innerConfig.Add("KG_GODZ", new List<long>() { config.CountKGDiagramForHours });
@@ -317,9 +317,9 @@ namespace Obvetor.ObraTix.GUIFramework
                     if (innerConfig.Count > 0)
                     {
                         // Registry values override what was read from the XML. Unlike the setter,
-                        // the else branch covers every unit type other than 624100001, not just
-                        // 614100001.
-                        if (Framework.LoggedUser.OU.TypeId == 624100001L)
+                        // the else branch covers every unit type other than KW, not just
+                        // KG.
+                        if (Framework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KW)
                         {
                             if (innerConfig.ContainsKey("POJAZDY"))
                             {
