@@ -1,6 +1,8 @@
 using System;
 using Obvetor.ObraTix.GUIFramework;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.Incidents;
+using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 {
@@ -50,21 +52,21 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 
         /// <summary>
         /// Needs DataFramework.LoggedUser and its OU to be non-null. The default type is
-        /// 1464100001L unless the OU type is one of the two checked below, and only one of those
+        /// IncidentType.Fire unless the OU type is one of the two checked below, and only one of those
         /// can match.
         /// </summary>
         public static IncidentCardConfigurationCustomObject CreateDefaultConfiguration()
         {
             var c = new IncidentCardConfigurationCustomObject();
             c.AutoActualizeSrcTime = true;
-            c.DefaultIncTypeId = 1464100001L;
-            if (DataFramework.LoggedUser.OU.TypeId == 614100001L)
+            c.DefaultIncTypeId = (long)IncidentType.Fire;
+            if (DataFramework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KG)
             {
-                c.DefaultIncTypeId = 1674100001L;
+                c.DefaultIncTypeId = (long)IncidentType.KCKRiOLIncident;
             }
-            if (DataFramework.LoggedUser.OU.TypeId == 624100001L)
+            if (DataFramework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KW)
             {
-                c.DefaultIncTypeId = 1614100001L;
+                c.DefaultIncTypeId = (long)IncidentType.Supply;
             }
             c.SrcTimeTresholdValue = null;
             c.UseHandlingOuCoordinatesAsLocCoordinates = false;
@@ -78,13 +80,13 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
         public void SetDefault()
         {
             AutoActualizeSrcTime = true;
-            if (DataFramework.LoggedUser.OU.TypeId == 614100001L)
+            if (DataFramework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KG)
             {
-                DefaultIncTypeId = 1674100001L;
+                DefaultIncTypeId = (long)IncidentType.KCKRiOLIncident;
             }
-            if (DataFramework.LoggedUser.OU.TypeId == 624100001L)
+            if (DataFramework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KW)
             {
-                DefaultIncTypeId = 1614100001L;
+                DefaultIncTypeId = (long)IncidentType.Supply;
             }
             UseHandlingOuCoordinatesAsLocCoordinates = false;
             SrcTimeTresholdValue = null;                
