@@ -671,7 +671,7 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
 		{
 		    // A null OU does not exit here. A row whose OU cannot be resolved, or whose OuNr is
 		    // empty, still gets a percentage.
-		    if (this.OU != null && this.OU.TypeId != 644100001 && this.OU.TypeId != 664100001)
+		    if (this.OU != null && this.OU.TypeId != (long)OrganizationUnitTypes.JRG && this.OU.TypeId != (long)OrganizationUnitTypes.SiOS)
 		        return null;
 		
 		    // A missing or zero LedzbSum gives null instead of a percentage, which keeps the
@@ -696,7 +696,7 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
 		/// </summary>
 		public long? CountMsoNn()
 		{
-		    if (this.OU != null && (this.OU.TypeId == 644100001 || this.OU.TypeId == 664100001))
+		    if (this.OU != null && (this.OU.TypeId == (long)OrganizationUnitTypes.JRG || this.OU.TypeId == (long)OrganizationUnitTypes.SiOS))
 		    {
 		        return CountMsoProc();
 		    }
