@@ -1125,7 +1125,7 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
 
             // The unit-type filter applies only when the unit resolves. A row with no OuNr, or
             // whose unit the dictionary cannot find, skips this check and is still computed.
-            if (OU != null && (OU.TypeId != 644100001 && OU.TypeId != 664100001)) 
+            if (OU != null && (OU.TypeId != (long)OrganizationUnitTypes.JRG && OU.TypeId != (long)OrganizationUnitTypes.SiOS)) 
             {
                 return null;
             }
@@ -1159,7 +1159,7 @@ namespace Obvetor.ObraTix.Model.Entities.EWID
             // different scale depending on the unit type.
             if (OU != null)
             {
-                if (OU.TypeId == 644100001 || OU.TypeId == 664100001)
+                if (OU.TypeId == (long)OrganizationUnitTypes.JRG || OU.TypeId == (long)OrganizationUnitTypes.SiOS)
                 {
                     return CountMsoProc();
                 }
