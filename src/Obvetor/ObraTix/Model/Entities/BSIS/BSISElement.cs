@@ -2253,9 +2253,9 @@ namespace Obvetor.ObraTix.Model.Entities.BSIS
 
             // Only logged-in units whose OU type id is one of these three values may change the
             // owner. The reason text names the accepted unit levels.
-            if(DataFramework.LoggedUser.OU.TypeId != 614100001L && 
-                DataFramework.LoggedUser.OU.TypeId != 624100001L &&
-                DataFramework.LoggedUser.OU.TypeId != 634100001L)
+            if(DataFramework.LoggedUser.OU.TypeId != (long)OrganizationUnitTypes.KG && 
+                DataFramework.LoggedUser.OU.TypeId != (long)OrganizationUnitTypes.KW &&
+                DataFramework.LoggedUser.OU.TypeId != (long)OrganizationUnitTypes.KM_KP)
             {
                 reason = "Przekazanie może być realizowane tylko przez KG PSP, KW PSP lub KM/KP PSP.";
                 return false;
