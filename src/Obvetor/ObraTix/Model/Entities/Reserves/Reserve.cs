@@ -582,7 +582,7 @@ namespace Obvetor.ObraTix.Model.Entities.Reserves
             error = string.Empty;
             // A COO reserve may be dispatched only when the logged-in user's unit has the type id
             // given here. Any other kind falls through to the next checks.
-            if (this.ReserveType == ReserveKind.COO && DataFramework.LoggedUser.OU.TypeId != 614100001)
+            if (this.ReserveType == ReserveKind.COO && DataFramework.LoggedUser.OU.TypeId != (long)OrganizationUnitTypes.KG)
             {
                 error = "Tylko jednostka KG może zadysponować odwód typu COO!";
                 return false;
