@@ -373,7 +373,7 @@ namespace Obvetor.ObraTix.Dictionaries
                 // dropped, so no empty group remains.
                 rootsByService = rootsByService.Where(o => o.IsOUServiceMiderio == false);
                 dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
-                    DictionaryConstants.CAT_OU_SERVICES).Where(dv => dv.Id != 1774100001L);
+                    DictionaryConstants.CAT_OU_SERVICES).Where(dv => dv.Id != (long)OrganizationUnitServices.Service);
             }
             else
                 dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
@@ -420,7 +420,7 @@ namespace Obvetor.ObraTix.Dictionaries
             rootOU = null;
             showRoot = showKG;
 
-            ouServiceDictionaryValue = Framework.GenericDictionaryFramework.GetValueById<OUServiceDictionaryValue>(594100001);
+            ouServiceDictionaryValue = Framework.GenericDictionaryFramework.GetValueById<OUServiceDictionaryValue>((long)OrganizationUnitServices.PSP);
 
             if (ouServiceDictionaryValue != null)
             {
@@ -573,7 +573,7 @@ namespace Obvetor.ObraTix.Dictionaries
             // The group with this id is excluded here, and roots of that service are skipped below
             // so that GetRootDictionaryNode never recreates the group.
             IEnumerable<OUServiceDictionaryValue> dictonaryValues = Framework.GenericDictionaryFramework.GetValuesByDictionaryId<OUServiceDictionaryValue>(
-                (long)DictionaryConstants.CAT_OU_SERVICES).Where(x => x.Id != 1774100001L);
+                (long)DictionaryConstants.CAT_OU_SERVICES).Where(x => x.Id != (long)OrganizationUnitServices.Service);
 
             // Korzenie nie istnieją jako jednostki.
             // Dodajemy je w sztuczny sposób - tworząc sztuczny obiekt dziedziczący po abstrakcyjnym obiekcie słownikowym.
@@ -584,13 +584,13 @@ namespace Obvetor.ObraTix.Dictionaries
 
             foreach (OrganizationUnit o in rootsByService.OrderBy(o => o.Name))
             {
-                if (o.Type.OUService.Id != 1774100001) // nie działalność serwisowa
+                if (o.Type.OUService.Id != (long)OrganizationUnitServices.Service) // nie działalność serwisowa
                 {
                     // root ze słownika
                     TreeListNode servNode = GetRootDictionaryNode(o.Type.OUService);
 
                     // dodanie jednostki zalogowanego użytkownika - gdy to PSP
-                    if (o.Type.OUService.Id == 594100001L)
+                    if (o.Type.OUService.Id == (long)OrganizationUnitServices.PSP)
                     {
                         // For roots of the service compared above, the logged user's unit is
                         // appended in place of the root.
@@ -1097,7 +1097,7 @@ namespace Obvetor.ObraTix.Dictionaries
 
         private bool NodeHasChildren(OrganizationUnit unit)
         {
-            if (unit.TypeId == 644100001)
+            if (unit.TypeId == (long)OrganizationUnitTypes.JRG)
             {
                 // The terms are joined with the non-short-circuit '|', so every term is evaluated
                 // even after one is already 1. Inside each term '&&' still skips GetChildrenByType
