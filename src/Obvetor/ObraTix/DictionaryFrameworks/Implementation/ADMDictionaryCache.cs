@@ -212,7 +212,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                     // service's row layout breaks every cast below.
                     if ((orgUnit.Value != null) && !excludeTypes.Contains((OrganizationUnitTypes) orgUnit.Value[1]))
                     {
-                        if (onlyPSP && (((long) orgUnit.Value[2]) != 594100001L))
+                        if (onlyPSP && (((long) orgUnit.Value[2]) != (long)OrganizationUnitServices.PSP))
                         {
                             continue;
                         }
@@ -570,19 +570,19 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
             // When a municipality's seventh-level children include one of the two listed type-name
             // ids, eighth-level cities not of those types are appended, so the caller sees both
             // levels in one list.
-            if (children.Any<ADM>(c => (c.AdmLevel == ADMLevel.SubMunicipality) && (c.AdmTypeNameId.Equals(764100001L) || c.AdmTypeNameId.Equals(774100001L))))
+            if (children.Any<ADM>(c => (c.AdmLevel == ADMLevel.SubMunicipality) && (c.AdmTypeNameId.Equals((long)ADMTypeName.WarsawSubCity) || c.AdmTypeNameId.Equals((long)ADMTypeName.CityDelegate))))
             {
                 List<ADM> cities = new List<ADM>();
-                // 0x3c is used as a level id for the cache read; if nothing is found there,
+                // The City level is used for the cache read; if nothing is found there,
                 // eighth-level children are fetched from the service.
-                this.GetFromCache(adm.Id, 0x3c, ref cities);
+                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.City), ref cities);
                 if (cities.Count == 0)
                 {
                     cities = this.GetChildrenForMunicipality(adm, ADMLevel.City, true);
                 }
                 // Cities without a type-name id are kept; only those with one of the two listed
                 // ids are dropped to avoid repeating the seventh-level entries.
-                children.AddRange(cities.Where<ADM>(c => !c.AdmTypeNameId.HasValue || (!c.AdmTypeNameId.Value.Equals(764100001L) && !c.AdmTypeNameId.Value.Equals(774100001L))));
+                children.AddRange(cities.Where<ADM>(c => !c.AdmTypeNameId.HasValue || (!c.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) && !c.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate))));
             }
             return children;
         }
