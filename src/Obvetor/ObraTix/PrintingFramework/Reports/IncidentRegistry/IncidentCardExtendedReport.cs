@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Incidents;
+using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
 {
@@ -200,8 +201,8 @@ namespace Obvetor.ObraTix.PrintingFramework.Reports.IncidentRegistry
                 // type is not the excluded one, go to the first grid. Everything else, including a
                 // missing unit or service, goes to the second grid.
                 if (bsis.BsisType == BSISElementKind.People &&
-                    bsis.Dispatch.BsisUserOU != null && bsis.Dispatch.BsisUserOU.TypeId != 1234100001L &&
-                    bsis.Dispatch.BsisUserOU.OUService != null && bsis.Dispatch.BsisUserOU.OUService.Id == 594100001L)
+                    bsis.Dispatch.BsisUserOU != null && bsis.Dispatch.BsisUserOU.TypeId != (long)OrganizationUnitTypes.Other &&
+                    bsis.Dispatch.BsisUserOU.OUService != null && bsis.Dispatch.BsisUserOU.OUService.Id == (long)OrganizationUnitServices.PSP)
                 {
                     // Each grid has its own numbering, starting at 1.
                     dispatchRow.Lp = vehiclePspLp++;
