@@ -1015,7 +1015,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         {
             for (int i = ouTreeList1.Nodes.Count - 1; i >= 0; i--)
             {
-                if ((ouTreeList1.Nodes[i].Tag as OUServiceDictionaryValue).Id != 594100001L)
+                if ((ouTreeList1.Nodes[i].Tag as OUServiceDictionaryValue).Id != (long)OrganizationUnitServices.PSP)
                 {
                     ouTreeList1.Nodes[i].Visible = !value;
                 }
