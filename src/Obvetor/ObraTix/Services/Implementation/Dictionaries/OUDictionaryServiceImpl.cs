@@ -181,10 +181,10 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
         public string GetNewOUNumber(OrganizationUnit parentOU, OUTypeDictionaryValue newOuType)
         {
-            if(newOuType.OUServiceId != 594100001)
+            if(newOuType.OUServiceId != (long)OrganizationUnitServices.PSP)
                 return string.Empty;
 
-            if (newOuType.OUServiceId == 594100001 && ((newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KG) || (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KW)))
+            if (newOuType.OUServiceId == (long)OrganizationUnitServices.PSP && ((newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KG) || (newOuType.PSPOUType == Model.Entities.OU.OrganizationUnitTypes.KW)))
             {
                 return string.Empty;
             }
