@@ -116,8 +116,8 @@ namespace Obvetor.ObraTix.LookUpManager
                         // the municipality. Any other city goes into City and SubMunicipality stays
                         // empty.
                         if (lowestADM.GetCity().AdmTypeNameId.HasValue &&
-                                (lowestADM.GetCity().AdmTypeNameId.Value.Equals(774100001L) ||
-                                lowestADM.GetCity().AdmTypeNameId.Value.Equals(764100001L)))
+                                (lowestADM.GetCity().AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate) ||
+                                lowestADM.GetCity().AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity)))
                         {
                             dict.Add(ADMLevel.SubMunicipality, lowestADM.GetCity().ToString());
                             dict.Add(ADMLevel.City, Enum.GetValues(typeof(ADMCitiesWithDelegates))
