@@ -36,7 +36,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
       {
         // For these two type ids the street city part is used as the suffix; otherwise the city
         // name, if a city is found, is used.
-        if (adm.AdmTypeNameId != null && (adm.AdmTypeNameId.Value.Equals(764100001) || adm.AdmTypeNameId.Value.Equals(774100001)))
+        if (adm.AdmTypeNameId != null && (adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) || adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate)))
           return string.Format("{0} ({1})", adm.FullStreetName, adm.StreetCityPart);
         else if (adm.GetCity() != null)
           return string.Format("{0} ({1})", adm.FullStreetName, adm.GetCity().ToString());
@@ -59,7 +59,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.Dictionaries
         }
         else if (adm.AdmLevel == ADMLevel.City || adm.AdmLevel == ADMLevel.SubMunicipality)
         {
-          if (adm.AdmTypeNameId != null && (adm.AdmTypeNameId.Value.Equals(764100001) || adm.AdmTypeNameId.Value.Equals(774100001)))
+          if (adm.AdmTypeNameId != null && (adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) || adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate)))
           {
             if (!string.IsNullOrEmpty(adm.CityPartName))
               return adm.CityPartName;
