@@ -48,7 +48,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                 // These two type ids show the city part instead of the city name, for example
                 // "Long St (Old Town)". Other streets use the city, as in "Long St (Springfield)".
                 // When GetCity() is null, the name falls through to the plain full street name.
-                if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals(764100001L) || adm.AdmTypeNameId.Value.Equals(774100001L)))
+                if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) || adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate)))
                 {
                     return string.Format("{0} ({1})", adm.FullStreetName, adm.StreetCityPart);
                 }
@@ -75,7 +75,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                     // This assumes GetMunicipality() and GetCity() are non-null for CITY level. If
                     // either is missing, it throws a NullReferenceException instead of falling
                     // back.
-                    if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals(764100001L) || adm.AdmTypeNameId.Value.Equals(774100001L)))
+                    if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) || adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate)))
                     {
                         return adm.GetMunicipality().Name + " (" + adm.GetCity().Name + "/" + adm.Name + ")";
                     }
@@ -86,7 +86,7 @@ namespace Obvetor.ObraTix.DAOFirebird25.Implementation.Dictionaries
                 }
                 else if (adm.AdmLevel == ADMLevel.Municipality || adm.AdmLevel == ADMLevel.District)
                 {
-                    if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals(764100001L) || adm.AdmTypeNameId.Value.Equals(774100001L)))
+                    if (adm.AdmTypeNameId.HasValue && (adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.WarsawSubCity) || adm.AdmTypeNameId.Value.Equals((long)ADMTypeName.CityDelegate)))
                         return adm.GetMunicipality().Name + " (" + adm.Name + ")";
                 }
                 else if (adm.AdmLevel == ADMLevel.Municipality && adm.AdmTypeName != null && adm.GetRegion() != null)
