@@ -202,8 +202,8 @@ namespace Obvetor.ObraTix.Dictionaries
 				if (selectedADM.AdmLevel >= ADMLevel.Municipality)
 				{
 					ADM municipality = selectedADM.GetMunicipality();
-					if (municipality != null && (municipality.AdmTypeNameId == 774100001L
-						|| municipality.AdmTypeNameId == 764100001L))
+					if (municipality != null && (municipality.AdmTypeNameId == (long)ADMTypeName.CityDelegate
+						|| municipality.AdmTypeNameId == (long)ADMTypeName.WarsawSubCity))
 					{
 						XtraMessageBox.Show("Wybrana pozycja istnieje dla zachowania zgodności historycznej. " +
 							"Proszę wybrać odpowiednią gminę.", "Gmina miejska nieaktualna", MessageBoxButtons.OK, 
