@@ -466,8 +466,8 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     admSQL.Append(
                         "AND (A.lau2 = @lau2 OR A.adm_type_name_id IN (@adm_type_name_warsaw, @adm_type_name_delegate)) ");
                     paramList.Add(new DBParameter("lau2", adm.Municipality));
-                    paramList.Add(new DBParameter("adm_type_name_warsaw", 764100001L));
-                    paramList.Add(new DBParameter("adm_type_name_delegate", 774100001L));
+                    paramList.Add(new DBParameter("adm_type_name_warsaw", (long)ADMTypeName.WarsawSubCity));
+                    paramList.Add(new DBParameter("adm_type_name_delegate", (long)ADMTypeName.CityDelegate));
 
                     break;
                 }
