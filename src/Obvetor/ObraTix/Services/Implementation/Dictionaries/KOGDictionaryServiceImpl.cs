@@ -304,8 +304,8 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                                     " AND (" + GetSQLEquals("lau2", adm.Municipality, dbParameterList) + " OR GA.adm_type_name_id IN (@adm_type_name_warsaw, @adm_type_name_delegate))";
                         // These parameter names must match the two placeholders in the OR clause
                         // above.
-                        dbParameterList.Add(new DBParameter("adm_type_name_warsaw", 764100001L));
-                        dbParameterList.Add(new DBParameter("adm_type_name_delegate", 774100001L));
+                        dbParameterList.Add(new DBParameter("adm_type_name_warsaw", (long)ADMTypeName.WarsawSubCity));
+                        dbParameterList.Add(new DBParameter("adm_type_name_delegate", (long)ADMTypeName.CityDelegate));
                         break;
                     case ADMLevel.Municipality:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
