@@ -595,9 +595,9 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
         public static string ParseMobileContact(Contact c)
         {
             String result = string.Empty;
-            // Handles only contacts of mobile type id 1014100001 with a value; anything else gives
+            // Handles only contacts of type ContactType.Mobile with a value; anything else gives
             // an empty string.
-            if (c != null && c.TypeId == 1014100001L && !String.IsNullOrEmpty(c.ContactValue))
+            if (c != null && c.TypeId == (long)ContactType.Mobile && !String.IsNullOrEmpty(c.ContactValue))
             {
                 StringBuilder sb = new StringBuilder();
 
@@ -621,9 +621,9 @@ namespace Obvetor.ObraTix.Model.Entities.Contacts
         public static string ParsePhoneContact(Contact c)
         {
             String result = string.Empty;
-            // Same as ParseMobileContact, but for type id 1004100001 and with a "00" international
+            // Same as ParseMobileContact, but for ContactType.Phone and with a "00" international
             // prefix instead of "+".
-            if (c != null && c.TypeId == 1004100001L && !String.IsNullOrEmpty(c.ContactValue))
+            if (c != null && c.TypeId == (long)ContactType.Phone && !String.IsNullOrEmpty(c.ContactValue))
             {
                 StringBuilder sb = new StringBuilder();
 
