@@ -137,7 +137,7 @@ namespace Obvetor.ObraTix.Services.Abstract
                 {
                     // Only contacts of this type that have an entry in contacts2kog get their KOG
                     // link touched. A key present with a null value means the link is removed.
-                    if (entity.TypeId == 1044100001L && contacts2kog.ContainsKey(entity.Id))
+                    if (entity.TypeId == (long)ContactType.Address && contacts2kog.ContainsKey(entity.Id))
                     {
 
                         if (entity.Contact2KOG == null && contacts2kog[entity.Id] != null)
