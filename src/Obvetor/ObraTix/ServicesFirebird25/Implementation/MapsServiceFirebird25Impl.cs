@@ -9,6 +9,7 @@ using Obvetor.MapaSTv3.Core.Features.Columns;
 using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Helpers;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
+using Obvetor.ObraTix.Model.Entities.Contacts;
 using Obvetor.ObraTix.ServicesFirebird.Implementation;
 using static Obvetor.ObraTix.DataFramework;
 using GpsTerminalKind = Obvetor.XACCv3.Frames.XTerminalDeviceFrame.XTerminalDeviceData.TerminalKind;
@@ -73,8 +74,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
 
           command = DBAccess.GetCommand(connection, sqlText);
 
-          DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
+          DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, command);
 
           reader = DBAccess.GetReader(command);
 
@@ -298,13 +299,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           // The limit is one above MaxRows, so a result of MaxRows + 1 rows shows that the limit
           // was reached.
           DBAccess.AddParameter("max_rows", filter == null ? 10000 : filter.GeneralSection.MaxRows + 1, DbType.Int32, command);
-          DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_phone", 1004100001L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_dsp", 1704100001L, DbType.Int64, command);
-          DBAccess.AddParameter("con_subtype_management_station", 1054100001L, DbType.Int64, command);
-          DBAccess.AddParameter("con_subtype_central", 1114100001L, DbType.Int64, command);
-          DBAccess.AddParameter("con_subtype_dsp_alarm", 1724100001L, DbType.Int64, command);
+          DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_phone", (long)ContactType.Phone, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_dsp", (long)ContactType.DSP, DbType.Int64, command);
+          DBAccess.AddParameter("con_subtype_management_station", (long)ContactSubType.ManagamentStation, DbType.Int64, command);
+          DBAccess.AddParameter("con_subtype_central", (long)ContactSubType.Central, DbType.Int64, command);
+          DBAccess.AddParameter("con_subtype_dsp_alarm", (long)ContactSubType.DSPAlarm, DbType.Int64, command);
 
           List<PspOuFeature> features = new List<PspOuFeature>();
 
@@ -732,12 +733,12 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           // branch therefore gets exactly the parameters its SQL references.
           if (sqlText.Contains("@con_obj_kind_institution"))
           {
-            DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
+            DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, command);
           }
 
           if (sqlText.Contains("@con_type_address"))
           {
-            DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
+            DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, command);
           }
 
           // The ou placeholders come only from the condition text produced by the filter. When
@@ -1043,8 +1044,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           DBAccess.AddParameter("inc_id", IdHelper.GetIdRoot(Convert.ToInt64(incId)), DbType.Int64, command);
           DBAccess.AddParameter("inc_id_prod", IdHelper.GetIdProd(Convert.ToInt64(incId)), DbType.Int64, command);
           DBAccess.AddParameter("sis_type_vehicles", 2L, DbType.Int64, command);
-          DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
+          DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, command);
 
           List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
@@ -1214,8 +1215,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           DBAccess.AddParameter("ou_id", IdHelper.GetIdRoot(Convert.ToInt64(ouId)), DbType.Int64, command);
           DBAccess.AddParameter("ou_id_prod", IdHelper.GetIdProd(Convert.ToInt64(ouId)), DbType.Int64, command);
           DBAccess.AddParameter("sis_type_vehicles", 2L, DbType.Int64, command);
-          DBAccess.AddParameter("con_obj_kind_institution", 1L, DbType.Int64, command);
-          DBAccess.AddParameter("con_type_address", 1044100001L, DbType.Int64, command);
+          DBAccess.AddParameter("con_obj_kind_institution", (long)ContactObjectKinds.Institution, DbType.Int64, command);
+          DBAccess.AddParameter("con_type_address", (long)ContactType.Address, DbType.Int64, command);
 
           List<GalneniaSisFeature> features = new List<GalneniaSisFeature>();
 
