@@ -991,8 +991,7 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     MsgBaseMessage newMessage = messages[message.Id];
                     // The third branch relies on status ids being ordered, so that every status at
-                    // or after Read compares greater or equal. The second branch compares against
-                    // two literal status ids rather than named constants.
+                    // or after Read compares greater or equal.
                     if (
                         // jeżeli meldunek wymaga potwierdzenia oraz jest wykonany , powinien znajdować się w archiwum
                         ((message.ConfirmExecution && (state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.EXECUTED ||
@@ -1000,7 +999,7 @@ namespace Obvetor.ObraTix.GUIFramework
                         ||
                         // jeżeli meldunek nie wymaga potwierdzenia wykonania ale wymaga potwierdzenia odczytu, wtedy znajduje się w archiwum
                         (!message.ConfirmExecution && message.ConfirmRead &&                                                        // nie wymaga potwierdzenia wykonania ale wymaga potwierdzenia odczytu
-                            (state.MessageStatusId == 7064100001L || state.MessageStatusId == 6884100001L))
+                            (state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.REJECTED || state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.CONFIRMED))
 
                         ||
                         // jeżeli meldunek nie wymaga potwierdzenia wykonania i odczytu powinien znajdować się w archiwum
