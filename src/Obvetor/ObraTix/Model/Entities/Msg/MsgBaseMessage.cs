@@ -1612,7 +1612,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg
             // order, not the earliest such time.
             foreach (MsgMessageRecipient recipient in Recipients)
                 foreach (MsgMessageRecipientState state in recipient.States)
-                    if (state.MessageStatusId == 6854100001)
+                    if (state.MessageStatusId == (long)MsgMessageRecipientState.RecipientState.SENT)
                         return state.Created;
 
             return DateTime.MinValue;
