@@ -114,7 +114,7 @@ namespace Obvetor.ObraTix.Model.Entities.SMS
             {
                 // Every SMS carries the same fixed message type id, so MessageType always resolves
                 // through the dictionary and never returns null here.
-                return 7044100001L;
+                return (long)MsgBaseMessage.MessageTypeEnum.SMS_MSG;
             }
         }
 
@@ -153,7 +153,7 @@ namespace Obvetor.ObraTix.Model.Entities.SMS
             {
                 // Fixed priority dictionary id shared by every SMS; MessagePriority below reports
                 // its own constant independently of this value.
-                return 6964100001L;
+                return (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_4;
             }
         }
 
