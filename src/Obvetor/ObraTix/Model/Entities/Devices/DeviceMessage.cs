@@ -229,7 +229,7 @@ namespace Obvetor.ObraTix.Model.Entities.Devices
             {
                 // This is a fixed dictionary id, so every device message resolves to the same
                 // message type.
-                return 7054100001L;
+                return (long)MsgBaseMessage.MessageTypeEnum.DEVICE_MSG;
             }
         }
 
