@@ -13,6 +13,7 @@ using Obvetor.ObraTix.Model.Entities.Devices;
 using Obvetor.ObraTix.Model.Entities.Reserves;
 using Obvetor.ObraTix.Model.Entities.Contacts;
 using Obvetor.ObraTix.Model.Entities.Users;
+using Obvetor.ObraTix.Model.Entities.Msg;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
 {
@@ -136,10 +137,10 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                 DBAccess.AddParameter("bsis_id", bsisId, DbType.Int64, cmd);
                 // The four message type codes are fixed values; any message of another type is
                 // ignored even if it names this element in an item_ attribute.
-                DBAccess.AddParameter("type1", 8214100001L, DbType.Int64, cmd);
-                DBAccess.AddParameter("type2", 8234100001L, DbType.Int64, cmd);
-                DBAccess.AddParameter("type3", 8254100001L, DbType.Int64, cmd);
-                DBAccess.AddParameter("type4", 8274100001L, DbType.Int64, cmd);
+                DBAccess.AddParameter("type1", (long)MsgBaseMessage.MessageTypeEnum.BSIS_TMP_USER_TRANSFER, DbType.Int64, cmd);
+                DBAccess.AddParameter("type2", (long)MsgBaseMessage.MessageTypeEnum.BSIS_USER_TRANSFER, DbType.Int64, cmd);
+                DBAccess.AddParameter("type3", (long)MsgBaseMessage.MessageTypeEnum.BSIS_OWNER_TRANSFER, DbType.Int64, cmd);
+                DBAccess.AddParameter("type4", (long)MsgBaseMessage.MessageTypeEnum.BSIS_OPERATOR_TRANSFER, DbType.Int64, cmd);
 
                 rdr = DBAccess.GetReader(cmd);
                 // Only the newest open message is used because of the ORDER BY created DESC; older
@@ -383,7 +384,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                 DBAccess.AddParameter("id", bsis.Id, DbType.Int64, cmd);
                 // The dispatch request message type is a fixed code; the count only covers open,
                 // undeleted messages of this type whose bsisId attribute equals this element.
-                DBAccess.AddParameter("dispatch_req_id", 11134100001L, DbType.Int64, cmd);
+                DBAccess.AddParameter("dispatch_req_id", (long)MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ, DbType.Int64, cmd);
                 DBAccess.AddParameter("logged_ou_id", DataFramework.LoggedUser.OUId, DbType.Int64, cmd);
                 // With no state, long.MaxValue is used so the operator OU cannot equal any real OU
                 // and only requests sent by the logged-in OU can match.
