@@ -9,6 +9,7 @@ using Obvetor.DBAccess.Facade;
 using Obvetor.ObraTix.DAO.Facade.Incidents;
 using Obvetor.ObraTix.DAO.Abstract;
 using Obvetor.ObraTix.Model.Entities.Incidents;
+using Obvetor.ObraTix.Model.Entities.Msg;
 
 namespace Obvetor.ObraTix.DAO.Implementation.Incidents
 {
@@ -621,8 +622,8 @@ namespace Obvetor.ObraTix.DAO.Implementation.Incidents
         DBAccess.AddParameter("ou_id", DataFramework.LoggedUser.OUId, System.Data.DbType.Int64, cmd);
         // Message type ids for a dispatch request and for its reply. They must match the message
         // type values stored in swd_msg_messages.
-        DBAccess.AddParameter("dispatch_req_id", 11134100001L, System.Data.DbType.Int64, cmd);
-        DBAccess.AddParameter("dispatch_req_reply_id", 11144100001L, System.Data.DbType.Int64, cmd);
+        DBAccess.AddParameter("dispatch_req_id", (long)MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ, System.Data.DbType.Int64, cmd);
+        DBAccess.AddParameter("dispatch_req_reply_id", (long)MsgBaseMessage.MessageTypeEnum.BSIS_DISPATCH_REQ_REPLY, System.Data.DbType.Int64, cmd);
         rdr = DBAccess.GetReader(cmd);
         List<DispatchRequest> result = new List<DispatchRequest>();
         // Each value holds one attribute row per message, as a positional list. Index 0 is
