@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.Incidents;
 using System.Linq;
 
 namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
@@ -67,10 +68,10 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                 ic.IncidentTypeId = v.Id;
                 switch (v.Id)
                 {
-                    case 1464100001L:
-                    case 1474100001L:
-                    case 1524100001L:
-                    case 1534100001L:
+                    case (long)IncidentType.Fire:
+                    case (long)IncidentType.LocalThreat:
+                    case (long)IncidentType.HelpFire:
+                    case (long)IncidentType.HelpLocalThreat:
                         ic.ActionText = Color.Firebrick.ToArgb();
                         ic.FinishedText = Color.Green.ToArgb();
                         ic.LocalizedText = Color.Fuchsia.ToArgb();
@@ -80,16 +81,16 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                         break;
                     // This group and the next set no Localized colours, so those keep the
                     // constructor defaults of black text on white.
-                    case 1484100001L:
-                    case 1614100001L:
-                    case 1674100001L:
+                    case (long)IncidentType.Excersices:
+                    case (long)IncidentType.Supply:
+                    case (long)IncidentType.KCKRiOLIncident:
                         ic.ActionText = Color.Blue.ToArgb();
                         ic.FinishedText = Color.Navy.ToArgb();
                         ic.ActionBackground = Color.LightBlue.ToArgb();
                         ic.FinishedBackground = Color.LightSteelBlue.ToArgb();
 
                         break;
-                    case 8154100001L:
+                    case (long)IncidentType.Error:
                         ic.ActionText = cBlack;
                         ic.ActionBackground = Color.Red.ToArgb();
                         ic.FinishedText = Color.Red.ToArgb();
