@@ -4,6 +4,7 @@ using static Obvetor.ObraTix.GUIFramework.FilterBlocks.CheckedListFilterBlock;
 using static Obvetor.ObraTix.GUIFramework.FilterBlocks.DateFilterBlock;
 using static Obvetor.ObraTix.GUIFramework.FilterBlocks.OUTreeListFilterBlock;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
+using Obvetor.ObraTix.Model.Entities.Incidents;
 using DevExpress.XtraGrid;
 using System;
 using System.Collections.Generic;
@@ -448,32 +449,32 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr zdarzenia ratownicze - pożary - mz
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1464100001L);
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1474100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.Fire);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.LocalThreat);
                         break;
                     case IncidentsStandardFilter.Fires:
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr pożarów
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1464100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.Fire);
                         break;
                     case IncidentsStandardFilter.LocalThreats:
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr MZ
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1474100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.LocalThreat);
                         break;
                     case IncidentsStandardFilter.Excercises:
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr ćwiczeń
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1484100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.Excersices);
                         break;
                     case IncidentsStandardFilter.Supply:
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr wg
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1614100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.Supply);
                         break;
                     // No type restriction; both EWID flags are set.
                     case IncidentsStandardFilter.WithoutEwid:
@@ -487,8 +488,8 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                         this.incidentInAction = true;
                         this.incidentFinished = true;
                         //filtr zdarzenia ratownicze - pożary - mz
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1464100001L);
-                        this.filterIncidentsTypesSettings.SelectedValues.Add(1474100001L);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.Fire);
+                        this.filterIncidentsTypesSettings.SelectedValues.Add((long)IncidentType.LocalThreat);
                         this.usedSis = 5;
                         break;
                     // Unknown values get only the shared reset.
