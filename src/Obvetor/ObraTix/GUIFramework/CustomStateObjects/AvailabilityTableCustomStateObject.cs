@@ -478,7 +478,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
 
             selectedVehiclesToCount.Clear();
             // If the dictionary has no value with this id, the selection stays empty.
-            AbstractSimpleDictionaryValue d = Framework.GenericDictionaryFramework.GetValueById(114100001L);
+            AbstractSimpleDictionaryValue d = Framework.GenericDictionaryFramework.GetValueById((long)BSISCatSSRoots.Vehicles);
             if (d != null)
             {
                 SelectSISDefaultVehiclesToCount(d);
@@ -537,7 +537,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
             // Unlike the SiS selection, this list is not sorted afterwards. The ids stay in
             // depth-first order, each parent before its children.
             selectedKGVehiclesToCount.Clear();
-            AbstractSimpleDictionaryValue d = Framework.GenericDictionaryFramework.GetValueById(114100001L);
+            AbstractSimpleDictionaryValue d = Framework.GenericDictionaryFramework.GetValueById((long)BSISCatSSRoots.Vehicles);
             if (d != null)
             {
                 SelectKGDefaultVehiclesToCount(d);
@@ -568,7 +568,7 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
         /// </summary>
         private void SelectSISDefaultVehiclesToCount(AbstractSimpleDictionaryValue parent)
         {
-            if ((parent.Id != 5879100001L) && (parent.Id != 5769100001L) && (parent.Id != 5859100001L))
+            if ((parent.Id != (long)BSISCatSSConstants.VehiclesGarage) && (parent.Id != (long)BSISCatSSConstants.VehiclesOperational) && (parent.Id != (long)BSISCatSSConstants.VehiclesQuartermaster))
             {
                 selectedVehiclesToCount.Add(parent.Id);
 
