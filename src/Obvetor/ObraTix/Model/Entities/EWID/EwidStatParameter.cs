@@ -129,7 +129,7 @@ public class EwidStatParameter : StandardPersistentEntity
 	/// </summary>
 	public bool IsCoalesce
 	{
-		get { return Id == 11910100001 || Id == 51910100001; }
+		get { return Id == (long)EwidStatParameterConstants.SamochodyRatownictwaDrogowego || Id == (long)EwidStatParameterConstants.CzasDojazduJednostek; }
 	}
 
 	#region IPersistentEntity Members
