@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Oracle.DataAccess.Client;
 using Obvetor.ObraTix.Model.Entities.OU;
+using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.Services.Implementation;
 
 namespace Obvetor.ObraTix.ServicesOracle.Implementation.Users
@@ -269,7 +270,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation.Users
 
                 cmd = DBAccess.GetCommand(conn, sql);
                 DBAccess.AddParameter("bsis_id", bsisId, DbType.Int64, cmd);
-                DBAccess.AddParameter("admin_role_id", 132100001L, DbType.Int64, cmd);
+                DBAccess.AddParameter("admin_role_id", (long)Role.SystemAdmin, DbType.Int64, cmd);
                 DBAccess.AddParameter("db_prod", DataFramework.DBProd, DbType.Int32, cmd);
                 reader = DBAccess.GetReader(cmd);
 
@@ -309,7 +310,7 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation.Users
 
                 cmd = DBAccess.GetCommand(conn, sql);
                 DBAccess.AddParameter("user_id", userId, DbType.Int64, cmd);
-                DBAccess.AddParameter("admin_role_id", 132100001L, DbType.Int64, cmd);
+                DBAccess.AddParameter("admin_role_id", (long)Role.SystemAdmin, DbType.Int64, cmd);
                 DBAccess.AddParameter("db_prod", DataFramework.DBProd, DbType.Int32, cmd);
                 reader = DBAccess.GetReader(cmd);
 
