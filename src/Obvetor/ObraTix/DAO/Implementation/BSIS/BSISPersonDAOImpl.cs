@@ -8,6 +8,7 @@ using Obvetor.ObraTix.Extensions;
 using Obvetor.ObraTix.Model.Abstract;
 using Obvetor.ObraTix.Model.Entities.BSIS;
 using Obvetor.ObraTix.Model.Entities.Contacts;
+using Obvetor.ObraTix.Model.Entities.Incidents;
 using Obvetor.ObraTix.Model.Entities.OU;
 
 namespace Obvetor.ObraTix.DAO.Implementation.BSIS
@@ -120,7 +121,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
                         BS.STANDBY_REQUESTOR_OU_ID AS STANDBY_REQUESTOR_OU_ID_2,
                         BS.NOMINAL_OPERATOR_OU_ID AS NOMINAL_OPERATOR_OU_ID_2,
                         (SELECT (CASE WHEN D.EVENT_20 IS NULL AND D.EVENT_30 IS NULL THEN 2 ELSE CASE WHEN
-                             I.INCIDENT_TYPE = " + 1484100001L +
+                             I.INCIDENT_TYPE = " + (long)IncidentType.Excersices +
                                                         @" THEN 1 ELSE 0 END END)
                          FROM SWD_INC_INCIDENTS I
                          JOIN SWD_INC_DISPATCHES D ON I.ID = D.INCIDENT_ID AND D.F_DELETED = 'N'
