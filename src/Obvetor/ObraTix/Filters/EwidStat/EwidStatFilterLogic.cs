@@ -262,7 +262,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
             statFilter.DateFilterElement.SelectedRange = 1;
             // Takes the parameter with this id from the global list. First throws if it is
             // missing, and a clone is stored so that later changes do not alter the shared list.
-            EwidStatParameter dataPrzyjeciaParam = DataFramework.EwidStatParameterList.First(o => o.Id == 30410100001);
+            EwidStatParameter dataPrzyjeciaParam = DataFramework.EwidStatParameterList.First(o => o.Id == (long)EwidStatParameterConstants.Data);
             statFilter.DateFilterElement.ParameterId = dataPrzyjeciaParam.Id;
             statFilter.DateFilterElement.Parameter = (EwidStatParameter)dataPrzyjeciaParam.Clone();
 
@@ -289,7 +289,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
         public bool JoinWithMeldunekOpis()
         {
             foreach (EwidStatFilterElement filterElement in this.filterElementList)
-                if (filterElement.ParameterId == 32310100001 || filterElement.ParameterId == 33410100001 || filterElement.ParameterId == 33510100001 || filterElement.ParameterId == 33610100001 || filterElement.ParameterId == 33710100001 || filterElement.ParameterId == 33810100001 || filterElement.ParameterId == 33910100001)
+                if (filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis1 || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis2 || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis3 || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis4 || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis5 || filterElement.ParameterId == (long)EwidStatParameterConstants.MeldunekOpis6)
                     return true;
 
             foreach (EwidStatFilterLogic logicElement in this.filterLogicList)
@@ -307,7 +307,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
         public bool JoinWithMeldunekADM()
         {
             foreach (EwidStatFilterElement filterElement in this.filterElementList)
-                if (filterElement.ParameterId == 3110100001)
+                if (filterElement.ParameterId == (long)EwidStatParameterConstants.Gmina)
                     return true;
 
             foreach (EwidStatFilterLogic logicElement in this.filterLogicList)
@@ -563,7 +563,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
         private void AddFilterElementSQL(EwidStatFilterElement filterElement, StringBuilder sql, IGenericDBAccess dbAccess, IDbCommand cmd, ref int paramCounter)
         {
             sql.Append("(");
-            if (filterElement.ParameterId.HasValue && filterElement.ParameterId.Value == 3110100001)
+            if (filterElement.ParameterId.HasValue && filterElement.ParameterId.Value == (long)EwidStatParameterConstants.Gmina)
                 HandleGminaField(filterElement, sql, dbAccess, cmd, ref paramCounter);
             else
             {
@@ -571,27 +571,27 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                 // correlated on M.id. IsNull turns into NOT EXISTS with no further test. Any other
                 // condition opens " AND (" inside the subquery, and the closing step below
                 // balances it with "))" instead of ")".
-                if (filterElement.ParameterId.HasValue && (filterElement.ParameterId.Value == 32410100001 || filterElement.ParameterId.Value == 32510100001 || filterElement.ParameterId.Value == 32610100001 || filterElement.ParameterId.Value == 32710100001))
+                if (filterElement.ParameterId.HasValue && (filterElement.ParameterId.Value == (long)EwidStatParameterConstants.OnzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.RanniList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.KierDzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MedicalCoordinationList))
                 {
                     if (filterElement.Condition.Value == EwidStatFilterElement.EwidStatFilterCondition.IsNull)
                         sql.Append("NOT ");
 
                     switch (filterElement.ParameterId.Value)
                     {
-                        case 32410100001://wykonano ONZ
+                        case (long)EwidStatParameterConstants.OnzList://wykonano ONZ
                             sql.Append(@"EXISTS (SELECT MONZ.id FROM SWD_REP_MELDUNEK_ONZ " + MeldunekOnzTablePrefix.TrimEnd('.') + " WHERE ");
                             sql.Append(@"MONZ.id_meldunek = M.id AND MONZ.f_deleted = 'N'");
                             break;
-                        case 32510100001://wykonano INN
+                        case (long)EwidStatParameterConstants.RanniList://wykonano INN
                             sql.Append(@"EXISTS (SELECT MR2.id FROM SWD_REP_MELDUNEK_RANNI " + MeldunekRanniTablePrefix.TrimEnd('.') + " WHERE ");
                             sql.Append(@"MR2.id_meldunek = M.id AND MR2.f_deleted = 'N'");
                             break;
-                        case 32610100001://wykonano KiDz
+                        case (long)EwidStatParameterConstants.KierDzList://wykonano KiDz
                             sql.Append(@"EXISTS (SELECT MKD2.id FROM SWD_REP_MELDUNEK_KIER_DZ " + MeldunekKierDzTablePrefix.TrimEnd('.') + " WHERE ");
                             sql.Append(@"MKD2.id_meldunek = M.id AND MKD2.f_deleted = 'N' ");
                             sql.Append(@"AND MKD2.flaga = 1");
                             break;
-                        case 32710100001://wykonano KM
+                        case (long)EwidStatParameterConstants.MedicalCoordinationList://wykonano KM
                             // KM reads the same table as KiDz under a different alias. The two are
                             // told apart only by the flaga value, 1 or 2.
                             sql.Append(@"EXISTS (SELECT MKM2.id FROM SWD_REP_MELDUNEK_KIER_DZ " + MeldunekMedKoordTablePrefix.TrimEnd('.') + " WHERE ");
@@ -643,13 +643,13 @@ namespace Obvetor.ObraTix.Filters.EwidStat
 
                             // For these bound dictionaries, each chosen value also adds the ids of
                             // its detail values to the IN list. Children are added as well, except
-                            // for 1123100001. The StoredValue must then be a boxed long, or the
+                            // for CAT_FIRE_CAUSE_UE. The StoredValue must then be a boxed long, or the
                             // cast throws.
                             if (filterElement.Parameter != null &&
-                                (filterElement.Parameter.BoundDictionaryId == 1023100001 ||
-                                 filterElement.Parameter.BoundDictionaryId == 1033100001 ||
-                                 filterElement.Parameter.BoundDictionaryId == 1043100001 ||
-                                 filterElement.Parameter.BoundDictionaryId == 1123100001))
+                                (filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_SECTION ||
+                                 filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_OWNER_CODE ||
+                                 filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_INCIDENT_CAUSE ||
+                                 filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_FIRE_CAUSE_UE))
                             {
                                 MeldunekDictionaryValue
                                     dictionaryValue = DataFramework.GenericDictionaryFramework.GetValueById<MeldunekDictionaryValue>((long)filterElement.ValueList[i].StoredValue);
@@ -662,7 +662,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                                         AddCmdParameter(detailValue.Id, filterElement.Parameter.AppDataType, dbAccess, cmd, ref paramCounter);
                                     }
 
-                                    if (filterElement.Parameter.BoundDictionaryId != 1123100001)
+                                    if (filterElement.Parameter.BoundDictionaryId != (long)DictionaryConstants.CAT_FIRE_CAUSE_UE)
                                     {
                                         foreach (AbstractSimpleDictionaryValue childValue in dictionaryValue.ChildrenValueList)
                                         {
@@ -680,12 +680,12 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                         {
                             // The EXISTS parameters were already fully handled as NOT EXISTS
                             // above, so nothing is added here.
-                            if (filterElement.ParameterId.Value == 32410100001 || filterElement.ParameterId.Value == 32510100001 || filterElement.ParameterId.Value == 32610100001 || filterElement.ParameterId.Value == 32710100001)
+                            if (filterElement.ParameterId.Value == (long)EwidStatParameterConstants.OnzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.RanniList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.KierDzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MedicalCoordinationList)
                                 break;
 
                             // Description fields count as empty when they are NULL or have zero
                             // length. NVL(LENGTH(x), 0) = 0 covers both cases.
-                            if (filterElement.ParameterId.Value == 32310100001 || filterElement.ParameterId.Value == 33410100001 || filterElement.ParameterId.Value == 33510100001 || filterElement.ParameterId.Value == 33610100001 || filterElement.ParameterId.Value == 33710100001 || filterElement.ParameterId.Value == 33810100001 || filterElement.ParameterId.Value == 33910100001)
+                            if (filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis1 || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis2 || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis3 || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis4 || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis5 || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MeldunekOpis6)
                             {
                                 sql.Append("NVL(LENGTH(");
                                 this.AddFilterElementField(filterElement.Parameter, sql, false);
@@ -707,10 +707,10 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                             AddCmdParameter(filterElement.ValueList[0].StoredValue, filterElement.Parameter.AppDataType, dbAccess, cmd, ref paramCounter);
 
                             if (filterElement.Parameter != null &&
-                                (filterElement.Parameter.BoundDictionaryId == 1023100001 ||
-                                filterElement.Parameter.BoundDictionaryId == 1033100001 ||
-                                filterElement.Parameter.BoundDictionaryId == 1043100001 ||
-                                filterElement.Parameter.BoundDictionaryId == 1123100001))
+                                (filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_SECTION ||
+                                filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_OWNER_CODE ||
+                                filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_INCIDENT_CAUSE ||
+                                filterElement.Parameter.BoundDictionaryId == (long)DictionaryConstants.CAT_FIRE_CAUSE_UE))
                             {
                                 MeldunekDictionaryValue
                                     dictionaryValue = DataFramework.GenericDictionaryFramework.GetValueById<MeldunekDictionaryValue>((long)filterElement.ValueList[0].StoredValue);
@@ -735,7 +735,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                                         AddCmdParameter(detailValue.Id, filterElement.Parameter.AppDataType, dbAccess, cmd, ref paramCounter);
                                     }
 
-                                    if (filterElement.Parameter.BoundDictionaryId != 1123100001)
+                                    if (filterElement.Parameter.BoundDictionaryId != (long)DictionaryConstants.CAT_FIRE_CAUSE_UE)
                                     {
                                         foreach (AbstractSimpleDictionaryValue childValue in dictionaryValue.ChildrenValueList)
                                         {
@@ -755,7 +755,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                         }
                         break;
                 }
-                if (filterElement.ParameterId.HasValue && (filterElement.ParameterId.Value == 32410100001 || filterElement.ParameterId.Value == 32510100001 || filterElement.ParameterId.Value == 32610100001 || filterElement.ParameterId.Value == 32710100001))
+                if (filterElement.ParameterId.HasValue && (filterElement.ParameterId.Value == (long)EwidStatParameterConstants.OnzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.RanniList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.KierDzList || filterElement.ParameterId.Value == (long)EwidStatParameterConstants.MedicalCoordinationList))
                 {
                     if (filterElement.Condition.Value != EwidStatFilterElement.EwidStatFilterCondition.IsNull)
                         sql.Append("))");
@@ -899,35 +899,35 @@ namespace Obvetor.ObraTix.Filters.EwidStat
         {
             // Description parameters read MO. without TRIM. The four child-table parameters are
             // trimmed and read from their own aliases, and everything else reads M.
-            if (param.Id == 32310100001 || param.Id == 33410100001 || param.Id == 33510100001 || param.Id == 33610100001 || param.Id == 33710100001 || param.Id == 33810100001 || param.Id == 33910100001)
+            if (param.Id == (long)EwidStatParameterConstants.MeldunekOpis || param.Id == (long)EwidStatParameterConstants.MeldunekOpis1 || param.Id == (long)EwidStatParameterConstants.MeldunekOpis2 || param.Id == (long)EwidStatParameterConstants.MeldunekOpis3 || param.Id == (long)EwidStatParameterConstants.MeldunekOpis4 || param.Id == (long)EwidStatParameterConstants.MeldunekOpis5 || param.Id == (long)EwidStatParameterConstants.MeldunekOpis6)
             {
                 if (lower)
                     sql.Append(" LOWER (" + AddFieldPrefix(MeldunekOpisTablePrefix, param.DbColumnName) + ")");
                 else
                     sql.Append(AddFieldPrefix(MeldunekOpisTablePrefix, param.DbColumnName));
             }
-            else if (param.Id == 32510100001)
+            else if (param.Id == (long)EwidStatParameterConstants.RanniList)
             {
                 if (lower)
                     sql.Append(" LOWER (TRIM (" + AddFieldPrefix(MeldunekRanniTablePrefix, param.DbColumnName) + "))");
                 else
                     sql.Append(" TRIM (" + AddFieldPrefix(MeldunekRanniTablePrefix, param.DbColumnName) + ")");
             }
-            else if (param.Id == 32410100001)
+            else if (param.Id == (long)EwidStatParameterConstants.OnzList)
             {
                 if (lower)
                     sql.Append(" LOWER (TRIM (" + AddFieldPrefix(MeldunekOnzTablePrefix, param.DbColumnName) + "))");
                 else
                     sql.Append(" TRIM (" + AddFieldPrefix(MeldunekOnzTablePrefix, param.DbColumnName) + ")");
             }
-            else if (param.Id == 32610100001)
+            else if (param.Id == (long)EwidStatParameterConstants.KierDzList)
             {
                 if (lower)
                     sql.Append(" LOWER (TRIM (" + AddFieldPrefix(MeldunekKierDzTablePrefix, param.DbColumnName) + "))");
                 else
                     sql.Append(" TRIM (" + AddFieldPrefix(MeldunekKierDzTablePrefix, param.DbColumnName) + ")");
             }
-            else if (param.Id == 32710100001)
+            else if (param.Id == (long)EwidStatParameterConstants.MedicalCoordinationList)
             {
                 if (lower)
                     sql.Append(" LOWER (TRIM (" + AddFieldPrefix(MeldunekMedKoordTablePrefix, param.DbColumnName) + "))");
