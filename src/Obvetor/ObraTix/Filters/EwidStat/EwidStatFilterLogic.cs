@@ -852,9 +852,9 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                     sql.Append(" AND ");
                     AddAdmFilterElementField("LAU2", admValue.Municipality, sql, dbAccess, cmd, ref paramCounter);
                 }
-                // The type-name column is only compared at AdmLevel 55 and above, and only when
+                // The type-name column is only compared at AdmLevel SubMunicipality (55) and above, and only when
                 // the id is set.
-                if ((int)admValue.AdmLevel >= 55)
+                if ((int)admValue.AdmLevel >= (int)ADMLevel.SubMunicipality)
                 {
                     if (admValue.AdmTypeNameId.HasValue)
                     {
