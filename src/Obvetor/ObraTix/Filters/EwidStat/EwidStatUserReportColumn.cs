@@ -103,13 +103,13 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                 {
                     if (o.DbTableName.ToUpper().StartsWith("SWD_REP"))
                     {
-                        if (o.Id != 510100001L &&
-                            o.Id != 32910100001L &&
-                            o.Id != 610100001L &&
-                            o.Id != 710100001L &&
-                            o.Id != 32110100001L &&
-                            o.Id != 32210100001L &&
-                            o.Id != 33210100001L)
+                        if (o.Id != (long)EwidStatParameterConstants.NumerMeldunku &&
+                            o.Id != (long)EwidStatParameterConstants.MeldunekCount &&
+                            o.Id != (long)EwidStatParameterConstants.DlGeogr &&
+                            o.Id != (long)EwidStatParameterConstants.SzGeogr &&
+                            o.Id != (long)EwidStatParameterConstants.LiczbaBledow &&
+                            o.Id != (long)EwidStatParameterConstants.LiczbaOstrzezen &&
+                            o.Id != (long)EwidStatParameterConstants.PikietazDrogi)
                         {
                             column = new EwidStatUserReportColumn();
                             column.ColumnType = EwidStatUserReportColumnType.Sum;
@@ -119,9 +119,9 @@ namespace Obvetor.ObraTix.Filters.EwidStat
 
                             // These three parameters also get an average column right after their
                             // sum column.
-                            if (o.Id == 4510100001L ||
-                                o.Id == 4910100001L ||
-                                o.Id == 51910100001L)
+                            if (o.Id == (long)EwidStatParameterConstants.LiczbaKilometrowPierwszejJednostki ||
+                                o.Id == (long)EwidStatParameterConstants.CzasTrwaniaAkcji ||
+                                o.Id == (long)EwidStatParameterConstants.CzasDojazduJednostek)
                             {
                                 column = new EwidStatUserReportColumn();
                                 column.ColumnType = EwidStatUserReportColumnType.Avg;
@@ -129,7 +129,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                                 column.Parameter = (EwidStatParameter)o.Clone();
                                 list.Add(column);
                             }
-                            else if (o.Id == 26310100001L)
+                            else if (o.Id == (long)EwidStatParameterConstants.PowierzchniaZdarzenia)
                             {
                                 column = new EwidStatUserReportColumn();
                                 column.ColumnType = EwidStatUserReportColumnType.SumDivide;
@@ -184,7 +184,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
                 {
                     // Only the hectare parameter has its unit renamed from m2 to ha; other divided
                     // columns keep the parameter name.
-                    if (this.parameterId.HasValue && this.parameterId.Value == 26310100001L)
+                    if (this.parameterId.HasValue && this.parameterId.Value == (long)EwidStatParameterConstants.PowierzchniaZdarzenia)
                     {
                         return this.Parameter.UserName.Replace("m2", "ha");
                     }
