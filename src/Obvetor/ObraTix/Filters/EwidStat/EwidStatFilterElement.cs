@@ -324,7 +324,7 @@ namespace Obvetor.ObraTix.Filters.EwidStat
 
                         // The only Custom parameter that also gets ordering, list and range
                         // conditions instead of ContainsText.
-                        if (parameter.Id == 32410100001L) // Kraj pierwszej operacji na zwierzęciu
+                        if (parameter.Id == (long)EwidStatParameterConstants.OnzList) // Kraj pierwszej operacji na zwierzęciu
                         {
                             conditions.Add(EwidStatFilterCondition.Greater);
                             conditions.Add(EwidStatFilterCondition.Less);
