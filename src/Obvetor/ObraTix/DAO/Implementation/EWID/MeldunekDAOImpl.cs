@@ -917,17 +917,17 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
                 cmd = DBAccess.GetCommand(conn, SQL_SELECT_MELDUNEK_KIER_DZ);
                 DBAccess.AddParameter("id", meldunek.Id, DbType.Int64, cmd);
                 rdr = DBAccess.GetReader(cmd);
-                List<MeldunekKierDz> dictionary = new List<MeldunekKierDz>();
+                List<MeldunekKierDz> kierDzList = new List<MeldunekKierDz>();
 
                 while (rdr.Read())
                 {
                     MeldunekKierDz obj = new MeldunekKierDz();
                     obj.Read(rdr);
                     obj.Meldunek = meldunek; // ustaw persistent fields
-                    dictionary.Add(obj);
+                    kierDzList.Add(obj);
                 }
 
-                return dictionary;
+                return kierDzList;
             }
             finally
             {
@@ -963,17 +963,17 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
                 cmd = DBAccess.GetCommand(conn, SQL_SELECT_MELDUNEK_ONZ);
                 DBAccess.AddParameter("id", meldunek.Id, DbType.Int64, cmd);
                 rdr = DBAccess.GetReader(cmd);
-                List<MeldunekONZ> dictionary = new List<MeldunekONZ>();
+                List<MeldunekONZ> onzList = new List<MeldunekONZ>();
 
                 while (rdr.Read())
                 {
                     MeldunekONZ obj = new MeldunekONZ();
                     obj.Read(rdr);
                     obj.Meldunek = meldunek; // ustaw persistent fields
-                    dictionary.Add(obj);
+                    onzList.Add(obj);
                 }
 
-                return dictionary;
+                return onzList;
             }
             finally
             {
@@ -1008,17 +1008,17 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
                 cmd = DBAccess.GetCommand(conn, SQL_SELECT_MELDUNEK_RANNI);
                 DBAccess.AddParameter("id", meldunek.Id, DbType.Int64, cmd);
                 rdr = DBAccess.GetReader(cmd);
-                List<MeldunekRanni> dictionary = new List<MeldunekRanni>();
+                List<MeldunekRanni> ranniList = new List<MeldunekRanni>();
 
                 while (rdr.Read())
                 {
                     MeldunekRanni obj = new MeldunekRanni();
                     obj.Read(rdr);
                     obj.Meldunek = meldunek; // ustaw persistent fields
-                    dictionary.Add(obj);
+                    ranniList.Add(obj);
                 }
 
-                return dictionary;
+                return ranniList;
             }
             finally
             {
