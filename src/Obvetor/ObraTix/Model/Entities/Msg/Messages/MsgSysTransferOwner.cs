@@ -118,17 +118,17 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
 		{
 			get
 			{
-				Dictionary<long, String> list = new Dictionary<long, String>();
+				Dictionary<long, String> items = new Dictionary<long, String>();
 
 				// Slots are named with a four-digit zero-padded index, e.g. i=7 gives "item_0007".
 				// Indices above 9999 simply get a longer name.
 				for (long i = 0; i < ItemCount; i++)
 				{
-					list.Add(
+					items.Add(
 						Attributes[string.Format("item_{0:0000}", i)].LongVal.Value,
 						Attributes[string.Format("item_{0:0000}", i)].StringVal);
 				}
-				return list;
+				return items;
 			}
 
 			// Only slots 0..n-1 are written. Slots left over from a longer earlier list remain in
