@@ -575,7 +575,7 @@ namespace Obvetor.ObraTix.DictionaryFrameworks.Implementation
                 List<ADM> cities = new List<ADM>();
                 // The City level is used for the cache read; if nothing is found there,
                 // eighth-level children are fetched from the service.
-                this.GetFromCache(adm.Id, Convert.ToByte(ADMLevel.City), ref cities);
+                this.GetFromCache(adm.Id, this.GetLevelId(ADMLevel.City), ref cities);
                 if (cities.Count == 0)
                 {
                     cities = this.GetChildrenForMunicipality(adm, ADMLevel.City, true);
