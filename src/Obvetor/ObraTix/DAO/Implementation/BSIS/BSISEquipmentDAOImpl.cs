@@ -212,9 +212,8 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             o.CanGroup = "Y".Equals(DBAccess.GetColumnValue<string>(rdr, "f_can_group" + columnSuffix), StringComparison.OrdinalIgnoreCase);
 
             // Both linked lists are set to null here rather than loaded, so reading an item never
-            // brings in its linked equipment or chemicals. Delete walks both lists with foreach,
-            // which throws on null, so they must be filled before an item read this way is
-            // deleted.
+            // brings in its linked equipment or chemicals; their getters load them from the DAO
+            // when they are first read (as Delete does).
             o.LinkedChemicalsList = null;
             o.LinkedEquipmentList = null;
 
@@ -238,9 +237,9 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             {
                 result &= ExecuteIOUProcedure(o, transaction, false, base.AddProcedureParams, cmd);
 
-                // This is the overload that takes a procedure name. It runs the same "_I_PRC"
-                // procedure a second time, separate from cmd, and the return values are then read
-                // from cmd, the command built by the first call.
+                // The first call ran the base element's "_I_PRC" (base.GetIOUProcedurePrefix); this
+                // overload runs the equipment's own "_I_PRC" for the detail row, separate from cmd,
+                // and the return values are then read from cmd, the command built by the first call.
                 sprocName = GetIOUProcedurePrefix() + "_I_PRC";
                 result &= ExecuteIOUProcedure(o, sprocName, transaction, false);
                 ReadProcedureReturningParams(o, cmd);
@@ -268,8 +267,8 @@ namespace Obvetor.ObraTix.DAO.Implementation.BSIS
             {
                 result &= ExecuteIOUProcedure(o, transaction, false, base.AddProcedureParams, cmd);
 
-                // As in Create, the "_U_PRC" procedure runs through both overloads, and the return
-                // values are read from cmd. Unlike Create, the base Update is not called.
+                // As in Create, the base element's "_U_PRC" and then the equipment's own "_U_PRC" run,
+                // and the return values are read from cmd. Unlike Create, the base Update is not called.
                 sprocName = GetIOUProcedurePrefix() + "_U_PRC";
                 result &= ExecuteIOUProcedure(o, sprocName, transaction, false);
                 ReadProcedureReturningParams(o, cmd);
