@@ -108,6 +108,9 @@ namespace Obvetor.Tests.MapGui
             GeocoderMatch match = map.GeocodingManager.Geocode(new GeoAddress("Warszawa, Marszałkowska, 10"), handler, out notice).Single();
             Assert.Equal(new[] { "Warszawa", "Marszałkowska", "10" }, new[] { match.Address.LocalityName, match.Address.RoadName, match.Address.BuildingNumber });
             Assert.True(new Coordinate(match.Location.X, match.Location.Y).Distance(listed.Point) < 0.5);
+            // A '&' in the text stays in the question rather than starting another parameter.
+            GeocoderMatch joined = map.GeocodingManager.Geocode(new GeoAddress("Warszawa & Marszałkowska, 10"), handler, out notice).Single();
+            Assert.Equal(new[] { "Marszałkowska", "10" }, new[] { joined.Address.RoadName, joined.Address.BuildingNumber });
 
             // "Show address" at that point.
             GeoAddress shown = map.GeocodingManager.Degeocode(match.Location.ToGeoPoint(), handler).Single();

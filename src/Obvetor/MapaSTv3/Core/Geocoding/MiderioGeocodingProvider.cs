@@ -12,7 +12,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
 
   /// <summary>
   /// Each lookup builds a GET URL from urlRoot and ouNr, parses the XML reply, and turns its
-  /// &lt;row&gt; elements into results. Parameters are inserted into the URL as given.
+  /// &lt;row&gt; elements into results. Text parameters are escaped into the URL (see Escape).
   /// </summary>
   public class MiderioGeocodingProvider : WebGeocodingProvider {
 
@@ -45,7 +45,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
       try {
         // Invariant culture keeps km with a dot decimal separator whatever the desktop locale is,
         // so 12.5 is sent as "12.5", not "12,5". The chainage kind is sent lower-cased.
-        string url = string.Format(CultureInfo.InvariantCulture, FIND_MILESTONE_URL_FORMAT, urlRoot, ouNr, road, km, kind.ToString().ToLower());
+        string url = string.Format(CultureInfo.InvariantCulture, FIND_MILESTONE_URL_FORMAT, urlRoot, ouNr, Escape(road), km, kind.ToString().ToLower());
         var xDoc = XDocument.Parse(GetHttpResponseText(url));
         var root = xDoc.Root;
         // An <error> element takes precedence over any result element in the same reply. A leading
@@ -100,9 +100,9 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
         // per endpoint, so the same choice is repeated when reading the reply below.
         string url = null;
         if (string.IsNullOrEmpty(district))
-          url = string.Format(CultureInfo.InvariantCulture, FIND_FOREST_NO_URL_FORMAT, urlRoot, ouNr, address);
+          url = string.Format(CultureInfo.InvariantCulture, FIND_FOREST_NO_URL_FORMAT, urlRoot, ouNr, Escape(address));
         else
-          url = string.Format(CultureInfo.InvariantCulture, FIND_FOREST_DIST_URL_FORMAT, urlRoot, ouNr, district, address);
+          url = string.Format(CultureInfo.InvariantCulture, FIND_FOREST_DIST_URL_FORMAT, urlRoot, ouNr, Escape(district), Escape(address));
 
         var xDoc = XDocument.Parse(GetHttpResponseText(url));
         var root = xDoc.Root;
@@ -181,9 +181,9 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
         // A free-text address takes priority, and the structured fields are ignored whenever it is
         // non-empty. The reply element name follows the same choice.
         if (!string.IsNullOrEmpty(address.Text))
-          url = string.Format(CultureInfo.InvariantCulture, GEOCODETEXT_URL_FORMAT, urlRoot, ouNr, address.Text);
+          url = string.Format(CultureInfo.InvariantCulture, GEOCODETEXT_URL_FORMAT, urlRoot, ouNr, Escape(address.Text));
         else
-          url = string.Format(CultureInfo.InvariantCulture, GEOCODE_URL_FORMAT, urlRoot, ouNr, address.AdministrativeAreaName, address.SubadministrativeAreaName, address.MunicipalityName, address.LocalityName, address.RoadName, address.BuildingNumber);
+          url = string.Format(CultureInfo.InvariantCulture, GEOCODE_URL_FORMAT, urlRoot, ouNr, Escape(address.AdministrativeAreaName), Escape(address.SubadministrativeAreaName), Escape(address.MunicipalityName), Escape(address.LocalityName), Escape(address.RoadName), Escape(address.BuildingNumber));
 
         var xDoc = XDocument.Parse(GetHttpResponseText(url));
         var root = xDoc.Root;
@@ -232,7 +232,7 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
       try {
         // The TERYT codes and the plain-text address parts are sent together in one request.
         string url = string.Format(CultureInfo.InvariantCulture, SPA_GEOCODE_URL_FORMAT, urlRoot, ouNr, terytAddress.TerytAdm, terytAddress.TerytCity, terytAddress.TerytStreet,
-          terytAddress.AdministrativeAreaName, terytAddress.SubadministrativeAreaName, terytAddress.MunicipalityName, terytAddress.LocalityName, terytAddress.RoadName, terytAddress.BuildingNumber);
+          Escape(terytAddress.AdministrativeAreaName), Escape(terytAddress.SubadministrativeAreaName), Escape(terytAddress.MunicipalityName), Escape(terytAddress.LocalityName), Escape(terytAddress.RoadName), Escape(terytAddress.BuildingNumber));
         var xDoc = XDocument.Parse(GetHttpResponseText(url));
         var root = xDoc.Root;
         XElement errorNode = root.Element("error");
@@ -368,6 +368,14 @@ namespace Obvetor.MapaSTv3.Core.Geocoding {
         CoreFramework.Logger.Error(ex);
       }
       return result;
+    }
+
+    /// <summary>
+    /// A text value as it goes into a query: escaped, so a space, '&amp;', '#' or '+' in it stays
+    /// part of the value; null is sent empty, as string.Format sends it.
+    /// </summary>
+    private static string Escape(string value) {
+      return Uri.EscapeDataString(value ?? string.Empty);
     }
 
     /// <summary>

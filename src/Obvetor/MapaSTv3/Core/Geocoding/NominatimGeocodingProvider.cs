@@ -64,9 +64,9 @@ namespace Obvetor.MapaSTv3.Core.Geocoding
 
             try
             {
-                // The GeoAddress is inserted with its ToString form, and the text is not
-                // URL-encoded here.
-                string url = string.Format(CultureInfo.InvariantCulture, GEOCODE_URL_FORMAT, urlRoot, "pl", address);
+                // The GeoAddress is inserted with its ToString form, URL-encoded, so a '&', '#'
+                // or '+' in it stays part of the query text.
+                string url = string.Format(CultureInfo.InvariantCulture, GEOCODE_URL_FORMAT, urlRoot, "pl", Uri.EscapeDataString(Convert.ToString(address)));
 
                 string xmlResponse = GetHttpResponseText(url);
 
