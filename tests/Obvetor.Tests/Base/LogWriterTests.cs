@@ -105,5 +105,27 @@ namespace Obvetor.Tests.Base
             Assert.NotNull(error);
             Assert.Same(entry, error.SourceLogData[0]);
         }
+
+        [Fact]
+        public void ConsoleDestination_DestroyedWithAShortTimeout_WritesTheQueuedEntry()
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                ConsoleLogDestination dest = new ConsoleLogDestination();
+                dest.Create(null);
+                Thread.Sleep(200); // the worker has found the queue empty and pauses
+                dest.Log(new LogData(LogDataType.Info, DateTime.Now, "", "queued entry", "s"));
+                dest.Destroy(300);
+                dest.LoggingThread.Join(2000);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("queued entry", output.ToString());
+        }
     }
 }

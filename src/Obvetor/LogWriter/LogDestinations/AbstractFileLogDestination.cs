@@ -180,7 +180,7 @@ namespace Obvetor.LogWriter.LogDestinations
                     }
                     logDispatcher.GetLogLists().Clear();
                 }
-                Thread.Sleep(1000);
+                Pause(1000);
             }
         }
 

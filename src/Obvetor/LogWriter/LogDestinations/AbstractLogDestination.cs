@@ -16,6 +16,10 @@ namespace Obvetor.LogWriter.LogDestinations
         /// MaxValue means running with no deadline until Destroy is called.
         /// </summary>
         private DateTime loggingThreadEndTime = DateTime.MaxValue;
+        /// <summary>
+        /// Set by Destroy, so a worker paused between passes wakes to drain its queue.
+        /// </summary>
+        private readonly AutoResetEvent destroyRequested = new AutoResetEvent(false);
         
         public event LogErrorEventHandler Error;
         
@@ -41,12 +45,21 @@ namespace Obvetor.LogWriter.LogDestinations
         }
 
         /// <summary>
-        /// Sets a deadline rather than stopping at once, giving the worker timeout milliseconds to
-        /// drain its queue.
+        /// Sets a deadline rather than stopping at once, and wakes the worker, giving it timeout
+        /// milliseconds to drain its queue.
         /// </summary>
         public void Destroy(int timeout)
         {
             loggingThreadEndTime = DateTime.Now.AddMilliseconds( timeout );
+            destroyRequested.Set();
+        }
+
+        /// <summary>
+        /// The worker's pause between passes; Destroy ends it early.
+        /// </summary>
+        protected void Pause(int milliseconds)
+        {
+            destroyRequested.WaitOne(milliseconds);
         }
 
         public int GetQueueLength()

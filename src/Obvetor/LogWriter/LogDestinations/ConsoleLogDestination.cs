@@ -38,7 +38,7 @@ namespace Obvetor.LogWriter.LogDestinations
                     WriteToConsole(logData);
                 }
 
-                Thread.Sleep(1000);
+                Pause(1000);
             }
         }
 

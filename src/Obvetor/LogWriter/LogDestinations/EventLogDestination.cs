@@ -59,7 +59,7 @@ namespace Obvetor.LogWriter.LogDestinations
                     WriteToEvent(logData);
                 }
 
-                Thread.Sleep(1000);
+                Pause(1000);
             }
         }
 

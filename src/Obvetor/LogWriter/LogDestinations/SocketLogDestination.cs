@@ -52,7 +52,7 @@ namespace Obvetor.LogWriter.LogDestinations
                     WriteToSocket(LogQueue.MoveToArray());
                 }
 
-                Thread.Sleep(1000);
+                Pause(1000);
             }
         }
 
