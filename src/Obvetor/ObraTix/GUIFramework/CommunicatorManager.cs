@@ -1193,7 +1193,8 @@ namespace Obvetor.ObraTix.GUIFramework
                     }
                 }
 
-                if (currentMessages.Contains(msg.Id))
+                bool current = currentMessages.Contains(msg.Id);
+                if (current)
                 {
                     currentMessages.Remove(msg.Id);
                     if (CurrentMessageRemoved != null)
@@ -1206,12 +1207,12 @@ namespace Obvetor.ObraTix.GUIFramework
                 {
                     messages.Remove(msg.Id);
                 }
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
+                if (current && msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1)
                 {
                     urgentMsgCounter--;
                 }
 
-                if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
+                if (current && msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                 {
                     UrgentMsgCountChanged(urgentMsgCounter, msg, false);
                 }
