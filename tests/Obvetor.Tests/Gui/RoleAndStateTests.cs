@@ -7,6 +7,7 @@ using Obvetor.ObraTix.ServicesFirebird25.Factory;
 using Obvetor.ObraTix.GUIFramework;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects.CommConfInternalObjects;
+using Obvetor.ObraTix.Model.Entities.Msg;
 using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.RoleFramework;
 using Obvetor.ObraTix.Services.Facade;
@@ -89,6 +90,24 @@ namespace Obvetor.Tests.Gui
                 s.SetMapRights("00");
                 roles = new RolesManager(DataFramework.LoggedUser.User);
                 Assert.Equal(PermissionCheckResult.No, roles.CheckPermission(Permission.Map));
+            }
+        }
+
+        [Fact]
+        public void CommunicatorConfiguration_ShowsAButton_ToAUserGrantedItsDrawing()
+        {
+            using (new Session())
+            {
+                // The Firebird 2.5 path grants every permission but the map's, the drawing ones too.
+                DataFramework.RolesManager = new RolesManager(DataFramework.LoggedUser.User);
+                try
+                {
+                    Assert.True(new CommunicatorConfiguration().GetButtonVisiblility(MsgBaseMessage.MessageParentTypeEnum.ALERT));
+                }
+                finally
+                {
+                    DataFramework.RolesManager = null;
+                }
             }
         }
 

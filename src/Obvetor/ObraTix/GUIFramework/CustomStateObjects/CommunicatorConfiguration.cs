@@ -498,25 +498,25 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
                     switch (id)
                     {
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.ALERT:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ALARMY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ALARMY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.COMMAND:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ROZKAZY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ROZKAZY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.MOVEMENT_BACK_FROM_SERVICE:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_POWROTY_SL_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_POWROTY_SL_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.MESSAGE:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No
-                                || Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_JNOSCI_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No
-                                || Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_WLASNE_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed
+                                || Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_JNOSCI_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed
+                                || Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WIADOMOSCI_WLASNE_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.IN_SERVICE:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WYJAZDY_SL_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_WYJAZDY_SL_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.REPORT:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_RAPORTY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_RAPORTY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.ALERT_FOR_UNIT:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ALARMY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ALARMY_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.NOTIFICATION:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_POWIADOMIENIA_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_POWIADOMIENIA_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         case (Int64)Model.Entities.Msg.MsgBaseMessage.MessageParentTypeEnum.TASK:
-                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ZADANIA_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.No;
+                            return Framework.RolesManager.CheckPermission(Model.Entities.Roles.Permission.WYS_SILNIK_ZADANIA_RYSOWANIE) == Model.Entities.Roles.PermissionCheckResult.Allowed;
                         default:
                             return true;
                     }
