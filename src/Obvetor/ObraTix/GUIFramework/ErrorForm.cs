@@ -134,7 +134,7 @@ namespace Obvetor.ObraTix.GUIFramework
 			// thread, for up to 15 seconds.
 			Application.DoEvents();
 
-			ErrorReportingConfiguration errorReportingConfiguration = Framework.SystemParameters.GetErrorReportingConfiguration(Framework.LoggedUser.OUId);
+			ErrorReportingConfiguration errorReportingConfiguration = Framework.LoggedUser != null ? Framework.SystemParameters.GetErrorReportingConfiguration(Framework.LoggedUser.OUId) : new ErrorReportingConfiguration();
 
 			MailMessage mailMessage = new MailMessage();
 			if (Framework.SystemSequence.ClientType == Obvetor.XACCv3.XClientType.XClientSWDSTv3)
