@@ -326,22 +326,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                                                       item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
 
-                                    // <
+                                    // >
                                     case 23:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.GREATER);
                                         break;
 
-                                    // <=
+                                    // >=
                                     case 24:
                                         filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER_AND_EQUALS);
                                         break;
 
-                                    // >
+                                    // <
                                     case 25:
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.LOWER);
                                         break;
 
-                                    // >=
+                                    // <=
                                     case 26:
                                         filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
@@ -369,8 +369,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                             filterE = item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}");
                                         }
 
-                                        filterDate.AddDate(filterB, EnumFilterDate.GREATER);
-                                        filterDate.AddDate(filterE, EnumFilterDate.LOWER);
+                                        filterDate.AddDate(filterB, EnumFilterDate.LOWER);
+                                        filterDate.AddDate(filterE, EnumFilterDate.GREATER);
                                         break;
 
                                     // <>
@@ -433,22 +433,22 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                         filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.EQUALS);
                                         break;
 
-                                    // <
-                                    case 33:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER);
-                                        break;
-
-                                    // <=
-                                    case 34:
-                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER_AND_EQUALS);
-                                        break;
-
                                     // >
-                                    case 35:
+                                    case 33:
                                         filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER);
                                         break;
 
                                     // >=
+                                    case 34:
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.GREATER_AND_EQUALS);
+                                        break;
+
+                                    // <
+                                    case 35:
+                                        filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER);
+                                        break;
+
+                                    // <=
                                     case 36:
                                         filterUInt32.AddDate(item.Value1.ToString().Replace(',', '.'), EnumFilterDate.LOWER_AND_EQUALS);
                                         break;
@@ -471,8 +471,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                             filterE = item.Value1.ToString().Replace(',', '.');
                                         }
 
-                                        filterUInt32.AddDate(filterB, EnumFilterDate.GREATER);
-                                        filterUInt32.AddDate(filterE, EnumFilterDate.LOWER);
+                                        filterUInt32.AddDate(filterB, EnumFilterDate.LOWER);
+                                        filterUInt32.AddDate(filterE, EnumFilterDate.GREATER);
                                         break;
 
                                     // <>
