@@ -157,6 +157,34 @@ namespace Obvetor.Tests.Services
         }
 
         [Fact]
+        public void MapsService_ListsOnlyTheCprEventsTheFilterAsksFor()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    using (IDbConnection cn = access.GetConnection())
+                        foreach (string sql in new[] {
+                            "INSERT INTO CPR_EVENTS (ID, CPR_EVENT_ID) VALUES (5, 105)",
+                            "INSERT INTO CPR_EVENTS (ID, CPR_EVENT_ID) VALUES (6, 106)" })
+                            using (IDbCommand cmd = access.GetCommand(cn, sql))
+                                cmd.ExecuteNonQuery();
+
+                    IncFilter filter = new IncFilter();
+                    filter.Mode = SwdFilterMode.Identifiers;
+                    filter.Ids.Add(6);
+                    IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
+                    Assert.Equal(6L, Assert.Single(maps.GetIncCprFeatures(filter)).Id.Value);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
         public void OUDictionaryService_FindsAUnitByItsNumberAlone()
         {
             using (TestDatabase db = TestDatabase.Create())

@@ -1653,7 +1653,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
                             AND cprcl.f_deleted = 'N'
                             AND cprcl.cpr_main_call = 'Y'
                     WHERE (1 = 1)
-                        AND cprinc.f_deleted = 'N' ";
+                        AND cprinc.f_deleted = 'N'
+                        {AUX_WHERE_SECTION} ";
 
           string auxWhereSection = string.Empty;
 
@@ -1665,6 +1666,8 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
           {
             auxWhereSection += @"AND " + filterCondition;
           }
+
+          sqlText = sqlText.Replace("{AUX_WHERE_SECTION}", auxWhereSection);
 
           WriteSqlToFile("psp_fb_inc_cpr.sql", sqlText);
 
