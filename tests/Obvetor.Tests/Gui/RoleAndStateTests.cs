@@ -79,12 +79,14 @@ namespace Obvetor.Tests.Gui
                 RolesManager roles = new RolesManager(DataFramework.LoggedUser.User);
                 Assert.Equal(PermissionCheckResult.Allowed, roles.CheckPermission(Permission.Map));
                 Assert.Equal(PermissionCheckResult.Allowed, roles.CheckPermission(Permission.MapsAdministration));
+                Assert.True(roles.IsUserInRole(Role.MapsAdmin));
 
                 // Map use only: administration is refused.
                 s.SetMapRights("20");
                 roles = new RolesManager(DataFramework.LoggedUser.User);
                 Assert.Equal(PermissionCheckResult.Allowed, roles.CheckPermission(Permission.Map));
                 Assert.Equal(PermissionCheckResult.No, roles.CheckPermission(Permission.MapsAdministration));
+                Assert.False(roles.IsUserInRole(Role.MapsAdmin));
 
                 // No map rights: the map is refused too.
                 s.SetMapRights("00");

@@ -192,9 +192,9 @@ namespace Obvetor.ObraTix.RoleFramework
 		}
 		public bool IsUserInRole(Role appRole)
 		{
-			// For Firebird25 every role counts as held except MapsAdmin, which needs the maps admin
-			// permission.
-			if (Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
+			// With no provider, or for Firebird25, every role counts as held except MapsAdmin, which
+			// needs the maps admin permission.
+			if (Framework.FactoryProvider == null || Framework.FactoryProvider.DBProviderKind == Obvetor.DBAccess.Implementation.ObvetorDBProviderKind.Firebird25)
 			{
 				return appRole != Role.MapsAdmin || this.hasUserMapsAdminPermission;
 			}
