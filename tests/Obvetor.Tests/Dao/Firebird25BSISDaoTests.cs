@@ -3,8 +3,14 @@ using Obvetor.DBAccess.Implementation;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
 using Obvetor.ObraTix.DAOFirebird25.Implementation.BSIS;
+using Obvetor.ObraTix.DictionaryFrameworks;
+using Obvetor.ObraTix.DictionaryFrameworks.Implementation;
 using Obvetor.ObraTix.Model.Entities.BSIS;
+using Obvetor.ObraTix.Model.Entities.Incidents;
+using Obvetor.ObraTix.Model.Entities.Msg.Messages;
+using Obvetor.ObraTix.ServicesFirebird25.Factory;
 using Obvetor.Tests.Database;
+using Obvetor.XACCv3;
 using Xunit;
 
 namespace Obvetor.Tests.Dao
@@ -60,6 +66,58 @@ namespace Obvetor.Tests.Dao
                 }
                 finally
                 {
+                    DataFramework.DAOFactory = null;
+                    DataFramework.LoggedUser = null;
+                    access.Close();
+                    FbConnection.ClearAllPools();
+                }
+            }
+        }
+
+        [Fact]
+        public void DispatchRequest_ForAnElementWithNoState_IsMadeWithItsUserUnitAsOperator()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                FbConnectionStringBuilder cs = db.Builder();
+                cs.Database = string.Format("{0}:{1}", TestDatabase.Host, db.Path);
+                cs.DataSource = null;
+                using (FbConnection cn = new FbConnection(cs.ToString()))
+                {
+                    cn.Open();
+                    using (FbCommand cmd = new FbCommand("INSERT INTO SWD_BSIS_BSIS (ID, BSIS_TYPE, EQ_NAME, OWNER_OU_ID, USER_OU_ID) VALUES (5000001, 2, 'GBA', 1000001, 1000001)", cn))
+                        cmd.ExecuteNonQuery();
+                }
+                ObvetorDBAccess access = new ObvetorDBAccess(ObvetorDBProviderKind.Firebird25, cs, true);
+                access.Initialize();
+                DataFramework.DAOFactory = new DAOFactoryFirebird25Impl(access);
+                DataFramework.DBProd = 1;
+                DataFramework.ServicesFactory = new ServiceFactoryFirebird25Impl(access, DataFramework.DAOFactory);
+                DataFramework.LoggedUser = new DataFramework.LoggedUserRecord(1, null, null, 1000001, "admin", "", false, "ADMIN", "", false);
+                // The unit framework the logged user's unit is read from, as the start makes it.
+                DictionaryFramework.XACC = new XACC(XClientType.Mapa);
+                DataFramework.GenericDictionaryFramework = new GenericDictionaryFrameworkImpl();
+                DataFramework.AdmDictionaryFramework = new ADMDictionaryFrameworkImpl();
+                DataFramework.OUDictionaryFramework = new OUDictionaryFrameworkImpl();
+                try
+                {
+                    BSISElement element = new BSISElement { Id = 5000001 };
+                    Assert.True(element.Read());
+                    Assert.Null(element.BsisState);
+                    MsgSysReqDispatch request = new MsgSysReqDispatch(DispatchSubTypes.BSIS, null, null, element, null, null, null, null, null, null,
+                        new Incident { Id = 31000001, HandlingOuId = 1000001 }, 1, null, null);
+                    Assert.Equal(1000001, request.BsisOperatorOuId);
+                }
+                finally
+                {
+                    ((OUDictionaryFrameworkImpl)DataFramework.OUDictionaryFramework).Kill();
+                    DataFramework.OUDictionaryFramework = null;
+                    DataFramework.AdmDictionaryFramework.Kill();
+                    DataFramework.AdmDictionaryFramework = null;
+                    DataFramework.GenericDictionaryFramework.Kill();
+                    DataFramework.GenericDictionaryFramework = null;
+                    DictionaryFramework.XACC = null;
+                    DataFramework.ServicesFactory = null;
                     DataFramework.DAOFactory = null;
                     DataFramework.LoggedUser = null;
                     access.Close();

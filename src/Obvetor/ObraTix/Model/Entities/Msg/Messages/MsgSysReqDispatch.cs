@@ -152,9 +152,9 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         throw new Exception("Błędnie stworzone żądanie dyspozycji BSIS");
                     }
                     BsisId = bsis.Id;
-                    // BsisState is dereferenced here without a check, so a BSIS request needs an
-                    // element with a state, even though the text below tests BsisState for null.
-                    BsisOperatorOuId = bsis.BsisState.OperatorOuId;
+                    // An element with no state takes its user unit as operator, the unit the list
+                    // of dispatched elements below shows for such an element.
+                    BsisOperatorOuId = bsis.BsisState != null ? bsis.BsisState.OperatorOuId : bsis.UserOuId;
                     // jeżeli utworzone w ramach żądania będącego odpowiedzią na żądanie odwodu to mogą
                     // być przekazane te parametry (tzn. gdy Reserve != null to odpowiedź na żądanie odwodu)
                     if (reserve != null)
@@ -318,7 +318,7 @@ namespace Obvetor.ObraTix.Model.Entities.Msg.Messages
                         throw new Exception("Błędnie stworzone żądanie dyspozycji BSIS");
                     }
                     BsisId = bsis.Id;
-                    BsisOperatorOuId = bsis.BsisState.OperatorOuId;
+                    BsisOperatorOuId = bsis.BsisState != null ? bsis.BsisState.OperatorOuId : bsis.UserOuId;
                     // jeżeli utworzone w ramach żądania będącego odpowiedzią na żądanie odwodu to mogą
                     // być przekazane te parametry (tzn. gdy Reserve != null to odpowiedź na żądanie odwodu)
                     if (reserve != null)
