@@ -193,7 +193,7 @@ namespace Obvetor.ObraTix.DAO.Implementation.EWID
         /// <returns>Prefiks nazwy procedury</returns>
         protected override string GetIOUProcedurePrefix()
         {
-            return "SWD_BSIS_BSIS";
+            return "SWD_REP_MELDUNEK";
         }
 
         /// <summary>
