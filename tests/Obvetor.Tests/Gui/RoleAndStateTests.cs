@@ -3,6 +3,8 @@ using FirebirdSql.Data.FirebirdClient;
 using Obvetor.ObraTix;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
+using Obvetor.ObraTix.DictionaryFrameworks;
+using Obvetor.ObraTix.DictionaryFrameworks.Implementation;
 using Obvetor.ObraTix.ServicesFirebird25.Factory;
 using Obvetor.ObraTix.GUIFramework;
 using Obvetor.ObraTix.GUIFramework.CustomStateObjects;
@@ -12,6 +14,7 @@ using Obvetor.ObraTix.Model.Entities.Roles;
 using Obvetor.ObraTix.RoleFramework;
 using Obvetor.ObraTix.Services.Facade;
 using Obvetor.Tests.Database;
+using Obvetor.XACCv3;
 using Xunit;
 
 namespace Obvetor.Tests.Gui
@@ -109,6 +112,36 @@ namespace Obvetor.Tests.Gui
                 finally
                 {
                     DataFramework.RolesManager = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void IncidentCardConfiguration_SetDefault_GivesTheValuesOfANewDefaultConfiguration()
+        {
+            using (new Session())
+            {
+                // The unit framework the logged user's unit (a KM, neither KG nor KW) is read from.
+                DictionaryFramework.XACC = new XACC(XClientType.Mapa);
+                DataFramework.GenericDictionaryFramework = new GenericDictionaryFrameworkImpl();
+                DataFramework.AdmDictionaryFramework = new ADMDictionaryFrameworkImpl();
+                OUDictionaryFrameworkImpl units = new OUDictionaryFrameworkImpl();
+                DataFramework.OUDictionaryFramework = units;
+                try
+                {
+                    IncidentCardConfigurationCustomObject config = new IncidentCardConfigurationCustomObject();
+                    config.SetDefault();
+                    Assert.Equal(IncidentCardConfigurationCustomObject.CreateDefaultConfiguration().DefaultIncTypeId, config.DefaultIncTypeId);
+                }
+                finally
+                {
+                    units.Kill();
+                    DataFramework.OUDictionaryFramework = null;
+                    DataFramework.AdmDictionaryFramework.Kill();
+                    DataFramework.AdmDictionaryFramework = null;
+                    DataFramework.GenericDictionaryFramework.Kill();
+                    DataFramework.GenericDictionaryFramework = null;
+                    DictionaryFramework.XACC = null;
                 }
             }
         }

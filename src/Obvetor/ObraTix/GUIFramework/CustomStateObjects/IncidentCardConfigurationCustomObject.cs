@@ -74,12 +74,13 @@ namespace Obvetor.ObraTix.GUIFramework.CustomStateObjects
         }
 
         /// <summary>
-        /// Unlike CreateDefaultConfiguration, this changes DefaultIncTypeId only for the two
-        /// checked OU types. For any other OU type the current value is kept.
+        /// Sets the same values as CreateDefaultConfiguration: DefaultIncTypeId is IncidentType.Fire
+        /// unless the OU type is one of the two checked below.
         /// </summary>
         public void SetDefault()
         {
             AutoActualizeSrcTime = true;
+            DefaultIncTypeId = (long)IncidentType.Fire;
             if (DataFramework.LoggedUser.OU.TypeId == (long)OrganizationUnitTypes.KG)
             {
                 DefaultIncTypeId = (long)IncidentType.KCKRiOLIncident;
