@@ -79,6 +79,14 @@ namespace Obvetor.Tests.Geo
             Assert.Equal(21.0125, converter.FromString(parts[1]), 6);
         }
 
+        [Fact]
+        public void CoordinatesConverter_ReadsTheMinusOnTheDegreesAsTheWholeValuesSign()
+        {
+            Assert.Equal(-12.5, CoordinatesConverter.FromStringDms("-12° 30' 00\""), 6);
+            Assert.Equal(-0.5, CoordinatesConverter.FromStringDms("-00° 30' 00\""), 6);
+            Assert.Equal(-12.5, CoordinatesConverter.FromStringDm("-12° 30'"), 6);
+        }
+
         public class Target
         {
             [XmlMap(Name = "a.b")]

@@ -178,8 +178,9 @@ namespace Obvetor.Geo.Common
                 Decimal degress = String.IsNullOrEmpty(baseParams[0].Trim()) ? 0 : Decimal.Parse(baseParams[0], currentCulture) * 3600;
                 Decimal minutes = String.IsNullOrEmpty(baseParams[1].Trim()) ? 0 : Decimal.Parse(baseParams[1], currentCulture) * 60;
                 Decimal seconds = String.IsNullOrEmpty(baseParams[2].Trim()) ? 0 : Decimal.Parse(baseParams[2], currentCulture);
-                // A leading minus applies only to the degrees, so "-12° 30' 0\"" gives -11.5.
-                return Convert.ToDouble((degress + minutes + seconds) / 3600);
+                // A leading minus on the degrees applies to the whole value, so "-12° 30' 0\"" gives
+                // -12.5.
+                return Convert.ToDouble((baseParams[0].Trim().StartsWith(currentCulture.NumberFormat.NegativeSign, StringComparison.Ordinal) ? degress - minutes - seconds : degress + minutes + seconds) / 3600);
             }
             return 0;
         }
@@ -256,10 +257,11 @@ namespace Obvetor.Geo.Common
             {
                 baseParams[1] = baseParams[1].Replace(".", currentCulture.NumberFormat.NumberDecimalSeparator);
                 baseParams[1] = baseParams[1].Replace(",", currentCulture.NumberFormat.NumberDecimalSeparator);
-                // Degrees are converted to minutes: 12° 30' gives (720 + 30) / 60 = 12.5.
+                // Degrees are converted to minutes: 12° 30' gives (720 + 30) / 60 = 12.5, and a
+                // leading minus applies to the whole value, so -12° 30' gives -12.5.
                 Decimal degress = String.IsNullOrEmpty(baseParams[0].Trim()) ? 0 : Decimal.Parse(baseParams[0], currentCulture) * 60;
                 Decimal minutes = String.IsNullOrEmpty(baseParams[1].Trim()) ? 0 : Decimal.Parse(baseParams[1], currentCulture);
-                return Convert.ToDouble((degress + minutes) / 60);
+                return Convert.ToDouble((baseParams[0].Trim().StartsWith(currentCulture.NumberFormat.NegativeSign, StringComparison.Ordinal) ? degress - minutes : degress + minutes) / 60);
             }
             return 0;
         }
