@@ -87,6 +87,14 @@ namespace Obvetor.Tests.Geo
             Assert.Equal(-12.5, CoordinatesConverter.FromStringDm("-12° 30'"), 6);
         }
 
+        [Fact]
+        public void CoordinatesConverter_WritesANegativeValueAsItsSignAndTheUnsignedParts()
+        {
+            Assert.StartsWith("-12° 30' 00", CoordinatesConverter.ToStringDms(-12.5));
+            Assert.StartsWith("-12° 30", CoordinatesConverter.ToStringDm(-12.5));
+            Assert.Equal(-0.5, CoordinatesConverter.FromStringDms(CoordinatesConverter.ToStringDms(-0.5)), 6);
+        }
+
         public class Target
         {
             [XmlMap(Name = "a.b")]

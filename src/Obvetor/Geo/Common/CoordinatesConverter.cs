@@ -112,8 +112,10 @@ namespace Obvetor.Geo.Common
                     Int32 degress = 0;
                     Int32 minutes = 0;
                     Decimal seconds = 0.0m;
-                    // Floor rounds negative values down, so -12.5 gives -13 degrees and 30
-                    // minutes.
+                    // The sign is written once, before the degrees, and the parts are worked from
+                    // the absolute value, so -12.5 gives -12° 30' 00.00".
+                    String sign = decimalDegress < 0 ? currentCulture.NumberFormat.NegativeSign : String.Empty;
+                    decimalDegress = Math.Abs(decimalDegress);
                     degress = (Int32)Math.Floor(decimalDegress / 3600);
                     decimalDegress -= degress * 3600;
                     minutes = (Int32)Math.Floor(decimalDegress / 60);
@@ -134,15 +136,15 @@ namespace Obvetor.Geo.Common
                     String str2 = str.Substring(index + 1, str.Length - index - 1);
                     if (str2.Length == 4)
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00}' {2:00.0000}\"", degress, minutes, seconds);
+                        return String.Format(currentCulture, "{3}{0:00}° {1:00}' {2:00.0000}\"", degress, minutes, seconds, sign);
                     }
                     else if (str2.Length == 3)
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00}' {2:00.000}\"", degress, minutes, seconds);
+                        return String.Format(currentCulture, "{3}{0:00}° {1:00}' {2:00.000}\"", degress, minutes, seconds, sign);
                     }
                     else
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00}' {2:00.00}\"", degress, minutes, seconds);
+                        return String.Format(currentCulture, "{3}{0:00}° {1:00}' {2:00.00}\"", degress, minutes, seconds, sign);
                     }
                 }
             }
@@ -203,10 +205,12 @@ namespace Obvetor.Geo.Common
                 else
                 {
                     // Same scheme as ToStringDms, in minutes: 12.5 becomes 750, which is 12°
-                    // 30.00'.
+                    // 30.00', and -12.5 gives -12° 30.00'.
                     decimalDegress *= 60;
                     Int32 degress = 0;
                     Decimal minutes = 0;
+                    String sign = decimalDegress < 0 ? currentCulture.NumberFormat.NegativeSign : String.Empty;
+                    decimalDegress = Math.Abs(decimalDegress);
                     degress = (Int32)Math.Floor(decimalDegress / 60);
                     decimalDegress -= degress * 60;
                     minutes = Math.Round(decimalDegress, 4);
@@ -220,15 +224,15 @@ namespace Obvetor.Geo.Common
                     String str2 = str.Substring(index + 1, str.Length - index - 1);
                     if (str2.Length == 4)
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00.0000}'", degress, minutes);
+                        return String.Format(currentCulture, "{2}{0:00}° {1:00.0000}'", degress, minutes, sign);
                     }
                     else if (str2.Length == 3)
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00.000}'", degress, minutes);
+                        return String.Format(currentCulture, "{2}{0:00}° {1:00.000}'", degress, minutes, sign);
                     }
                     else
                     {
-                        return String.Format(currentCulture, "{0:00}° {1:00.00}'", degress, minutes);
+                        return String.Format(currentCulture, "{2}{0:00}° {1:00.00}'", degress, minutes, sign);
                     }
                 }
             }
