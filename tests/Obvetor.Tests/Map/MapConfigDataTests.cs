@@ -56,6 +56,15 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void Persister_AValueTypeParameterNeverSavedIsNotPersisted()
+        {
+            var persister = new MemoryPersister();
+            Assert.False(persister.IsPersisted<int>(GlobalParameterKind.WorkspaceDirectory, false));
+            persister.SaveParameter(GlobalParameterKind.WorkspaceDirectory, 5, false);
+            Assert.True(persister.IsPersisted<int>(GlobalParameterKind.WorkspaceDirectory, false));
+        }
+
+        [Fact]
         public void FeatureLayerGenerator_BuildsTheTableColumnsFromTheLayer()
         {
             var columns = new[]

@@ -34,10 +34,11 @@ namespace Obvetor.MapaSTv3.Core.Configuration.Manager
         /// <returns>Wartość <see langword="true"/> gdy parametr jest zdefiniowany, <see langword="false"/> w przeciwnym przypadku.</returns>
         public virtual bool IsPersisted<ValueType>(GlobalParameterKind parameterKind, bool isXml)
         {
-            // Counts as saved when loading with a default of default(ValueType) gives a non-null
-            // value. With a reference type such as string, a missing parameter comes back as null
-            // and so counts as not saved.
-            return this.LoadParameterOrDefault<ValueType>(parameterKind, default(ValueType), isXml) != null;
+            // Counts as saved when loading with a default of default(ValueType) gives another
+            // value. A missing parameter comes back as that default (null for a reference type such
+            // as string, 0 or false for a value type), as does a saved default, and so counts as not
+            // saved.
+            return !Object.Equals(this.LoadParameterOrDefault<ValueType>(parameterKind, default(ValueType), isXml), default(ValueType));
         }
 
     }
