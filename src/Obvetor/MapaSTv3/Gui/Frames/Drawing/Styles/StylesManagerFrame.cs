@@ -179,10 +179,13 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
                     return false;
                 }
 
-                // A Removed entry is recorded even when base.RemoveElement returns false.
+                // A Removed entry is recorded only when base.RemoveElement reports the style removed.
                 bool wasRemoved = base.RemoveElement();
 
-                AddStyleToModified(new StyleModification(style, StyleModificationKind.Delete));
+                if (wasRemoved)
+                {
+                    AddStyleToModified(new StyleModification(style, StyleModificationKind.Delete));
+                }
 
                 return wasRemoved;
             }
