@@ -14,6 +14,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Obvetor.Geo.Common.Framework;
 using Obvetor.Geo.Common.Printing;
+using Obvetor.MapaSTv3.Core.Configuration.Manager;
 using Obvetor.MapaSTv3.Core.Drawing.Styles;
 using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Framework;
@@ -155,6 +156,41 @@ namespace Obvetor.Tests.MapGui
                 styles.Remove(hydrants);
                 styles.Remove(valves);
             }
+        }
+
+        [Fact]
+        public void StylesManager_AStyleGoneAfterLoadingFromTheDatabaseIsRecordedAsRemoved()
+        {
+            var entry = CoreFramework.GlobalConfig.MapStylesEntry;
+            var kept = PointStyleWrp.CreateStyle(Guid.NewGuid(), "Hydranty", PointSymbolType.Circle, 8, GeoColor.StandardColors.Red);
+            var gone = PointStyleWrp.CreateStyle(Guid.NewGuid(), "Zasuwy", PointSymbolType.Square, 6, GeoColor.StandardColors.Blue);
+            IGlobalParameterPersister previousPersister = entry.Persister;
+            entry.Persister = new StoredParameter();
+            entry.PointStyles.Add(kept);
+            entry.Save();
+            entry.PointStyles.Add(gone);
+            try
+            {
+                var frame = new StylesManagerFrame();
+                ((BarItem)typeof(StylesManagerFrame).GetField("barButtonItem1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frame)).PerformClick(null);
+
+                Assert.Contains(frame.StylesModifications, item => item.Style == gone && item.ModificationKind == StyleModificationKind.Delete);
+            }
+            finally
+            {
+                entry.PointStyles.RemoveAll(item => item.Id == kept.Id || item.Id == gone.Id);
+                entry.Persister = previousPersister;
+            }
+        }
+
+        /// <summary>Keeps one saved parameter in memory.</summary>
+        private sealed class StoredParameter : GlobalParameterPersister
+        {
+            private object value;
+
+            public override void SaveParameter(GlobalParameterKind parameterKind, object value, bool isXml) => this.value = value;
+
+            public override T LoadParameterOrDefault<T>(GlobalParameterKind parameterKind, T defaultValue, bool isXml) => value == null ? defaultValue : (T)value;
         }
 
         [Fact]

@@ -230,9 +230,9 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
             {
                 XDocument config = XmlSerializationHelper.LoadDocument(dlgRes.Text);
                 // This captures the user styles before deserializing so the later Except can find
-                // styles the file dropped. If AllUserStyles is evaluated lazily, it must be
-                // materialized before Deserialize.
-                IEnumerable<StyleWrp> oldUserStyles = CoreFramework.GlobalConfig.MapStylesEntry.AllUserStyles;
+                // styles the file dropped. AllUserStyles reads the lists lazily, and Deserialize
+                // refills the same lists, so it is materialized here.
+                IEnumerable<StyleWrp> oldUserStyles = CoreFramework.GlobalConfig.MapStylesEntry.AllUserStyles.ToList();
 
                 // Deserialize overwrites the global style configuration in place, so the grid has
                 // to be rebound afterwards.
@@ -322,12 +322,12 @@ namespace Obvetor.MapaSTv3.Gui.Frames.Drawing.Styles
         private void BtnLoadFromDb_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The user styles are gathered before Load so removed ones can be detected afterwards.
-            // If these sequences are lazy they read the reloaded lists, and removedStyles comes
-            // out empty.
+            // These sequences are lazy and Load refills the same lists, so they are materialized
+            // here; otherwise removedStyles would come out empty.
             IEnumerable<StyleWrp> userStyles = CoreFramework.GlobalConfig.MapStylesEntry.PointStyles.UserItems.Union(
                 CoreFramework.GlobalConfig.MapStylesEntry.LineStyles.UserItems.Union(
                     CoreFramework.GlobalConfig.MapStylesEntry.AreaStyles.UserItems.Union(
-                        CoreFramework.GlobalConfig.MapStylesEntry.TextStyles.UserItems)));
+                        CoreFramework.GlobalConfig.MapStylesEntry.TextStyles.UserItems))).ToList();
 
             CoreFramework.GlobalConfig.MapStylesEntry.Load();
             ReloadStylesGrid();
