@@ -378,8 +378,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                                         // Both conditions are ORed, so either one lets a row
                                         // through.
                                         filterDate.FilterLogic = EnumFilterLogic.OR;
-                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.LOWER);
-                                        filterDate.AddDate(item.GetFormatedDataTime(false, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.GREATER);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 00:00:00}"), EnumFilterDate.LOWER);
+                                        filterDate.AddDate(item.GetFormatedDataTime(true, "{0:yyyy-MM-dd 23:59:59}"), EnumFilterDate.GREATER);
                                         break;
 
                                     // *
