@@ -903,7 +903,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
             // dropped. The order of the result follows Dictionary enumeration.
             Dictionary<long, DictionaryValue2DictionaryValue> dist = new Dictionary<long, DictionaryValue2DictionaryValue>();
 
-            if (dicts != null && dicts.Count > 1)
+            if (dicts != null && dicts.Count > 0)
             {
                 foreach (DictionaryValue2DictionaryValue dict in dicts)
                 {
