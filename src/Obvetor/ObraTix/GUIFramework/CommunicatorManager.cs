@@ -1414,9 +1414,9 @@ namespace Obvetor.ObraTix.GUIFramework
                     {
                         messages.Add(msg.Id, msg);
                     }
-                    if (UrgentMsgCountChanged != null)
+                    if (msg.PriorityId == (long)MsgBaseMessage.MessagePriorityEnum.PRIORITY_1 && UrgentMsgCountChanged != null)
                     {
-                        UrgentMsgCountChanged(currentMessages.Count, msg, true);
+                        UrgentMsgCountChanged(urgentMsgCounter, msg, true);
                     }
                     return true;
                 }
