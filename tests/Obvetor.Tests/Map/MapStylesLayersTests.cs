@@ -83,6 +83,22 @@ namespace Obvetor.Tests.Map
         }
 
         [Fact]
+        public void WrappedZoomLevel_TakesTheNewCoreOfAnExistingStyleWhenTheStyleIsEdited()
+        {
+            var core = new ThinkGeo.MapSuite.Core.ZoomLevel(1000);
+            core.CustomStyles.Add(new AreaStyle(new GeoSolidBrush(GeoColor.StandardColors.Green)));
+            var zoomLevel = ZoomLevelWrp.FromZoomLevel(core);
+            var style = zoomLevel.CustomStyles.Single();
+            var edited = AreaStyleWrp.CreateStyle(style.Id, "Czerwony", GeoColor.StandardColors.Red);
+
+            style.UpdateStyle(new[] { new StyleModification(edited, StyleModificationKind.Edit) }, new StyleWrp[0]);
+
+            var drawn = Assert.Single(core.CustomStyles);
+            Assert.Same((Style)style, drawn);
+            Assert.Equal(GeoColor.StandardColors.Red, ((AreaStyle)drawn).FillSolidBrush.Color);
+        }
+
+        [Fact]
         public void LayerOverlay_KeepsItsLayersInTheManagerAndReadsThemBackFromXml()
         {
             var manager = new LayerOverlayManager();

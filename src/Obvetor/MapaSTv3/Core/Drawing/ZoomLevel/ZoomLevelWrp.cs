@@ -292,7 +292,8 @@ namespace Obvetor.MapaSTv3.Core.Drawing.ZoomLevel
 
         /// <summary>
         /// Rebuilds the wrapper list from the core's styles. Events are suppressed because the core
-        /// already holds these styles, and adding them again would duplicate them.
+        /// already holds these styles, and adding them again would duplicate them; the rebuilt
+        /// wrappers are subscribed here instead, so a swap of their core style reaches the core.
         /// </summary>
         protected virtual void OnZoomLevelCoreChanged(EventArgs args)
         {
@@ -306,6 +307,11 @@ namespace Obvetor.MapaSTv3.Core.Drawing.ZoomLevel
                 // Clear; with events suppressed, Clear does not empty the core list.
                 customStyles.Clear();
                 customStyles.AddRange(customStyleWrps);
+                foreach (StyleWrp item in customStyles)
+                {
+                    item.StyleCoreChanging += new EventHandler(Style_StyleCoreChanging);
+                    item.StyleCoreChanged += new EventHandler(Style_StyleCoreChanged);
+                }
                 suppressCustomStylesEvents = false;
             }
         }
