@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Data;
 using Obvetor.DBAccess.Facade;
 using Obvetor.DBAccess.Implementation;
+using Obvetor.Geo.Common.Search;
 using Obvetor.Geo.Mlp;
 using Obvetor.MapaSTv3.Core.Features;
+using Obvetor.MapaSTv3.Core.Layers;
 using Obvetor.MapaSTv3.Core.Mlp.Converters;
 using Obvetor.MapaSTv3.Core.Projection;
 using Obvetor.MapaSTv3.Core.Search;
@@ -62,6 +65,19 @@ namespace Obvetor.Tests.Map
             var match = new SearchMatch(new Feature(new PointShape(1, 2)), null);
             Assert.Equal(string.Empty, match.ColumnsNamesSequence);
             Assert.Equal("A, B", new SearchMatch(new Feature(new PointShape(1, 2)), null, new[] { "A", "B" }).ColumnsNamesSequence);
+        }
+
+        [Fact]
+        public void LayerSearch_GreaterInAChosenColumnNamedInAnotherCase_FindsTheFeature()
+        {
+            // The search offers the column names of all layers, so another layer may spell this one "LICZBA".
+            var feature = new Feature(new PointShape(1, 2), new Dictionary<string, string> { { "Liczba", "5" } });
+            var layer = new InMemoryFeatureLayerWrp(new[] { new FeatureSourceColumn("Liczba", "Integer", 10) }, new[] { feature });
+            layer.Open();
+
+            var matches = layer.FeatureSource.Search("3", SearchCondition.Greater, false, SearchColumnsKind.Specified, new List<string> { "LICZBA" });
+
+            Assert.Equal(new[] { "LICZBA" }, Assert.Single(matches).ColumnsNames);
         }
     }
 }

@@ -505,9 +505,11 @@ namespace Obvetor.MapaSTv3.Core.Sources
         private bool IsColumnValueSatisfiesCondition(Feature feature, string columnName, string searchValue, SearchCondition searchCondition, bool caseSensitive)
         {
             // A column name that the source lacks counts as no match instead of throwing, so
-            // Specified searches may name columns the layer does not have.
+            // Specified searches may name columns the layer does not have. A name that differs
+            // only in case is taken in the source's own spelling for the lookups below.
             if (!this.HasColumn(columnName))
                 return false;
+            columnName = this.GetColumns().First(column => column.ColumnName.ToLower() == columnName.ToLower()).ColumnName;
 
             var columnValue = feature.ColumnValues[columnName];
 
@@ -524,9 +526,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
                                         SearchCondition.Less, SearchCondition.LessOrEqual))
             {
                 // Ordering comparisons are refused for columns whose type name is "string",
-                // whatever their contents. Only a column that passed HasColumn reaches this point,
-                // but First matches the name with case, so a name that differs only in case throws
-                // here.
+                // whatever their contents.
                 if (this.GetColumns().Where(column => column.ColumnName == columnName).First().TypeName.ToLower() == "string")
                     return false;
                 
