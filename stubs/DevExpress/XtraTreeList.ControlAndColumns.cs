@@ -396,10 +396,11 @@ namespace DevExpress.XtraTreeList
             return args.NodeImageIndex;
         }
 
-        /// <summary>The appearance of a node's cell, as its handlers give it.</summary>
+        /// <summary>The appearance of a node's cell, as its handlers give it; they are handed the tree's font to start from.</summary>
         public DevExpress.Utils.AppearanceObject GetNodeCellStyle(TreeListNode node, TreeListColumn column)
         {
             GetCustomNodeCellStyleEventArgs args = new GetCustomNodeCellStyleEventArgs(node, column);
+            args.Appearance.Font = Font;
             NodeCellStyle?.Invoke(this, args);
             return args.Appearance;
         }
