@@ -16,6 +16,13 @@ namespace Obvetor.Tests.Filters
             public string Name { get; set; }
         }
 
+        public class TreeRow
+        {
+            public long Id { get; set; }
+            public long ParentId { get; set; }
+            public string Name { get; set; }
+        }
+
         static CheckedListFilterBlock Block()
         {
             CheckedListFilterBlock block = new CheckedListFilterBlock();
@@ -47,6 +54,18 @@ namespace Obvetor.Tests.Filters
             Assert.Contains("s.STATUS_ID", where);
             Assert.Contains("20", where);
             Assert.DoesNotContain("10", where);
+        }
+
+        [Fact]
+        public void CheckedList_RepaintedCellKeepsTheFontItWasGivenInsteadOfANewOne()
+        {
+            // A tree in two-state mode styles each cell's font; every repaint asks again.
+            CheckedListFilterBlock block = new CheckedListFilterBlock();
+            block.LoadData(new List<TreeRow> { new TreeRow { Id = 1, Name = "a" }, new TreeRow { Id = 2, ParentId = 1, Name = "b" } }, "Id", "Name", "ParentId", false);
+            DevExpress.XtraTreeList.Nodes.TreeListNode node = block.FindNodeByKeyID(1L);
+            System.Drawing.Font first = block.FilterTree.GetNodeCellStyle(node, block.FilterTree.Columns[0]).Font;
+
+            Assert.Same(first, block.FilterTree.GetNodeCellStyle(node, block.FilterTree.Columns[0]).Font);
         }
 
         [Fact]

@@ -38,6 +38,12 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         private bool handleNodeEvents = true;
 
         /// <summary>
+        /// Fonts made for the node cells, one per base font and style. Each is made once and kept,
+        /// because the cell appearances the tree paints with hold them.
+        /// </summary>
+        private Dictionary<Tuple<Font, FontStyle>, Font> styleFonts = new Dictionary<Tuple<Font, FontStyle>, Font>();
+
+        /// <summary>
         /// Node state constructor
         /// Initializes the treelist from the supplied source object to concrete object
         /// 
@@ -803,7 +809,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         /// <param name="baseFont">Font nad kojim se vrše reveniranje node fontova u zavisnosti od predstavljenog stanja</param>
         private Font SetFontStyle(TreeListNode node, Font baseFont)
         {
-            Font newFont = new Font(baseFont, FontStyle.Regular);
+            Font newFont = this.GetStyleFont(baseFont, FontStyle.Regular);
 
             // Izračunavanje stanja total checked
             if (!this.isNormalCheckStyle)
@@ -811,7 +817,7 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                 // Logika za checkbox stavke
                 if (!node.HasChildren)
                 {
-                    newFont = new Font(baseFont, FontStyle.Regular);
+                    newFont = this.GetStyleFont(baseFont, FontStyle.Regular);
                 }
                 else
                 {
@@ -821,19 +827,34 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
                     switch (this.GetNodeState(node.Id))
                     {
                         case NodeState.CheckedSomeChildrenChecked:
-                            newFont = new Font(baseFont, FontStyle.Italic);
+                            newFont = this.GetStyleFont(baseFont, FontStyle.Italic);
                             break;
                         case NodeState.CheckedAll:
-                            newFont = new Font(baseFont, FontStyle.Bold);
+                            newFont = this.GetStyleFont(baseFont, FontStyle.Bold);
                             break;
                         default:
-                            newFont = new Font(baseFont, FontStyle.Regular);
+                            newFont = this.GetStyleFont(baseFont, FontStyle.Regular);
                             break;
                     }
                 }
             }
 
             return newFont;
+        }
+
+        /// <summary>
+        /// Gives the font of the given style made from the base font, making it only on the first request.
+        /// </summary>
+        private Font GetStyleFont(Font baseFont, FontStyle style)
+        {
+            Font font;
+            Tuple<Font, FontStyle> key = Tuple.Create(baseFont, style);
+            if (!this.styleFonts.TryGetValue(key, out font))
+            {
+                font = new Font(baseFont, style);
+                this.styleFonts.Add(key, font);
+            }
+            return font;
         }
 
         /// <summary>
@@ -865,8 +886,8 @@ namespace Obvetor.ObraTix.GUIFramework.FilterBlocks
         }
 
         /// <summary>
-        /// A new Font is built on every style request from the stored state. It is not cached, so
-        /// state changes show on the next repaint.
+        /// The font is chosen on every style request from the stored state, so state changes show
+        /// on the next repaint.
         /// </summary>
         private void TreeList_NodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
         {
