@@ -517,11 +517,11 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                                 this.selectedFilterLogic.RemoveFilterLogic( filterLogic );
                                 this.selectedFilterLogic.InsertFilterLogic( newFilter, filterLogic.ApplyOrder );
                                 newFilter.AddFilterLogic( filterLogic );
-                                newFilter.AddFilterElement( addFilterElement );
+                                newFilter.AddFilterElement( (EwidStatFilterElement)addFilterElement.Clone() );
                             }
                             else
                             {
-                                filterLogic.AddFilterElement( addFilterElement );
+                                filterLogic.AddFilterElement( (EwidStatFilterElement)addFilterElement.Clone() );
                             }
                         }
                         // The loop works on a copy, because each direct condition is removed and
@@ -536,7 +536,7 @@ namespace Obvetor.ObraTix.GUIFramework.EwidStat
                             this.selectedFilterLogic.RemoveFilterElement( filterElement );
                             this.selectedFilterLogic.InsertFilterLogic( newFilter, filterElement.ApplyOrder );
                             newFilter.AddFilterElement( filterElement );
-                            newFilter.AddFilterElement( addFilterElement );
+                            newFilter.AddFilterElement( (EwidStatFilterElement)addFilterElement.Clone() );
                         }
                     }
                     else
