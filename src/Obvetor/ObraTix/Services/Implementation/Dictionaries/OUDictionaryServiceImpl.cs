@@ -257,7 +257,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
 
                 while (r1.Read())
                 {
-                    string szukana = r1.GetString(0);
+                    string szukana = DBAccess.GetColumnValue<string>(r1, 0);
                     if (!String.IsNullOrEmpty(szukana))
                     {
                         if (szukana.Length == 9 && (newOuType.PSPOUType == OrganizationUnitTypes.PJRG || newOuType.PSPOUType == OrganizationUnitTypes.POSP || newOuType.PSPOUType == OrganizationUnitTypes.POSP_KSRG))
