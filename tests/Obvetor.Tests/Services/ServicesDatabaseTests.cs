@@ -5,13 +5,17 @@ using Obvetor.DBAccess.Implementation;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DAO.Factory;
+using Obvetor.ObraTix.DictionaryFrameworks;
+using Obvetor.ObraTix.DictionaryFrameworks.Implementation;
 using Obvetor.ObraTix.Model.Entities.Dictionaries;
 using Obvetor.ObraTix.DAOFirebird25.Factory;
 using Obvetor.ObraTix.Model.Entities.OU;
 using Obvetor.ObraTix.Services.Facade;
+using Obvetor.ObraTix.Services.Facade.Dictionaries;
 using Obvetor.ObraTix.Services.Facade.Users;
 using Obvetor.ObraTix.ServicesFirebird25.Factory;
 using Obvetor.Tests.Database;
+using Obvetor.XACCv3;
 using Xunit;
 
 namespace Obvetor.Tests.Services
@@ -198,6 +202,51 @@ namespace Obvetor.Tests.Services
                 }
                 finally
                 {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void OUDictionaryService_NewPointNumber_FollowsTheHighestOfTenPoints()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // The types JRG and PJRG of the PSP service, a JRG under the seed unit and its ten points
+                    // (number: the JRG's number, "P" and the point's ordinal).
+                    List<string> sqls = new List<string> {
+                        "INSERT INTO SWD_CAT_DICTIONARY_VALUES (ID, DICTIONARY_CATALOG_ID, DISPLAY_ORDER, F_EDITABLE, NAME, DATE_FROM, VALUE1) VALUES (644100001, 443100001, 2, 'N', 'JRG', '2000-01-01', '594100001')",
+                        "INSERT INTO SWD_CAT_DICTIONARY_VALUES (ID, DICTIONARY_CATALOG_ID, DISPLAY_ORDER, F_EDITABLE, NAME, DATE_FROM, VALUE1) VALUES (654100001, 443100001, 3, 'N', 'PJRG', '2000-01-01', '594100001')",
+                        "INSERT INTO SWD_OU_ORGANIZATION_UNITS (ID, PARENT_ID, TYPE_ID, OU_NR, NAME, DATE_FROM, ADM_ID, F_KSRG, DB_PROD, F_CPR, REC_OWNER) VALUES (1000010, 1000001, 644100001, '1234001', 'JRG 1', '2000-01-01', 1, 'N', 1, 'N', 1)" };
+                    for (int i = 1; i <= 10; i++)
+                    {
+                        sqls.Add(string.Format("INSERT INTO SWD_OU_ORGANIZATION_UNITS (ID, PARENT_ID, TYPE_ID, OU_NR, NAME, DATE_FROM, ADM_ID, F_KSRG, DB_PROD, F_CPR, REC_OWNER) VALUES ({0}, 1000010, 654100001, '1234001P{1}', 'PJRG {1}', '2000-01-01', 1, 'N', 1, 'N', 1)", 1000010 + i, i));
+                        sqls.Add(string.Format("INSERT INTO SWD_OU_PARENT (ID, OU_PARENT_ID, OU_ID) VALUES ({0}, 1000010, {1})", 1000020 + i, 1000010 + i));
+                    }
+                    using (IDbConnection cn = access.GetConnection())
+                        foreach (string sql in sqls)
+                            using (IDbCommand cmd = access.GetCommand(cn, sql))
+                                cmd.ExecuteNonQuery();
+
+                    // The unit's type is read from the dictionary framework, as the start makes it.
+                    ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
+                    DataFramework.ServicesFactory = factory;
+                    DictionaryFramework.XACC = new XACC(XClientType.Mapa);
+                    DataFramework.GenericDictionaryFramework = new GenericDictionaryFrameworkImpl();
+                    IOUDictionaryService units = factory.GetOUDictionaryService();
+                    OUTypeDictionaryValue pointType = DataFramework.GenericDictionaryFramework.GetValueById<OUTypeDictionaryValue>(654100001L);
+                    Assert.Equal("1234001P11", units.GetNewOUNumber(units.GetOUById(1000010L), pointType));
+                }
+                finally
+                {
+                    if (DataFramework.GenericDictionaryFramework != null)
+                        DataFramework.GenericDictionaryFramework.Kill();
+                    DataFramework.GenericDictionaryFramework = null;
+                    DictionaryFramework.XACC = null;
+                    DataFramework.ServicesFactory = null;
                     Close(access);
                 }
             }

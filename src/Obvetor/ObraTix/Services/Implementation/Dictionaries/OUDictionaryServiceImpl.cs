@@ -260,7 +260,7 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                     string szukana = DBAccess.GetColumnValue<string>(r1, 0);
                     if (!String.IsNullOrEmpty(szukana))
                     {
-                        if (szukana.Length == 9 && (newOuType.PSPOUType == OrganizationUnitTypes.PJRG || newOuType.PSPOUType == OrganizationUnitTypes.POSP || newOuType.PSPOUType == OrganizationUnitTypes.POSP_KSRG))
+                        if (szukana.Length >= 9 && (newOuType.PSPOUType == OrganizationUnitTypes.PJRG || newOuType.PSPOUType == OrganizationUnitTypes.POSP || newOuType.PSPOUType == OrganizationUnitTypes.POSP_KSRG))
                         {
                             if (Convert.ToInt32(r1.GetString(0).Substring(8)) > maxLicz)
                                 maxLicz = Convert.ToInt32(r1.GetString(0).Substring(8));
