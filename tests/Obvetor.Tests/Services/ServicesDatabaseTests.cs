@@ -251,5 +251,47 @@ namespace Obvetor.Tests.Services
                 }
             }
         }
+
+        [Fact]
+        public void KOGDictionaryService_RecurrentLookupOfAVoivodeship_FindsTheObjectsOfItsDistricts()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // A voivodeship (level 20) with a district (level 40) and an object in the district,
+                    // and an object in a district of another voivodeship.
+                    using (IDbConnection cn = access.GetConnection())
+                        foreach (string sql in new[] {
+                            "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, DATE_FROM) VALUES (10, 20, 'mazowieckie', 'POL', '9', '14', '2000-01-01')",
+                            "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, NUTS3, LAU1, DATE_FROM) VALUES (11, 40, 'Warszawa', 'POL', '9', '14', '65', '65', '2000-01-01')",
+                            "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, NUTS3, LAU1, DATE_FROM) VALUES (12, 40, 'Kraków', 'POL', '2', '12', '61', '61', '2000-01-01')",
+                            "INSERT INTO SWD_GEO_KOG (ID, ADM_ID, OBJECT_NAME) VALUES (20, 11, 'Pałac Kultury')",
+                            "INSERT INTO SWD_GEO_KOG (ID, ADM_ID, OBJECT_NAME) VALUES (21, 12, 'Wawel')" })
+                            using (IDbCommand cmd = access.GetCommand(cn, sql))
+                                cmd.ExecuteNonQuery();
+
+                    ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
+                    DataFramework.ServicesFactory = factory;
+                    DictionaryFramework.XACC = new XACC(XClientType.Mapa);
+                    DataFramework.GenericDictionaryFramework = new GenericDictionaryFrameworkImpl();
+                    DataFramework.AdmDictionaryFramework = new ADMDictionaryFrameworkImpl();
+                    Assert.Equal(20L, Assert.Single(factory.GetKOGDictionaryService().GetKOGElementsByADMIdRecurrent(10L)).Id);
+                }
+                finally
+                {
+                    if (DataFramework.AdmDictionaryFramework != null)
+                        DataFramework.AdmDictionaryFramework.Kill();
+                    DataFramework.AdmDictionaryFramework = null;
+                    if (DataFramework.GenericDictionaryFramework != null)
+                        DataFramework.GenericDictionaryFramework.Kill();
+                    DataFramework.GenericDictionaryFramework = null;
+                    DictionaryFramework.XACC = null;
+                    DataFramework.ServicesFactory = null;
+                    Close(access);
+                }
+            }
+        }
     }
 }

@@ -286,14 +286,13 @@ namespace Obvetor.ObraTix.Services.Implementation.Dictionaries
                 List<DBParameter> dbParameterList = new List<DBParameter>();
                 switch (adm.AdmLevel)
                 {
-                    // Every level compares country_code through lau1. Deeper levels add lau2,
-                    // city_code, subcity_code and adm_type_name_id in turn, narrowing the match.
+                    // A voivodeship compares country_code through nuts2; deeper levels add nuts3
+                    // through lau1, then lau2, city_code, subcity_code and adm_type_name_id in
+                    // turn, narrowing the match.
                     case ADMLevel.Region:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
                                     " AND " + GetSQLEquals("nuts1", adm.MacroRegion, dbParameterList) +
-                                    " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList) +
-                                    " AND " + GetSQLEquals("nuts3", adm.Subregion, dbParameterList) +
-                                    " AND " + GetSQLEquals("lau1", adm.District, dbParameterList);
+                                    " AND " + GetSQLEquals("nuts2", adm.Region, dbParameterList);
                         break;
                     case ADMLevel.District:
                         sql = sql + " AND " + GetSQLEquals("country_code", adm.CountryCode, dbParameterList) +
