@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.DBAccess.Implementation;
+using Obvetor.Geo.Common;
+using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix;
 using Obvetor.ObraTix.DAO.Factory;
@@ -152,6 +155,31 @@ namespace Obvetor.Tests.Services
                     filter.Ids.Add(31000001);
                     IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
                     Assert.Equal(2, Assert.Single(maps.GetIncFeatures(filter)).UnitInAction.Value);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void MapsService_ListsAnIncidentThatStartedBeforeAManualRangeAndFinishedAfterIt()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    using (IDbConnection cn = access.GetConnection())
+                    using (IDbCommand cmd = access.GetCommand(cn, "INSERT INTO SWD_INC_INCIDENTS (ID, INCIDENT_NO, HANDLING_OU_ID, AREA_OU_ID, INCIDENT_TYPE, LOC_LONGITUDE, LOC_LATITUDE, INCEPTION, FINISHED) VALUES (36000001, '3', 1000001, 1000001, 1464100001, 21.0, 52.2, '2020-01-01 10:00:00', '2020-01-10 10:00:00')"))
+                        cmd.ExecuteNonQuery();
+
+                    IncFilter filter = new IncFilter();
+                    filter.TimeSection.DateTimeRangeKind = DateTimeRangeKind.Manual;
+                    filter.TimeSection.DateTimeRange = new DateTimeRange(new DateTime(2020, 1, 3), new DateTime(2020, 1, 5));
+                    IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
+                    Assert.Equal(36000001L, Assert.Single(maps.GetIncFeatures(filter)).Id.Value);
                 }
                 finally
                 {

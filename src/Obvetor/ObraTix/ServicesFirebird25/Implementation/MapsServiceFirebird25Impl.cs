@@ -1529,12 +1529,13 @@ namespace Obvetor.ObraTix.ServicesFirebird25.Implementation
             if (filter.TimeSection != null)
             {
               // Record ranges select any incident whose lifetime overlaps the window. That covers
-              // incidents that started inside it, started earlier and are still open, or finished
-              // inside it. The start time is inception, or planned when inception is missing.
+              // incidents that started inside it, started earlier and are still open or finished
+              // after it, or finished inside it. The start time is inception, or planned when
+              // inception is missing.
               if (filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Manual)
               {
                 auxWhereSection += @"AND ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) BETWEEN @date_from AND @date_to ";
-                auxWhereSection += @"OR ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) < @date_from AND inc.finished IS NULL) ";
+                auxWhereSection += @"OR ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) < @date_from AND (inc.finished IS NULL OR inc.finished > @date_to)) ";
                 auxWhereSection += @"OR inc.finished BETWEEN @date_from AND @date_to) ";
               }
 
