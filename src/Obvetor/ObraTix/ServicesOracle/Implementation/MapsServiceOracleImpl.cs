@@ -1404,12 +1404,12 @@ namespace Obvetor.ObraTix.ServicesOracle.Implementation
                         if(filter.TimeSection.DateTimeRangeKind == DateTimeRangeKind.Manual) {
                             // With an explicit range, an incident matches in three cases. Its
                             // start falls in the range, where start is inception or, when it never
-                            // began, planned. Or it started before the range and is still open. Or
-                            // it finished inside the range. Example for a range of 10:00–12:00:
-                            // started 08:00 and still open matches; started 08:00 and finished
-                            // 09:00 does not.
+                            // began, planned. Or it started before the range and is still open or
+                            // finished after it. Or it finished inside the range. Example for a
+                            // range of 10:00–12:00: started 08:00 and still open, or finished
+                            // 13:00, matches; started 08:00 and finished 09:00 does not.
                             auxWhereCondition = auxWhereCondition + "AND ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) BETWEEN @date_from AND @date_to ";
-                            auxWhereCondition = auxWhereCondition + "OR ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) < @date_from AND inc.finished IS NULL) ";
+                            auxWhereCondition = auxWhereCondition + "OR ((CASE WHEN inc.inception IS NULL THEN inc.planned ELSE inc.inception END) < @date_from AND (inc.finished IS NULL OR inc.finished > @date_to)) ";
                             auxWhereCondition = auxWhereCondition + "OR inc.finished BETWEEN @date_from AND @date_to) ";
                         } else {
                             // Any other range kind tests only the start time, so open incidents
