@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using Obvetor.DBAccess.Implementation;
 using Obvetor.Geo.Common;
+using Obvetor.MapaSTv3.Core.Features;
 using Obvetor.MapaSTv3.Core.Features.Common;
 using Obvetor.MapaSTv3.Core.Sources.Filters;
 using Obvetor.ObraTix;
@@ -180,6 +182,36 @@ namespace Obvetor.Tests.Services
                     filter.TimeSection.DateTimeRange = new DateTimeRange(new DateTime(2020, 1, 3), new DateTime(2020, 1, 5));
                     IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
                     Assert.Equal(36000001L, Assert.Single(maps.GetIncFeatures(filter)).Id.Value);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
+        public void MapsService_TracksTheUnitsThatLoggedInTheRange()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // A DTG terminal on three vehicles, each with a log entry in the range.
+                    using (IDbConnection cn = access.GetConnection())
+                        foreach (string sql in new[] {
+                            "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (11, 11, 1)",
+                            "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (12, 12, 1)",
+                            "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (13, 13, 1)",
+                            "INSERT INTO DTG_LOG (ID_DTG, GPS_VALID, LOG_TIME) SELECT ID, '1', '2020-01-04 10:00:00' FROM DTG" })
+                            using (IDbCommand cmd = access.GetCommand(cn, sql))
+                                cmd.ExecuteNonQuery();
+
+                    IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
+                    DateTime from = new DateTime(2020, 1, 3), to = new DateTime(2020, 1, 5);
+                    List<GalneniaSisFeature> units = maps.GetSisTrackingFeatures(1000001L, from, to, 10);
+                    Assert.Equal(new[] { 11000001L, 12000001L, 13000001L }, units.Select(f => f.Id.Value).OrderBy(id => id));
                 }
                 finally
                 {
