@@ -191,27 +191,33 @@ namespace Obvetor.Tests.Services
         }
 
         [Fact]
-        public void MapsService_TracksTheUnitsThatLoggedInTheRange()
+        public void MapsService_TracksTheUnitsThatLoggedInTheRange_OfBothTerminalKinds()
         {
             using (TestDatabase db = TestDatabase.Create())
             {
                 ObvetorDBAccess access = Open(db);
                 try
                 {
-                    // A DTG terminal on three vehicles, each with a log entry in the range.
+                    // A DTG terminal on three vehicles and an ELTE terminal, whose log is keyed by its
+                    // id_elte, on the fourth; each with a log entry in the range. The ELTE log time
+                    // is a timestamp, as GetTsLogFeatures reads it (the schema script has it as text).
                     using (IDbConnection cn = access.GetConnection())
                         foreach (string sql in new[] {
+                            "ALTER TABLE TSELTE_LOG DROP CZAS",
+                            "ALTER TABLE TSELTE_LOG ADD CZAS TIMESTAMP",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (11, 11, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (12, 12, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (13, 13, 1)",
-                            "INSERT INTO DTG_LOG (ID_DTG, GPS_VALID, LOG_TIME) SELECT ID, '1', '2020-01-04 10:00:00' FROM DTG" })
+                            "INSERT INTO DTG_LOG (ID_DTG, GPS_VALID, LOG_TIME) SELECT ID, '1', '2020-01-04 10:00:00' FROM DTG",
+                            "INSERT INTO TSELTE (ID, ID_BSIS, ID_PROD_BSIS, ID_ELTE) VALUES (1, 14, 1, 501)",
+                            "INSERT INTO TSELTE_LOG (ID, ID_ELTE, CZAS) VALUES (1, 501, '2020-01-04 10:00:00')" })
                             using (IDbCommand cmd = access.GetCommand(cn, sql))
                                 cmd.ExecuteNonQuery();
 
                     IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
                     DateTime from = new DateTime(2020, 1, 3), to = new DateTime(2020, 1, 5);
                     List<GalneniaSisFeature> units = maps.GetSisTrackingFeatures(1000001L, from, to, 10);
-                    Assert.Equal(new[] { 11000001L, 12000001L, 13000001L }, units.Select(f => f.Id.Value).OrderBy(id => id));
+                    Assert.Equal(new[] { 11000001L, 12000001L, 13000001L, 14000001L }, units.Select(f => f.Id.Value).OrderBy(id => id));
                 }
                 finally
                 {
