@@ -191,7 +191,7 @@ namespace Obvetor.Tests.Services
         }
 
         [Fact]
-        public void MapsService_TracksTheUnitsThatLoggedInTheRange_OfBothTerminalKinds()
+        public void MapsService_TracksTheUnitsThatLoggedInTheRange_OfBothTerminalKinds_AtMostOneOverMaxRows()
         {
             using (TestDatabase db = TestDatabase.Create())
             {
@@ -218,6 +218,8 @@ namespace Obvetor.Tests.Services
                     DateTime from = new DateTime(2020, 1, 3), to = new DateTime(2020, 1, 5);
                     List<GalneniaSisFeature> units = maps.GetSisTrackingFeatures(1000001L, from, to, 10);
                     Assert.Equal(new[] { 11000001L, 12000001L, 13000001L, 14000001L }, units.Select(f => f.Id.Value).OrderBy(id => id));
+                    // One row over the limit tells the caller that more were found.
+                    Assert.Equal(2, maps.GetSisTrackingFeatures(1000001L, from, to, 1).Count);
                 }
                 finally
                 {
