@@ -229,6 +229,27 @@ namespace Obvetor.Tests.Services
         }
 
         [Fact]
+        public void MapsService_TracksAnIncidentWithItsDispatchAndUnits()
+        {
+            using (TestDatabase db = TestDatabase.Create())
+            {
+                ObvetorDBAccess access = Open(db);
+                try
+                {
+                    // The seed's first incident, begun at load time, has one dispatch of two vehicles.
+                    IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
+                    PspIncFeature inc = Assert.Single(maps.GetIncTrackingFeatures(1000001L, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1), 10));
+                    Assert.Equal(31000001L, inc.Id.Value);
+                    Assert.Equal(2, Assert.Single(inc.Dispatches).Bsis.Count);
+                }
+                finally
+                {
+                    Close(access);
+                }
+            }
+        }
+
+        [Fact]
         public void MapsService_ListsOnlyTheCprEventsTheFilterAsksFor()
         {
             using (TestDatabase db = TestDatabase.Create())
