@@ -199,12 +199,9 @@ namespace Obvetor.Tests.Services
                 try
                 {
                     // A DTG terminal on three vehicles and an ELTE terminal, whose log is keyed by its
-                    // id_elte, on the fourth; each with a log entry in the range. The ELTE log time
-                    // is a timestamp, as GetTsLogFeatures reads it (the schema script has it as text).
+                    // id_elte, on the fourth; each with a log entry in the range.
                     using (IDbConnection cn = access.GetConnection())
                         foreach (string sql in new[] {
-                            "ALTER TABLE TSELTE_LOG DROP CZAS",
-                            "ALTER TABLE TSELTE_LOG ADD CZAS TIMESTAMP",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (11, 11, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (12, 12, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (13, 13, 1)",
