@@ -506,12 +506,12 @@ namespace Obvetor.MapaSTv3.Core.Sources
         {
             // A column name that the source lacks counts as no match instead of throwing, so
             // Specified searches may name columns the layer does not have. A name that differs
-            // only in case is taken in the source's own spelling for the lookups below.
+            // only in case stands for the source's own column in the lookups below.
             if (!this.HasColumn(columnName))
                 return false;
-            columnName = this.GetColumns().First(column => column.ColumnName.ToLower() == columnName.ToLower()).ColumnName;
+            var sourceColumn = this.GetColumns().First(column => column.ColumnName.ToLower() == columnName.ToLower());
 
-            var columnValue = feature.ColumnValues[columnName];
+            var columnValue = feature.ColumnValues[sourceColumn.ColumnName];
 
             // Null or empty values never match, even under the Inequality condition.
             if (string.IsNullOrEmpty(columnValue))
@@ -527,7 +527,7 @@ namespace Obvetor.MapaSTv3.Core.Sources
             {
                 // Ordering comparisons are refused for columns whose type name is "string",
                 // whatever their contents.
-                if (this.GetColumns().Where(column => column.ColumnName == columnName).First().TypeName.ToLower() == "string")
+                if (sourceColumn.TypeName.ToLower() == "string")
                     return false;
                 
                 // A search value that will not parse is not caught here and surfaces as a
