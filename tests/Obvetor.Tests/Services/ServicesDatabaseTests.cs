@@ -48,6 +48,14 @@ namespace Obvetor.Tests.Services
             FbConnection.ClearAllPools();
         }
 
+        static void Execute(ObvetorDBAccess access, IEnumerable<string> sqls)
+        {
+            using (IDbConnection cn = access.GetConnection())
+                foreach (string sql in sqls)
+                    using (IDbCommand cmd = access.GetCommand(cn, sql))
+                        cmd.ExecuteNonQuery();
+        }
+
         [Fact]
         public void Firebird25Login_AcceptsTheSeedUsersPassword_RefusesAWrongOne()
         {
@@ -145,12 +153,9 @@ namespace Obvetor.Tests.Services
                 try
                 {
                     // Two set flags on the seed's first incident, whose dispatch has two vehicles.
-                    using (IDbConnection cn = access.GetConnection())
-                        foreach (string sql in new[] {
+                    Execute(access, new[] {
                             "INSERT INTO SWD_INC_FLAGS (ID, INCIDENT_ID, FLAG_ID, F_SET) VALUES (41000001, 31000001, 41000001, 'Y')",
-                            "INSERT INTO SWD_INC_FLAGS (ID, INCIDENT_ID, FLAG_ID, F_SET) VALUES (42000001, 31000001, 42000001, 'Y')" })
-                            using (IDbCommand cmd = access.GetCommand(cn, sql))
-                                cmd.ExecuteNonQuery();
+                            "INSERT INTO SWD_INC_FLAGS (ID, INCIDENT_ID, FLAG_ID, F_SET) VALUES (42000001, 31000001, 42000001, 'Y')" });
 
                     IncFilter filter = new IncFilter();
                     filter.Mode = SwdFilterMode.Identifiers;
@@ -173,9 +178,7 @@ namespace Obvetor.Tests.Services
                 ObvetorDBAccess access = Open(db);
                 try
                 {
-                    using (IDbConnection cn = access.GetConnection())
-                    using (IDbCommand cmd = access.GetCommand(cn, "INSERT INTO SWD_INC_INCIDENTS (ID, INCIDENT_NO, HANDLING_OU_ID, AREA_OU_ID, INCIDENT_TYPE, LOC_LONGITUDE, LOC_LATITUDE, INCEPTION, FINISHED) VALUES (36000001, '3', 1000001, 1000001, 1464100001, 21.0, 52.2, '2020-01-01 10:00:00', '2020-01-10 10:00:00')"))
-                        cmd.ExecuteNonQuery();
+                    Execute(access, new[] { "INSERT INTO SWD_INC_INCIDENTS (ID, INCIDENT_NO, HANDLING_OU_ID, AREA_OU_ID, INCIDENT_TYPE, LOC_LONGITUDE, LOC_LATITUDE, INCEPTION, FINISHED) VALUES (36000001, '3', 1000001, 1000001, 1464100001, 21.0, 52.2, '2020-01-01 10:00:00', '2020-01-10 10:00:00')" });
 
                     IncFilter filter = new IncFilter();
                     filter.TimeSection.DateTimeRangeKind = DateTimeRangeKind.Manual;
@@ -200,16 +203,13 @@ namespace Obvetor.Tests.Services
                 {
                     // A DTG terminal on three vehicles and an ELTE terminal, whose log is keyed by its
                     // id_elte, on the fourth; each with a log entry in the range.
-                    using (IDbConnection cn = access.GetConnection())
-                        foreach (string sql in new[] {
+                    Execute(access, new[] {
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (11, 11, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (12, 12, 1)",
                             "INSERT INTO DTG (ID, ID_BSIS, ID_PROD_BSIS) VALUES (13, 13, 1)",
                             "INSERT INTO DTG_LOG (ID_DTG, GPS_VALID, LOG_TIME) SELECT ID, '1', '2020-01-04 10:00:00' FROM DTG",
                             "INSERT INTO TSELTE (ID, ID_BSIS, ID_PROD_BSIS, ID_ELTE) VALUES (1, 14, 1, 501)",
-                            "INSERT INTO TSELTE_LOG (ID, ID_ELTE, CZAS) VALUES (1, 501, '2020-01-04 10:00:00')" })
-                            using (IDbCommand cmd = access.GetCommand(cn, sql))
-                                cmd.ExecuteNonQuery();
+                            "INSERT INTO TSELTE_LOG (ID, ID_ELTE, CZAS) VALUES (1, 501, '2020-01-04 10:00:00')" });
 
                     IMapsService maps = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access)).GetMapsService();
                     DateTime from = new DateTime(2020, 1, 3), to = new DateTime(2020, 1, 5);
@@ -254,12 +254,9 @@ namespace Obvetor.Tests.Services
                 ObvetorDBAccess access = Open(db);
                 try
                 {
-                    using (IDbConnection cn = access.GetConnection())
-                        foreach (string sql in new[] {
+                    Execute(access, new[] {
                             "INSERT INTO CPR_EVENTS (ID, CPR_EVENT_ID) VALUES (5, 105)",
-                            "INSERT INTO CPR_EVENTS (ID, CPR_EVENT_ID) VALUES (6, 106)" })
-                            using (IDbCommand cmd = access.GetCommand(cn, sql))
-                                cmd.ExecuteNonQuery();
+                            "INSERT INTO CPR_EVENTS (ID, CPR_EVENT_ID) VALUES (6, 106)" });
 
                     IncFilter filter = new IncFilter();
                     filter.Mode = SwdFilterMode.Identifiers;
@@ -312,10 +309,7 @@ namespace Obvetor.Tests.Services
                         sqls.Add(string.Format("INSERT INTO SWD_OU_ORGANIZATION_UNITS (ID, PARENT_ID, TYPE_ID, OU_NR, NAME, DATE_FROM, ADM_ID, F_KSRG, DB_PROD, F_CPR, REC_OWNER) VALUES ({0}, 1000010, 654100001, '1234001P{1}', 'PJRG {1}', '2000-01-01', 1, 'N', 1, 'N', 1)", 1000010 + i, i));
                         sqls.Add(string.Format("INSERT INTO SWD_OU_PARENT (ID, OU_PARENT_ID, OU_ID) VALUES ({0}, 1000010, {1})", 1000020 + i, 1000010 + i));
                     }
-                    using (IDbConnection cn = access.GetConnection())
-                        foreach (string sql in sqls)
-                            using (IDbCommand cmd = access.GetCommand(cn, sql))
-                                cmd.ExecuteNonQuery();
+                    Execute(access, sqls);
 
                     // The unit's type is read from the dictionary framework, as the start makes it.
                     ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
@@ -348,15 +342,12 @@ namespace Obvetor.Tests.Services
                 {
                     // A voivodeship (level 20) with a district (level 40) and an object in the district,
                     // and an object in a district of another voivodeship.
-                    using (IDbConnection cn = access.GetConnection())
-                        foreach (string sql in new[] {
+                    Execute(access, new[] {
                             "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, DATE_FROM) VALUES (10, 20, 'mazowieckie', 'POL', '9', '14', '2000-01-01')",
                             "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, NUTS3, LAU1, DATE_FROM) VALUES (11, 40, 'Warszawa', 'POL', '9', '14', '65', '65', '2000-01-01')",
                             "INSERT INTO SWD_GEO_ADM (ID, ADM_LEVEL, NAME, COUNTRY_CODE, NUTS1, NUTS2, NUTS3, LAU1, DATE_FROM) VALUES (12, 40, 'Kraków', 'POL', '2', '12', '61', '61', '2000-01-01')",
                             "INSERT INTO SWD_GEO_KOG (ID, ADM_ID, OBJECT_NAME) VALUES (20, 11, 'Pałac Kultury')",
-                            "INSERT INTO SWD_GEO_KOG (ID, ADM_ID, OBJECT_NAME) VALUES (21, 12, 'Wawel')" })
-                            using (IDbCommand cmd = access.GetCommand(cn, sql))
-                                cmd.ExecuteNonQuery();
+                            "INSERT INTO SWD_GEO_KOG (ID, ADM_ID, OBJECT_NAME) VALUES (21, 12, 'Wawel')" });
 
                     ServiceFactoryFirebird25Impl factory = new ServiceFactoryFirebird25Impl(access, new DAOFactoryFirebird25Impl(access));
                     DataFramework.ServicesFactory = factory;
